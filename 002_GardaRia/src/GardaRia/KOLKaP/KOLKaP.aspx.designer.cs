@@ -1,0 +1,10 @@
+namespace GardaRia.KOLKaP
+{
+    public partial class KOLKaP
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label lblError;
+        protected global::System.Web.UI.WebControls.LinkButton btnSzkolenia;
+        protected global::System.Web.UI.WebControls.LinkButton btnKartyEwidencjiObecnosci;
+    }
+}

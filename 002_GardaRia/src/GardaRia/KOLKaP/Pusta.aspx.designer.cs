@@ -1,0 +1,7 @@
+namespace GardaRia.KOLKaP
+{
+    public partial class Pusta
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm Form1;
+    }
+}

@@ -1,0 +1,6 @@
+namespace GALROZO.brineBex {
+    internal  class DsZatrudnienie {
+        public DsZatrudnienie() {
+        }
+    }
+}

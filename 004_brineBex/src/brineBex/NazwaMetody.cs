@@ -1,0 +1,149 @@
+using System.Web;
+using System.Web.Services;
+using System.Xml.Serialization;
+using SYNORIX.Klient.WebService.ObiektyXml.Bledy;
+using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
+using SYNORIX.Klient.WebService.ObiektyXml.Metoda;
+using ObslugaLDAP;
+using SYNORIX.DataAccess.NKIDataSetTableAdapters;
+using GalleLio.KOLKaP;
+using DevExpress.XtraReports.UI;
+using GalleLio.BrineBex.Begin;
+using PdfSharp.Pdf;
+using GalleLio.KOLKaP.Kadry.Class;
+using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_GrupyMailowePracownikaReportTableAdapters;
+using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_LP_EwidencjaStanowiskKierowniczychReportTableAdapters;
+using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_PracownicyEmailaReportTableAdapters;
+using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_PracownicyWGrupieMailowejReportTableAdapters;
+using HtmlRenderer.Interfaces;
+using RazoComSimpleLibrary.Ldap;
+using DevExpress.XtraPrinting.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraPrinting;
+using DevExpress.Drawing;
+
+namespace brineBex
+{
+    /// <summary>
+    /// Names of the operations the service exposes; the order sets the underlying integer values,
+    /// so new names should go at the end.
+    /// </summary>
+    public enum NazwaMetody
+    {
+        /// <summary>
+        /// Default value of the enum, used when no method is given.
+        /// </summary>
+        Brak,
+
+        #region metody POST
+
+        /// <summary>
+        /// The only POST operation; every name below is handled as GET.
+        /// </summary>
+        UmowyPracownikow2,
+
+        #endregion metody POST
+
+        #region metody GET
+
+        FirmyUzytkownika,
+
+        /// <summary>
+        /// Variant of the user's company list without the expiry check.
+        /// </summary>
+        FirmyUzytkownikaBezSprWygasniecia,
+
+        /// <summary>
+        /// Variant of the user's company list that needs no authorization.
+        /// </summary>
+        FirmyUzytkownikaBezAutoryzacji,
+
+        IdPracownikaUzytkownika,
+
+        Paski,
+
+        Pasek,
+
+        ZaswiadczenieOUbezpieczeniu,
+
+        PasekWyslij,
+
+        Przekierowania,
+
+        PasekPobierzPdf,
+        
+        PitPobierzPdf,
+
+        PitPotwierdz,
+
+        Pity,
+
+        ZmienHaslo,
+
+        KierownicyJednostek,
+
+        DanaSprawdzajaca,
+
+        PrzypomnienieHasla,
+
+        OswiadczeniaPracownika,
+
+        OswiadczeniePracownikaSprawdz,
+
+        OswiadczeniePracownikaPola,
+
+        OswiadczeniePracownikaPolaZapisz,
+
+        OswiadczeniePracownikaPolaUsun,
+
+        OswiadczeniePracownikaZatwierdz,
+
+        OswiadczeniePracownikaUsun,
+
+        OswiadczeniePracownikaPobierzPdf,
+
+        ParametrFirmy,
+
+        KsiazkaAdresowaPobierzCsv,
+
+        ZmienHasloZENDERIO,
+
+        ParametryHasla,
+
+        DaneDoPit,
+
+        UzytkSesjeZwroc,
+
+        BadaniaLekarskiePobierzPdf,
+
+        FakturyPobierzPdf,
+
+        SpecyfikacjePobierzPdf,
+
+        /// <summary>
+        /// PDF and XLSX variants of the same report keep separate names, so each format is
+        /// requested on its own.
+        /// </summary>
+        GrupyMailowePracownikaPobierzPdf,
+        GrupyMailowePracownikaPobierzXlsx,
+
+        PracownicyWGrupieMailowejPobierzPdf,
+        PracownicyWGrupieMailowejPobierzXlsx,
+
+        KartaEwidencjiObecnosciPobierzPdf,
+
+        HarmBledyPobierzPdf,
+        HarmBledyZbiorczoPobierzPdf,
+
+        KartaObiegowaPobierzPdf,
+
+        NagrodaPobierzPdf,
+
+        ObiegowkiPrzeterminowanePobierzPdf,
+
+        PracownicyEmaile,
+
+        ZmianaWarunkowPobierzPdf
+        #endregion metody GET
+    }
+}
