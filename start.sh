@@ -1,0 +1,73 @@
+#!/usr/bin/env bash
+# Starts a program of this project on 127.0.0.1 with what it needs:
+#   ./start.sh brinebex   the web services (ZENDERIO)    http://127.0.0.1:8084/
+#   ./start.sh epaski     the payslip and PIT portal      http://127.0.0.1:8083/
+#   ./start.sh gardaria   the HR intranet                 http://127.0.0.1:8082/
+#   ./start.sh services   only the servers below them (MariaDB, the SQL Server stand-in, slapd, the outside-service stand-ins)
+# Each web application runs under fastcgi-mono-server4 behind nginx.
+set -euo pipefail
+cd "$(dirname "$0")"
+ROOT=$(pwd)
+RUN=/tmp/hr-run
+mkdir -p "$RUN"
+export MONO_IOMAP=all
+
+# a part is served once its project builds into the bin/ of its web root
+web() { # name port webroot
+	local name=$1 port=$2 webroot=$ROOT/$3
+	if ! ls "$webroot"/bin/*.dll >/dev/null 2>&1; then
+		echo "$name: its part does not compile yet, so it is not served"; return 0
+	fi
+	pkill -f "fastcgi-mono-server4.*$RUN/$name.sock" 2>/dev/null || true
+	rm -f "$RUN/$name.sock"
+	nohup fastcgi-mono-server4 /applications=/:"$webroot" /socket=unix:"$RUN/$name.sock" \
+		/printlog=false >"$RUN/$name.log" 2>&1 &
+	cat >"$RUN/nginx-$name.conf" <<CONF
+server {
+	listen 127.0.0.1:$port;
+	location / {
+		root $webroot;
+		fastcgi_pass unix:$RUN/$name.sock;
+		include /etc/nginx/fastcgi_params;
+		fastcgi_param PATH_INFO "";
+		fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+		fastcgi_read_timeout 300;
+	}
+}
+CONF
+	nginx_reload
+	for i in $(seq 1 60); do [ -S "$RUN/$name.sock" ] && break; sleep 0.5; done
+	chmod 666 "$RUN/$name.sock" 2>/dev/null || true
+	echo "$name: http://127.0.0.1:$port/"
+}
+
+nginx_reload() {
+	cat >"$RUN/nginx.conf" <<CONF
+user root;
+pid $RUN/nginx.pid;
+error_log $RUN/nginx-error.log;
+events {}
+http {
+	access_log off;
+	client_max_body_size 50m;
+	include $RUN/nginx-*.conf;
+}
+CONF
+	if [ -f "$RUN/nginx.pid" ] && kill -0 "$(cat "$RUN/nginx.pid")" 2>/dev/null; then
+		nginx -c "$RUN/nginx.conf" -s reload
+	else
+		nginx -c "$RUN/nginx.conf"
+	fi
+}
+
+services() {
+	:
+}
+
+case "${1:-}" in
+	services) services ;;
+	brinebex) services; web brinebex 8084 004_brineBex/src ;;
+	epaski) services; web epaski 8083 003_ePaski/src/ePaski ;;
+	gardaria) services; web gardaria 8082 002_GardaRia/src/GardaRia ;;
+	*) echo "usage: $0 brinebex|epaski|gardaria|services"; exit 2 ;;
+esac
