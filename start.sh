@@ -60,8 +60,27 @@ CONF
 	fi
 }
 
+# MariaDB on 127.0.0.1:3306 with the database KADRY made from db/*.sql (in name order);
+# HR_FRESH_DB=1 makes it anew
+mariadb_start() {
+	local data=$RUN/mysql
+	if ! mariadb-admin --socket="$RUN/mysql.sock" ping >/dev/null 2>&1; then
+		[ -d "$data/mysql" ] || mariadb-install-db --user=root --datadir="$data" >"$RUN/mariadb-install.log" 2>&1
+		nohup mariadbd --user=root --datadir="$data" --socket="$RUN/mysql.sock" --port=3306 \
+			--bind-address=127.0.0.1 --pid-file="$RUN/mysql.pid" --log-error="$RUN/mariadb.log" >/dev/null 2>&1 &
+		for i in $(seq 1 60); do mariadb-admin --socket="$RUN/mysql.sock" ping >/dev/null 2>&1 && break; sleep 0.5; done
+	fi
+	if [ "${HR_FRESH_DB:-}" = 1 ]; then sql -e "DROP DATABASE IF EXISTS KADRY"; fi
+	if [ -z "$(sql -N -e "SHOW DATABASES LIKE 'KADRY'")" ]; then
+		sql -e "CREATE DATABASE KADRY CHARACTER SET utf8mb4 COLLATE utf8mb4_polish_ci"
+		for f in db/*.sql; do [ -f "$f" ] && sql KADRY <"$f"; done
+	fi
+	echo "MariaDB: 127.0.0.1:3306, database KADRY"
+}
+sql() { mariadb --socket="$RUN/mysql.sock" -uroot "$@"; }
+
 services() {
-	:
+	mariadb_start
 }
 
 case "${1:-}" in

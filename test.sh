@@ -3,6 +3,9 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 ./build.sh || exit 1
+export HR_FRESH_DB=1
+./start.sh services || exit 1
+export HR_FRESH_DB=
 for p in brinebex epaski gardaria; do ./start.sh "$p" || exit 1; done
 out=$(mktemp)
 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Tests.dll -noshadow -parallel none 2>&1 | tee "$out"
