@@ -8,7 +8,7 @@ export HR_FRESH_DB=1
 export HR_FRESH_DB=
 for p in brinebex epaski gardaria; do ./start.sh "$p" || exit 1; done
 out=$(mktemp)
-mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Tests.dll -noshadow -parallel none 2>&1 | tee "$out"
+mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Tests.dll -noshadow -parallel none 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 sum=$(grep -E 'Total: [0-9]+' "$out" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$sum")
