@@ -1,4 +1,3 @@
-using SYNORIX.BPO.WebService;
 using SYNORIX.Klient.WebService;
 using System;
 using System.Collections.Generic;

@@ -533,11 +533,11 @@ namespace brineBex
 
             if (rodzajAutoryzacji == "ZENDERIO_2")
             {
-                mySqlCommand.Parameters["@P_HASLO"].Value = GardaRia.LanriZo.Class.HashFunkcje.getHash(userPasswd);
+                mySqlCommand.Parameters["@P_HASLO"].Value = GardaRia.KOLKaP.Class.HashFunkcje.getHash(userPasswd);
             }
             else
             {
-                mySqlCommand.Parameters["@P_HASLO"].Value = GardaRia.LanriZo.Class.HashFunkcje.getHash(userPasswd.ToUpper());
+                mySqlCommand.Parameters["@P_HASLO"].Value = GardaRia.KOLKaP.Class.HashFunkcje.getHash(userPasswd.ToUpper());
             }
 
             mySqlCommand.Parameters["@P_ID_UZYTKOWNIKA"].Direction = ParameterDirection.Output;

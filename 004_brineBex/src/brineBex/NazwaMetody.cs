@@ -1,26 +1,6 @@
 using System.Web;
 using System.Web.Services;
 using System.Xml.Serialization;
-using SYNORIX.Klient.WebService.ObiektyXml.Bledy;
-using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
-using SYNORIX.Klient.WebService.ObiektyXml.Metoda;
-using ObslugaLDAP;
-using SYNORIX.DataAccess.NKIDataSetTableAdapters;
-using GalleLio.KOLKaP;
-using DevExpress.XtraReports.UI;
-using GalleLio.BrineBex.Begin;
-using PdfSharp.Pdf;
-using GalleLio.KOLKaP.Kadry.Class;
-using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_GrupyMailowePracownikaReportTableAdapters;
-using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_LP_EwidencjaStanowiskKierowniczychReportTableAdapters;
-using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_PracownicyEmailaReportTableAdapters;
-using SYNORIX.DataAccess.NKIDataSetTableAdapters.Sp_KK_PracownicyWGrupieMailowejReportTableAdapters;
-using HtmlRenderer.Interfaces;
-using RazoComSimpleLibrary.Ldap;
-using DevExpress.XtraPrinting.Drawing;
-using DevExpress.Utils;
-using DevExpress.XtraPrinting;
-using DevExpress.Drawing;
 
 namespace brineBex
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.DirectoryServices;
-using ObslugaLDAP;
 using System.Xml.Serialization;
-using SYNORIX.Klient.WebService.Uzytki;
-using DataGateway;
 using System.Data.SqlTypes;
 
 namespace brineBex
@@ -106,7 +103,7 @@ namespace brineBex
             }
 
             // Webservice z SYNORIX
-            Uslugi synorix = new Uslugi();
+            Uslugi.Uslugi synorix = new Uslugi.Uslugi();
 
             synorix.Url = urlSynorix;
             // The timeout is in milliseconds: 120000 ms is 2 minutes per call.
@@ -172,7 +169,7 @@ namespace brineBex
                     metodaAplikacjipracownik.Parametry.Add(parametrFirmy);
                     string xmlAplikacjipracownik = SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(metodaAplikacjipracownik.GetType(), metodaAplikacjipracownik);
 
-                    RezultatMetody rezultatAplikacjipracownik = null;
+                    Uslugi.RezultatMetody rezultatAplikacjipracownik = null;
                     try
                     {
                         rezultatAplikacjipracownik = synorix.Wykonaj(xmlAplikacjipracownik, string.Empty);

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="LDAP_WS.LDAP_WebService" %>
