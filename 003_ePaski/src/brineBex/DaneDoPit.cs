@@ -1,6 +1,6 @@
 using System;
 using System.Configuration;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
 using SYNORIX.Klient.WebService;
 
@@ -51,7 +51,7 @@ namespace brineBex
 
             //parametry metody
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", hasloAplikacji));
             pm.Add(new ParametrMetody("nazwaMetody", "DaneDoPit"));
             pm.Add(new ParametrMetody("idFirmy", System.Web.HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

@@ -50,7 +50,7 @@ namespace brineBex
                 // ZENDERIO_PS holds the service password in encrypted form and is decrypted on every
                 // call. A failure is rethrown carrying only the original message, without the
                 // inner exception.
-                psByte = brineBex.SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
+                psByte = SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
 
             catch (Exception e)
@@ -62,7 +62,7 @@ namespace brineBex
 
             brineBex.ParametrMetody paramApp = new ParametrMetody();
             paramApp.Nazwa = "idAplikacji";
-            paramApp.Wartosc = "YOUR-APPLICATION-ID";
+            paramApp.Wartosc = "B1A82B04-A35C-4CDF-B022-448272A1699C";
             parametryMetody.Add(paramApp);
 
             brineBex.ParametrMetody paramPasswd = new ParametrMetody();

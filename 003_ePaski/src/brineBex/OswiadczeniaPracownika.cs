@@ -4,7 +4,7 @@ using System.Configuration;
 using System.Linq;
 using System.Xml.Serialization;
 
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using SYNORIX.Klient.WebService;
 using System.Web.UI.WebControls;
 
@@ -38,7 +38,7 @@ namespace brineBex
 
             //parametry metody
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", hasloAplikacji));
             pm.Add(new ParametrMetody("nazwaMetody", "OswiadczeniaPracownika"));
             pm.Add(new ParametrMetody("idFirmy", System.Web.HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

@@ -52,7 +52,7 @@ namespace brineBex
             }
 
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", wHaslo));
             pm.Add(new ParametrMetody("nazwaMetody", "OswiadczeniePracownikaPola"));
             pm.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));
@@ -131,7 +131,7 @@ namespace brineBex
 
             }
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", wHaslo));
             pm.Add(new ParametrMetody("nazwaMetody", "OswiadczeniePracownikaPolaZapisz"));
             pm.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));
@@ -192,7 +192,7 @@ namespace brineBex
 
             }
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", wHaslo));
             pm.Add(new ParametrMetody("nazwaMetody", "OswiadczeniePracownikaPolaUsun"));
             pm.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));
@@ -250,7 +250,7 @@ namespace brineBex
 
             }
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", wHaslo));
             pm.Add(new ParametrMetody("nazwaMetody", "OswiadczeniePracownikaZatwierdz"));
             pm.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

@@ -64,7 +64,7 @@ namespace brineBex
             }
 
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", wHaslo));
             pm.Add(new ParametrMetody("nazwaMetody", "ParametrFirmy"));
             pm.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

@@ -210,7 +210,7 @@ namespace brineBex
             {
                 // The application password is decrypted on every call. A failure keeps only the
                 // message text.
-                psByte = brineBex.SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
+                psByte = SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
 
             catch (Exception e)
@@ -220,7 +220,7 @@ namespace brineBex
 
             brineBex.ParametryMetody parametryMetody = new ParametryMetody();
 
-            parametryMetody.Add(new ParametrMetody("idAplikacji", "YOUR-APPLICATION-ID"));
+            parametryMetody.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             parametryMetody.Add(new ParametrMetody("haslo", psByte));
             parametryMetody.Add(new ParametrMetody("nazwaMetody", "PasekPobierzPdf"));
             parametryMetody.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));
@@ -294,7 +294,7 @@ namespace brineBex
 
             try
             {
-                psByte = brineBex.SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
+                psByte = SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
 
             catch (Exception e)
@@ -304,7 +304,7 @@ namespace brineBex
 
             brineBex.ParametryMetody parametryMetody = new ParametryMetody();
 
-            parametryMetody.Add(new ParametrMetody("idAplikacji", "YOUR-APPLICATION-ID"));
+            parametryMetody.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             parametryMetody.Add(new ParametrMetody("haslo", psByte));
             parametryMetody.Add(new ParametrMetody("nazwaMetody", "PasekWyslij"));
             parametryMetody.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

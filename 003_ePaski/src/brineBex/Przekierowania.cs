@@ -32,7 +32,7 @@ namespace brineBex
             string psByte = "";
             try
             {
-                psByte = brineBex.SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
+                psByte = SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
 
             catch (Exception e)
@@ -42,7 +42,7 @@ namespace brineBex
 
             brineBex.ParametryMetody parametryMetody = new ParametryMetody();
 
-            parametryMetody.Add(new ParametrMetody("idAplikacji", "YOUR-APPLICATION-ID"));
+            parametryMetody.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             parametryMetody.Add(new ParametrMetody("haslo", psByte));
             parametryMetody.Add(new ParametrMetody("nazwaMetody", "Przekierowania"));
             parametryMetody.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));
@@ -50,7 +50,7 @@ namespace brineBex
             parametryMetody.Add(new ParametrMetody("loginUzytkownika", HttpContext.Current.Session["LOGIN"].ToString()));
             // The user's password is kept in session as encrypted bytes and is decrypted here. A
             // HASLO value that is not a byte[] throws InvalidCastException at the cast.
-            parametryMetody.Add(new ParametrMetody("hasloUzytkownika", brineBex.SzyfrowanieHasel.OdszyfrujByteToUnicode((byte[])HttpContext.Current.Session["HASLO"])));
+            parametryMetody.Add(new ParametrMetody("hasloUzytkownika", SzyfrowanieHasel.OdszyfrujByteToUnicode((byte[])HttpContext.Current.Session["HASLO"])));
 
             string parametry = SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(parametryMetody.GetType(), parametryMetody);
 

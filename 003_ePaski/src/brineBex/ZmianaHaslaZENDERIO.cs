@@ -57,7 +57,7 @@ namespace brineBex
             string psByte = "";
             try
             {
-                psByte = brineBex.SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
+                psByte = SzyfrowanieHasel.OdszyfrujUTF8(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
 
             catch (Exception e)
@@ -67,7 +67,7 @@ namespace brineBex
 
             brineBex.ParametryMetody parametryMetody = new ParametryMetody();
 
-            parametryMetody.Add(new ParametrMetody("idAplikacji", "YOUR-APPLICATION-ID"));
+            parametryMetody.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             parametryMetody.Add(new ParametrMetody("haslo", psByte));
             parametryMetody.Add(new ParametrMetody("nazwaMetody", "ZmienHasloZENDERIO"));
             parametryMetody.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

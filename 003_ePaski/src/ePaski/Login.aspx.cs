@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using GardaRia;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
 namespace ePaski
 {
@@ -44,7 +44,7 @@ namespace ePaski
             string blad = "";
 
 
-            if (DataMod.UserDB.UserAuthenticate(tbLogin.Text, tbPasswd.Text, true, ref blad))
+            if (GardaRia.DataMod.UserDB.UserAuthenticate(tbLogin.Text, tbPasswd.Text, true, ref blad))
             {
                 brineBex.FirmyUzytkownika firmy = null;
                 if (Session["FIRMY_UZYTKOWNIKA"] != null)

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
 namespace ePaski
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Configuration;
 using System.Web.Security;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using System.Web;
 using brineBex;
 namespace GardaRia.DataMod
@@ -122,7 +122,7 @@ namespace GardaRia.DataMod
 
             //parametry metody
             ParametryMetody pm = new ParametryMetody();
-            pm.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            pm.Add(new ParametrMetody("idAplikacji", "B1A82B04-A35C-4CDF-B022-448272A1699C"));
             pm.Add(new ParametrMetody("haslo", hasloAplikacji));
             // This asks the service for the user's companies, and a successful answer also proves
             // the login and password are valid.

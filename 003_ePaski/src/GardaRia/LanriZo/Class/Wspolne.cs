@@ -10,9 +10,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GardaRia.DataMod;
-using LanriZo.Common.Util.DataTypeExtensions;
 
-namespace GardaRia.LanriZo.Class
+namespace GardaRia.KOLKaP.Class
 {
     /// <summary>
     /// Summary description for HashFunkcje
