@@ -9,7 +9,6 @@ using SYNORIX.Klient.WS;
 using SYNORIX.Klient.WebService;
 using SYNORIX.Klient.WebService.ObiektyXml;
 using SYNORIX.Klient.WebService.ObiektyXml.Edoc;
-using CSKWS;
 using System.Xml.Serialization;
 using SYNORIX.Klient.WebService.ObiektyXml.KadrPr;
 

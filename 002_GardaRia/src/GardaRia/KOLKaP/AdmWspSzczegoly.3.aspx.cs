@@ -11,9 +11,6 @@ using System.Data.SqlClient;
 using ObslugaLDAP;
 
 using GardaRia.KOLKaP.Class;
-using GardaRia.SupportingMethods.Date;
-using GardaRia.SupportingMethods.Encryption;
-using GardaRia.SupportingMethods.Validation.TextBoxes;
 using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP

@@ -11,7 +11,7 @@ using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP
 {
-    public partial class KOLKaP : System.Web.UI.Page
+    public partial class KOLKaPStrona : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace GardaRia.KOLKaP
 {
-    public partial class KOLKaP
+    public partial class KOLKaPStrona
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         protected global::System.Web.UI.WebControls.Label lblError;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 
 using DevExpress.XtraReports.UI;
 
-using KolkapNET;
 
 using GalleLio.KOLKaP.Kadry.Forms;
 using GalleLio.KOLKaP.AppClasses;

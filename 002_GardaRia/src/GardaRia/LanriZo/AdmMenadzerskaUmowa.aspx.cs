@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	using System;
 	using System.ComponentModel;
@@ -9,11 +9,11 @@ namespace GardaRia.LanriZo
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-    using GalleLio.LanriZo.Kadry.Forms;
-    using GardaRia.LanriZo.Class;
-    using GardaRia.LanriZo.Class.Wspolpraca;
+    using GalleLio.KOLKaP.Kadry.Forms;
+    using GardaRia.KOLKaP.Class;
+    using GardaRia.KOLKaP.Class.Wspolpraca;
     using System.Data.SqlClient;
-    using GardaRia.LanriZo.Class.Zatrudnienie;
+    using GardaRia.KOLKaP.Class.Zatrudnienie;
 
 	/// <summary>
     /// Klasa strony wyboru umowy dla zatrudnienia w ramach ADMINISTRACJI
@@ -23,7 +23,7 @@ namespace GardaRia.LanriZo
 
         #region Formularze
 
-        protected GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
+        protected GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
         protected System.Data.DataView dvUmowy;
         #endregion
 
@@ -266,7 +266,7 @@ namespace GardaRia.LanriZo
             //inicjalizajca komponentów
             #region Inicjalizacja komponentów
 
-            this.dsZatrudnienie = new GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie();
+            this.dsZatrudnienie = new GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie();
             this.dvUmowy = new System.Data.DataView();
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdSUmow = new System.Data.SqlClient.SqlCommand();

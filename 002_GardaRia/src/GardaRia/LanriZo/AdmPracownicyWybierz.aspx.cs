@@ -10,7 +10,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-namespace GardaRia.LanriZo 
+namespace GardaRia.KOLKaP 
 {
 	/// <summary>
 	/// Opis podsumowania dla AdmPracownicyWybierz.
@@ -49,7 +49,7 @@ namespace GardaRia.LanriZo
 			}
 			else
 			{
-				Response.Write(GardaRia.LanriZo.Class.Wspolne.noSession);
+				Response.Write(GardaRia.KOLKaP.Class.Wspolne.noSession);
 				return;
 			};
 
@@ -187,7 +187,7 @@ namespace GardaRia.LanriZo
 			DataTable dtMPZ = new DataTable();
 			if (!DataMod.Data.Mpz(parametry, dtMPZ, ref komunikat))
 			{
-				lblError.Text = GardaRia.LanriZo.Class.Wspolne.FormatError(komunikat);
+				lblError.Text = GardaRia.KOLKaP.Class.Wspolne.FormatError(komunikat);
 				return;
 			}
 
@@ -346,7 +346,7 @@ namespace GardaRia.LanriZo
 			string komunikat = "";
 			if (!DataMod.Data.GetTable(cmdHarmPracownicyList, dsZmianaLoginu.PRACOWNICY_LIST, ref komunikat))
 			{
-				lblError.Text = GardaRia.LanriZo.Class.Wspolne.FormatError(komunikat);
+				lblError.Text = GardaRia.KOLKaP.Class.Wspolne.FormatError(komunikat);
 				return;
 			}
 
@@ -610,7 +610,7 @@ namespace GardaRia.LanriZo
 					{
 						if (Session["ZATRUDNIENIE_ROW"]!= null)
 						{
-							GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow Row = (GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+							GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow Row = (GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
 							
 							Row.ID_OPIEKUNA = new Guid(e.Item.Cells[1].Text); 
 							Row.OPIEKUN = e.Item.Cells[4].Text + " " + e.Item.Cells[5].Text;

@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo {
+namespace GardaRia.KOLKaP {
     using System;
     using System.Collections;
     using System.Data;
@@ -267,7 +267,7 @@ namespace GardaRia.LanriZo {
 						dgPracownicy.Items [i].Cells [0].Controls [1] != null &&
 						dgPracownicy.Items [i].Cells [0].Controls [1] is CheckBox) {
 						if ((dgPracownicy.Items [i].Cells [0].Controls [1] as CheckBox).Checked) {
-							lista.Add (new LanriZo.Class.PracownikWybierzWielu(dgPracownicy.Items [i].Cells));
+							lista.Add (new KOLKaP.Class.PracownikWybierzWielu(dgPracownicy.Items [i].Cells));
 						}
 					}
 				}

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public partial class AdmWspCPSzczegoly : System.Web.UI.Page
     {

@@ -4,13 +4,13 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using GardaRia.LanriZo.Class.Wspolpraca;
+using GardaRia.KOLKaP.Class.Wspolpraca;
 using ObslugaLDAP;
 using System.Collections;
 using System.Data.SqlClient;
 using System.Data;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	public partial class AdmWspFiltry : System.Web.UI.Page
 	{

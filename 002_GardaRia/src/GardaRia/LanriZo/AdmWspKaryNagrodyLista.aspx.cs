@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     using System;
     using System.Data;
@@ -6,8 +6,8 @@ namespace GardaRia.LanriZo
     using System.Drawing;
     using System.Web;
     using System.Web.UI.WebControls;
-    using GardaRia.LanriZo.Class;
-    using GardaRia.LanriZo.Class.Wspolpraca;
+    using GardaRia.KOLKaP.Class;
+    using GardaRia.KOLKaP.Class.Wspolpraca;
     using GardaRia.DataMod;
 
 	public class AdmWspKaryNagrodyLista : System.Web.UI.Page
@@ -214,7 +214,7 @@ namespace GardaRia.LanriZo
             }
             catch (Exception ex)
             {
-                this.lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Błąd podczas odczytu etapu ścieżki dla wniosku: " + ex.Message);
+                this.lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Błąd podczas odczytu etapu ścieżki dla wniosku: " + ex.Message);
                 return false;
             }
             return true;

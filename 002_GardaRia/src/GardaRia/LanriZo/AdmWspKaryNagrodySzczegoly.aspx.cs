@@ -6,12 +6,12 @@ using System.Data.SqlClient;
 using System.Web;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using GardaRia.LanriZo.Class;
-using GardaRia.LanriZo.Class.Wspolpraca;
+using GardaRia.KOLKaP.Class;
+using GardaRia.KOLKaP.Class.Wspolpraca;
 using SYNORIX.Klient.WebService;
 using brineBex;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Strona edycji/tworzenia/usuwania wniosków o nagrody w dokumentacji kadrowej
@@ -21,7 +21,7 @@ namespace GardaRia.LanriZo
         protected global::System.Data.SqlClient.SqlConnection conn;
         protected global::System.Data.SqlClient.SqlCommand cmdKaryNagrodyBatch;
         protected global::System.Data.SqlClient.SqlCommand cmdWarunkiUmowy;
-        protected global::GardaRia.LanriZo.DsWspolpraca dsWspolpraca;
+        protected global::GardaRia.KOLKaP.DsWspolpraca dsWspolpraca;
         protected HtmlGenericControl body;
         protected HtmlForm Form1;
         protected Label lblError;
@@ -1549,7 +1549,7 @@ namespace GardaRia.LanriZo
             this.conn = new global::System.Data.SqlClient.SqlConnection();
             this.cmdKaryNagrodyBatch = new global::System.Data.SqlClient.SqlCommand();
             this.cmdWarunkiUmowy = new global::System.Data.SqlClient.SqlCommand();
-            this.dsWspolpraca = new global::GardaRia.LanriZo.DsWspolpraca();
+            this.dsWspolpraca = new global::GardaRia.KOLKaP.DsWspolpraca();
             ((global::System.ComponentModel.ISupportInitialize)(this.dsWspolpraca)).BeginInit();
             // 
             // conn

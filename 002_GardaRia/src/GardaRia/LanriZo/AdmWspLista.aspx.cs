@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	using System;
 	using System.ComponentModel;
@@ -11,7 +11,7 @@ namespace GardaRia.LanriZo
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 
-	using GardaRia.LanriZo.Class;
+	using GardaRia.KOLKaP.Class;
 	using GardaRia.DataMod;
     
 	/// <summary>
@@ -538,7 +538,7 @@ namespace GardaRia.LanriZo
 		private void InitializeComponent()
 		{    
 			this.conn = new System.Data.SqlClient.SqlConnection();
-			this.dsWspolpraca = new GardaRia.LanriZo.DsWspolpraca();
+			this.dsWspolpraca = new GardaRia.KOLKaP.DsWspolpraca();
 			this.dvWspolpraca = new System.Data.DataView();
 			this.cmdZmanaWarunkow = new System.Data.SqlClient.SqlCommand();
 			((System.ComponentModel.ISupportInitialize)(this.dsWspolpraca)).BeginInit();

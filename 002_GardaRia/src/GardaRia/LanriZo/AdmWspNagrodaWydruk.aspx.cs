@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	using System;
 	using System.ComponentModel;
@@ -10,7 +10,7 @@ namespace GardaRia.LanriZo
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 
-	using GardaRia.LanriZo.Class ;
+	using GardaRia.KOLKaP.Class ;
 	using GardaRia.DataMod ;
     
 	public class AdmWspNagrodaWydruk : System.Web.UI.Page
@@ -135,7 +135,7 @@ namespace GardaRia.LanriZo
 		/// </summary>
 		private void InitializeComponent()
 		{    
-			this.dsRapNagroda = new GardaRia.LanriZo.DsRapNagroda();
+			this.dsRapNagroda = new GardaRia.KOLKaP.DsRapNagroda();
 			this.conn = new System.Data.SqlClient.SqlConnection();
 			this.cmdRapKaraNagroda = new System.Data.SqlClient.SqlCommand();
 			((System.ComponentModel.ISupportInitialize)(this.dsRapNagroda)).BeginInit();

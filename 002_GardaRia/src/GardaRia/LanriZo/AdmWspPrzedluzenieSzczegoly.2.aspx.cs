@@ -7,10 +7,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 
-using GardaRia.LanriZo.Class;
-using GardaRia.LanriZo.Class.Wspolpraca;
+using GardaRia.KOLKaP.Class;
+using GardaRia.KOLKaP.Class.Wspolpraca;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public partial class AdmWspPrzedluzenieSzczegoly : System.Web.UI.Page
     {

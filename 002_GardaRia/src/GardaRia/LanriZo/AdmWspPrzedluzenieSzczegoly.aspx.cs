@@ -11,10 +11,10 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Security.Principal;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	public partial class AdmWspPrzedluzenieSzczegoly : System.Web.UI.Page
 	{

@@ -1,4 +1,4 @@
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 using System;
 using System.Collections;
@@ -22,7 +22,7 @@ using System.Xml;
 using DevExpress.XtraReports.UI;
 using System.Net.Mail;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
     {
     public partial class AdmWspSzczegoly : System.Web.UI.Page
         {

@@ -6,10 +6,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Summary description for AdmWydrukiZalecenia.

@@ -14,10 +14,10 @@ using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaBlokad;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Szczegóły i edycja pojedynczego wniosku o rozwiązanie umowy cywilnoprawnej.
@@ -118,7 +118,7 @@ namespace GardaRia.LanriZo
                             }
                             this.ViewState["ID_ROZWIAZANIA"] = Guid.NewGuid();
                             this.ViewState["ID_UMOWY"] = id_umowy;
-                            GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row=new GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow();
+                            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row=new GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow();
                             row.ID_ROZWIAZANIA = (Guid)this.ViewState["ID_ROZWIAZANIA"];
                             row.ID_UMOWY = (Guid)this.ViewState["ID_UMOWY"];
                             row.BLOKADA_EMAIL_RODZAJ = "BLOKADA";
@@ -201,7 +201,7 @@ namespace GardaRia.LanriZo
                 {
                     if (Session["ROZW_CP_ROW"] != null)
                     {
-                        LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (LanriZo.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                        KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                         if (row.ID_SPOSOBU_ROZWIAZANIA != row.ID_SPOSOBU_ROZWIAZANIA_OLD)
                         {
                             btnZapisz.Attributes.Add("OnClick", "javascript: return confirm('Zapisać zmiany? Zostaną wygenerowane warunki rozwiązania.');");
@@ -277,10 +277,10 @@ namespace GardaRia.LanriZo
                     {                  
                         lblJednostka.Text = dsWspolpracaCP.AK_STARE_WARUNKI_LIST.Rows[0]["JEDNOSTKA"].ToString();
                         lblStanowisko.Text = dsWspolpracaCP.AK_STARE_WARUNKI_LIST.Rows[0]["STANOWISKO"].ToString();
-                        GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row=new GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow();
+                        GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row=new GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow();
                         if (Session["ROZW_CP_ROW"] != null)
                         {
-                            row = (LanriZo.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                            row = (KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                             row.JEDNOSTKA  = lblJednostka.Text;
                             row.STANOWISKO  = lblStanowisko.Text;
                             row.KJ = dsWspolpracaCP.AK_STARE_WARUNKI_LIST.Rows[0]["KJ"].ToString();
@@ -320,7 +320,7 @@ namespace GardaRia.LanriZo
             cmd.Parameters["@P_ID_FIRMY"].Value = Session["ID_FIRMY"];
             if (Session["ROZW_CP_ROW"] != null)
             {
-                GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 cmd.Parameters["@P_ID_ROZWIAZANIA"].Value = row.ID_ROZWIAZANIA;
                 if (row.ID_MPZ == Guid.Empty)
                 {
@@ -373,8 +373,8 @@ namespace GardaRia.LanriZo
 		{
 			if (Session["ROZW_CP_ROW"] != null)
 			{
-				GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = new GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow();
-				row = (GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = new GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow();
+				row = (GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				this.ViewState["ID_ROZWIAZANIA"] = row.ID_ROZWIAZANIA;
 				this.ViewState["ID_UMOWY"] = row.ID_UMOWY;
 				lblStatus.Text = row.STATUS  ;
@@ -969,7 +969,7 @@ namespace GardaRia.LanriZo
 				lblError.Text = Wspolne.FormatJQueryError("Brak ROZW_CP_ROW podczas zapisu pozycji obiegówki.");
 				return false;
 			}
-			GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+			GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 			System.Data.DataSet ds = new System.Data.DataSet("Ds");
 			System.Data.DataTable table = new System.Data.DataTable("POZYCJE");
 			System.Data.DataColumn dc1 = new System.Data.DataColumn("ID_POZYCJI", typeof(Guid));
@@ -1172,7 +1172,7 @@ namespace GardaRia.LanriZo
                 lblError.Text = Wspolne.FormatJQueryError("Brak ROZW_ROW podczas oznaczania jako podpisany.");
                 return false;
             }
-            GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
             string error = "";
             if (row.BLOKADA_APLIKACJI_DATA>DateTime.MinValue)
             {
@@ -1534,7 +1534,7 @@ namespace GardaRia.LanriZo
                 lblError.Text = Wspolne.FormatJQueryError("Brak wiersza przy wysyłaniu do zarządu. ");
                 return false;
             }
-            GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
             cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "DO_ZA";
 			try
 			{
@@ -2210,7 +2210,7 @@ namespace GardaRia.LanriZo
             {
                 if (Session["ROZW_CP_ROW"] != null)
                 {
-                    GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                    GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                     string parametry = "";
                     string tekstPdf = "";
                     try
@@ -2492,7 +2492,7 @@ namespace GardaRia.LanriZo
         {    
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdWarunkiUmowy = new System.Data.SqlClient.SqlCommand();
-            this.dsWspolpracaCP = new GardaRia.LanriZo.DsWspolpracaCP();
+            this.dsWspolpracaCP = new GardaRia.KOLKaP.DsWspolpracaCP();
             this.cmdRozwiazanieCPBatch = new System.Data.SqlClient.SqlCommand();
             this.cmdAkRozwiazanieUmowyCpObiegowkaWybraneList = new System.Data.SqlClient.SqlCommand();
             this.cmdAkRozwiazanieUmowyCPObiegowkaWybraneBatch = new System.Data.SqlClient.SqlCommand();
@@ -2572,7 +2572,7 @@ namespace GardaRia.LanriZo
 				err = "Brak ROZW_ROW podczas sprawdzania umów w innych firmach.";
 				return false;
 			}
-			GardaRia.LanriZo.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+			GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 			if (row.BLOKADA_EMAIL_DATA <= DateTime.MinValue && row.AUTOODPOWIEDZ_DATA <= DateTime.MinValue)
 			{
 				return true;

@@ -11,12 +11,12 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 using System.Globalization;
 
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Page for one contract-termination request: the working row lives in Session["ROZW_ROW"] and
@@ -30,7 +30,7 @@ namespace GardaRia.LanriZo
         protected System.Data.SqlClient.SqlCommand cmdWarunkiUmowy;
         protected DsWspolpraca dsWspolpraca;
         protected DsRapSwiadectwaPracy dsRapSwiadectwaPracy;
-        protected GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
+        protected GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
         protected HtmlForm Form1;
         protected HtmlGenericControl textAreaPopUp;
         protected Label lblError;
@@ -2792,9 +2792,9 @@ namespace GardaRia.LanriZo
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdRozwiazanieBatch = new System.Data.SqlClient.SqlCommand();
             this.cmdWarunkiUmowy = new System.Data.SqlClient.SqlCommand();
-            this.dsWspolpraca = new GardaRia.LanriZo.DsWspolpraca();
-            this.dsRapSwiadectwaPracy = new GardaRia.LanriZo.DsRapSwiadectwaPracy();
-            this.dsZatrudnienie = new GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie();
+            this.dsWspolpraca = new GardaRia.KOLKaP.DsWspolpraca();
+            this.dsRapSwiadectwaPracy = new GardaRia.KOLKaP.DsRapSwiadectwaPracy();
+            this.dsZatrudnienie = new GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie();
             ((System.ComponentModel.ISupportInitialize)(this.dsWspolpraca)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dsRapSwiadectwaPracy)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dsZatrudnienie)).BeginInit();

@@ -1,6 +1,6 @@
 using DevExpress.XtraReports.UI;
-using GardaRia.LanriZo.Class;
-using GardaRia.LanriZo.Class.Wspolpraca;
+using GardaRia.KOLKaP.Class;
+using GardaRia.KOLKaP.Class.Wspolpraca;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -10,7 +10,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public class AdmWypowiedzenieRozwiazanieZlecenieWydruk : System.Web.UI.Page
     {
@@ -26,7 +26,7 @@ namespace GardaRia.LanriZo
                 conn.ConnectionString = Session["CONNECTION_STRING"].ToString();
             else
             {
-                Response.Write(LanriZo.Class.Wspolne.noSession);
+                Response.Write(KOLKaP.Class.Wspolne.noSession);
                 return;
             }
 
@@ -54,7 +54,7 @@ namespace GardaRia.LanriZo
 
                     if (strErrorDesc != "")
                     {
-                        Response.Write(LanriZo.Class.Wspolne.FormatError("Błąd podczas pobierania danych: " + strErrorDesc));
+                        Response.Write(KOLKaP.Class.Wspolne.FormatError("Błąd podczas pobierania danych: " + strErrorDesc));
                         return;
                     }
 
@@ -75,8 +75,8 @@ namespace GardaRia.LanriZo
         {
             if (Session["ROZW_ZL_ROW"] == null) return false;
 
-            LanriZo.Class.Wspolpraca.RozwiazaniaZleceniaRow RZR;
-            RZR = (LanriZo.Class.Wspolpraca.RozwiazaniaZleceniaRow)Session["ROZW_ZL_ROW"];
+            KOLKaP.Class.Wspolpraca.RozwiazaniaZleceniaRow RZR;
+            RZR = (KOLKaP.Class.Wspolpraca.RozwiazaniaZleceniaRow)Session["ROZW_ZL_ROW"];
                                     
             System.Data.SqlClient.SqlCommand CmdWyd = new System.Data.SqlClient.SqlCommand
             {

@@ -1,6 +1,6 @@
 using DevExpress.XtraReports.UI;
-using GardaRia.LanriZo.Class;
-using GardaRia.LanriZo.Class.Wspolpraca;
+using GardaRia.KOLKaP.Class;
+using GardaRia.KOLKaP.Class.Wspolpraca;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -11,7 +11,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public class AdmWypowiedzenieSposobyRozwiazania : System.Web.UI.Page
     {
@@ -31,7 +31,7 @@ namespace GardaRia.LanriZo
                 conn.ConnectionString = Session["CONNECTION_STRING"].ToString();
             else
             {
-                Response.Write(LanriZo.Class.Wspolne.noSession);
+                Response.Write(KOLKaP.Class.Wspolne.noSession);
                 return;
             }
 
@@ -53,7 +53,7 @@ namespace GardaRia.LanriZo
                 String strErrorDesc = "";
                 if (!DataMod.Data.GetTable(cmdSRozwiazanUmowyCPList, dsWspolpracaCP.S_SPOSOBOW_ROZWIAZAN_UMOWY_CP_LIST, ref strErrorDesc))
                 {
-                    lblError.Text = LanriZo.Class.Wspolne.FormatError(strErrorDesc);
+                    lblError.Text = KOLKaP.Class.Wspolne.FormatError(strErrorDesc);
                     return;
                 }
 

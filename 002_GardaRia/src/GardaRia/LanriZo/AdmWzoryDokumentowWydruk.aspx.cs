@@ -9,7 +9,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public class AdmWzoryDokumentowWydruk : System.Web.UI.Page
     {
@@ -28,7 +28,7 @@ namespace GardaRia.LanriZo
                 conn.ConnectionString = Session["CONNECTION_STRING"].ToString();
             else
             {
-                Response.Write(LanriZo.Class.Wspolne.noSession);
+                Response.Write(KOLKaP.Class.Wspolne.noSession);
                 return;
             }
 
@@ -40,7 +40,7 @@ namespace GardaRia.LanriZo
 
             if (Request["ID_WZORU"] == null || Request["ID_WZORU"].ToString() == "")
             {
-                Response.Write(LanriZo.Class.Wspolne.FormatError("Nie przekazano ID_WZORU"));
+                Response.Write(KOLKaP.Class.Wspolne.FormatError("Nie przekazano ID_WZORU"));
                 return;
             }
 
@@ -84,7 +84,7 @@ namespace GardaRia.LanriZo
 
             if (strErrorText != "")
             {
-                Response.Write(LanriZo.Class.Wspolne.FormatError("Błąd podczas pobierania danych: " + strErrorText));
+                Response.Write(KOLKaP.Class.Wspolne.FormatError("Błąd podczas pobierania danych: " + strErrorText));
                 return;
             }
             if (Request.Params["ID_UMOWY"] != null && !string.IsNullOrWhiteSpace(Request["ID_UMOWY"].ToString()))
@@ -92,7 +92,7 @@ namespace GardaRia.LanriZo
                     DataMod.Data.GetTable(this.cmdRapDokumentUmowa, this.dsWzoryDokumentow.RAP_DOKUMENT_UMOWA, ref strErrorText);
                     if (strErrorText != "")
                     {
-                        Response.Write(LanriZo.Class.Wspolne.FormatError("Błąd podczas pobierania danych (RAP_DOKUMENT_UMOWA): " + strErrorText));
+                        Response.Write(KOLKaP.Class.Wspolne.FormatError("Błąd podczas pobierania danych (RAP_DOKUMENT_UMOWA): " + strErrorText));
                         return;
                     }
             }
@@ -101,7 +101,7 @@ namespace GardaRia.LanriZo
                     DataMod.Data.GetTable(this.cmdRapDokumentWWW, this.dsWzoryDokumentow.RAP_DOKMENT_WWW, ref strErrorText);
                     if (strErrorText != "")
                     {
-                        Response.Write(LanriZo.Class.Wspolne.FormatError("Błąd podczas pobierania danych (RAP_DOKMENT_WWW): " + strErrorText));
+                        Response.Write(KOLKaP.Class.Wspolne.FormatError("Błąd podczas pobierania danych (RAP_DOKMENT_WWW): " + strErrorText));
                         return;
                     }
              }
@@ -110,7 +110,7 @@ namespace GardaRia.LanriZo
             DataMod.Data.GetTable(this.cmdSwzorowDokumentowKinfigList, this.dsWzoryDokumentow.S_WZOROW_DOKUMENTOW_KONFIG_LIST, ref strErrorText);
             if (strErrorText != "")
             {
-                Response.Write(LanriZo.Class.Wspolne.FormatError("Błąd podczas pobierania danych: " + strErrorText));
+                Response.Write(KOLKaP.Class.Wspolne.FormatError("Błąd podczas pobierania danych: " + strErrorText));
                 return;
             }
 

@@ -7,14 +7,14 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
-using GalleLio.LanriZo.Common;
+using GalleLio.KOLKaP.Common;
 using GardaRia.DataMod;
 using GardaRia;
 using SYNORIX.Klient.WebService.ObiektyXml.Prac;
-using GalleLio.LanriZo.Kadry.Forms;
-using GardaRia.LanriZo.Class;
+using GalleLio.KOLKaP.Kadry.Forms;
+using GardaRia.KOLKaP.Class;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Summary description for AdmZatrudnienieOswiadczenieStazWydruk.

@@ -5,12 +5,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
-using GalleLio.LanriZo.Common;
+using GalleLio.KOLKaP.Common;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using SYNORIX.Klient.WebService.ObiektyXml.Prac;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Summary description for AdmZatrudnieniePracownicy.
@@ -75,7 +75,7 @@ namespace GardaRia.LanriZo
 
                 // The second cell of the selected row is taken as the employee identifier;
                 // changing the grid column order changes what is looked up.
-                oPracownikSynorix=GardaRia.LanriZo.Class.SYNORIXMetody.PracownikPobierzDoEdycji(e.Item.Cells[1].Text, ref sError);
+                oPracownikSynorix=GardaRia.KOLKaP.Class.SYNORIXMetody.PracownikPobierzDoEdycji(e.Item.Cells[1].Text, ref sError);
                 // A reported error takes priority over a null result; either one stops the handler
                 // before the session row is touched.
                 if(sError!="")

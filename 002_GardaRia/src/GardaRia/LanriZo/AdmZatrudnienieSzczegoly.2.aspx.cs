@@ -2,11 +2,11 @@ using System;
 using System.Web;
 using System.Data;
 using System.Data.SqlClient;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using SYNORIX.Klient.WebService.ObiektyXml;
 using System.Web.UI.WebControls;
 
-namespace  GardaRia.LanriZo
+namespace  GardaRia.KOLKaP
 {
 
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
@@ -62,7 +62,7 @@ namespace  GardaRia.LanriZo
             #region sprawdz czy jest wniosek
             if (Session["ZATRUDNIENIE_ROW"] != null)
             {
-                LanriZo.Class.Zatrudnienie.ZatrudnienieRow WN = (LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+                KOLKaP.Class.Zatrudnienie.ZatrudnienieRow WN = (KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
                 //plec
                 if (WN.PESEL != null && WN.PESEL.Replace(" ","") != "" && WN.PESEL.Length > 9)
                 {
@@ -162,7 +162,7 @@ namespace  GardaRia.LanriZo
             if (Session["ZATRUDNIENIE_ROW"] != null)
             {
 
-                LanriZo.Class.Zatrudnienie.ZatrudnienieRow WN = (LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+                KOLKaP.Class.Zatrudnienie.ZatrudnienieRow WN = (KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
 
                 object listaPracownikow = null;
                 string typ = "";
@@ -181,7 +181,7 @@ namespace  GardaRia.LanriZo
                     punkt = "WSP";
                 else
                     punkt = "PRAC";
-                listaPracownikow = LanriZo.Class.SYNORIXMetody.PracownikSprawdzPrzedDodaniem(punkt,
+                listaPracownikow = KOLKaP.Class.SYNORIXMetody.PracownikSprawdzPrzedDodaniem(punkt,
                                             typ, WN.PESEL, WN.NIP, WN.LOGIN, WN.EMAIL, ref zgodne, ref error3);
 
                 //jeżeli wystąpił błąd zwróc to jako out parametr
@@ -263,7 +263,7 @@ namespace  GardaRia.LanriZo
             if (Session["ZATRUDNIENIE_ROW"] != null)
             {
 
-                LanriZo.Class.Zatrudnienie.ZatrudnienieRow WN = (LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+                KOLKaP.Class.Zatrudnienie.ZatrudnienieRow WN = (KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
                 // The check runs only for a non-blank account, a known employee, and a request
                 // that is neither realised nor cancelled; dates at or below MinValue mean not set.
                 if (WN.RACHUNEK_BANKOWY != null && WN.RACHUNEK_BANKOWY.Replace(" ", "") != String.Empty  //jest rachunek
@@ -272,7 +272,7 @@ namespace  GardaRia.LanriZo
                     && WN.DATA_ANULOWANIA <= DateTime.MinValue)
                 {
                     //sprawdz poprawność numeru
-                    if (LanriZo.Class.Identyfikator.Sprawdz(LanriZo.Class.Identyfikator.Rodzaj.NRB, WN.RACHUNEK_BANKOWY.Replace(" ", "").Replace("-", "")))
+                    if (KOLKaP.Class.Identyfikator.Sprawdz(KOLKaP.Class.Identyfikator.Rodzaj.NRB, WN.RACHUNEK_BANKOWY.Replace(" ", "").Replace("-", "")))
                     {
                         //sprawdz czy istnieje już rachunek o takim numerze
                         DataTable tab = new DataTable();
@@ -395,7 +395,7 @@ namespace  GardaRia.LanriZo
                 lblError.Text = Wspolne.FormatJQueryError("Brak wniosku.(tbImieNazwisko_TextChanged())");
                 return;
             }
-            GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow row = (GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+            GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow row = (GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
 
             //jeżeli usługa LDAP nie jest okreslona
             if (obslugaLDAP.ToUpper() != "T")
@@ -516,7 +516,7 @@ namespace  GardaRia.LanriZo
                 lblError.Text = Wspolne.FormatJQueryError("Brak wniosku.(UstawCheckboxZmianyPraw())");
                 return;
             }
-            GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow row = (GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+            GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow row = (GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
 
             string error = "";
 
@@ -631,7 +631,7 @@ namespace  GardaRia.LanriZo
                         lblError.Text = Wspolne.FormatJQueryError("Brak parametru ZATRUDNIENIE_ROW (SprawdzLoginEmail)");
                         return false;
                     }
-                    GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow row = (GardaRia.LanriZo.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
+                    GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow row = (GardaRia.KOLKaP.Class.Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
                     //uwtórz obiekt do sprawdzania istnienia loginów
                     LDAP.LDAPMetody metodyLDAP = new LDAP.LDAPMetody();
 

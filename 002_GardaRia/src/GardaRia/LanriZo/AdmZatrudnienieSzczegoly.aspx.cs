@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using GardaRia.LanriZo.Class;
-using GardaRia.LanriZo.Class.SYNORIX_WebMetody;
+using GardaRia.KOLKaP.Class;
+using GardaRia.KOLKaP.Class.SYNORIX_WebMetody;
 using System.Data;
 using System.Data.SqlClient;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
     {

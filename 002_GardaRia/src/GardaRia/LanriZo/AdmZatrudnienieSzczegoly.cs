@@ -1,7 +1,7 @@
-using GalleLio.LanriZo.Kadry.Forms;
+using GalleLio.KOLKaP.Kadry.Forms;
 using System;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Summary description for AdmZatrudnienieSzczegoly.

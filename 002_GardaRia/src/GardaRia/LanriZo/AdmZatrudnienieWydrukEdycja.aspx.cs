@@ -6,9 +6,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using GalleLio.LanriZo.Kadry.Forms;
+using GalleLio.KOLKaP.Kadry.Forms;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Page for editing the section texts of a contract printout for the hiring request held in
@@ -20,7 +20,7 @@ namespace GardaRia.LanriZo
         protected System.Data.SqlClient.SqlCommand cmdWydrukiUmowSekcjeBatch;
         protected System.Data.SqlClient.SqlCommand cmdWydrukiUmowGeneruj;
         protected System.Data.SqlClient.SqlCommand cmdWydrukiUmowSekcjePola;
-        protected GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
+        protected GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
         protected SqlCommand cmdSWydrukowUmowKonfigList;
 
         protected System.Web.UI.HtmlControls.HtmlForm Form1;
@@ -193,7 +193,7 @@ namespace GardaRia.LanriZo
             this.cmdWydrukiUmowSekcjePola = new System.Data.SqlClient.SqlCommand();
             this.cmdWydrukiUmowSekcjeBatch = new System.Data.SqlClient.SqlCommand();
             this.cmdWydrukiUmowGeneruj = new System.Data.SqlClient.SqlCommand();
-            this.dsZatrudnienie = new GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie();
+            this.dsZatrudnienie = new GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie();
             this.cmdSWydrukowUmowKonfigList = new System.Data.SqlClient.SqlCommand();
             ((System.ComponentModel.ISupportInitialize)(this.dsZatrudnienie)).BeginInit();
 

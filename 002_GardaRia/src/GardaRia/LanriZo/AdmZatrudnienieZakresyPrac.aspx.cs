@@ -9,7 +9,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Page listing the job duties for the position in ID_STANOWISKA; the checked entries become

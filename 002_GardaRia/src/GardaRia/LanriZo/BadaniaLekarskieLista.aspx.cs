@@ -9,7 +9,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// List of medical examinations for the company in session. Filters are written to session only
@@ -54,7 +54,7 @@ namespace GardaRia.LanriZo
 		{    
             this.cmdBadaniaLekarskieList = new System.Data.SqlClient.SqlCommand();
             this.conn = new System.Data.SqlClient.SqlConnection();
-            this.dsBadaniaLekarskie = new GardaRia.LanriZo.DsBadaniaLekarskie();
+            this.dsBadaniaLekarskie = new GardaRia.KOLKaP.DsBadaniaLekarskie();
             this.dvBadaniaLekarskie = new System.Data.DataView();
             ((System.ComponentModel.ISupportInitialize)(this.dsBadaniaLekarskie)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dvBadaniaLekarskie)).BeginInit();

@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DevExpress.XtraReports.UI;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Report of expiring examinations. Option flags and dates come from the request, and the unit
@@ -40,7 +40,7 @@ namespace GardaRia.LanriZo
 		/// </summary>
 		private void InitializeComponent()
 		{    
-            this.dsBadaniaLekarskie = new GardaRia.LanriZo.DsBadaniaLekarskie();
+            this.dsBadaniaLekarskie = new GardaRia.KOLKaP.DsBadaniaLekarskie();
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdRapRaporty = new System.Data.SqlClient.SqlCommand();
             ((System.ComponentModel.ISupportInitialize)(this.dsBadaniaLekarskie)).BeginInit();

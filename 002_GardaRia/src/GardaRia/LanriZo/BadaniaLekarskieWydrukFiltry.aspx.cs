@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     using System;
         using System.ComponentModel;
@@ -10,7 +10,7 @@ namespace GardaRia.LanriZo
         using System.Web.UI.WebControls;
         using System.Web.UI.HtmlControls;
 
-    using GardaRia.LanriZo.Class;
+    using GardaRia.KOLKaP.Class;
     using GardaRia.DataMod;
     
 

@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public partial class DsSpecyfikacje : System.Data.DataSet
     {

@@ -9,14 +9,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Security.Principal;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 using DevExpress.Web;
 using DevExpress.XtraReports.UI;
 
 using LDAP;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Podsumowanie opisu dla GrupyMailowePracownicyListaWydruk.

@@ -9,14 +9,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Security.Principal;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 using DevExpress.Web;
 using DevExpress.XtraReports.UI;
 
 using LDAP;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Podsumowanie opisu dla GrupyMailowePracownikaWydruk.
@@ -66,7 +66,7 @@ namespace GardaRia.LanriZo
                 return false;
             }
 
-            GardaRia.LanriZo.Class.GrupyMailowe.GrupyMailowePracownik grupyMailowePracownik = (GardaRia.LanriZo.Class.GrupyMailowe.GrupyMailowePracownik)Session["GRUPY_MAILOWE_PRACOWNIK"];
+            GardaRia.KOLKaP.Class.GrupyMailowe.GrupyMailowePracownik grupyMailowePracownik = (GardaRia.KOLKaP.Class.GrupyMailowe.GrupyMailowePracownik)Session["GRUPY_MAILOWE_PRACOWNIK"];
 
             // Cleared so that a repeated load does not duplicate rows.
             dsLDAP.S_GRUP_MAILOWYCH.Clear();
@@ -195,7 +195,7 @@ namespace GardaRia.LanriZo
             }
             else
             {
-                GardaRia.LanriZo.Class.GrupyMailowe.GrupyMailowePracownik grupyMailowePracownik = (GardaRia.LanriZo.Class.GrupyMailowe.GrupyMailowePracownik)Session["GRUPY_MAILOWE_PRACOWNIK"];
+                GardaRia.KOLKaP.Class.GrupyMailowe.GrupyMailowePracownik grupyMailowePracownik = (GardaRia.KOLKaP.Class.GrupyMailowe.GrupyMailowePracownik)Session["GRUPY_MAILOWE_PRACOWNIK"];
 
                 System.Web.UI.WebControls.DataGrid dg = new System.Web.UI.WebControls.DataGrid();
                 dg.DataSource = dsLDAP;

@@ -4,9 +4,9 @@ using System.Data;
 using System.Data.SqlClient;
 using LDAP;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	//Grupy/listy mailowe pracownika
 	public class GrupyMailoweUzytkownikaPrzepisz: System.Web.UI.Page
@@ -392,7 +392,7 @@ namespace GardaRia.LanriZo
 		/// </summary>
 		private void InitializeComponent()
 		{    
-			this.dsLDAP = new GardaRia.LanriZo.DsLDAP();
+			this.dsLDAP = new GardaRia.KOLKaP.DsLDAP();
 			this.dvGrupyMailowe = new System.Data.DataView();
 			this.conn = new System.Data.SqlClient.SqlConnection();
 			((System.ComponentModel.ISupportInitialize)(this.dsLDAP)).BeginInit();

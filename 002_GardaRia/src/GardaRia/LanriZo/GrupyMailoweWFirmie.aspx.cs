@@ -3,9 +3,9 @@ using System.Collections;
 using System.Data.SqlClient;
 using LDAP;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Lists the active mailing groups and lists of the current company and returns the ticked ones
@@ -93,7 +93,7 @@ namespace GardaRia.LanriZo
 		/// </summary>
 		private void InitializeComponent()
 		{    
-			this.dsLDAP = new GardaRia.LanriZo.DsLDAP();
+			this.dsLDAP = new GardaRia.KOLKaP.DsLDAP();
 			this.cmdSGrupMailowychList = new System.Data.SqlClient.SqlCommand();
 			this.conn = new System.Data.SqlClient.SqlConnection();
 			this.dvGrupyMailowe = new System.Data.DataView();

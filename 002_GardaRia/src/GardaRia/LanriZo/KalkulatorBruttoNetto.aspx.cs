@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public class KalkulatorBruttoNetto : System.Web.UI.Page
 	{
@@ -64,7 +64,7 @@ namespace GardaRia.LanriZo
             }
             else
             {
-                Response.Write(LanriZo.Class.Wspolne.noSession);
+                Response.Write(KOLKaP.Class.Wspolne.noSession);
                 return;
             }
             
@@ -98,7 +98,7 @@ namespace GardaRia.LanriZo
             string errorString = "";
             if (!DataMod.Data.GetTable(cmdKoszty, dsKalkulatorBruttoNetto.S_KOSZTOW_UZYSKANIA_LIST, ref errorString))
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError(errorString);
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError(errorString);
                 return;
             }
             ddlKosztyUzuskaniaPrzychodu.DataSource = dsKalkulatorBruttoNetto.S_KOSZTOW_UZYSKANIA_LIST;
@@ -142,7 +142,7 @@ namespace GardaRia.LanriZo
             this.cmdKoszty = new System.Data.SqlClient.SqlCommand();
             this.cmdProgi = new System.Data.SqlClient.SqlCommand();
             this.cmdKalkulatorBruttoNetto = new System.Data.SqlClient.SqlCommand();
-            this.dsKalkulatorBruttoNetto = new GardaRia.LanriZo.DsKalkulatorBruttoNetto();
+            this.dsKalkulatorBruttoNetto = new GardaRia.KOLKaP.DsKalkulatorBruttoNetto();
             this.dvKalkulator = new System.Data.DataView();
             ((System.ComponentModel.ISupportInitialize)(this.dsKalkulatorBruttoNetto)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dvKalkulator)).BeginInit();
@@ -234,7 +234,7 @@ namespace GardaRia.LanriZo
             try { Convert.ToDateTime(tbData.Text); }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format daty.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format daty.");
                 return;
             }
 
@@ -253,7 +253,7 @@ namespace GardaRia.LanriZo
             cmdProgi.Parameters["@P_AKTUALNE_NA_DZIEN"].Value = "T";
             if (!DataMod.Data.GetTable(cmdProgi, dsKalkulatorBruttoNetto.S_PROGOW_PODATKOWYCH_LIST, ref errorString))
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError(errorString);
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError(errorString);
                 return;
             }
             ddlProgiPodatkowe.DataSource = dsKalkulatorBruttoNetto.S_PROGOW_PODATKOWYCH_LIST;
@@ -297,7 +297,7 @@ namespace GardaRia.LanriZo
             try { Convert.ToDateTime(tbData.Text); }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format daty.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format daty.");
                 return;
             }
             try
@@ -309,7 +309,7 @@ namespace GardaRia.LanriZo
             }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format kwoty.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format kwoty.");
                 return;
             }
             if (ceProcentPodatku.Checked)
@@ -320,7 +320,7 @@ namespace GardaRia.LanriZo
                 }
                 catch
                 {
-                    lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format pola: procent podatku.");
+                    lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format pola: procent podatku.");
                     return;
                 }
             }
@@ -332,7 +332,7 @@ namespace GardaRia.LanriZo
             }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracodawca obowiązkowa.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracodawca obowiązkowa.");
                 return;
             }
 
@@ -343,7 +343,7 @@ namespace GardaRia.LanriZo
             }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracodawca dodatkowa.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracodawca dodatkowa.");
                 return;
             }
 
@@ -354,7 +354,7 @@ namespace GardaRia.LanriZo
             }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracownik obowiązkowa.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracownik obowiązkowa.");
                 return;
             }
 
@@ -365,7 +365,7 @@ namespace GardaRia.LanriZo
             }
             catch
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracownik dodatkowa.");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError("Nieprawidłowy format procent PPK pracownik dodatkowa.");
                 return;
             }
 
@@ -499,7 +499,7 @@ namespace GardaRia.LanriZo
             // stays on screen.
             if (!DataMod.Data.GetTable(cmdKalkulatorBruttoNetto, dsKalkulatorBruttoNetto.KALKULATOR_BRUTTO_NETTO_OBLICZ, ref errorString))
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatJQueryError(errorString);
+                lblError.Text = KOLKaP.Class.Wspolne.FormatJQueryError(errorString);
                 return;
             }
             // The grid is bound only after KALKULATOR_BRUTTO_NETTO_OBLICZ has been filled.

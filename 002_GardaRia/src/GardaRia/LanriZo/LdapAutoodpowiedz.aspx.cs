@@ -9,7 +9,7 @@ using LDAP;
 using GardaRia.DataMod;
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	public class LdapAutoodpowiedz : System.Web.UI.Page
 	{
@@ -138,7 +138,7 @@ namespace GardaRia.LanriZo
 
 			LDAPMetody ldap = new LDAPMetody();
 			string ldapError = "";
-			if(!LanriZo.Class.Ldap.PolaczenieLdap(ref ldap, ref ldapError))
+			if(!KOLKaP.Class.Ldap.PolaczenieLdap(ref ldap, ref ldapError))
 			{
 				if(ldapError != "")
 				{
@@ -349,7 +349,7 @@ namespace GardaRia.LanriZo
 			//tworzenie połączenia do LDAP
 			LDAPMetody ldap = new LDAPMetody();
 			string ldapError = "";
-			if(!LanriZo.Class.Ldap.PolaczenieLdap(ref ldap, ref ldapError))
+			if(!KOLKaP.Class.Ldap.PolaczenieLdap(ref ldap, ref ldapError))
 			{
 				if(ldapError != "")
 				{

@@ -10,9 +10,9 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public class LdapBlokada : System.Web.UI.Page
     {
@@ -611,7 +611,7 @@ namespace GardaRia.LanriZo
         /// </summary>
         private void InitializeComponent()
         {
-            this.dsLDAP = new GardaRia.LanriZo.DsLDAP();
+            this.dsLDAP = new GardaRia.KOLKaP.DsLDAP();
             this.cmdLdapHistoriaOgolneBatch = new System.Data.SqlClient.SqlCommand();
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdKontrahenciBlokadyWWWBatch = new System.Data.SqlClient.SqlCommand();

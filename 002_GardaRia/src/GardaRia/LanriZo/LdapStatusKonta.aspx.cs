@@ -6,10 +6,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using LDAP;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Summary description for LdapStatusKonta.
@@ -52,7 +52,7 @@ namespace GardaRia.LanriZo
 				conn.ConnectionString = Session["CONNECTION_STRING"].ToString();
 			else
 			{
-				Response.Write(GardaRia.LanriZo.Class.Wspolne.noSession);
+				Response.Write(GardaRia.KOLKaP.Class.Wspolne.noSession);
 				return;
 			}
 
@@ -280,7 +280,7 @@ namespace GardaRia.LanriZo
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.dsLDAP = new GardaRia.LanriZo.DsLDAP();
+			this.dsLDAP = new GardaRia.KOLKaP.DsLDAP();
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdLdapHistoriaOgolneBatch = new System.Data.SqlClient.SqlCommand();
             this.cmdAktywneUmowyMiedzybazowaList = new System.Data.SqlClient.SqlCommand();

@@ -6,7 +6,7 @@ using System.Web;
 using System.Web.UI;
 using DevExpress.XtraReports.UI;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public partial class RptPaski : DevExpress.XtraReports.UI.XtraReport
     {

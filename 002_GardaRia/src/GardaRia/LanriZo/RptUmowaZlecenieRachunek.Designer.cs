@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     partial class RptUmowaZlecenieRachunek
     {
@@ -121,7 +121,7 @@ namespace GardaRia.LanriZo
             this.xrLabel43 = new DevExpress.XtraReports.UI.XRLabel();
             this.xrLabel46 = new DevExpress.XtraReports.UI.XRLabel();
             this.xrLabel44 = new DevExpress.XtraReports.UI.XRLabel();
-            this.dsZatrudnienie = new GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie();
+            this.dsZatrudnienie = new GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie();
             this.topMarginBand1 = new DevExpress.XtraReports.UI.TopMarginBand();
             this.bottomMarginBand1 = new DevExpress.XtraReports.UI.BottomMarginBand();
             this.drLiczbaGodzinOswiadczenie = new DevExpress.XtraReports.UI.DetailReportBand();
@@ -1487,7 +1487,7 @@ namespace GardaRia.LanriZo
         private DevExpress.XtraReports.UI.XRLabel lblRPodstawaNapis;
         private DevExpress.XtraReports.UI.XRLabel lblRPodstawa;
         private DevExpress.XtraReports.UI.XRLabel lblRPodatekNapis;
-        private GalleLio.LanriZo.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
+        private GalleLio.KOLKaP.Kadry.Forms.DsZatrudnienie dsZatrudnienie;
         private DevExpress.XtraReports.UI.XRLabel xrLabel32;
         private DevExpress.XtraReports.UI.XRTable xrTable1;
         private DevExpress.XtraReports.UI.XRTableRow xrTableRow1;

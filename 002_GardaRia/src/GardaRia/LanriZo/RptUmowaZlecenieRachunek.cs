@@ -1,7 +1,7 @@
 using System;
 using DevExpress.XtraReports.UI;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public partial class RptUmowaZlecenieRachunek : DevExpress.XtraReports.UI.XtraReport
     {
@@ -275,7 +275,7 @@ namespace GardaRia.LanriZo
             // leaves the label as "()".
             if (GetCurrentColumnValue("DO_WYPLATY") != null && GetCurrentColumnValue("DO_WYPLATY") is decimal)
             {
-                text = GardaRia.LanriZo.Class.KwotaSlownie.Konwertuj((decimal)GetCurrentColumnValue("DO_WYPLATY"));
+                text = GardaRia.KOLKaP.Class.KwotaSlownie.Konwertuj((decimal)GetCurrentColumnValue("DO_WYPLATY"));
             }
             this.lblRSlownie.Text = "(" + text + ")";
         }

@@ -8,7 +8,7 @@ using DevExpress.XtraReports.UI;
 
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Report over the RAP_RAPORTY table of DsUmowyKonczaceSie on A4, in tenths of a millimetre.
@@ -109,7 +109,7 @@ namespace GardaRia.LanriZo
             this.trDetale = new DevExpress.XtraReports.UI.XRTableRow();
             this.tcLp = new DevExpress.XtraReports.UI.XRTableCell();
             this.tcNazwisko = new DevExpress.XtraReports.UI.XRTableCell();
-            this.dsUmowyKonczaceSie = new GardaRia.LanriZo.DsUmowyKonczaceSie();
+            this.dsUmowyKonczaceSie = new GardaRia.KOLKaP.DsUmowyKonczaceSie();
             this.tcImie = new DevExpress.XtraReports.UI.XRTableCell();
             this.tcJednostka = new DevExpress.XtraReports.UI.XRTableCell();
             this.tcStanowisko = new DevExpress.XtraReports.UI.XRTableCell();

@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.SessionState;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Lists the pay components of the specification kept in
@@ -44,7 +44,7 @@ namespace GardaRia.LanriZo
                 conn.ConnectionString = Session["CONNECTION_STRING"].ToString();
             else
             {
-                Response.Write(LanriZo.Class.Wspolne.noSession);
+                Response.Write(KOLKaP.Class.Wspolne.noSession);
                 return;
             }
 
@@ -52,7 +52,7 @@ namespace GardaRia.LanriZo
             // page is requested again with that ID.
             if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] != null && Request["ID_SPECYFIKACJI"] != null)
             {
-                if (((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString() != Request["ID_SPECYFIKACJI"])
+                if (((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString() != Request["ID_SPECYFIKACJI"])
                 {
                     Response.Redirect("SpecyfikacjeSkladniki.aspx?ID_SPECYFIKACJI=" + Request["ID_SPECYFIKACJI"]);
                 }
@@ -68,11 +68,11 @@ namespace GardaRia.LanriZo
                 {
                     // BLAD comes from the query string and is HTML-encoded before it is put into
                     // the label.
-                    lbError.Text = LanriZo.Class.Wspolne.FormatError(HttpUtility.HtmlEncode(Request["BLAD"]));
+                    lbError.Text = KOLKaP.Class.Wspolne.FormatError(HttpUtility.HtmlEncode(Request["BLAD"]));
                 }
 
                 //Czy jest konieczność zmiany PageSize w datagridzie
-                LanriZo.Class.Wspolne.PageSize(ref dgSkladniki);
+                KOLKaP.Class.Wspolne.PageSize(ref dgSkladniki);
 
                 Odswiez();
             }
@@ -96,9 +96,9 @@ namespace GardaRia.LanriZo
                     // The hidden specification ID is rendered with the page. The button handlers
                     // compare it with the session so that an action is not applied to a
                     // specification that changed in the session after the page was shown.
-                    tbIdSpecyfikacji.Text = ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString();
+                    tbIdSpecyfikacji.Text = ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString();
 
-                    cmdSpecyfikacjeSkladniki.Parameters["@P_ID_SPECYFIKACJI"].Value = ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI;
+                    cmdSpecyfikacjeSkladniki.Parameters["@P_ID_SPECYFIKACJI"].Value = ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI;
 
                     daSpecyfikacjeSkladniki.SelectCommand = cmdSpecyfikacjeSkladniki;
                     daSpecyfikacjeSkladniki.Fill(dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST);
@@ -116,7 +116,7 @@ namespace GardaRia.LanriZo
                             // Both sides are upper-cased so a difference in Guid letter case
                             // between the data row and the session value still counts as a match.
                             if (dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows[i]["ID_SKLADNIKA"].ToString().ToUpper() == 
-                                ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA.ToString().ToUpper())
+                                ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA.ToString().ToUpper())
                             {
                                 wybraneJestWDG = true;
                                 break;
@@ -135,7 +135,7 @@ namespace GardaRia.LanriZo
                     // specification comes from the session.
                     if (dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows.Count > 0 && dgSkladniki.SelectedIndex == -1 && Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] == null)
                     {
-                        Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] = new LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik
+                        Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] = new KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik
                         (
                             (Guid)dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows[0]["ID_SKLADNIKA"],
                             dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows[0]["ID_SKLADNIKA_SLOWNIK"]
@@ -145,7 +145,7 @@ namespace GardaRia.LanriZo
 
                         if (lbError.Text != "")
                         {
-                            Response.Redirect("SpecyfikacjeSkladniki.aspx?BLAD=" + LanriZo.Class.Wspolne.ZwrocError(lbError.Text));
+                            Response.Redirect("SpecyfikacjeSkladniki.aspx?BLAD=" + KOLKaP.Class.Wspolne.ZwrocError(lbError.Text));
                         }
                         else
                         {
@@ -157,12 +157,12 @@ namespace GardaRia.LanriZo
                 }
                 catch (Exception exc)
                 {
-                    lbError.Text = LanriZo.Class.Wspolne.FormatError(exc.Message + " " + exc.StackTrace);
+                    lbError.Text = KOLKaP.Class.Wspolne.FormatError(exc.Message + " " + exc.StackTrace);
                 }
             }
             else
             {
-                lbError.Text = LanriZo.Class.Wspolne.FormatError("Musisz wybrać specyfikacje");
+                lbError.Text = KOLKaP.Class.Wspolne.FormatError("Musisz wybrać specyfikacje");
             }
 
             UstawPrzyciski();
@@ -187,7 +187,7 @@ namespace GardaRia.LanriZo
                 }
             }
 
-            lblKwota.Text = LanriZo.Class.Wspolne.FormaujKwote(kwota);
+            lblKwota.Text = KOLKaP.Class.Wspolne.FormaujKwote(kwota);
         }
 
         #region Web Form Designer generated code
@@ -202,7 +202,7 @@ namespace GardaRia.LanriZo
 		// Do not modify it using the code editor.
         private void InitializeComponent()
         {
-            this.dsSpecyfikacje = new GardaRia.LanriZo.DsSpecyfikacje();
+            this.dsSpecyfikacje = new GardaRia.KOLKaP.DsSpecyfikacje();
             this.dvSpecyfikacje = new System.Data.DataView();
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.cmdSpecyfikacjeSkladniki = new System.Data.SqlClient.SqlCommand();
@@ -286,7 +286,7 @@ namespace GardaRia.LanriZo
                 // the ToUpper comparison in Odswiez, so the highlight depends on the cell holding
                 // the same lowercase form.
                 if (Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] != null &&
-                    e.Item.Cells[0].Text == ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA.ToString())
+                    e.Item.Cells[0].Text == ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA.ToString())
                 {
                     e.Item.Attributes.Add("onmouseover", "javascript:style.cursor='hand';style.backgroundColor='Orange'");
                     e.Item.Attributes.Add("onmouseout", "javascript:style.backgroundColor='Gray'");
@@ -324,7 +324,7 @@ namespace GardaRia.LanriZo
             {
                 // Cells[0] must hold the ID_SKLADNIKA Guid text and Cells[1] the dictionary ID.
                 // new Guid throws if the first cell holds anything else.
-                Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] = new LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik
+                Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] = new KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik
                 (
                   new System.Guid(e.Item.Cells[0].Text),
                   e.Item.Cells[1].Text
@@ -389,7 +389,7 @@ namespace GardaRia.LanriZo
 
             if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] != null)
             {
-                LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry specyfikacjeSkladnikiParametry = (LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"];
+                KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry specyfikacjeSkladnikiParametry = (KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"];
 
                 // Changes are allowed when the specification has no closing date, or when it is
                 // marked for acceptance but has no acceptance date. DateTime.MinValue counts as an
@@ -410,8 +410,8 @@ namespace GardaRia.LanriZo
 
                     // Edit and delete are offered only when the selected component has no
                     // dictionary ID, which covers the extra components added by hand.
-                    if (Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] != null && ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA.ToString() != "00000000-0000-0000-0000-000000000000" &&
-                        ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA_SLOWNIK.ToString() == "00000000-0000-0000-0000-000000000000")
+                    if (Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"] != null && ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA.ToString() != "00000000-0000-0000-0000-000000000000" &&
+                        ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiSkladnik)Session["SPECYFIKACJE_SKLADNIKI_SKLADNIK"]).ID_SKLADNIKA_SLOWNIK.ToString() == "00000000-0000-0000-0000-000000000000")
                     {
                         btnPopraw.Enabled = true; 
                         btnPopraw.Style["display"] = "block";
@@ -426,11 +426,11 @@ namespace GardaRia.LanriZo
         {
             // A letter at the start of the message (D, E, U, O) tells which button hit a mismatch
             // between the specification shown and the one in the session.
-            if (tbIdSpecyfikacji.Text != ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "D. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
-                lbError.Text = LanriZo.Class.Wspolne.FormatError(errorPower);
+                lbError.Text = KOLKaP.Class.Wspolne.FormatError(errorPower);
             }
             else
             {
@@ -441,11 +441,11 @@ namespace GardaRia.LanriZo
 
         protected void btnPopraw_Click(object sender, System.EventArgs e)
         {
-            if (tbIdSpecyfikacji.Text != ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "E. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
-                lbError.Text = LanriZo.Class.Wspolne.FormatError(errorPower);
+                lbError.Text = KOLKaP.Class.Wspolne.FormatError(errorPower);
             }
             else
             {
@@ -455,18 +455,18 @@ namespace GardaRia.LanriZo
                 }
                 else
                 {
-                    lbError.Text = LanriZo.Class.Wspolne.FormatError("Musisz wybrać składnik");
+                    lbError.Text = KOLKaP.Class.Wspolne.FormatError("Musisz wybrać składnik");
                 }
             }
         }
 
         protected void btnUsun_Click(object sender, System.EventArgs e)
         {
-            if (tbIdSpecyfikacji.Text != ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "U. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
-                lbError.Text = LanriZo.Class.Wspolne.FormatError(errorPower);
+                lbError.Text = KOLKaP.Class.Wspolne.FormatError(errorPower);
             }
             else
             {
@@ -476,18 +476,18 @@ namespace GardaRia.LanriZo
                 }
                 else
                 {
-                    lbError.Text = LanriZo.Class.Wspolne.FormatError("Musisz wybrać składnik");
+                    lbError.Text = KOLKaP.Class.Wspolne.FormatError("Musisz wybrać składnik");
                 }
             }
         }
 
         protected void btnOdswiezSkladniki_Click(object sender, System.EventArgs e)
         {
-            if (tbIdSpecyfikacji.Text != ((LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "O. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
-                lbError.Text = LanriZo.Class.Wspolne.FormatError(errorPower);
+                lbError.Text = KOLKaP.Class.Wspolne.FormatError(errorPower);
             }
             else
             {
@@ -497,7 +497,7 @@ namespace GardaRia.LanriZo
 
                 if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] != null)
                 {
-                    LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry specyfikacjeSkladnikiParametry = (LanriZo.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"];
+                    KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry specyfikacjeSkladnikiParametry = (KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"];
 
                     if (specyfikacjeSkladnikiParametry.ID_SPECYFIKACJI.ToString() != "00000000-0000-0000-0000-000000000000" && specyfikacjeSkladnikiParametry.ID_UMOWY.ToString() != "00000000-0000-0000-0000-000000000000")
                     {
@@ -510,7 +510,7 @@ namespace GardaRia.LanriZo
 
                         if (error != "")
                         {
-                            lbError.Text = LanriZo.Class.Wspolne.FormatError(error);
+                            lbError.Text = KOLKaP.Class.Wspolne.FormatError(error);
                         }
 
                         // The reload can replace components, so the old selection is dropped and

@@ -12,11 +12,11 @@ using System.Data.SqlClient;
 using System.Configuration;
 using System.Collections.Generic;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Class;
-using GardaRia.LanriZo.Class.Specyfikacje;
+using GardaRia.KOLKaP.Class;
+using GardaRia.KOLKaP.Class.Specyfikacje;
 using System.Linq;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Summary description for SpecyfikacjeSzczegoly.
@@ -801,7 +801,7 @@ namespace GardaRia.LanriZo
             this.cmdStawkiVat = new System.Data.SqlClient.SqlCommand();
 			this.cmdUmowyFaktury = new System.Data.SqlClient.SqlCommand();
 			this.dvSpecyfikacje = new System.Data.DataView();
-            this.dsSpecyfikacje = new GardaRia.LanriZo.DsSpecyfikacje();
+            this.dsSpecyfikacje = new GardaRia.KOLKaP.DsSpecyfikacje();
             ((System.ComponentModel.ISupportInitialize)(this.dvSpecyfikacje)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dsSpecyfikacje)).BeginInit();
             // 

@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 using GardaRia.DataMod;
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Summary description for UmowyKonczaceSieWydrukFiltry.
@@ -55,7 +55,7 @@ namespace GardaRia.LanriZo
             }
             else
             {
-                Response.Write(LanriZo.Class.Wspolne.noSession);
+                Response.Write(KOLKaP.Class.Wspolne.noSession);
                 return;
             }
 
@@ -148,7 +148,7 @@ namespace GardaRia.LanriZo
             // formatted error is shown.
             if (!Data.GetTable(cmdMPZ, dsUmowyKonczaceSie.MPZ_LIST, ref error))
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatError(error);
+                lblError.Text = KOLKaP.Class.Wspolne.FormatError(error);
                 return;
             }
 
@@ -168,7 +168,7 @@ namespace GardaRia.LanriZo
 
             if (!Data.GetTable(cmdSUmow, dsUmowyKonczaceSie.S_UMOW_LIST, ref error))
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatError(error);
+                lblError.Text = KOLKaP.Class.Wspolne.FormatError(error);
                 return;
             }
 
@@ -298,7 +298,7 @@ namespace GardaRia.LanriZo
                     dataOd = Convert.ToDateTime(tbDataOd.Text.ToString());
                 }catch
                 {
-                    lblError.Text = LanriZo.Class.Wspolne.FormatKomunikat("Nieprawidłowy format pola: Data od.");
+                    lblError.Text = KOLKaP.Class.Wspolne.FormatKomunikat("Nieprawidłowy format pola: Data od.");
                     return;
                 }
 
@@ -309,7 +309,7 @@ namespace GardaRia.LanriZo
                 }
                 catch
                 {
-                    lblError.Text = LanriZo.Class.Wspolne.FormatKomunikat("Nieprawidłowy format pola: Data do.");
+                    lblError.Text = KOLKaP.Class.Wspolne.FormatKomunikat("Nieprawidłowy format pola: Data do.");
                     return;
                 }
 
@@ -319,7 +319,7 @@ namespace GardaRia.LanriZo
                 // rejected. An empty field skips the comparison entirely.
                 if (Convert.ToDateTime(tbDataOd.Text.ToString()).CompareTo(Convert.ToDateTime(tbDataDo.Text.ToString())) > 0)
                 {
-                    lblError.Text = LanriZo.Class.Wspolne.FormatKomunikat("Data do nie może być mniejsza od daty od.");
+                    lblError.Text = KOLKaP.Class.Wspolne.FormatKomunikat("Data do nie może być mniejsza od daty od.");
                     return;
                 }
             }
@@ -334,19 +334,19 @@ namespace GardaRia.LanriZo
             // lists rather than only the first one found.
             if (jednostkiXml == DBNull.Value && umowyXml == DBNull.Value)
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatKomunikat("Nie wybrano żadnego typu umowy, ani jednostki");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatKomunikat("Nie wybrano żadnego typu umowy, ani jednostki");
                 return;
             }
 
             if (umowyXml == DBNull.Value)
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatKomunikat("Nie wybrano żadnego typu umowy");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatKomunikat("Nie wybrano żadnego typu umowy");
                 return;
             }
 
             if (jednostkiXml == DBNull.Value)
             {
-                lblError.Text = LanriZo.Class.Wspolne.FormatKomunikat("Nie wybrano żadnej jednostki");
+                lblError.Text = KOLKaP.Class.Wspolne.FormatKomunikat("Nie wybrano żadnej jednostki");
                 return;
             }
 
@@ -407,11 +407,11 @@ namespace GardaRia.LanriZo
                     
 
 
-                    parametryXml = LanriZo.SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(typeof(brineBex.UmowyKonczaceSieParametry), parametry);
+                    parametryXml = KOLKaP.SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(typeof(brineBex.UmowyKonczaceSieParametry), parametry);
                 }
                 catch (Exception ex)
                 {
-                    lblError.Text = GardaRia.LanriZo.Class.Wspolne.FormatJQueryError("Błąd podczas tworzenia xml z parametrami: " + ex.Message.ToString());
+                    lblError.Text = GardaRia.KOLKaP.Class.Wspolne.FormatJQueryError("Błąd podczas tworzenia xml z parametrami: " + ex.Message.ToString());
                     return;
                 }
 
@@ -423,7 +423,7 @@ namespace GardaRia.LanriZo
                 }
                 catch (Exception ex)
                 {
-                    lblError.Text = GardaRia.LanriZo.Class.Wspolne.FormatJQueryError("Błąd podczas tworzenia pdf: " + ex.Message.ToString());
+                    lblError.Text = GardaRia.KOLKaP.Class.Wspolne.FormatJQueryError("Błąd podczas tworzenia pdf: " + ex.Message.ToString());
                     return;
                 }
 
@@ -450,7 +450,7 @@ namespace GardaRia.LanriZo
                     }
                     catch (Exception ex)
                     {
-                        lblError.Text = GardaRia.LanriZo.Class.Wspolne.FormatJQueryError("Błąd podczas wyswietlania pdf: " + ex.Message.ToString());
+                        lblError.Text = GardaRia.KOLKaP.Class.Wspolne.FormatJQueryError("Błąd podczas wyswietlania pdf: " + ex.Message.ToString());
                     }
                 }
             }
@@ -697,7 +697,7 @@ namespace GardaRia.LanriZo
         {    
             this.conn = new System.Data.SqlClient.SqlConnection();
             this.dvMPZ = new System.Data.DataView();
-            this.dsUmowyKonczaceSie = new GardaRia.LanriZo.DsUmowyKonczaceSie();
+            this.dsUmowyKonczaceSie = new GardaRia.KOLKaP.DsUmowyKonczaceSie();
             this.cmdMPZ = new System.Data.SqlClient.SqlCommand();
             this.dvSortowanie = new System.Data.DataView();
             this.dvSUmow = new System.Data.DataView();

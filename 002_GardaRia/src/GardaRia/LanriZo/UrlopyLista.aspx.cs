@@ -1,4 +1,4 @@
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	using System;
 	using System.Data.SqlClient;
@@ -7,7 +7,7 @@ namespace GardaRia.LanriZo
 	using DevExpress.Web;
 	using System.Collections;
 	using System.Web.UI.WebControls;
-	using GardaRia.LanriZo.Class;
+	using GardaRia.KOLKaP.Class;
 	using System.Drawing;
 
 	/// <summary>

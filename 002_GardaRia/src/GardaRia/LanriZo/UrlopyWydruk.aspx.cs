@@ -7,16 +7,16 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using DevExpress.XtraPrinting;
 using GardaRia.DataMod;
-using GardaRia.LanriZo.Dokumenty;
+using GardaRia.KOLKaP.Dokumenty;
 
 
 
 
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     public class UrlopyWydruk : System.Web.UI.Page
     {

@@ -6,10 +6,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Filter page for the leave-usage report. Selected units and contract types are packed into a

@@ -6,9 +6,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using DevExpress.Web.ASPxEditors;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
 	public class Ustawienia : System.Web.UI.Page
 	{

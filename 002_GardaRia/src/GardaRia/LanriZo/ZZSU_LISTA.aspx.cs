@@ -9,9 +9,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 
-namespace GardaRia.LanriZo {
+namespace GardaRia.KOLKaP {
 	public class ZZSULista : System.Web.UI.Page {
-		protected GardaRia.LanriZo.DsUrlopy dsUrlopy;
+		protected GardaRia.KOLKaP.DsUrlopy dsUrlopy;
 		protected System.Data.SqlClient.SqlConnection conn;
 		protected System.Data.DataView dvUmowy;
 		protected System.Data.SqlClient.SqlCommand cmdUrlopyList;
@@ -354,7 +354,7 @@ namespace GardaRia.LanriZo {
 		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent() {    
-			this.dsUrlopy = new GardaRia.LanriZo.DsUrlopy();
+			this.dsUrlopy = new GardaRia.KOLKaP.DsUrlopy();
 			this.conn = new System.Data.SqlClient.SqlConnection();
 			this.dvUmowy = new System.Data.DataView();
 			this.cmdUrlopyList = new System.Data.SqlClient.SqlCommand();

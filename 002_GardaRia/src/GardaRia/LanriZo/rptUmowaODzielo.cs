@@ -3,9 +3,9 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.BarCode;
 using DevExpress.XtraReports.Web;
-using GardaRia.LanriZo.Class;
+using GardaRia.KOLKaP.Class;
 
-namespace GardaRia.LanriZo {
+namespace GardaRia.KOLKaP {
     public partial class rptUmowaODzielo : DevExpress.XtraReports.UI.XtraReport {
         #region Pole wypełnione w aplikacji - przekazywane do raportu
         /// <summary>

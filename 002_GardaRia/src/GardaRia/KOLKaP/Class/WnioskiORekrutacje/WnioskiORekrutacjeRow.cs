@@ -3,16 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
-using KadryPlace;
-using KolkapUtil;
-using Kolkap.Admin;
-using KolkapData.L2SSql;
-using KolkapData.DataHandling;
-using Kwalifikacje;
-using KolkapSerwis2;
-using BRIRATOR.KOLKaP.Handling;
-using BRIRATOR.KOLKaP;
-using BRIRATOR.KOLKaP.Common;
 using System.Net.Mail;
 
 namespace GardaRia.KOLKaP.Class.WnioskiORekrutacje

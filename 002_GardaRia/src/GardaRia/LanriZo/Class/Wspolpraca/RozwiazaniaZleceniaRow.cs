@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo.Class.Wspolpraca
+namespace GardaRia.KOLKaP.Class.Wspolpraca
 {
     /// <summary>
     /// Holds one ending civil contract read either from a bound grid row or from the grid's data

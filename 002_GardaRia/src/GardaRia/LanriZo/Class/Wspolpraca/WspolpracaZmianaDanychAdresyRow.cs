@@ -2,7 +2,7 @@ using System;
 using System.Web.UI.WebControls;
 using System.Data;
 
-namespace GardaRia.LanriZo.Class.Wspolpraca
+namespace GardaRia.KOLKaP.Class.Wspolpraca
 {
     /// <summary>
     /// Holds one address together with *_OLD counterparts; only the current values are filled from

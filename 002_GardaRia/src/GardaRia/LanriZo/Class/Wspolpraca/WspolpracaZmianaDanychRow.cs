@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo.Class.Wspolpraca
+namespace GardaRia.KOLKaP.Class.Wspolpraca
 {
     /// <summary>
     /// Holds one pending change to a collaborator's personal data, with each current value paired

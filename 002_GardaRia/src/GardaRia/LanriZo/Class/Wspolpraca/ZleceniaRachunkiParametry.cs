@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 
-namespace GardaRia.LanriZo.Class.Wspolpraca
+namespace GardaRia.KOLKaP.Class.Wspolpraca
 {
     /// <summary>
     /// Filter values for the monthly bill search; ID_MPZ_JEST tells whether ID_MPZ holds a real

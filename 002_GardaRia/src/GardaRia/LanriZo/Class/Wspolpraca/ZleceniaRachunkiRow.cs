@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 
-namespace GardaRia.LanriZo.Class.Wspolpraca
+namespace GardaRia.KOLKaP.Class.Wspolpraca
 {
     /// <summary>
     /// Holds one monthly contract bill taken from a bound grid row.
