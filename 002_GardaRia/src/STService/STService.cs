@@ -819,4 +819,28 @@ namespace STService {
       }
     }
   }
+
+  /// <remarks/>
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+  public delegate void StanKartotekiUzytkownikaCompletedEventHandler(object sender, StanKartotekiUzytkownikaCompletedEventArgs e);
+
+  /// <remarks/>
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+  public delegate void StanKartotekiUzytkownikaIloscCompletedEventHandler(object sender, StanKartotekiUzytkownikaIloscCompletedEventArgs e);
+
+  /// <remarks/>
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+  public delegate void StanKartotekiUzytkownikaLinkCompletedEventHandler(object sender, StanKartotekiUzytkownikaLinkCompletedEventArgs e);
+
+  /// <remarks/>
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+  public delegate void StanObiegowkiUzytkownikaCompletedEventHandler(object sender, StanObiegowkiUzytkownikaCompletedEventArgs e);
+
+  /// <remarks/>
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+  public delegate void StanObiegowkiUzytkownikaZmienCompletedEventHandler(object sender, StanObiegowkiUzytkownikaZmienCompletedEventArgs e);
+
+  /// <remarks/>
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+  public delegate void GrupaSrodkowNaStanieCompletedEventHandler(object sender, GrupaSrodkowNaStanieCompletedEventArgs e);
 }

@@ -16,7 +16,6 @@ using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP.Class
 {
-    using Uslugi;
     public class SYNORIXMetody
     {
         public SYNORIXMetody()
