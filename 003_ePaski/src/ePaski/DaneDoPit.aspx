@@ -6,7 +6,7 @@
     <div><a href="Oswiadczenia.aspx">Oświadczenia</a></div>
 </asp:Content>
 <asp:Content ID="Tresc" ContentPlaceHolderID="MainContent" runat="server">
-    <asp:Label ID="lblError" runat="server" />
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     <table>
         <tr><td>Imię</td><td><asp:Label ID="lblImie" runat="server" /></td></tr>
         <tr><td>Nazwisko</td><td><asp:Label ID="lblNazwisko" runat="server" /></td></tr>

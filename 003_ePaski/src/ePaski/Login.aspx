@@ -14,7 +14,7 @@
             <asp:LinkButton ID="lbZapomnialesHaslo" runat="server" Text="Zapomniałeś hasła?" OnClick="lbZapomnialesHaslo_Click" />
             <a id="zasadyBezpieczenstwaLinkid" runat="server" href="https://www.zmiana-hasla.example" target="_blank">Zasady bezpieczeństwa</a>
         </div>
-        <asp:Label ID="lblError" runat="server" />
+        <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     </form>
 </body>
 </html>

@@ -6,7 +6,7 @@
     <div><b>Oświadczenia</b></div>
 </asp:Content>
 <asp:Content ID="Tresc" ContentPlaceHolderID="MainContent" runat="server">
-    <asp:Label ID="lblError" runat="server" />
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     <div>
         Status: <asp:DropDownList ID="ddlStatus" runat="server">
             <asp:ListItem Value="" Text="Wszystkie" />

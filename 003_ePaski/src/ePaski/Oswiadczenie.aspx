@@ -5,7 +5,7 @@
             document.getElementById('divOsoba').style.display = 'block';
         }
     </script>
-    <asp:Label ID="lblError" runat="server" />
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     <div>
         <asp:LinkButton ID="btnPowrot" runat="server" Text="Powrót" OnClick="btnPowrot_Click" />
         <h3><asp:Label ID="spanWniosekTitle" runat="server" /></h3>

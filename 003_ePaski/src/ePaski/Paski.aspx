@@ -7,7 +7,7 @@
 </asp:Content>
 <asp:Content ID="Tresc" ContentPlaceHolderID="MainContent" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" />
-    <asp:Label ID="lblError" runat="server" />
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     <div>
         Od: <asp:DropDownList ID="ddlMiesiacOd" runat="server" /> <asp:DropDownList ID="ddlRokOd" runat="server" />
         Do: <asp:DropDownList ID="ddlMiesiacDo" runat="server" /> <asp:DropDownList ID="ddlRokDo" runat="server" />
@@ -39,5 +39,5 @@
             <asp:ControlParameter Name="miesiacDo" ControlID="ddlMiesiacDo" PropertyName="SelectedValue" Type="String" />
         </SelectParameters>
     </asp:ObjectDataSource>
-    <asp:Label ID="lblKomunikat" runat="server" />
+    <asp:Label ID="lblKomunikat" runat="server" EnableViewState="false" />
 </asp:Content>

@@ -7,7 +7,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="lblError" runat="server" />
+        <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     </form>
 </body>
 </html>

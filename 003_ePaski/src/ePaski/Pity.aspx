@@ -13,7 +13,7 @@
             document.getElementById('divPotwierdzenie').style.display = 'block';
         }
     </script>
-    <asp:Label ID="lblError" runat="server" />
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" />
     <div>
         Rok: <asp:DropDownList ID="ddlRokOd" runat="server" />
         <asp:Button ID="btnOdswiez" runat="server" Text="Odśwież" OnClick="btnOdswiez_Click" />

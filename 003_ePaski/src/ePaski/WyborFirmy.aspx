@@ -4,5 +4,5 @@
         Firma: <asp:DropDownList ID="ddlFirma" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlFirma_SelectedIndexChanged" />
         <asp:ImageButton ID="btnDalej" runat="server" AlternateText="Dalej" Enabled="false" OnClick="btnDalej_Click" />
     </div>
-    <asp:Label ID="lblError" runat="server" />
+    <asp:Label ID="lblError" runat="server" EnableViewState="false" />
 </asp:Content>
