@@ -79,8 +79,31 @@ mariadb_start() {
 }
 sql() { mariadb --socket="$RUN/mysql.sock" -uroot "$@"; }
 
+# slapd on ldap://127.0.0.1:389 with the base dc=hr,dc=local (ou=users under it, admin
+# cn=admin,dc=hr,dc=local), its config and data under $RUN/ldap made from ldap/;
+# HR_FRESH_DB=1 makes the tree anew
+slapd_start() {
+	local dir=$RUN/ldap
+	if [ "${HR_FRESH_DB:-}" = 1 ] && [ -f "$dir/slapd.pid" ]; then
+		kill "$(cat "$dir/slapd.pid")" 2>/dev/null || true
+		for i in $(seq 1 40); do [ -f "$dir/slapd.pid" ] || break; sleep 0.25; done
+	fi
+	mkdir -p "$dir"
+	sed "s#@DIR@#$dir#g; s#@LDAP@#$ROOT/ldap#g" ldap/slapd.conf >"$dir/slapd.conf"
+	if [ "${HR_FRESH_DB:-}" = 1 ] || ! [ -f "$dir/data/data.mdb" ]; then
+		rm -rf "$dir/data"; mkdir -p "$dir/data"
+		slapadd -f "$dir/slapd.conf" -l ldap/base.ldif >"$RUN/slapadd.log" 2>&1
+	fi
+	if ! ldapsearch -x -H ldap://127.0.0.1:389 -b "" -s base >/dev/null 2>&1; then
+		slapd -f "$dir/slapd.conf" -h ldap://127.0.0.1:389/
+		for i in $(seq 1 40); do ldapsearch -x -H ldap://127.0.0.1:389 -b "" -s base >/dev/null 2>&1 && break; sleep 0.25; done
+	fi
+	echo "slapd: ldap://127.0.0.1:389, base dc=hr,dc=local"
+}
+
 services() {
 	mariadb_start
+	slapd_start
 }
 
 case "${1:-}" in
