@@ -103,6 +103,9 @@ slapd_start() {
 
 services() {
 	mariadb_start
+	web synorix 8091 stubs/Synorix
+	web ist 8092 stubs/iST
+	web edok 8093 stubs/eDok
 	slapd_start
 }
 

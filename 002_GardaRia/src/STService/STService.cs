@@ -2,7 +2,7 @@ namespace STService {
   using System.Data;
   using System.Linq;
   using System;
-  using GardaRia;
+  using DataMod = GardaRia.DataMod;
 
   public class STMetody
   {
@@ -819,28 +819,4 @@ namespace STService {
       }
     }
   }
-
-  /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-  public delegate void StanKartotekiUzytkownikaCompletedEventHandler(object sender, StanKartotekiUzytkownikaCompletedEventArgs e);
-
-  /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-  public delegate void StanKartotekiUzytkownikaIloscCompletedEventHandler(object sender, StanKartotekiUzytkownikaIloscCompletedEventArgs e);
-
-  /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-  public delegate void StanKartotekiUzytkownikaLinkCompletedEventHandler(object sender, StanKartotekiUzytkownikaLinkCompletedEventArgs e);
-
-  /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-  public delegate void StanObiegowkiUzytkownikaCompletedEventHandler(object sender, StanObiegowkiUzytkownikaCompletedEventArgs e);
-
-  /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-  public delegate void StanObiegowkiUzytkownikaZmienCompletedEventHandler(object sender, StanObiegowkiUzytkownikaZmienCompletedEventArgs e);
-
-  /// <remarks/>
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-  public delegate void GrupaSrodkowNaStanieCompletedEventHandler(object sender, GrupaSrodkowNaStanieCompletedEventArgs e);
 }

@@ -28,6 +28,16 @@ namespace Uslugi {
         }
         
         /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://SYNORIX.WebService/WykonajZapiszPlik", RequestNamespace="http://SYNORIX.WebService/", ResponseNamespace="http://SYNORIX.WebService/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public RezultatMetody WykonajZapiszPlik(string metodaXml, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] plik) {
+            // Like Wykonaj, but the payload is a file sent as base64 instead of an XML body.
+            object[] results = this.Invoke("WykonajZapiszPlik", new object[] {
+                        metodaXml,
+                        plik});
+            return ((RezultatMetody)(results[0]));
+        }
+        
+        /// <remarks/>
         public System.IAsyncResult BeginWykonaj(string metodaXml, string daneXml, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("Wykonaj", new object[] {
                         metodaXml,

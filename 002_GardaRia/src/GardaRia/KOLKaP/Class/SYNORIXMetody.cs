@@ -16,6 +16,7 @@ using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP.Class
 {
+    using Uslugi;
     public class SYNORIXMetody
     {
         public SYNORIXMetody()
