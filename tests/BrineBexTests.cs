@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using Xunit;
+
+/// <summary>The brineBex web services (004) as served by ./start.sh brinebex on port 8084.</summary>
+public class BrineBexTests {
+	const string Adres = "http://127.0.0.1:8084/";
+
+	static string Pobierz(string sciezka) {
+		var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
+		zadanie.Timeout = 120000;
+		using (var odpowiedz = (HttpWebResponse)zadanie.GetResponse())
+		using (var czytnik = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8))
+			return czytnik.ReadToEnd();
+	}
+
+	/// <summary>A SOAP 1.1 call of a method of the service; the answer's envelope as text.</summary>
+	static string Soap(string sciezka, string przestrzen, string metoda, string parametry) {
+		string koperta = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+			"<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+			"<" + metoda + " xmlns=\"" + przestrzen + "\">" + parametry + "</" + metoda + ">" +
+			"</soap:Body></soap:Envelope>";
+		var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
+		zadanie.Method = "POST";
+		zadanie.Timeout = 120000;
+		zadanie.ContentType = "text/xml; charset=utf-8";
+		zadanie.Headers.Add("SOAPAction", "\"" + przestrzen + (przestrzen.EndsWith("/") ? "" : "/") + metoda + "\"");
+		byte[] tresc = Encoding.UTF8.GetBytes(koperta);
+		using (var strumien = zadanie.GetRequestStream())
+			strumien.Write(tresc, 0, tresc.Length);
+		try {
+			using (var odpowiedz = (HttpWebResponse)zadanie.GetResponse())
+			using (var czytnik = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8))
+				return czytnik.ReadToEnd();
+		} catch (WebException e) when (e.Response != null) {
+			using (var czytnik = new StreamReader(e.Response.GetResponseStream(), Encoding.UTF8))
+				return czytnik.ReadToEnd();
+		}
+	}
+
+	[Fact]
+	public void ZenderioCyrolorWsdlPodajeDanePracownikow() {
+		string wsdl = Pobierz("ZENDERIOCyrolorWebService.asmx?wsdl");
+		Assert.Contains("wsdl:definitions", wsdl);
+		Assert.Contains("name=\"DanePracownikow\"", wsdl);
+	}
+
+	[Fact]
+	public void DanePracownikowBezFirmyOdmawia() {
+		string odpowiedz = Soap("ZENDERIOCyrolorWebService.asmx", "urn:ZENDERIOCyrolorWebService", "DanePracownikow",
+			"<idAplikacji>00000000-0000-0000-0000-000000000001</idAplikacji><hasloAplikacji>x</hasloAplikacji><idFirmy></idFirmy>");
+		Assert.Contains("<DanePracownikowResult>1</DanePracownikowResult>", odpowiedz);
+		Assert.Contains("Nie podano idFirmy", odpowiedz);
+	}
+}
