@@ -79,6 +79,20 @@ mariadb_start() {
 }
 sql() { mariadb --socket="$RUN/mysql.sock" -uroot "$@"; }
 
+# the SQL Server stand-in (stubs/SqlServer, built by ./build.sh) on 127.0.0.1:1433, handing calls to MariaDB;
+# restarted when its build is newer than the running one
+sqlserver_start() {
+	local dll=$ROOT/stubs/SqlServer/bin/SqlServer.dll pid=$RUN/sqlserver.pid
+	if [ ! -f "$dll" ]; then echo "SQL Server stand-in: not built yet (./build.sh)"; return 0; fi
+	if [ -f "$pid" ] && kill -0 "$(cat "$pid")" 2>/dev/null; then
+		if [ "$dll" -nt "$pid" ]; then kill "$(cat "$pid")"; sleep 0.5; else echo "SQL Server stand-in: 127.0.0.1:1433"; return 0; fi
+	fi
+	nohup dotnet "$dll" >"$RUN/sqlserver.log" 2>&1 &
+	echo $! >"$pid"
+	for i in $(seq 1 60); do (echo >/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.5; done
+	echo "SQL Server stand-in: 127.0.0.1:1433"
+}
+
 # slapd on ldap://127.0.0.1:389 with the base dc=hr,dc=local (ou=users under it, admin
 # cn=admin,dc=hr,dc=local), its config and data under $RUN/ldap made from ldap/;
 # HR_FRESH_DB=1 makes the tree anew
@@ -103,6 +117,7 @@ slapd_start() {
 
 services() {
 	mariadb_start
+	sqlserver_start
 	web synorix 8091 stubs/Synorix
 	web ist 8092 stubs/iST
 	web edok 8093 stubs/eDok
