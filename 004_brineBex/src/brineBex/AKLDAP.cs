@@ -10,7 +10,6 @@ using System.Xml.XPath;
 using System.Data;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using MdlXsdNagroda;
 using System.Net.Mail;
 
 namespace brineBex

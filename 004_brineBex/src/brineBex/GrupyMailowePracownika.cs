@@ -38,7 +38,7 @@ namespace brineBex
                 throw new System.Exception("Podane parametry maja niewłaściwą strukturę: " + e.ToString());
             }
 
-            GardaRia.LanriZo.DsLDAP myDataSet = new GardaRia.LanriZo.DsLDAP();
+            GardaRia.KOLKaP.DsLDAP myDataSet = new GardaRia.KOLKaP.DsLDAP();
             try
             {
                 byte[] myDsLdapXmlBytes = System.Convert.FromBase64String(myParametry.DsLdapXml);
@@ -52,7 +52,7 @@ namespace brineBex
 
             try
             {
-                using (GardaRia.LanriZo.RptGrupyMailowePracownika myRaport = new GardaRia.LanriZo.RptGrupyMailowePracownika())
+                using (GardaRia.KOLKaP.RptGrupyMailowePracownika myRaport = new GardaRia.KOLKaP.RptGrupyMailowePracownika())
                 {
                     myRaport.DataSource = myDataSet;
                     myRaport.DataMember = "S_GRUP_MAILOWYCH";
@@ -89,7 +89,7 @@ namespace brineBex
                 throw new System.Exception("Podane parametry maja niewłaściwą strukturę: " + e.ToString());
             }
 
-            GardaRia.LanriZo.DsLDAP myDataSet = new GardaRia.LanriZo.DsLDAP();
+            GardaRia.KOLKaP.DsLDAP myDataSet = new GardaRia.KOLKaP.DsLDAP();
             try
             {
                 byte[] myDsLdapXmlBytes = System.Convert.FromBase64String(myParametry.DsLdapXml);
@@ -103,7 +103,7 @@ namespace brineBex
 
             try
             {
-                using (GardaRia.LanriZo.RptGrupyMailowePracownika myRaport = new GardaRia.LanriZo.RptGrupyMailowePracownika())
+                using (GardaRia.KOLKaP.RptGrupyMailowePracownika myRaport = new GardaRia.KOLKaP.RptGrupyMailowePracownika())
                 {
                     myRaport.DataSource = myDataSet;
                     myRaport.DataMember = "S_GRUP_MAILOWYCH";

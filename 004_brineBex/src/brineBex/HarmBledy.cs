@@ -37,7 +37,7 @@ namespace brineBex
                 throw new System.Exception("Podane parametry maja niewłaściwą strukturę: " + e.ToString());
             }
 
-            GardaRia.LanriZo.DsHarmBledy myDataSet = new GardaRia.LanriZo.DsHarmBledy();
+            GardaRia.KOLKaP.DsHarmBledy myDataSet = new GardaRia.KOLKaP.DsHarmBledy();
             try
             {
                 SqlCommand myCommand = new SqlCommand
@@ -66,7 +66,7 @@ namespace brineBex
 
             try
             {
-                using (GardaRia.LanriZo.RptHarmBledy myRaport = new GardaRia.LanriZo.RptHarmBledy())
+                using (GardaRia.KOLKaP.RptHarmBledy myRaport = new GardaRia.KOLKaP.RptHarmBledy())
                 {
                     myRaport.DataSource = myDataSet;
 

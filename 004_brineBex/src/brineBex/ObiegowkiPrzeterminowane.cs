@@ -2,9 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using SYNORIX.Klient.WebService;
-using SYNORIX.Klient.WebService.Okna;
-using SYNORIX.Klient.WebService.Adapter;
-using SYNORIX.Klient.WebService.Kontrolki;
 using GardaRia.KOLKaP;
 namespace brineBex
 {

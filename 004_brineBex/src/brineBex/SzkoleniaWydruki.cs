@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using System.Data.SqlClient;
-using GalleLio.KOLKaP.Umowy.Forms;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using System.IO;

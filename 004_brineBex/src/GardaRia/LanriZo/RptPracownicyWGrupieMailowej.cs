@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraReports.UI;
 
-namespace GardaRia.LanriZo
+namespace GardaRia.KOLKaP
 {
     /// <summary>
     /// Report over the PRACOWNICY_Z_GRUPY_MAILOWEJ_W_FIRMIE_LIST table of dsLDAP, in tenths of a

@@ -7,10 +7,6 @@ using GalleLio.KOLKaP.Place.Forms;
 using DevExpress.XtraReports.UI;
 using System.Collections.Generic;
 using GalleLio.KOLKaP.Slowniki.Class;
-using GalleLio.KOLKaP.ListaPlac.Class;
-using GalleLio.KOLKaP.Place.Constants;
-using GalleLio.KOLKaP.Slowniki.Constants;
-using GalleLio.KOLKaP.Place.Forms.AdHoc;
 
 namespace GalleLio.KOLKaP.Place.FormsUzytkowe
 {

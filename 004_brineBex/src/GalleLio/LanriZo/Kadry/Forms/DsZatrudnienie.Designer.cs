@@ -1,4 +1,4 @@
-namespace GalleLio.LanriZo.Kadry.Forms {
+namespace GalleLio.KOLKaP.Kadry.Forms {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>

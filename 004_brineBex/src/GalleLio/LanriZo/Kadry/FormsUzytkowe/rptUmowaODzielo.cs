@@ -2,11 +2,11 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using GalleLio.LanriZo.Kadry.Forms;
+using GalleLio.KOLKaP.Kadry.Forms;
 
-namespace GalleLio.LanriZo.Kadry.FormsUzytkowe
+namespace GalleLio.KOLKaP.Kadry.FormsUzytkowe
 {
-	public partial class rptUmowaODzielo : GalleLio.LanriZo.Slowniki.Class.CustomReport, IRaportOdczyt 
+	public partial class rptUmowaODzielo : GalleLio.KOLKaP.Slowniki.Class.CustomReport, IRaportOdczyt 
 	{ 
         //-------------------------------------------------------------------------------------------------------
         private void lblRKoszty_PreviewMouseDown(object sender, DevExpress.XtraReports.UI.PreviewMouseEventArgs e)

@@ -1,4 +1,4 @@
-namespace GalleLio.LanriZo.Place.FormsUzytkowe
+namespace GalleLio.KOLKaP.Place.FormsUzytkowe
 {
 #region Using Directives
 
@@ -187,7 +187,7 @@ using System.ComponentModel;
     /// <summary>
     /// Typed dataset instance, created by the designer in InitializeComponent.
     /// </summary>
-    private GalleLio.LanriZo.Place.Forms.DsPity dsPity;
+    private GalleLio.KOLKaP.Place.Forms.DsPity dsPity;
     private DevExpress.XtraReports.UI.XRLabel lbl60z;
     private DevExpress.XtraReports.UI.XRLabel lbl60g;
     private DevExpress.XtraReports.UI.XRLabel lbl120;
