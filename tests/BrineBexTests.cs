@@ -54,4 +54,17 @@ public class BrineBexTests {
 		Assert.Contains("<DanePracownikowResult>1</DanePracownikowResult>", odpowiedz);
 		Assert.Contains("Nie podano idFirmy", odpowiedz);
 	}
+	[Fact]
+	public void IkpEZadaniaWsdlPodajeListeZadan() {
+		string wsdl = Pobierz("IKPeZadaniaWebService.asmx?wsdl");
+		Assert.Contains("wsdl:definitions", wsdl);
+		Assert.Contains("name=\"eZadaniaListaZadan\"", wsdl);
+	}
+
+	[Fact]
+	public void ListaZadanBezNaglowkaSoapOdmawia() {
+		string odpowiedz = Soap("IKPeZadaniaWebService.asmx", "urn:IKPeZadaniaWebService", "eZadaniaListaZadan", "<Parametry></Parametry>");
+		Assert.Contains("soap:Client", odpowiedz);
+		Assert.Contains("Brak nagłówka SOAP", odpowiedz);
+	}
 }
