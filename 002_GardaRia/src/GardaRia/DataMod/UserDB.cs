@@ -10,8 +10,6 @@ using System.Configuration;
 using GardaRia.KOLKaP.Class;
 using System.Text;
 using System.DirectoryServices.AccountManagement;
-using InterfejsAutoryzujHasla;
-using ObslugaLDAP;
 using GalleLio;
 using System.DirectoryServices;
 

@@ -194,7 +194,7 @@ namespace GardaRia.KOLKaP
                 }
 
                 string msg = "";
-                DsHarmonogram.KARTY_EWIDENCJI_OBECNOSCI_LISTDataTable dt = new DsHarmonogram.KARTY_EWIDENCJI_OBECNOSCI_LISTDataTable();
+                DataMod.DsHarmonogram.KARTY_EWIDENCJI_OBECNOSCI_LISTDataTable dt = new DataMod.DsHarmonogram.KARTY_EWIDENCJI_OBECNOSCI_LISTDataTable();
                 if (!DataMod.Data.GetTable(cmd, dt, ref msg))
                 {
                     lblError.Text = Wspolne.FormatJQueryError(msg);

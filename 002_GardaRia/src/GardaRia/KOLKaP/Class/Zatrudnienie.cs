@@ -13,7 +13,6 @@ using System.DirectoryServices.AccountManagement;
 using System.Data.SqlClient;
 using System.Web.UI.HtmlControls;
 using System.Diagnostics.Eventing.Reader;
-using w = System.Windows.Forms;
 namespace GardaRia.KOLKaP.Class
 {
     public class Zatrudnienie

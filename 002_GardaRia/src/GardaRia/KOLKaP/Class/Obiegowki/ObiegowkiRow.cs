@@ -6,9 +6,6 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 
 using KOLKAP = GardaRia.KOLKaP;
-using KOLKAPMODAL = GardaRia.KOLKaP.Modal;
-using KOLKAPNOALERT = GardaRia.KOLKaP.Noalert;
-using KOLKAPPOPUP = GardaRia.KOLKaP.Popup;
 
 namespace GardaRia.KOLKaP.Class.Obiegowki
 {

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace SYNORIX.Klient.WebService.ObiektyXml.Prac
+{
+   /// <summary>
+   /// Pracownik (kontrahent) SYNORIX w postaci XML: dane osoby, jego firma i adresy.
+   /// </summary>
+   [Serializable, XmlRoot(ElementName = "Pracownik", IsNullable = false)]
+   public class Pracownik : IPracownik
+   {
+      public string IuPracownika { get; set; }
+      public string IdKontrahenta { get; set; }
+      public string Imie { get; set; }
+      public string Nazwisko { get; set; }
+      public string Pesel { get; set; }
+      public string DataUrodz { get; set; }
+      public string Login { get; set; }
+      public string Email { get; set; }
+      public string CzyAktywny { get; set; }
+      public string NazwaSkrocona { get; set; }
+      public string NazwaPelna { get; set; }
+      public string NazwaPelna2 { get; set; }
+      public string Regon { get; set; }
+      public string Nip { get; set; }
+      public string CzyWspolpracownik { get; set; }
+      public string CzyPracownik { get; set; }
+      public string CzyOdbiorca { get; set; }
+      public string CzyDostawca { get; set; }
+      public string CzyWydawca { get; set; }
+      public string CzyFilia { get; set; }
+      public string CzyDokumenty { get; set; }
+      public string Typ { get; set; }
+      public string IuModyfikowal { get; set; }
+      public string DataModyfikacji { get; set; }
+      public string IuFirmy { get; set; }
+
+      public Firma Firma { get; set; }
+
+      [XmlArray(ElementName = "Adresy"), XmlArrayItem(ElementName = "Adres", Type = typeof(Adresy.Adres))]
+      public List<Adresy.Adres> Adresy { get; set; }
+
+      public Pracownik()
+      {
+         Firma = new Firma();
+         Adresy = new List<Adresy.Adres>();
+      }
+   }
+
+   [Serializable, XmlType(TypeName = "Firma")]
+   public class Firma
+   {
+      public string IuFirmy { get; set; }
+   }
+
+   /// <summary>
+   /// Lista pracowników (wynik wyszukiwania).
+   /// </summary>
+   [Serializable, XmlRoot(ElementName = "Pracownicy", IsNullable = false)]
+   public class Pracownicy : IPracownicy
+   {
+      [XmlElement(ElementName = "Pracownik", Type = typeof(Pracownik))]
+      public List<Pracownik> Lista { get; set; }
+
+      public Pracownicy()
+      {
+         Lista = new List<Pracownik>();
+      }
+
+      [XmlIgnore]
+      public int Count { get { return Lista.Count; } }
+
+      [XmlIgnore]
+      public Pracownik this[int index] { get { return Lista[index]; } }
+   }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace SYNORIX.Klient.WebService.ObiektyXml.Prac
+{
+   /// <summary>
+   /// Prawa pracownika do aplikacji (Pracownik.PobierzPrawa / Pracownik.EdytujPrawa).
+   /// </summary>
+   [Serializable, XmlRoot(ElementName = "PrawaPracownika", IsNullable = false)]
+   public class PrawaPracownika
+   {
+      public string IuPracownika { get; set; }
+
+      [XmlElement(ElementName = "Prawo", Type = typeof(Prawo))]
+      public List<Prawo> Prawa { get; set; }
+
+      public PrawaPracownika()
+      {
+         Prawa = new List<Prawo>();
+      }
+   }
+
+   [Serializable, XmlType(TypeName = "Prawo")]
+   public class Prawo
+   {
+   }
+}
