@@ -22,7 +22,7 @@ namespace DevExpress.XtraReports.UI
 	/// <summary>Where the printed bands go: pages of the report, or one strip for a subreport.</summary>
 	internal interface IBandOutput
 	{
-		void Add(Strip strip, PageBreak pageBreak, bool firstEntry);
+		void Add(Strip strip, Band band, bool firstEntry);
 	}
 
 	internal class ReportRun
@@ -136,11 +136,11 @@ namespace DevExpress.XtraReports.UI
 		internal void PrintBand(Band band, IBandOutput output, bool firstEntry)
 		{
 			Strip s = RenderBand(band);
-			if (s != null) output.Add(s, band.PageBreak, firstEntry);
+			if (s != null) output.Add(s, band, firstEntry);
 			foreach (SubBand sb in band.SubBands)
 			{
 				Strip ss = RenderBand(sb);
-				if (ss != null) output.Add(ss, sb.PageBreak, firstEntry);
+				if (ss != null) output.Add(ss, sb, firstEntry);
 			}
 		}
 
@@ -339,21 +339,31 @@ namespace DevExpress.XtraReports.UI
 						c.Text = Evaluate(c, e.Expression);
 		}
 
-		/// <summary>A bound value: the column of the row being printed by the nearest report or detail band printing that table.</summary>
+		/// <summary>
+		/// A bound value: the column of the row being printed by the nearest report or detail band that prints
+		/// the binding's table. The table is matched by name, so a binding made in the designer against the
+		/// report's own DataSet follows the filled DataSet that the caller hands in as DataSource.
+		/// </summary>
 		private object BoundValue(XRControl c, object source, string member)
 		{
 			DataTable table = DataAccess.BoundTable(source, member);
-			for (XtraReportBase r = c.Report; r != null; r = r.Parent == null ? (r as XtraReport)?.MasterReport : r.Report)
+			string tableName = table?.TableName ?? (member != null && member.Contains(".") ? member.Substring(0, member.IndexOf('.')) : null);
+			for (XtraReportBase r = c.Report; r != null; r = Outer(r))
 			{
 				object row = r.CurrentRow;
+				if (row == null) continue;
 				DataRow dr = row is DataRowView v ? v.Row : row as DataRow;
-				if (row != null && (table == null || dr == null || dr.Table == table)) return DataAccess.ColumnValue(row, member);
-				if (r.Parent == null && !(r is XtraReport)) break;
+				if (dr == null || tableName == null || dr.Table.TableName == tableName || MemberOf(r) == tableName) return DataAccess.ColumnValue(row, member);
 			}
 			// Bound to a table that no band prints: its first row.
 			if (table != null && table.Rows.Count > 0) return DataAccess.ColumnValue(table.Rows[0], member);
 			return null;
 		}
+
+		private static string MemberOf(XtraReportBase r) => string.IsNullOrEmpty(r.DataMember) ? null : r.DataMember.Split('.')[0];
+
+		/// <summary>The report or band around a report or band: the parent report of a detail band, the master report of a subreport.</summary>
+		private static XtraReportBase Outer(XtraReportBase r) => r is XtraReport rep ? rep.MasterReport : r.Report;
 
 		/// <summary>Evaluates the expressions the reports use: [COLUMN] fields, 'text' literals and numbers joined by +.</summary>
 		private string Evaluate(XRControl c, string expression)
@@ -364,11 +374,8 @@ namespace DevExpress.XtraReports.UI
 				if (m.Groups[1].Success)
 				{
 					object v = null;
-					for (XtraReportBase r = c.Report; r != null && v == null; r = r.Report == r ? null : r.Report)
-					{
+					for (XtraReportBase r = c.Report; r != null && v == null; r = Outer(r))
 						v = DataAccess.ColumnValue(r.CurrentRow, m.Groups[1].Value);
-						if (r is XtraReport) break;
-					}
 					sb.Append(DataAccess.Format(v, c.TextFormatString));
 				}
 				else if (m.Groups[2].Success) sb.Append(m.Groups[2].Value.Replace("''", "'"));
@@ -392,8 +399,9 @@ namespace DevExpress.XtraReports.UI
 		private class StripOutput : IBandOutput
 		{
 			public Strip Strip = new Strip();
-			public void Add(Strip s, PageBreak pageBreak, bool firstEntry)
+			public void Add(Strip s, Band band, bool firstEntry)
 			{
+				PageBreak pageBreak = band.PageBreak;
 				bool before = pageBreak == PageBreak.BeforeBand || pageBreak == PageBreak.BeforeBandExceptFirstEntry && !firstEntry;
 				if (before && Strip.Height > 0) Strip.Breaks.Add(Strip.Height);
 				foreach (var i in s.Items) { i.Y += Strip.Height; Strip.Items.Add(i); }
@@ -413,6 +421,7 @@ namespace DevExpress.XtraReports.UI
 			private float y;
 			private bool pageHasContent;
 			private bool pendingBreak;
+			private bool pageHeaderDue;
 
 			public PageOutput(ReportRun run, XtraReport report)
 			{
@@ -437,6 +446,13 @@ namespace DevExpress.XtraReports.UI
 				y = top;
 				pageHasContent = false;
 				foreach (var b in report.Bands.OfType<TopMarginBand>().ToList()) { var s = run.RenderBand(b); if (s != null) Put(s, 0); }
+				pageHeaderDue = true;
+			}
+
+			/// <summary>The page header goes under the report header on the first page, at the top of the others.</summary>
+			private void PageHeader()
+			{
+				pageHeaderDue = false;
 				foreach (var b in report.Bands.OfType<PageHeaderBand>().ToList()) { var s = run.RenderBand(b); if (s != null) { Put(s, y); y += s.Height; } }
 			}
 
@@ -453,24 +469,26 @@ namespace DevExpress.XtraReports.UI
 				foreach (var i in s.Items) { i.X += left; i.Y += at; page.Items.Add(i); }
 			}
 
-			public void Add(Strip s, PageBreak pageBreak, bool firstEntry)
+			public void Add(Strip s, Band band, bool firstEntry)
 			{
+				PageBreak pageBreak = band.PageBreak;
 				if (page == null || pendingBreak) NewPage();
 				pendingBreak = false;
+				if (pageHeaderDue && !(band is ReportHeaderBand && band.Parent == report)) PageHeader();
 				bool before = pageBreak == PageBreak.BeforeBand || pageBreak == PageBreak.BeforeBandExceptFirstEntry && !firstEntry;
-				if (before && pageHasContent || pageHasContent && y + s.Height > bottom && s.Height <= bottom - top) NewPage();
+				if (before && pageHasContent || pageHasContent && y + s.Height > bottom && s.Height <= bottom - top) { NewPage(); if (pageHeaderDue) PageHeader(); }
 				// A band taller than the room left is split: its items go on as many pages as they need.
 				float offset = 0;
 				var breaks = new Queue<float>(s.Breaks.OrderBy(b => b));
 				foreach (var i in s.Items.OrderBy(i => i.Y))
 				{
-					while (breaks.Count > 0 && breaks.Peek() <= i.Y) { offset = breaks.Dequeue(); NewPage(); }
-					if (y + i.Y - offset + Math.Min(i.Height, bottom - top) > bottom && i.Y - offset > 0.01f) { offset = i.Y; NewPage(); }
+					while (breaks.Count > 0 && breaks.Peek() <= i.Y) { offset = breaks.Dequeue(); NewPage(); PageHeader(); }
+					if (y + i.Y - offset + Math.Min(i.Height, bottom - top) > bottom && i.Y - offset > 0.01f) { offset = i.Y; NewPage(); PageHeader(); }
 					i.X += left;
 					i.Y = y + i.Y - offset;
 					page.Items.Add(i);
 				}
-				while (breaks.Count > 0) { offset = breaks.Dequeue(); NewPage(); }
+				while (breaks.Count > 0) { offset = breaks.Dequeue(); NewPage(); PageHeader(); }
 				y += s.Height - offset;
 				pageHasContent = true;
 				pendingBreak = pageBreak == PageBreak.AfterBand;
@@ -479,6 +497,7 @@ namespace DevExpress.XtraReports.UI
 			public void Finish()
 			{
 				if (page == null) NewPage();
+				if (pageHeaderDue) PageHeader();
 				FinishPage();
 				var pages = report.PrintingSystem.Pages;
 				string total = pages.Count.ToString();
