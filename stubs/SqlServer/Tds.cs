@@ -270,7 +270,8 @@ namespace SqlServerStandIn
 					ms.Write(r.Bajty(n), 0, n);
 				}
 				var b = ms.ToArray();
-				return Typ == BIGVARBIN ? (object)b : Tekst(b);
+				// SqlClient sends xml with a byte order mark in front
+				return Typ == BIGVARBIN ? (object)b : Tekst(b).TrimStart('\uFEFF');
 			}
 			if (UShortLen)
 			{
