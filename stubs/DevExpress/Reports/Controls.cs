@@ -240,7 +240,7 @@ namespace DevExpress.XtraReports.UI
 		/// <summary>RTF markup; the printed text is its plain text.</summary>
 		public string Rtf
 		{
-			get => rtf;
+			get => rtf ?? "{\\rtf1\\ansi " + RtfText.Escape(Text) + "}";
 			set { rtf = value; Text = RtfText.ToPlain(value); }
 		}
 		private string rtf;

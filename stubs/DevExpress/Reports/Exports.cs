@@ -178,7 +178,8 @@ namespace DevExpress.XtraPrinting
 			var skip = new Stack<bool>();
 			bool skipping = false;
 			int ucSkip = 0;
-			Encoding ansi = Encoding.GetEncoding(1250);
+			Encoding ansi;
+			try { ansi = Encoding.GetEncoding(1250); } catch (Exception) { ansi = Encoding.GetEncoding(28591); }
 			var bytes = new List<byte>();
 			Action flush = () => { if (bytes.Count > 0) { sb.Append(ansi.GetString(bytes.ToArray())); bytes.Clear(); } };
 			for (int i = 0; i < rtf.Length; i++)
@@ -192,6 +193,10 @@ namespace DevExpress.XtraPrinting
 					if (n == '\\' || n == '{' || n == '}') { flush(); if (!skipping) sb.Append(n); i++; continue; }
 					if (n == '\'' && i + 3 < rtf.Length) { if (!skipping) bytes.Add(Convert.ToByte(rtf.Substring(i + 2, 2), 16)); i += 3; continue; }
 					if (n == '*') { skipping = true; i++; continue; }
+					if (n == '~') { flush(); if (!skipping) sb.Append(' '); i++; continue; }
+					if (n == '-') { i++; continue; }
+					if (n == '_') { flush(); if (!skipping) sb.Append('-'); i++; continue; }
+					if (n == '\r' || n == '\n') { flush(); if (!skipping) sb.Append('\n'); i++; continue; }
 					var m = Regex.Match(rtf.Substring(i + 1), @"^([a-zA-Z]+)(-?\d+)? ?");
 					if (!m.Success) { i++; continue; }
 					flush();

@@ -18,6 +18,8 @@ namespace DevExpress.XtraPrinting
 		public TextAlignment Alignment;
 		public BorderSide Borders;
 		public bool IsLine;
+		/// <summary>The HTML that a HtmlItemCreated handler gave for the item; the HTML export writes it in place of the text.</summary>
+		public string Html;
 		public LineDirection LineDirection;
 		public System.Drawing.Color Color = System.Drawing.Color.Black;
 	}
@@ -53,7 +55,7 @@ namespace DevExpress.XtraPrinting
 		{
 			foreach (Page p in Pages)
 			{
-				var items = p.Items.FindAll(i => !i.IsLine && !string.IsNullOrEmpty(i.Text));
+				var items = p.Items.FindAll(i => !i.IsLine && (!string.IsNullOrEmpty(i.Text) || i.Html != null));
 				items.Sort((a, b) => a.Y != b.Y ? a.Y.CompareTo(b.Y) : a.X.CompareTo(b.X));
 				List<PrintedItem> row = null;
 				float rowY = float.MinValue;
@@ -90,7 +92,7 @@ namespace DevExpress.XtraPrinting
 			var sb = new StringBuilder();
 			foreach (var row in TextRows())
 			{
-				for (int i = 0; i < row.Count; i++) { if (i > 0) sb.Append(','); sb.Append('"').Append(row[i].Text.Replace("\"", "\"\"")).Append('"'); }
+				for (int i = 0; i < row.Count; i++) { if (i > 0) sb.Append(','); sb.Append('"').Append((row[i].Text ?? "").Replace("\"", "\"\"")).Append('"'); }
 				sb.Append("\r\n");
 			}
 			var b = new UTF8Encoding(false).GetBytes(sb.ToString());
@@ -111,7 +113,7 @@ namespace DevExpress.XtraPrinting
 				for (int i = 0; i < row.Count; i++)
 				{
 					if (i > 0) sb.Append(' ');
-					sb.Append("<span>").Append(System.Web.HttpUtility.HtmlEncode(row[i].Text).Replace("\n", "<br/>")).Append("</span>");
+					sb.Append("<span>").Append(row[i].Html ?? System.Web.HttpUtility.HtmlEncode(row[i].Text).Replace("\n", "<br/>")).Append("</span>");
 				}
 				sb.Append("</div>");
 			}

@@ -290,12 +290,12 @@ namespace DevExpress.XtraReports.UI
 					lines.Add(line.TrimEnd());
 				}
 				float needed = (float)(lines.Count * font.GetHeight()) + top + bottom;
-				items.Add(new PrintedItem
+				items.Add(Html(c, new PrintedItem
 				{
 					X = x + left, Y = y + top, Width = avail, Height = Math.Max(h, needed) - top - bottom, Text = string.Join("\n", lines),
 					FontName = item.FontName, FontSize = item.FontSize, Bold = item.Bold, Italic = item.Italic, Underline = item.Underline,
 					Alignment = item.Alignment, Color = item.Color
-				});
+				}));
 				if (c.CanGrow && needed > h)
 				{
 					item.Height = needed;
@@ -303,8 +303,19 @@ namespace DevExpress.XtraReports.UI
 					return needed - h;
 				}
 			}
+			else if (c.HasHtmlItemCreated) items.Add(Html(c, item));
 			if (item.Borders != BorderSide.None) items.Add(item);
 			return 0;
+		}
+
+		/// <summary>Runs the control's HtmlItemCreated handlers, as the page's HTML of the report is made, while its row is current.</summary>
+		private static PrintedItem Html(XRControl c, PrintedItem item)
+		{
+			if (!c.HasHtmlItemCreated) return item;
+			var cell = new System.Web.UI.HtmlControls.HtmlTableCell { InnerHtml = System.Web.HttpUtility.HtmlEncode(item.Text ?? "").Replace("\n", "<br/>") };
+			c.RaiseHtmlItemCreated(new HtmlEventArgs(cell, c.Report?.CurrentRow));
+			item.Html = cell.InnerHtml;
+			return item;
 		}
 
 		/// <summary>The text a control prints: its page info, or its Text with its format.</summary>
