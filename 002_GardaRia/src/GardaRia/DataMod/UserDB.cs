@@ -594,6 +594,7 @@ namespace GardaRia.DataMod
                 }
 
                 bool udaloAutoryzacja = false;
+                udaloSie = false; // logowanie udane tylko po znalezieniu konta w którymś katalogu LDAP
                 bool blednoPodanyLogin = false;
                 string komZLDAPa = "";
                 ArrayList komunikatyZLDAPow = new ArrayList();
