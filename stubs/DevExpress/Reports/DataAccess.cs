@@ -45,7 +45,13 @@ namespace DevExpress.XtraReports.UI
 				}
 				return TableRows(t);
 			}
-			if (dataSource is DataTable dt) return TableRows(dt);
+			if (dataSource is DataTable dt)
+			{
+				// A member naming another table or a relation is looked up in the table's DataSet.
+				if (dataMember != "" && dataMember.Split('.')[0] != dt.TableName && dt.DataSet != null) return Rows(dt.DataSet, dataMember, masterRow);
+				if (dataMember.Contains(".") && dt.DataSet != null) return Rows(dt.DataSet, dataMember, masterRow);
+				return TableRows(dt);
+			}
 			if (dataSource is DataView dv) { foreach (DataRowView r in dv) rows.Add(r.Row); return rows; }
 			if (dataSource is IListSource ls) return Rows(ls.GetList(), dataMember, masterRow);
 			if (dataSource is IEnumerable e && !(dataSource is string))
