@@ -31,6 +31,7 @@ namespace SqlServerStandIn
 		MySqlConnection baza;
 		long transakcja;
 		long licznikTransakcji;
+		DateTime ostatnio = DateTime.UtcNow;
 
 		public Sesja(TcpClient klient)
 		{
@@ -44,6 +45,14 @@ namespace SqlServerStandIn
 			{
 				while (tds.Czytaj(out byte typ, out byte status, out byte[] dane))
 				{
+					if (baza != null && (DateTime.UtcNow - ostatnio).TotalMinutes > 5 && !baza.Ping())
+					{
+						// MariaDB ends connections idle for long (wait_timeout); a pooled client connection outlives them
+						baza.Close();
+						baza.Open();
+						transakcja = 0;
+					}
+					ostatnio = DateTime.UtcNow;
 					if ((status & 0x18) != 0 && transakcja != 0)
 					{
 						// A pooled connection handed to a new user: what it left open is rolled back.
