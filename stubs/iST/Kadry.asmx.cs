@@ -149,7 +149,7 @@ namespace IST
 					"@t", token, "@l", parametry.LoginUzytkownikaST, "@f", firma.ToString(),
 					"@p", parametry.IdKthAltPodwladnego.HasValue ? parametry.IdKthAltPodwladnego.Value.ToString() : null, "@ip", parametry.IP);
 				HttpRequest r = HttpContext.Current.Request;
-				rezultat.Strona = "http://" + (r.Headers["Host"] ?? r.Url.Authority) + r.ApplicationPath.TrimEnd('/') + "/Kartoteka.ashx";
+				rezultat.Strona = "http://" + r.Url.Host + ":" + (r.ServerVariables["SERVER_PORT"] ?? r.Url.Port.ToString()) + r.ApplicationPath.TrimEnd('/') + "/Kartoteka.ashx";
 				rezultat.ParametryStrony = new[] { new ParametrStrony { Nazwa = "token", Wartosc = token } };
 			}
 			return rezultat;
