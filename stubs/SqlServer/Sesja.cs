@@ -567,7 +567,11 @@ namespace SqlServerStandIn
 				case MySqlDbType.UInt32: case MySqlDbType.Int64: return TypInfo.Int(8);
 				case MySqlDbType.UInt64: return TypInfo.Decimal(20, 0);
 				case MySqlDbType.Decimal: case MySqlDbType.NewDecimal:
-					return TypInfo.Decimal(c.NumericPrecision ?? 38, c.NumericScale ?? 0);
+					{
+						// the scale of the values where MariaDB names a smaller one (an expression)
+						int skala = Math.Max(c.NumericScale ?? 0, wiersze.Select(x => x[i] is decimal m ? (decimal.GetBits(m)[3] >> 16) & 0xFF : 0).DefaultIfEmpty(0).Max());
+						return TypInfo.Decimal(Math.Max(c.NumericPrecision ?? 38, skala + 1), skala);
+					}
 				case MySqlDbType.Float: return TypInfo.Float(4);
 				case MySqlDbType.Double: return TypInfo.Float(8);
 				case MySqlDbType.Date: case MySqlDbType.Newdate: return new TypInfo(TypInfo.DATEN, 3);
