@@ -24,9 +24,9 @@
 // - bit is BOOLEAN (TINYINT(1)); money is DECIMAL(19,4); xml, text and ntext are LONGTEXT; image and
 //   varbinary(max) are LONGBLOB; datetime is DATETIME (sent back as datetime2).
 // - Return value: a procedure that returns a value has an OUT parameter named RETURN_VALUE (INT); the
-//   caller's ParameterDirection.ReturnValue parameter gets it (0 when there is none). A routine that
-//   the code calls for a value of another type (e.g. a uniqueidentifier as RETURN_VALUE) is a MariaDB
-//   FUNCTION: the caller's ReturnValue parameter gets what it returns (CHAR(36) as uniqueidentifier).
+//   caller's ParameterDirection.ReturnValue parameter gets it (0 when there is none). A RETURN_VALUE of
+//   another type (CHAR(36) for a uniqueidentifier) is handed back as it is, and so is the value of a
+//   MariaDB FUNCTION called by its name (CHAR(36) as uniqueidentifier).
 // - The database user of a session is MariaDB's USER() (SQL Server's SUSER_SNAME()).
 //
 // Settings (environment): HR_TDS_PORT (1433), HR_MARIADB_HOST (127.0.0.1), HR_MARIADB_PORT (3306).

@@ -430,7 +430,17 @@ namespace SqlServerStandIn
 						int status = 0;
 						int iRet = wlasne.FindIndex(x => x.Nazwa.Equals("RETURN_VALUE", StringComparison.OrdinalIgnoreCase));
 						if (iRet >= 0 && dopasowane[iRet] == null && wartosci.TryGetValue(iRet, out object rv) && !(rv is DBNull))
-							status = Convert.ToInt32(rv);
+						{
+							if (rv is long || rv is int || rv is short || rv is sbyte || rv is byte || rv is ulong || rv is uint || rv is ushort || rv is bool)
+								status = Convert.ToInt32(rv);
+							else
+							{
+								// a RETURN_VALUE of another type (e.g. CHAR(36)) is given back as a function's value
+								zwrocona = rv;
+								typFunkcji = wlasne[iRet].Typ;
+								funkcja = true;
+							}
+						}
 						w.U8(0x79); w.I32(status);
 					}
 					for (int i = 0; i < wlasne.Count; i++)
