@@ -98,7 +98,7 @@ namespace LDAP
         /// </summary>
         public DirectoryEntry UtworzObiektKatalogu(string server, string sciezka, string uzytkownik, string haslo, AuthenticationTypes rodzajAutoryzacji)
         {
-            return new DirectoryEntry(Adres(server, sciezka), uzytkownik, haslo, rodzajAutoryzacji);
+            return new WpisKatalogu(Adres(server, sciezka), uzytkownik, haslo, rodzajAutoryzacji);
         }
 
         /// <summary>
@@ -113,6 +113,7 @@ namespace LDAP
             {
                 katalog = Polacz(this.sciezkaKataloguGlownego);
                 katalog.RefreshCache();
+                PolaczenieKatalogu.Zamknij(katalog);
                 return katalog;
             }
             catch (Exception e)
@@ -150,9 +151,9 @@ namespace LDAP
             if (this.server.Trim() == "") throw new Exception("Nie podano adresu serwera LDAP.");
             string uzytkownik = DnLogowania();
             if (uzytkownik == "")
-                return new DirectoryEntry(Adres(this.server, dn), null, null, AuthenticationTypes.Anonymous);
+                return new WpisKatalogu(Adres(this.server, dn), null, null, AuthenticationTypes.Anonymous);
             if (this.haslo == "") throw new Exception("Nie podano hasła użytkownika " + this.loginZalogowanegoUzytkownika + ".");
-            return new DirectoryEntry(Adres(this.server, dn), uzytkownik, this.haslo, this.rodzajAutoryzacji);
+            return new WpisKatalogu(Adres(this.server, dn), uzytkownik, this.haslo, this.rodzajAutoryzacji);
         }
 
         #endregion
@@ -163,7 +164,7 @@ namespace LDAP
         {
             List<SearchResult> wynik = new List<SearchResult>();
             using (DirectoryEntry katalog = Polacz(this.sciezkaKataloguGlownego))
-            using (DirectorySearcher szukacz = new DirectorySearcher(katalog, filtr))
+            using (DirectorySearcher szukacz = new SzukanieWKatalogu(katalog, filtr))
             {
                 szukacz.SearchScope = SearchScope.Subtree;
                 foreach (string a in atrybuty) szukacz.PropertiesToLoad.Add(a);
@@ -211,7 +212,6 @@ namespace LDAP
         private LDAPPracownik Pracownik(SearchResult r)
         {
             LDAPPracownik p = new LDAPPracownik();
-            p.DN = DnWyniku(r);
             p.Login = Wartosc(r, this.poleLogin);
             p.Imie = Wartosc(r, "givenName");
             p.Nazwisko = Wartosc(r, "sn");
@@ -377,6 +377,8 @@ namespace LDAP
                     Ustaw(konto, AtrMailHost, mailHost);
                     Ustaw(konto, AtrMailMessageStore, mailMessageStore);
                     konto.CommitChanges();
+                    // nowy wpis korzysta z połączenia katalogu: zamykane łagodnie przed zwolnieniem wpisu
+                    PolaczenieKatalogu.Zamknij(konto);
                 }
                 return true;
             }

@@ -28,8 +28,6 @@ namespace LDAP
             this.ListyMailowe = new List<LDAPListaMailowa>();
         }
 
-        /// <summary>Nazwa wyróżniająca (DN) wpisu.</summary>
-        public string DN { get; set; }
         public string Login { get; set; }
         public string Imie { get; set; }
         public string Nazwisko { get; set; }

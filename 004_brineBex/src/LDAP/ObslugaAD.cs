@@ -37,7 +37,7 @@ namespace LDAP
 
         private DirectoryEntry Polacz(string dn)
         {
-            return new DirectoryEntry(Adres(dn), this.login, this.haslo, AuthenticationTypes.ServerBind);
+            return new WpisKatalogu(Adres(dn), this.login, this.haslo, AuthenticationTypes.ServerBind);
         }
 
         private static string Dn(SearchResult r)
@@ -52,7 +52,7 @@ namespace LDAP
         {
             string n = LDAPMetody.EscapeFiltr(nazwaLogowania);
             using (DirectoryEntry wpis = Polacz(this.katalog))
-            using (DirectorySearcher szukacz = new DirectorySearcher(wpis, "(&(objectClass=inetOrgPerson)(|(hrUserPrincipalName=" + n + ")(uid=" + n + ")))"))
+            using (DirectorySearcher szukacz = new SzukanieWKatalogu(wpis, "(&(objectClass=inetOrgPerson)(|(hrUserPrincipalName=" + n + ")(uid=" + n + ")))"))
             {
                 szukacz.SearchScope = SearchScope.Subtree;
                 szukacz.PropertiesToLoad.Add("uid");
@@ -90,7 +90,7 @@ namespace LDAP
             try
             {
                 if (String.IsNullOrEmpty(stareHaslo)) throw new Exception();
-                using (DirectoryEntry uzytkownik = new DirectoryEntry(Adres(dn), dn, stareHaslo, AuthenticationTypes.ServerBind))
+                using (DirectoryEntry uzytkownik = new WpisKatalogu(Adres(dn), dn, stareHaslo, AuthenticationTypes.ServerBind))
                 {
                     uzytkownik.RefreshCache();
                 }
@@ -123,6 +123,7 @@ namespace LDAP
                 konto.Properties["hrUserPrincipalName"].Value = nazwaLogowania;
                 konto.Properties["userPassword"].Value = haslo;
                 konto.CommitChanges();
+                PolaczenieKatalogu.Zamknij(konto);
             }
             return true;
         }
