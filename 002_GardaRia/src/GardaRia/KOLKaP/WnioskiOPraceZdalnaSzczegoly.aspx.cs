@@ -114,7 +114,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             lblImie.Text = row.IMIE;
             lblNazwisko.Text = row.NAZWISKO;
@@ -171,7 +171,7 @@ namespace GardaRia.KOLKaP
             if (Session["WOPZ_ROW"] == null)
                 return;
 
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             if (row.STATUS == "WPR" && row.PRAWO_WYSYLANIA == "T")
             {
@@ -247,7 +247,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             DataTable dt = new DataTable();
             SqlCommand cmd = new SqlCommand();
@@ -320,7 +320,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             ddlRodzajeUprawnien.Enabled = true;
 
@@ -384,7 +384,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             ddlRodzajeZgloszenIT.Enabled = true;
 
@@ -444,7 +444,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             DataTable dt = new DataTable();
             SqlCommand cmd = new SqlCommand();
@@ -506,7 +506,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
             
-            WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+            Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
             tbAdres.ReadOnly = true;
 
@@ -869,7 +869,7 @@ namespace GardaRia.KOLKaP
 
             try
             {
-                WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
+                Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow row = (Class.WnioskiOPraceZdalna.WnioskiOPraceZdalnaRow)Session["WOPZ_ROW"];
 
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandText = "dbo.WNIOSKI_O_PRACE_ZDALNA_BATCH";

@@ -24,14 +24,14 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            if (ViewState["ID_WNIOSKU"] != null && Session["WOR_ROW"] != null && ViewState["ID_WNIOSKU"].ToString().ToUpper() != ((WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"]).ID_WNIOSKU.ToString().ToUpper())
+            if (ViewState["ID_WNIOSKU"] != null && Session["WOR_ROW"] != null && ViewState["ID_WNIOSKU"].ToString().ToUpper() != ((Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"]).ID_WNIOSKU.ToString().ToUpper())
             {
                 //blokowanie pracy z kilku okienek
                 Response.Redirect("../AccessDenied.aspx?BLAD='W aplikacji można pracować tylko w 1 okienku(zakładce)! Nie można używać przycisku przeglądarki wstecz. Wyloguj się i zaloguj ponownie.'");
                 return;
             }
             if (!IsPostBack && Session["WOR_ROW"] != null)
-                ViewState["ID_WNIOSKU"] = ((WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"]).ID_WNIOSKU;
+                ViewState["ID_WNIOSKU"] = ((Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"]).ID_WNIOSKU;
 
             if (Session["WOR_AKCJA"] == null)
                 lblError.Text = Wspolne.FormatJQueryError("Brak parametru WOR_AKCJA");
@@ -57,7 +57,7 @@ namespace GardaRia.KOLKaP
                         case "ODSWIEZ":
                             if (Request["ID"] != null && Session["WOR_ROW"] != null && Request["ID"] != "")
                             {
-                                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
+                                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
                                 ViewState["ID_STANOWISKA"] = Request["ID"];
                                 tbStanowisko.Text = Request["NAZWA"];
                                 r.ID_STANOWISKA = new Guid(ViewState["ID_STANOWISKA"].ToString());
@@ -65,7 +65,7 @@ namespace GardaRia.KOLKaP
                             }
                             if (Request["ID_MPZ"] != null && Session["WOR_ROW"] != null && Request["ID"] != "")
                             {
-                                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
+                                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
                                 ViewState["ID_MPZ"] = Request["ID_MPZ"];
                                 tbJednostka.Text = Request["NAZWA"];
                                 r.ID_MPZ = new Guid(ViewState["ID_MPZ"].ToString());
@@ -123,8 +123,8 @@ namespace GardaRia.KOLKaP
         {
             if (Session["WOR_ROW"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = new WnioskiORekrutacje.WnioskiORekrutacjeRow();
-                r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = new Class.WnioskiORekrutacje.WnioskiORekrutacjeRow();
+                r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
 
                 ViewState["ID_STANOWISKA"] = r.ID_STANOWISKA;
                 ViewState["ID_MPZ"] = r.ID_MPZ;
@@ -161,11 +161,11 @@ namespace GardaRia.KOLKaP
 
         private void ZapiszDoSesji()
         {
-            WnioskiORekrutacje.WnioskiORekrutacjeRow r = new WnioskiORekrutacje.WnioskiORekrutacjeRow();
+            Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = new Class.WnioskiORekrutacje.WnioskiORekrutacjeRow();
 
             if (Session["WOR_ROW"] != null)
             {
-                r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
+                r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)(Session["WOR_ROW"]);
             }
 
             if (ViewState["ID_MPZ"] != null)
@@ -268,7 +268,7 @@ namespace GardaRia.KOLKaP
             }
             try
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
 
                 DataTable dt = new DataTable();
 
@@ -334,7 +334,7 @@ namespace GardaRia.KOLKaP
             }
             try
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
 
                 DataTable dt = new DataTable();
 
@@ -416,7 +416,7 @@ namespace GardaRia.KOLKaP
 
             if (Session["WOR_ROW"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 cmd.Parameters["@P_ID_WNIOSKU"].Value = r.ID_WNIOSKU;
                 if (r.ID_MPZ == Guid.Empty)
                 {
@@ -491,7 +491,7 @@ namespace GardaRia.KOLKaP
 
             if (Session["WOR_ROW"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 cmd.Parameters["@P_ID_WNIOSKU"].Value = r.ID_WNIOSKU;
                 if (r.ID_MPZ == Guid.Empty)
                 {
@@ -565,7 +565,7 @@ namespace GardaRia.KOLKaP
 
             if (Session["WOR_ROW"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 cmd.Parameters["@P_ID_WNIOSKU"].Value = r.ID_WNIOSKU;
                 if (r.ID_MPZ == Guid.Empty)
                 {
@@ -711,7 +711,7 @@ namespace GardaRia.KOLKaP
             if (Session["WOR_ROW"] != null && Session["WOR_ETAP"] != null)
             {
 
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 Etap etap = (Etap)Session["WOR_ETAP"];
 
                 bool KJ = (r.KJ.ToUpper() == "T");
@@ -1023,7 +1023,7 @@ namespace GardaRia.KOLKaP
             if (Session["WOR_ROW"] != null && Session["WOR_ETAP"] != null)
             {
 
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
 
                 bool KJ = (r.KJ.ToUpper() == "T");
                 bool AP = (r.AP.ToUpper() == "T");
@@ -1057,7 +1057,7 @@ namespace GardaRia.KOLKaP
         {
             if (Session["WOR_ROW"] != null && Session["WOR_ETAP"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 Etap etap = (Etap)Session["WOR_ETAP"];
 
                 bool KJ = (r.KJ.ToUpper() == "T");
@@ -1179,7 +1179,7 @@ namespace GardaRia.KOLKaP
             ZapiszDoSesji();
             if (Session["WOR_ROW"] != null && Session["WOR_ETAP"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 Etap etap = (Etap)Session["WOR_ETAP"];
 
                 #region ustal kod etapu -> KOD funkcji dla okna wyboru osoby 
@@ -1212,7 +1212,7 @@ namespace GardaRia.KOLKaP
 
             if (Session["WOR_ROW"] != null)
             {
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 r.ID_PRACOWNIKA_WAKAT = null;
                 r.PRACOWNIK_WAKAT = "";
                 tbPracownikWakat.Text = "";
@@ -1289,7 +1289,7 @@ namespace GardaRia.KOLKaP
                 }
         }
 
-        private void CzyMailePzZa(Etap etap, WnioskiORekrutacje.WnioskiORekrutacjeRow zr,ref bool mailePZPokaz, ref bool maileZAPokaz)
+        private void CzyMailePzZa(Etap etap, Class.WnioskiORekrutacje.WnioskiORekrutacjeRow zr,ref bool mailePZPokaz, ref bool maileZAPokaz)
         {
             mailePZPokaz = (etap.MAILE_PZ ||
                            (etap.AUTO_ZAT_ETAPU_DLA_FUNKCJI_KOLEJNEGO && zr.KJ == "T" && etap.KOD_KOLEJNEGO == "ZAT_KJ" && etap.MAILE_PZ_KOLEJNEGO) ||
@@ -1302,7 +1302,7 @@ namespace GardaRia.KOLKaP
                            (etap.AUTO_ZAT_ETAPU_DLA_FUNKCJI_KOLEJNEGO && zr.PZ == "T" && etap.KOD_KOLEJNEGO == "ZAT_PZ" && etap.MAILE_ZA_KOLEJNEGO));
         }
 
-        private bool CzyMaileHR(Etap etap, WnioskiORekrutacje.WnioskiORekrutacjeRow zr)
+        private bool CzyMaileHR(Etap etap, Class.WnioskiORekrutacje.WnioskiORekrutacjeRow zr)
         {
             return (etap.MAILE_HR ||
                            (etap.AUTO_ZAT_ETAPU_DLA_FUNKCJI_KOLEJNEGO && etap.MAILE_HR_KOLEJNEGO));
@@ -1400,7 +1400,7 @@ namespace GardaRia.KOLKaP
             if (Session["WOR_ROW"] != null && Session["WOR_ETAP"] != null)
             {
 
-                WnioskiORekrutacje.WnioskiORekrutacjeRow r = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow r = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 Etap etap = (Etap)Session["WOR_ETAP"];
 
 
@@ -1603,7 +1603,7 @@ namespace GardaRia.KOLKaP
                 {
                     SqlCommand cmd = cmdWnioskiORekrutacjeBatchZwroc();
 
-                    WnioskiORekrutacje.WnioskiORekrutacjeRow row = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                    Class.WnioskiORekrutacje.WnioskiORekrutacjeRow row = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                     if (Session["WOR_AKCJA"].ToString() == "DODAJ")
                         cmd.Parameters["@P_OPERACJA"].Value = "INSERT";
                     else if (Session["WOR_AKCJA"].ToString() == "EDYTUJ")
@@ -1810,7 +1810,7 @@ namespace GardaRia.KOLKaP
                 try
                 {
                     SqlCommand cmd = cmdWnioskiORekrutacjeBatchZwroc();
-                    WnioskiORekrutacje.WnioskiORekrutacjeRow row = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                    Class.WnioskiORekrutacje.WnioskiORekrutacjeRow row = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
 
                     cmd.Parameters["@P_OPERACJA"].Value = "DELETE";
                     cmd.Parameters["@P_ID_WNIOSKU"].Value = row.ID_WNIOSKU;
@@ -1849,7 +1849,7 @@ namespace GardaRia.KOLKaP
             {
                 Etap etap = (Etap)Session["WOR_ETAP"];
                 SqlCommand cmd = cmdWnioskiORekrutacjeBatchZwroc();
-                WnioskiORekrutacje.WnioskiORekrutacjeRow row = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow row = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
 
                 cmd.Parameters["@P_OPERACJA"].Value = "AKC";
                 cmd.Parameters["@P_ID_WNIOSKU"].Value = row.ID_WNIOSKU;
@@ -1987,7 +1987,7 @@ namespace GardaRia.KOLKaP
             {
                 SqlCommand cmd = cmdWnioskiORekrutacjeBatchZwroc();
 
-                WnioskiORekrutacje.WnioskiORekrutacjeRow row = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow row = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
 
                 cmd.Parameters["@P_OPERACJA"].Value = "ODR";
                 cmd.Parameters["@P_ID_WNIOSKU"].Value = row.ID_WNIOSKU;
@@ -2013,7 +2013,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 SqlCommand cmd = cmdWnioskiORekrutacjeBatchZwroc();
-                WnioskiORekrutacje.WnioskiORekrutacjeRow row = (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                Class.WnioskiORekrutacje.WnioskiORekrutacjeRow row = (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "ODR";
                 cmd.Parameters["@P_ID_WNIOSKU"].Value = row.ID_WNIOSKU;
                 cmd.Parameters["@P_OPINIA_PZ"].Value = tbOpiniaPZ.Text;
