@@ -35,6 +35,8 @@ namespace GardaRia.KOLKaP.Class
         public static string defaultKolkap =
             "<script language='javascript'>window.open('Default2.aspx', '_top', '', true);</script>";
 
+        public static string defaultLanrizo = "<script language='javascript'>window.open('Default2.aspx', '_top', '', true);</script>";
+
         public static string noSession = "<script language='javascript'>window.open('../NoPageFound.aspx', '_top', '', true);</script>";
 
         public Wspolne()
