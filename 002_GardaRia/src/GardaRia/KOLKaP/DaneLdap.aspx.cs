@@ -34,7 +34,7 @@ namespace GardaRia.KOLKaP
 		protected System.Web.UI.WebControls.Button btnPrzekierowania;
 		protected System.Web.UI.WebControls.Button btnAliasy;
 		protected System.Web.UI.WebControls.Button btnBlokada;
-		protected System.Web.UI.HtmlControls.HtmlIframe LDAPDaneFrame;
+		protected System.Web.UI.HtmlControls.HtmlGenericControl LDAPDaneFrame;
 
 		#region Zdarzenia
 

@@ -14,7 +14,7 @@ using System.Web.UI.WebControls;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.GrupyMailowe;
+using static GardaRia.KOLKaP.Class.GrupyMailowe;
 
 using LDAP;
 
@@ -154,7 +154,7 @@ namespace GardaRia.KOLKaP
                         this.UstawDoPrzegladaj();
                     }
 
-                if (Session["GRUPY_MAILOWE_PRACOWNIK_AKCJA"].ToString() ==
+                if (Convert.ToString(Session["GRUPY_MAILOWE_PRACOWNIK_AKCJA"]) ==
                     "PRZEGLADAJ")
                 {
                     this.UstawDoPrzegladaj();
