@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraReports.UI;
+using GalleLio.KOLKaP.Place.Forms;
 
 namespace GalleLio.KOLKaP.Place.FormsUzytkowe
 {
