@@ -71,7 +71,7 @@ namespace GardaRia.KOLKaP
             // Cleared so that a repeated load does not duplicate rows.
             dsLDAP.S_GRUP_MAILOWYCH.Clear();
 
-            int idPracownika = grupyMailowePracownik.ID_PRACOWNIKA;
+            Guid idPracownika = grupyMailowePracownik.ID_PRACOWNIKA;
             string idKontrahenta = grupyMailowePracownik.ID_KONTRAHENTA;
             string login = grupyMailowePracownik.LOGIN;
             string errors = "";
