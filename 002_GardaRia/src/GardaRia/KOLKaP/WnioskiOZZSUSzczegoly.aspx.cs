@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Data;
 using System.Data.SqlClient;
 
+using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 
 using System.Xml.Serialization;
