@@ -170,9 +170,9 @@ CREATE OR REPLACE FUNCTION FN_UMOWA_WIODACA(P_ID_PRACOWNIKA CHAR(36), P_DZIEN DA
 			AND (P_RODZAJE IS NULL OR FIND_IN_SET(u.RODZAJ_UMOWY, REPLACE(TRIM(P_RODZAJE), ' ', ',')) > 0)
 		ORDER BY FN_KOLEJNOSC_UMOWY(u.RODZAJ_UMOWY), u.DATA_OD DESC, u.ID_UMOWY LIMIT 1) //
 
--- the ZENDERIO id of the company given by its ID_KTH_ALT
+-- the ZENDERIO id of the company given by its ID_KTH_ALT (the first one when several have it)
 CREATE OR REPLACE FUNCTION FN_ID_FIRMY_KTH(P_ID_KTH_ALT_FIRMY CHAR(36)) RETURNS CHAR(36) READS SQL DATA
-	RETURN (SELECT f.ID_FIRMY FROM FIRMY f WHERE f.ID_KTH_ALT = P_ID_KTH_ALT_FIRMY LIMIT 1) //
+	RETURN (SELECT f.ID_FIRMY FROM FIRMY f WHERE f.ID_KTH_ALT = P_ID_KTH_ALT_FIRMY ORDER BY f.ID_FIRMY LIMIT 1) //
 
 -- the employees of the company with their leading contract today (TMP_UMOWY_WIODACE), only those
 -- whose ID_KTH_ALT stands in P_KONTRAHENCI_XML when it is given, and only contracts of the kinds in
