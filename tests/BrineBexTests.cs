@@ -67,4 +67,41 @@ public class BrineBexTests {
 		Assert.Contains("soap:Client", odpowiedz);
 		Assert.Contains("Brak nagłówka SOAP", odpowiedz);
 	}
+	[Fact]
+	public void LdapWebServiceWsdlPodajeWykonajITestPolaczenia() {
+		string wsdl = Pobierz("LDAP_WS/LDAP_WebService.asmx?wsdl");
+		Assert.Contains("name=\"Wykonaj\"", wsdl);
+		Assert.Contains("name=\"TestPolaczenia\"", wsdl);
+	}
+
+	[Fact]
+	public void TestPolaczeniaZwracaPodanyTekst() {
+		string odpowiedz = Soap("LDAP_WS/LDAP_WebService.asmx", "LDAP_WS", "TestPolaczenia", "<text>Zażółć gęślą jaźń 42</text>");
+		Assert.Contains("<TestPolaczeniaResult>Zażółć gęślą jaźń 42</TestPolaczeniaResult>", odpowiedz);
+	}
+
+	/// <summary>Parametry metody Wykonaj jako lista par nazwa - wartość (ParametryMetody).</summary>
+	static string Parametry(params string[] pary) {
+		var xml = new StringBuilder("<ParametryMetody>");
+		for (int i = 0; i < pary.Length; i += 2)
+			xml.Append("<ParametrMetody><Nazwa>" + pary[i] + "</Nazwa><Wartosc>" + pary[i + 1] + "</Wartosc></ParametrMetody>");
+		return System.Security.SecurityElement.Escape(xml.Append("</ParametryMetody>").ToString());
+	}
+
+	[Fact]
+	public void WykonajDlaFirmyBezKonfiguracjiOdmawia() {
+		string odpowiedz = Soap("LDAP_WS/LDAP_WebService.asmx", "LDAP_WS", "Wykonaj",
+			"<parametry>" + Parametry("idAplikacji", "11111111-2222-3333-4444-555555555555", "haslo", "x", "nazwaMetody", "ZaswiadczenieOUbezpieczeniu",
+				"idFirmy", "99999999-9999-9999-9999-999999999999", "idPracownika", "88888888-8888-8888-8888-888888888888") + "</parametry><deneWejscioweXml></deneWejscioweXml>");
+		Assert.Contains("<WykonajResult>1</WykonajResult>", odpowiedz);
+		Assert.Contains("Nie odnaleziono konfiguracji dla firmy o id: 99999999-9999-9999-9999-999999999999", odpowiedz);
+	}
+
+	[Fact]
+	public void WykonajBezNazwyMetodyOdmawia() {
+		string odpowiedz = Soap("LDAP_WS/LDAP_WebService.asmx", "LDAP_WS", "Wykonaj",
+			"<parametry>" + Parametry("idAplikacji", "11111111-2222-3333-4444-555555555555", "haslo", "x") + "</parametry>");
+		Assert.Contains("<WykonajResult>1</WykonajResult>", odpowiedz);
+		Assert.Contains("Błąd podczas sprawdznia poprawności parametrów", odpowiedz);
+	}
 }

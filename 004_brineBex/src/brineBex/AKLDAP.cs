@@ -125,7 +125,7 @@ namespace brineBex
                 metody.HasloZnakiZabronione = ConfigurationManager.AppSettings["HASLO_ZNAKI_ZABRONIONE"].ToString();
             }
 
-            if (!metody.SprawdzPoprawnoscHasla(noweHaslo, out komunikat))
+            if (!metody.SprawdzPoprawnoscHasla(noweHaslo, ref komunikat))
             {
                 if (komunikat != "")
                 {
@@ -327,7 +327,7 @@ namespace brineBex
                     metody.Haslo = SzyfrowanieHasel.DeszyfrujHaslo(ConfigurationManager.AppSettings["LDAP_" + i.ToString() + "_USER_PASSWORD"]);
 
 
-                    if (metody.CzyIstniejeLogin(login, out kthAlt, out istniejeUzytkownik, out komunikat))
+                    if (metody.CzyIstniejeLogin(login, ref kthAlt, ref istniejeUzytkownik, ref komunikat))
                     {
                         wystapilBladLdap = true;
                         listaNa.Add(listaNa.Count, istniejeUzytkownik);
@@ -412,7 +412,7 @@ namespace brineBex
                         metody.LoginZalogowanegoUzytkownika = ConfigurationManager.AppSettings["LDAP_" + i.ToString() + "_USER"];
                         metody.Haslo = SzyfrowanieHasel.DeszyfrujHaslo(ConfigurationManager.AppSettings["LDAP_" + i.ToString() + "_USER_PASSWORD"]);
                         komunikat = "";
-                        if (!metody.CzyIstniejeLogin(login, out kthAlt, out komunikat))
+                        if (!metody.CzyIstniejeLogin(login, ref kthAlt, ref komunikat))
                         {
                             if (komunikat != "")
                             {
@@ -429,13 +429,13 @@ namespace brineBex
                             {
                                 idKontrahenta = kthAlt;
                             }
-                            if (!metody.ZmienHaslo(login, noweHaslo, liczbaDni, out komunikat))
+                            if (!metody.ZmienHaslo(login, noweHaslo, liczbaDni, ref komunikat))
                             {
                                 liczbaServerovBlad.Add(i, "Błąd zmiany hasła w LDAP: " + komunikat);
                             }
                             else
                             {
-                                LDAP.LDAPPracownik pracLdap = metody.PobierzPracownika(login, out komunikat);
+                                LDAP.LDAPPracownik pracLdap = metody.PobierzPracownika(login, ref komunikat);
                                 imie = pracLdap.Imie;
                                 nazwisko = pracLdap.Nazwisko;
                                 if (imie == nazwisko)
@@ -499,9 +499,9 @@ namespace brineBex
                         string cognosEnd = ConfigurationManager.AppSettings["COGNOS_POLE_LOGIN_END"];
                         string cognosTest = "";
                         string cognosInfo = "";
-                        if (metody.CzyIstniejeLogin(login + cognosEnd, out cognosTest, out cognosInfo))
+                        if (metody.CzyIstniejeLogin(login + cognosEnd, ref cognosTest, ref cognosInfo))
                         {
-                            if (!metody.ResetHasla(login + cognosEnd, noweHaslo, out cognosInfo))
+                            if (!metody.ResetHasla(login + cognosEnd, noweHaslo, ref cognosInfo))
                             {
                                 this.komunikatCognos = "Błąd Cognos: " + cognosInfo;
                             }

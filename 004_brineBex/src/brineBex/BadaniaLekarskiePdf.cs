@@ -31,7 +31,7 @@ namespace brineBex
             BadaniaLekarskieParametry parametryProcedury = new BadaniaLekarskieParametry();
             try
             {
-                parametryProcedury = (BadaniaLekarskieParametry)Uzytki.XmlDoObiekt(typeof(BadaniaLekarskieParametry), parametryProceduryXml);
+                parametryProcedury = (BadaniaLekarskieParametry)SYNORIX.Klient.WebService.Uzytki.XmlDoObiekt(typeof(BadaniaLekarskieParametry), parametryProceduryXml);
             }
             catch (Exception ex)
             {
@@ -87,7 +87,7 @@ namespace brineBex
                 {
                     report.DataSource = ds;
                     report.Naglowek = parametryProcedury.Naglowek;
-                    report.Sortowanie = parametryProcedury.Sort;
+                    report.Sortowanie = new System.Collections.ArrayList(parametryProcedury.Sort ?? new string[0]);
 
                     MemoryStream strumien = new MemoryStream();
                     report.ExportToPdf(strumien);

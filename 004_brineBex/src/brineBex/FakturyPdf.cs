@@ -24,7 +24,7 @@ namespace brineBex
             FakturyParametry parametryProcedury = new FakturyParametry();
             try
             {
-                parametryProcedury = (FakturyParametry)Uzytki.XmlDoObiekt(typeof(FakturyParametry), parametryProceduryXml);
+                parametryProcedury = (FakturyParametry)SYNORIX.Klient.WebService.Uzytki.XmlDoObiekt(typeof(FakturyParametry), parametryProceduryXml);
             }
             catch (Exception ex)
             {

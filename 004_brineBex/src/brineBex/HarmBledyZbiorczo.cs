@@ -30,7 +30,7 @@ namespace brineBex
             HarmBledyZbiorczoParametry urnaDane = new HarmBledyZbiorczoParametry();
             try
             {
-                urnaDane = (HarmBledyZbiorczoParametry)Uzytki.XmlDoObiekt(typeof(HarmBledyZbiorczoParametry), parametryProceduryXml);
+                urnaDane = (HarmBledyZbiorczoParametry)SYNORIX.Klient.WebService.Uzytki.XmlDoObiekt(typeof(HarmBledyZbiorczoParametry), parametryProceduryXml);
             }
             catch (Exception slo_blad)
             {

@@ -42,7 +42,7 @@ namespace brineBex
             KartaEwidencjiObecnosciParametry urnaDane = new KartaEwidencjiObecnosciParametry();
             try
             {
-                urnaDane = (KartaEwidencjiObecnosciParametry)Uzytki.XmlDoObiekt(typeof(KartaEwidencjiObecnosciParametry), parametryProceduryXml);
+                urnaDane = (KartaEwidencjiObecnosciParametry)SYNORIX.Klient.WebService.Uzytki.XmlDoObiekt(typeof(KartaEwidencjiObecnosciParametry), parametryProceduryXml);
             }
             catch (Exception slo_blad)
             {

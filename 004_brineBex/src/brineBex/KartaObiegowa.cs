@@ -34,7 +34,7 @@ namespace brineBex
             KartaObiegowaParametry urnaDane = new KartaObiegowaParametry();
             try
             {
-                urnaDane = (KartaObiegowaParametry)Uzytki.XmlDoObiekt(typeof(KartaObiegowaParametry), parametryProceduryXml);
+                urnaDane = (KartaObiegowaParametry)SYNORIX.Klient.WebService.Uzytki.XmlDoObiekt(typeof(KartaObiegowaParametry), parametryProceduryXml);
             }
             catch (Exception slo_blad)
             {

@@ -10,10 +10,7 @@ using System.Web.UI;
 using System.IO;
 
 using System.Net.Http;
-using TheArtOfDev.HtmlRenderer.PdfSharp;
-using TheArtOfDev.HtmlRenderer.Core;
-using TheArtOfDev.HtmlRenderer.Core.Entities;
-using PdfSharp;
+using System.Text.RegularExpressions;
 
 namespace brineBex
 {
@@ -389,15 +386,19 @@ namespace brineBex
 
             using (MemoryStream memoryStream = new MemoryStream())
             {
-                PdfGenerateConfig config = new PdfGenerateConfig();
-                config.MarginBottom = 50;
-                config.MarginLeft = 50;
-                config.MarginRight = 50;
-                config.MarginTop = 50;
-                config.PageSize = PdfSharp.PageSize.A4;
-
-                var doc = PdfGenerator.GeneratePdf(htm, config);
-                doc.Save(memoryStream);
+                // Wydruk HTML jako tekst oświadczenia (bez skryptów i stylów, z wartościami pól) przez eksport PDF raportu, strona A4, marginesy 50.
+                string tekst = Regex.Replace(htm, "<(head|script|style)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                tekst = Regex.Replace(tekst, "<input[^>]*?(checked[^>]*)?value=\"([^\"]*)\"[^>]*>", m => " " + (m.Groups[1].Success ? "[x] " : "") + m.Groups[2].Value + " ", RegexOptions.IgnoreCase);
+                tekst = Regex.Replace(tekst, "<br\\s*/?>|</(div|p|tr|li|table|h[1-6])>", "\n", RegexOptions.IgnoreCase);
+                tekst = System.Web.HttpUtility.HtmlDecode(Regex.Replace(tekst, "<[^>]+>", " "));
+                tekst = Regex.Replace(Regex.Replace(tekst, "[ \\t\\u00a0]+", " "), "\\s*\\n\\s*", "\n").Trim();
+                using (DevExpress.XtraReports.UI.XtraReport raport = new DevExpress.XtraReports.UI.XtraReport() { PaperKind = System.Drawing.Printing.PaperKind.A4, PageWidth = 827, PageHeight = 1169, Margins = new DevExpress.Drawing.DXMargins(50, 50, 50, 50) })
+                {
+                    DevExpress.XtraReports.UI.DetailBand pasmo = new DevExpress.XtraReports.UI.DetailBand();
+                    pasmo.Controls.Add(new DevExpress.XtraReports.UI.XRLabel() { Text = tekst, Multiline = true, WidthF = 727F, HeightF = 20F, Font = new DevExpress.Drawing.DXFont("Arial", 10F) });
+                    raport.Bands.Add(pasmo);
+                    raport.ExportToPdf(memoryStream);
+                }
 
                 pdf = memoryStream.ToArray();
             }

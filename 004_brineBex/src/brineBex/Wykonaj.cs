@@ -553,7 +553,7 @@ namespace brineBex
             }
             #endregion
 
-            if(parametryMetody.NazwaMetody == NazwaMetody.undefined)
+            if(parametryMetody.NazwaMetody == NazwaMetody.Brak)
             {
                 throw new Exception($"Brak obsługi metody: null");
             }

@@ -68,6 +68,7 @@ namespace DevExpress.XtraReports.UI
 		public bool ShowPrintMarginsWarning { get; set; } = true;
 		public bool ShowPrintStatusDialog { get; set; } = true;
 		public bool ShowPreviewMarginLines { get; set; } = true;
+		public float SnapGridSize { get; set; }
 		public string ScriptLanguage { get; set; }
 		public string ScriptsSource { get; set; }
 		public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
