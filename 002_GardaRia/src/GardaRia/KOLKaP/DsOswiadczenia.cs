@@ -43,6 +43,9 @@ namespace GardaRia.KOLKaP
         public partial class OSWIADCZENIA_LISTRow : System.Data.DataRow
         {
             internal OSWIADCZENIA_LISTRow(System.Data.DataRowBuilder builder) : base(builder) { }
+
+            public System.Guid ID_OSWIADCZENIA { get { return (System.Guid)this["ID_OSWIADCZENIA"]; } set { this["ID_OSWIADCZENIA"] = value; } }
+            public string NAZWA { get { return (string)this["NAZWA"]; } set { this["NAZWA"] = value; } }
         }
 
         /// <summary>
@@ -68,6 +71,8 @@ namespace GardaRia.KOLKaP
         public partial class OSWIADCZENIA_PRACOWNICY_GENERUJRow : System.Data.DataRow
         {
             internal OSWIADCZENIA_PRACOWNICY_GENERUJRow(System.Data.DataRowBuilder builder) : base(builder) { }
+
+            public System.Guid ID_OSWIADCZENIA_PRACOWNIKA { get { return (System.Guid)this["ID_OSWIADCZENIA_PRACOWNIKA"]; } set { this["ID_OSWIADCZENIA_PRACOWNIKA"] = value; } }
         }
 
         /// <summary>
@@ -101,6 +106,16 @@ namespace GardaRia.KOLKaP
         public partial class OSWIADCZENIA_PRACOWNICY_LISTRow : System.Data.DataRow
         {
             internal OSWIADCZENIA_PRACOWNICY_LISTRow(System.Data.DataRowBuilder builder) : base(builder) { }
+
+            public System.Guid ID_OSWIADCZENIA { get { return (System.Guid)this["ID_OSWIADCZENIA"]; } set { this["ID_OSWIADCZENIA"] = value; } }
+            public System.Guid ID_OSWIADCZENIA_PRACOWNIKA { get { return (System.Guid)this["ID_OSWIADCZENIA_PRACOWNIKA"]; } set { this["ID_OSWIADCZENIA_PRACOWNIKA"] = value; } }
+            public string NAZWA_OSWIADCZENIA { get { return (string)this["NAZWA_OSWIADCZENIA"]; } set { this["NAZWA_OSWIADCZENIA"] = value; } }
+            public string STATUS { get { return (string)this["STATUS"]; } set { this["STATUS"] = value; } }
+            public string STATUS_NAZWA { get { return (string)this["STATUS_NAZWA"]; } set { this["STATUS_NAZWA"] = value; } }
+            public string EDYCJA { get { return (string)this["EDYCJA"]; } set { this["EDYCJA"] = value; } }
+            public string ZAPIS { get { return (string)this["ZAPIS"]; } set { this["ZAPIS"] = value; } }
+            public string ANULOWANIE { get { return (string)this["ANULOWANIE"]; } set { this["ANULOWANIE"] = value; } }
+            public string WYDRUK { get { return (string)this["WYDRUK"]; } set { this["WYDRUK"] = value; } }
         }
     }
 }

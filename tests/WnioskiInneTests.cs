@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), other employee requests: remote work, private exits, ZZSU and social benefits, used from the
+/// login page as a user would (./start.sh gardaria, port 8082). The user is HR_TEST (LDAP login, db/00_konta.sql)
+/// as the employee of a company of its own made here, who is also the manager of his unit, so he sends a request
+/// and then accepts it.
+/// </summary>
+public class WnioskiInneTests {
+	const string Adres = "http://127.0.0.1:8082/";
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string Firma = "21a00000-0000-4000-8000-000000000001";
+	const string Pracownik = "21a00000-0000-4000-8000-000000000010";
+	const string Swiadczenie = "21a00000-0000-4000-8000-000000000060";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public WnioskiInneTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	/// <summary>The LDAP entry of HR_TEST, the company with its options, the employee with his contract, unit
+	/// (he manages it), position and address, a kind of absence ZZSU and a social benefit he may ask for.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, '21a00000-0000-4000-8000-000000000002', 'Firma Wnioski Inne')", Firma);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, '21a00000-0000-4000-8000-000000000011', 'Tomasz', 'Wnioskujący', 'hr.test@hr.local')", Pracownik, Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE, ID_KIEROWNIKA) VALUES ('21a00000-0000-4000-8000-000000000020', @P0, 'Dział Wniosków', 'T', @P1)", Firma, Pracownik);
+		Sql("REPLACE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA, PRACA_ZDALNA) VALUES ('21a00000-0000-4000-8000-000000000030', @P0, 'Specjalista', 'T')", Firma);
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ) VALUES ('21a00000-0000-4000-8000-000000000040', @P0, 'PRACA', '2020-01-01', " +
+			"'21a00000-0000-4000-8000-000000000030', '21a00000-0000-4000-8000-000000000020')", Pracownik);
+		Sql("DELETE FROM PRACOWNICY_ADRESY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("INSERT INTO PRACOWNICY_ADRESY (ID_PRACOWNIKA, RODZAJ, ULICA, NR_DOMU, KOD_POCZTOWY, MIEJSCOWOSC) VALUES (@P0, 'Z', 'Polna', '5', '00-001', 'Warszawa')", Pracownik);
+		Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, ZZSU) VALUES ('21a00000-0000-4000-8000-000000000050', @P0, 'ZZSU', 'Zwolnienie ze świadczenia usług', 'T')", Firma);
+		Sql("REPLACE INTO OSWIADCZENIA (ID_OSWIADCZENIA, ID_FIRMY, NAZWA, RODZAJ, DATA_AKTYWNOSCI_OD, DODAJE_PRACOWNIK) VALUES (@P0, @P1, 'Dofinansowanie wypoczynku', 'S', '2020-01-01', 'T')", Swiadczenie, Firma);
+		foreach (var opcja in new[] { "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_O_ZZSU", "WNIOSKI_WYJSCIA_PRYWATNE", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'T')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WNIOSKI_O_URLOP_OPINIUJACY', 'N')", Firma);
+		foreach (var tabela in new[] { "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "WNIOSKI_O_ZZSU", "OSWIADCZENIA_PRACOWNICY" })
+			Sql("DELETE FROM " + tabela + " WHERE ID_PRACOWNIKA = @P0", Pracownik);
+	}
+
+	/// <summary>A browser: keeps the cookies and the last page, posts the page's form back with its hidden fields.</summary>
+	class Przegladarka {
+		readonly CookieContainer ciasteczka = new CookieContainer();
+		public string Strona = "";
+		public int Kod;
+		public string Przekierowanie;
+
+		public string Otworz(string sciezka) { return Wyslij(sciezka, null); }
+
+		public string Odeslij(string sciezka, params string[] pola) {
+			var dane = new Dictionary<string, string>();
+			foreach (Match m in Regex.Matches(Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				dane[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+			for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
+			var tresc = new StringBuilder();
+			foreach (var p in dane)
+				tresc.Append(tresc.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(p.Key)).Append('=').Append(Uri.EscapeDataString(p.Value));
+			return Wyslij(sciezka, tresc.ToString());
+		}
+
+		string Wyslij(string sciezka, string tresc) {
+			var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
+			zadanie.CookieContainer = ciasteczka;
+			zadanie.AllowAutoRedirect = false;
+			zadanie.Timeout = 120000;
+			if (tresc != null) {
+				zadanie.Method = "POST";
+				zadanie.ContentType = "application/x-www-form-urlencoded";
+				var bajty = Encoding.UTF8.GetBytes(tresc);
+				using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+			}
+			HttpWebResponse odpowiedz;
+			try {
+				odpowiedz = (HttpWebResponse)zadanie.GetResponse();
+			} catch (WebException e) when (e.Response != null) {
+				odpowiedz = (HttpWebResponse)e.Response;
+			}
+			using (odpowiedz)
+			using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
+				Kod = (int)odpowiedz.StatusCode;
+				Przekierowanie = odpowiedz.Headers["Location"];
+				Strona = r.ReadToEnd();
+				return Strona;
+			}
+		}
+
+		/// <summary>Login page, then the company on WyborFirmy.</summary>
+		public static Przegladarka Zalogowany() {
+			var p = new Przegladarka();
+			p.Otworz("Login.aspx");
+			p.Odeslij("Login.aspx", "tbLogin", Login, "tbHaslo", HasloLdap, "btnZaloguj", "Zaloguj");
+			Assert.True(p.Kod == 302, "logowanie: " + Tekst(p.Strona, "lblError"));
+			p.Otworz("KOLKaP/WyborFirmy.aspx");
+			p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
+			p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "btnDalej.x", "5", "btnDalej.y", "5");
+			return p;
+		}
+
+		/// <summary>A list page: the add button, then the details page it leads to.</summary>
+		public void Dodaj(string lista, string szczegoly) {
+			Otworz("KOLKaP/" + lista);
+			Odeslij("KOLKaP/" + lista, "__EVENTTARGET", "btnDodaj");
+			Assert.True(Kod == 302, "dodawanie: " + Tekst(Strona, "lblError"));
+			Otworz("KOLKaP/" + szczegoly);
+			Assert.Equal(200, Kod);
+		}
+
+		/// <summary>A list page: the first row opened, then the details page it leads to.</summary>
+		public void OtworzPierwszy(string lista, string szczegoly) {
+			Otworz("KOLKaP/" + lista);
+			var m = Regex.Match(Strona, "__doPostBack\\(&#39;([^&]*lbOtworzGrid)&#39;");
+			Assert.True(m.Success, "brak wniosku na liście " + lista);
+			Odeslij("KOLKaP/" + lista, "__EVENTTARGET", m.Groups[1].Value);
+			Assert.Equal(302, Kod);
+			Otworz("KOLKaP/" + szczegoly);
+		}
+	}
+
+	static string Tekst(string strona, string id) {
+		int i = strona.IndexOf("id=\"" + id + "\"");
+		return i < 0 ? "" : Regex.Replace(strona.Substring(i, Math.Min(600, strona.Length - i)), "<[^>]*>", " ");
+	}
+
+	static string Status(string tabela) {
+		return (Wartosc("SELECT STATUS FROM " + tabela + " WHERE ID_PRACOWNIKA = @P0 ORDER BY DATA_WPROWADZENIA DESC LIMIT 1", Pracownik) ?? "").ToString();
+	}
+
+	static string[] PracaZdalna(string rodzaj, string od, string doDnia) {
+		return new[] { "ddlRodzajWniosku", rodzaj, "tbDataOd", od, "tbDataDo", doDnia, "tbAdres", "Polna 5", "cbAdresZamieszkania", "on",
+			"Uprawniona", "rbUprawnionaNie", "ZgloszenieIT", "rbZgloszenieITNie" };
+	}
+
+	static string[] Z(string[] pola, params string[] dalej) {
+		var wynik = new List<string>(pola);
+		wynik.AddRange(dalej);
+		return wynik.ToArray();
+	}
+
+	[Fact]
+	public void PracaZdalnaWyslanaIZatwierdzonaPrzezPrzelozonego() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_PRACE_ZDALNA WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Przegladarka.Zalogowany();
+			p.Dodaj("WnioskiOPraceZdalna.aspx", "WnioskiOPraceZdalnaSzczegoly.aspx");
+			Assert.Contains("Polna 5", p.Strona);              // the home address taken in
+			Assert.Contains("Specjalista", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(PracaZdalna("CALKOWITA", "2030-01-07", "2030-01-31"), "__EVENTTARGET", "btnDoOpinii"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_PRZE", Status("WNIOSKI_O_PRACE_ZDALNA"));
+			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Wniosek o pracę zdalną do akceptacji' " +
+				"AND DATA >= NOW() - INTERVAL 5 MINUTE")) > 0, "mail do przełożonego");
+
+			p.OtworzPierwszy("WnioskiOPraceZdalna.aspx", "WnioskiOPraceZdalnaSzczegoly.aspx");
+			Assert.Contains("Do przełożonego", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(PracaZdalna("CALKOWITA", "2030-01-07", "2030-01-31"), "__EVENTTARGET", "btnZatwierdz"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ZAT", Status("WNIOSKI_O_PRACE_ZDALNA"));
+		}
+	}
+
+	[Fact]
+	public void PracaZdalnaBezRodzajuIZBlednaDataNieZapisana() {
+		lock (Zalozone) {
+			var p = Przegladarka.Zalogowany();
+			p.Dodaj("WnioskiOPraceZdalna.aspx", "WnioskiOPraceZdalnaSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(PracaZdalna("", "2030-01-07", "2030-01-31"), "__EVENTTARGET", "btnZapisz"));
+			Assert.Contains("Nie wybrano rodzaju wniosku.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(PracaZdalna("CALKOWITA", "2030-02-31x", "2030-01-31"), "__EVENTTARGET", "btnZapisz"));
+			Assert.Contains("Błędna data od.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(PracaZdalna("CALKOWITA", "2030-02-10", "2030-02-01"), "__EVENTTARGET", "btnZapisz"));
+			Assert.Contains("Data od nie może byc większa od daty do.", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void WyjscieBilansWyslanieIOdrzucenieZPowodem() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_WYJSCIA_PRYWATNE WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Przegladarka.Zalogowany();
+			p.Otworz("KOLKaP/WnioskiWyjsciaPrywatne.aspx");
+			Assert.Contains("Pozostało 8h 0min", p.Strona);
+			p.Dodaj("WnioskiWyjsciaPrywatne.aspx", "WnioskiWyjsciaPrywatneSzczegoly.aspx");
+			string dzien = DateTime.Now.ToString("yyyy-MM-dd");
+			// the hours are given to the half hour
+			p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "tbDataOd", dzien, "tbGodzinaOd", "10:15", "tbGodzinaDo", "11:00", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.Contains("Godzinę od należy podać z dokładnością do 30 minut", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "tbDataOd", dzien, "tbGodzinaOd", "10:00", "tbGodzinaDo", "11:30", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_AKC", Status("WNIOSKI_WYJSCIA_PRYWATNE"));
+			p.Otworz("KOLKaP/WnioskiWyjsciaPrywatne.aspx");
+			Assert.Contains("Pozostało 6h 30min", p.Strona);
+
+			p.OtworzPierwszy("WnioskiWyjsciaPrywatne.aspx", "WnioskiWyjsciaPrywatneSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "tbPowodOdrzucenia", "", "__EVENTTARGET", "btnOdrzucForm");
+			Assert.Contains("Nie podano powodu podczas odrzucania wniosku.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "tbPowodOdrzucenia", "Termin spotkania", "__EVENTTARGET", "btnOdrzucForm");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ODR", Status("WNIOSKI_WYJSCIA_PRYWATNE"));
+			Assert.Equal("Termin spotkania", Wartosc("SELECT POWOD_ODRZUCENIA FROM WNIOSKI_WYJSCIA_PRYWATNE WHERE ID_PRACOWNIKA = @P0", Pracownik));
+		}
+	}
+
+	[Fact]
+	public void ZzsuWyslanyZatwierdzonyIKolizjaOdrzucona() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_ZZSU WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Przegladarka.Zalogowany();
+			p.Dodaj("WnioskiOZZSU.aspx", "WnioskiOZZSUSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbDataOd", "2030-03-04", "tbDataDo", "2030-03-01", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.Contains("Data od nie może byc większa od daty do.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbDataOd", "2030-03-04", "tbDataDo", "2030-03-06", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_AKC", Status("WNIOSKI_O_ZZSU"));
+			Assert.Equal("21a00000-0000-4000-8000-000000000050", Wartosc("SELECT ID_ABSENCJI_SLOWNIK FROM WNIOSKI_O_ZZSU WHERE ID_PRACOWNIKA = @P0", Pracownik).ToString());
+
+			// a second request over the same days is stopped by the check of absences
+			p.Dodaj("WnioskiOZZSU.aspx", "WnioskiOZZSUSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbDataOd", "2030-03-05", "tbDataDo", "2030-03-05", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.Contains("W tym okresie jest już wniosek o zwolnienie ze świadczenia usług.", p.Strona);
+
+			p.OtworzPierwszy("WnioskiOZZSU.aspx", "WnioskiOZZSUSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbDataOd", "2030-03-04", "tbDataDo", "2030-03-06", "__EVENTTARGET", "btnZatwierdz");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ZAT", Status("WNIOSKI_O_ZZSU"));
+		}
+	}
+
+	[Fact]
+	public void SwiadczenieSocjalneDodanePrzezPracownikaRazDoWypelnienia() {
+		lock (Zalozone) {
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Przegladarka.Zalogowany();
+			p.Otworz("KOLKaP/WnioskiOSwiadczeniaSocjalne.aspx");
+			Assert.Contains("Dofinansowanie wypoczynku", p.Strona);     // offered in the add dialog
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalne.aspx", "tbIdForm", Swiadczenie, "__EVENTTARGET", "btnSwiadczenieFormDodaj");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.EndsWith("WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", p.Przekierowanie);
+			Assert.Equal("NOWE", Wartosc("SELECT STATUS FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik));
+
+			p.Otworz("KOLKaP/WnioskiOSwiadczeniaSocjalne.aspx");
+			Assert.Contains("Do wypełnienia", p.Strona);                // the list shows it
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalne.aspx", "tbIdForm", Swiadczenie, "__EVENTTARGET", "btnSwiadczenieFormDodaj");
+			Assert.Contains("czeka już na wypełnienie", p.Strona);
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+		}
+	}
+}
