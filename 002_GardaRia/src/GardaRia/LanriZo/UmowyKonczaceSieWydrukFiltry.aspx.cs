@@ -407,7 +407,7 @@ namespace GardaRia.KOLKaP
                     
 
 
-                    parametryXml = KOLKaP.SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(typeof(brineBex.UmowyKonczaceSieParametry), parametry);
+                    parametryXml = SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(typeof(brineBex.UmowyKonczaceSieParametry), parametry);
                 }
                 catch (Exception ex)
                 {

@@ -71,6 +71,10 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.Prac
       [XmlIgnore]
       public int Count { get { return Lista.Count; } }
 
+      /// <summary>Lista jako źródło danych siatek.</summary>
+      [XmlIgnore]
+      public List<Pracownik> PracownikCollection { get { return Lista; } }
+
       [XmlIgnore]
       public Pracownik this[int index] { get { return Lista[index]; } }
    }
