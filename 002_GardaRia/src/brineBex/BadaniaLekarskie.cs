@@ -47,7 +47,7 @@ namespace brineBex
          var xml = SYNORIX.Klient.WebService.Uzytki.ObiektDoXml(typeof(BadaniaLekarskieParametry), par);
 
          ParametryMetody p = new ParametryMetody();
-         p.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+         p.Add(new ParametrMetody("idAplikacji", "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13"));
          p.Add(new ParametrMetody("haslo", PS));
          p.Add(new ParametrMetody("nazwaMetody", "BadaniaLekarskiePobierzPdf"));
          // Each Session value must be present. A missing key throws NullReferenceException from

@@ -30,7 +30,7 @@ namespace brineBex
             
             try
             {
-                idAplikacji = "ZENDERIO_APP_ID_PLACEHOLDER";
+                idAplikacji = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 
                 haslo = SzyfrowanieHasel.DeszyfrujHaslo(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
@@ -101,7 +101,7 @@ namespace brineBex
 
             try
             {
-                idAplikacji = "ZENDERIO_APP_ID_PLACEHOLDER";
+                idAplikacji = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 
                 haslo = SzyfrowanieHasel.DeszyfrujHaslo(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
@@ -175,7 +175,7 @@ namespace brineBex
 
             try
             {
-                idAplikacji = "ZENDERIO_APP_ID_PLACEHOLDER";
+                idAplikacji = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 
                 haslo = SzyfrowanieHasel.DeszyfrujHaslo(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
@@ -247,7 +247,7 @@ namespace brineBex
 
             try
             {
-                idAplikacji = "ZENDERIO_APP_ID_PLACEHOLDER";
+                idAplikacji = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 
                 haslo = SzyfrowanieHasel.DeszyfrujHaslo(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
@@ -320,7 +320,7 @@ namespace brineBex
 
             try
             {
-                idAplikacji = "ZENDERIO_APP_ID_PLACEHOLDER";
+                idAplikacji = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 
                 haslo = SzyfrowanieHasel.DeszyfrujHaslo(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }
@@ -728,7 +728,7 @@ namespace brineBex
 
             try
             {
-                idAplikacji = "ZENDERIO_APP_ID_PLACEHOLDER";
+                idAplikacji = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 
                 haslo = SzyfrowanieHasel.DeszyfrujHaslo(System.Configuration.ConfigurationManager.AppSettings["ZENDERIO_PS"]);
             }

@@ -51,7 +51,7 @@ namespace brineBex
             }
 
             ParametryMetody blp = new ParametryMetody();
-            blp.Add(new ParametrMetody("idAplikacji", "00000000-0000-0000-0000-000000000000"));
+            blp.Add(new ParametrMetody("idAplikacji", "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13"));
             blp.Add(new ParametrMetody("haslo", haslo));
             blp.Add(new ParametrMetody("nazwaMetody", "PracownicyEmaile"));
             blp.Add(new ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));

@@ -132,7 +132,7 @@ namespace GardaRia.KOLKaP
                 catch (Exception e1) { throw new Exception("Błąd odczytu ZENDERIO_PS: " + e1.Message.ToString()); }
 
                 brineBex.ParametryMetody pm = new brineBex.ParametryMetody();
-                pm.Add(new brineBex.ParametrMetody("idAplikacji", "ZENDERIO_APP_ID_PLACEHOLDER"));
+                pm.Add(new brineBex.ParametrMetody("idAplikacji", "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13"));
                 pm.Add(new brineBex.ParametrMetody("haslo", psl));
                 pm.Add(new brineBex.ParametrMetody("nazwaMetody", "WersjaWebservice"));
                 pm.Add(new brineBex.ParametrMetody("idFirmy", HttpContext.Current.Session["ID_KTH_ALT_FIRMY"].ToString()));
