@@ -4,94 +4,366 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using MySqlConnector;
 using Xunit;
 
-/// <summary>The GardaRia intranet (002) as served by ./start.sh gardaria on port 8082.</summary>
+/// <summary>
+/// The GardaRia intranet (002) as served by ./start.sh gardaria on port 8082, used as a user would from the
+/// login page. The test user is the database account HR_TEST (db/00_konta.sql; its password is GardaRia's
+/// HASLO_DO_BAZY) with an LDAP entry, a SYNORIX (CBU) login and the rows of a company of its own, made here as
+/// the README's 'A user who can log in' says.
+/// </summary>
 public class GardaRiaTests {
 	const string Adres = "http://127.0.0.1:8082/";
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string HasloZenderio = "Zenderio1";
+	const string HasloSynorix = "Synorix.1";
+	const string Firma = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f01";
+	const string FirmaKthAlt = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f02";
+	const string Uzytkownik = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f03";
+	const string Zastepowany = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f04";
+	static readonly object Zalozony = new object();
+	static bool zalozony;
 
-	/// <summary>Posts the login form back (with its hidden fields) and returns the answer.</summary>
-	static string Zaloguj(string login, string haslo, out int kod, out string przekierowanie) {
-		var ciasteczka = new CookieContainer();
-		string strona = Wyslij(ciasteczka, "Login.aspx", null, out kod, out przekierowanie);
-		var pola = new Dictionary<string, string>();
-		foreach (Match m in Regex.Matches(strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-			pola[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-		pola["tbLogin"] = login;
-		pola["tbHaslo"] = haslo;
-		pola["btnZaloguj"] = "Zaloguj";
-		var tresc = new StringBuilder();
-		foreach (var p in pola)
-			tresc.Append(tresc.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(p.Key)).Append('=').Append(Uri.EscapeDataString(p.Value));
-		return Wyslij(ciasteczka, "Login.aspx", tresc.ToString(), out kod, out przekierowanie);
+	public GardaRiaTests() {
+		lock (Zalozony) {
+			if (!zalozony) { ZalozUzytkownika(); zalozony = true; }
+		}
+		// each test starts with no failed LDAP logins behind it and the ZENDERIO password known
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
+		Sql("UPDATE UZYTKOWNICY SET HASLO = LOWER(MD5(CONVERT(UPPER(@P0) USING utf16le))) WHERE LOGIN = @P1", HasloZenderio, Login);
 	}
 
-	static string Wyslij(CookieContainer ciasteczka, string sciezka, string tresc, out int kod, out string przekierowanie) {
-		var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
-		zadanie.CookieContainer = ciasteczka;
-		zadanie.AllowAutoRedirect = false;
-		zadanie.Timeout = 120000;
-		if (tresc != null) {
-			zadanie.Method = "POST";
-			zadanie.ContentType = "application/x-www-form-urlencoded";
-			var bajty = Encoding.UTF8.GetBytes(tresc);
-			using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
 		}
-		HttpWebResponse odpowiedz;
-		try {
-			odpowiedz = (HttpWebResponse)zadanie.GetResponse();
-		} catch (WebException e) when (e.Response != null) {
-			odpowiedz = (HttpWebResponse)e.Response;
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
 		}
-		using (odpowiedz)
-		using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
-			kod = (int)odpowiedz.StatusCode;
-			przekierowanie = odpowiedz.Headers["Location"];
-			return r.ReadToEnd();
+	}
+
+	/// <summary>The LDAP entry (admin bind), the user's rows in his company, his rights, the company's options,
+	/// a user he may substitute and his SYNORIX login.</summary>
+	static void ZalozUzytkownika() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Testowa GardaRia')", Firma, FirmaKthAlt);
+		Sql("INSERT INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Tomasz', 'Testowy', 'hr.test@hr.local') " +
+			"ON DUPLICATE KEY UPDATE AKTYWNY = 'T'", Uzytkownik, Login);
+		string id = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, UUID())", id, Firma);
+		Sql("INSERT IGNORE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#UMOWY_PRZEGLADANIE_WWW', 'T', 'T')", id, Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "PRACOWNICY_AGENCYJNI", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("INSERT INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '2') ON DUPLICATE KEY UPDATE WARTOSC = '2'", Firma);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (@P0, 'gr_zastepowana', 'Anna', 'Zastępowana')", Zastepowany);
+		Sql("INSERT IGNORE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, UUID())", Zastepowany, Firma);
+		Sql("INSERT IGNORE INTO PRACOWNICY_ZASTEPSTWA (ID_FIRMY, LOGIN, LOGIN_ZASTEPOWANEGO, ID_APLIKACJI, DOMYSLNA) " +
+			"VALUES (@P0, @P1, 'gr_zastepowana', '00000000-0000-0000-0000-000000000000', 'T')", Firma, Login);
+
+		Sql("DELETE FROM SYNORIX_PRACOWNICY WHERE LOGIN = @P0", Login);
+		Sql("INSERT INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, LOGIN, IMIE, NAZWISKO, CZY_AKTYWNY, HASLO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy', 'T', SHA2(@P1, 256))", Login, HasloSynorix);
+	}
+
+	/// <summary>A browser: keeps the cookies and the last page, posts the page's form back with its hidden fields.</summary>
+	class Przegladarka {
+		readonly CookieContainer ciasteczka = new CookieContainer();
+		public string Strona = "";
+		public int Kod;
+		public string Przekierowanie;
+
+		public string Otworz(string sciezka) { return Wyslij(sciezka, null); }
+
+		public string Odeslij(string sciezka, params string[] pola) {
+			var dane = new Dictionary<string, string>();
+			foreach (Match m in Regex.Matches(Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				dane[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+			for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
+			var tresc = new StringBuilder();
+			foreach (var p in dane)
+				tresc.Append(tresc.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(p.Key)).Append('=').Append(Uri.EscapeDataString(p.Value));
+			return Wyslij(sciezka, tresc.ToString());
 		}
+
+		string Wyslij(string sciezka, string tresc) {
+			var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
+			zadanie.CookieContainer = ciasteczka;
+			zadanie.AllowAutoRedirect = false;
+			zadanie.Timeout = 120000;
+			if (tresc != null) {
+				zadanie.Method = "POST";
+				zadanie.ContentType = "application/x-www-form-urlencoded";
+				var bajty = Encoding.UTF8.GetBytes(tresc);
+				using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+			}
+			HttpWebResponse odpowiedz;
+			try {
+				odpowiedz = (HttpWebResponse)zadanie.GetResponse();
+			} catch (WebException e) when (e.Response != null) {
+				odpowiedz = (HttpWebResponse)e.Response;
+			}
+			using (odpowiedz)
+			using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
+				Kod = (int)odpowiedz.StatusCode;
+				Przekierowanie = odpowiedz.Headers["Location"];
+				Strona = r.ReadToEnd();
+				return Strona;
+			}
+		}
+
+		/// <summary>Login page: login and password posted back.</summary>
+		public string Zaloguj(string login, string haslo) {
+			Otworz("Login.aspx");
+			return Odeslij("Login.aspx", "tbLogin", login, "tbHaslo", haslo, "btnZaloguj", "Zaloguj");
+		}
+
+		/// <summary>Logged in: the company chosen on WyborFirmy and 'Dalej'; leads to the frames.</summary>
+		public void WybierzFirme() {
+			Otworz("KOLKaP/WyborFirmy.aspx");
+			Assert.Contains(Firma, Strona);
+			Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
+			Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "btnDalej.x", "5", "btnDalej.y", "5");
+			// the user's data in the company is set; the ZENDERIO session (brineBex's UzytkSesjeZwroc) that 'Dalej'
+			// asks for after it needs the user's database password to be brineBex's as well (see the README)
+			Assert.DoesNotContain("Nie jesteś pracownikiem tej firmy", Strona);
+			Assert.True(Kod == 302 || Strona.Contains("Błąd pobierania sesji"), "wybór firmy: " + Tekst(Strona, "lbError"));
+		}
+	}
+
+	/// <summary>The text of the element with the id (for messages).</summary>
+	static string Tekst(string strona, string id) {
+		int i = strona.IndexOf("id=\"" + id + "\"");
+		return i < 0 ? "" : Regex.Replace(strona.Substring(i, Math.Min(600, strona.Length - i)), "<[^>]*>", " ");
+	}
+
+	/// <summary>Sets AUTORYZACJA in GardaRia's Web.config (the program restarts on it) and waits until a login
+	/// the given way goes through.</summary>
+	static void Autoryzacja(string sposob, string haslo) {
+		string plik = Path.Combine(Root.Path, "002_GardaRia/src/GardaRia/Web.config");
+		string tekst = File.ReadAllText(plik);
+		File.WriteAllText(plik, Regex.Replace(tekst, "<add key=\"AUTORYZACJA\" value=\"[^\"]*\" />", "<add key=\"AUTORYZACJA\" value=\"" + sposob + "\" />"));
+		for (int i = 0; i < 90; i++) {
+			System.Threading.Thread.Sleep(1000);
+			var p = new Przegladarka();
+			p.Zaloguj(Login, haslo);
+			if (p.Kod == 302) break;
+		}
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
 	}
 
 	[Fact]
 	public void StronaLogowaniaSieWyswietla() {
-		int kod; string przekierowanie;
-		string strona = Wyslij(new CookieContainer(), "Login.aspx", null, out kod, out przekierowanie);
-		Assert.Equal(200, kod);
-		Assert.Contains("name=\"tbLogin\"", strona);
-		Assert.Contains("name=\"tbHaslo\"", strona);
+		var p = new Przegladarka();
+		p.Otworz("Login.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("name=\"tbLogin\"", p.Strona);
+		Assert.Contains("name=\"tbHaslo\"", p.Strona);
 	}
 
 	[Fact]
 	public void BezZalogowaniaStronaKierujeDoLogowania() {
-		int kod; string przekierowanie;
-		Wyslij(new CookieContainer(), "KOLKaP/WyborFirmy.aspx", null, out kod, out przekierowanie);
-		Assert.Equal(302, kod);
-		Assert.Contains("Login.aspx", przekierowanie);
+		var p = new Przegladarka();
+		p.Otworz("KOLKaP/default2.aspx");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("Login.aspx", p.Przekierowanie);
 	}
 
 	[Fact]
 	public void PustyLoginOdrzucony() {
-		int kod; string przekierowanie;
-		string strona = Zaloguj("", "", out kod, out przekierowanie);
-		Assert.Equal(200, kod);
-		Assert.Contains("Nie wprowadziłeś nazwy użytkownika", strona);
+		var p = new Przegladarka();
+		p.Zaloguj("", "");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nie wprowadziłeś nazwy użytkownika", p.Strona);
 	}
 
 	[Fact]
-	public void KontoSpozaKataloguLdapOdrzucone() {
-		// HR_TEST is a database account (db/00_konta.sql) with no LDAP entry: the LDAP way refuses it
-		int kod; string przekierowanie;
-		string strona = Zaloguj("HR_TEST", "zle-haslo", out kod, out przekierowanie);
-		Assert.Equal(200, kod);
-		Assert.Null(przekierowanie);
-		Assert.Contains("niepoprawna nazwa użytkownika lub hasło", strona);
+	public void LogowanieLdap_ZlymHaslemOdrzucone() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, "zle-haslo");
+		Assert.Equal(200, p.Kod);
+		Assert.Null(p.Przekierowanie);
+		Assert.Contains("niepoprawna nazwa użytkownika lub hasło", p.Strona);
+		Assert.Equal(1, Convert.ToInt32(Wartosc("SELECT LICZBA_BLEDOW FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login)));
 	}
 
 	[Fact]
 	public void NieznanyUzytkownikBazyOdrzucony() {
-		int kod; string przekierowanie;
-		string strona = Zaloguj("nieznany_uzytkownik", "zle-haslo", out kod, out przekierowanie);
-		Assert.Equal(200, kod);
-		Assert.Null(przekierowanie);
-		Assert.Contains("Błąd sprawdzenia czy użytkownik zablokowany", strona);
+		var p = new Przegladarka();
+		p.Zaloguj("nieznany_uzytkownik", "zle-haslo");
+		Assert.Equal(200, p.Kod);
+		Assert.Null(p.Przekierowanie);
+		Assert.Contains("Błąd sprawdzenia czy użytkownik zablokowany", p.Strona);
+	}
+
+	[Fact]
+	public void LogowanieLdap_WyborFirmyPokazujeFirmyUzytkownika() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("KOLKaP/WyborFirmy.aspx", p.Przekierowanie);
+		p.Otworz("KOLKaP/WyborFirmy.aspx");
+		Assert.Contains("<span id=\"lbUzytkownik\">" + Login + "</span>", p.Strona);
+		Assert.Contains("Firma Testowa GardaRia  (KADRY)", p.Strona);
+	}
+
+	[Fact]
+	public void PoWyborzeFirmyRamkiBanerIStronaGlowna() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		p.Otworz("KOLKaP/default2.aspx");
+		Assert.Contains("<frame name=\"Baner\"", p.Strona);
+		Assert.Contains("src=\"Menu2.aspx\"", p.Strona);
+		Assert.Contains("<frame name=\"KOLKaP\" id=\"KOLKaP\" src=\"KOLKaP.aspx\"", p.Strona);
+
+		p.Otworz("KOLKaP/Baner.aspx");
+		Assert.Contains("<span id=\"lblSerwer\">127.0.0.1.KADRY</span>", p.Strona);
+		Assert.Contains("<span id=\"lbUzytkownik\">" + Login + "</span>", p.Strona);
+		Assert.Contains("<span id=\"lbFirma\">Firma Testowa GardaRia", p.Strona);
+
+		p.Otworz("KOLKaP/KOLKaP.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Firma Testowa GardaRia", p.Strona);
+	}
+
+	[Fact]
+	public void MenuPokazujeLinkiWedlugPraw() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		// the 55 links of the menu, and the templates' first entry that the page adds
+		Assert.Equal(55, Regex.Matches(p.Strona, "<a id=\"hl[A-Za-z]+\"").Count - Regex.Matches(p.Strona, "<a id=\"hlPlikiDoPobrania\"").Count);
+		// the right KA#UMOWY_PRZEGLADANIE_WWW gives the contracts; without KA#ADMINISTRACJA_KADROWA#LISTY_PLAC no payrolls
+		Assert.Contains("<a id=\"hlUmowy\" href=\"UmowyLista.aspx\" target=\"KOLKaP\">", p.Strona);
+		Assert.Contains("<a id=\"hlListyPlac\" class=\"aspNetDisabled\">", p.Strona);
+		Assert.Contains("<a id=\"hlZastepstwa\" href=\"ZastepstwaLista.aspx\"", p.Strona);
+
+		// a right given later shows its link once the company is chosen again (the rights are read at the choice)
+		string id = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, WYKONANIE) VALUES (@P0, @P1, 'KA#ADMINISTRACJA_KADROWA#LISTY_PLAC', 'T')", id, Firma);
+		try {
+			p.WybierzFirme();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Contains("<a id=\"hlListyPlac\" href=\"ListyPlacLista.aspx\"", p.Strona);
+		} finally {
+			Sql("DELETE FROM UZYTK_PRAWA WHERE ID_FIRMY = @P0 AND KLUCZ = 'KA#ADMINISTRACJA_KADROWA#LISTY_PLAC'", Firma);
+		}
+	}
+
+	[Fact]
+	public void ZmianaHasla_ZleStareOdrzucone_DobreZmienia() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		p.Otworz("KOLKaP/ZmianaHasla.aspx");
+		Assert.Contains("co najmniej 8 znaków", p.Strona);
+		// in LDAP mode the page hashes the password as typed
+		Sql("UPDATE UZYTKOWNICY SET HASLO = LOWER(MD5(CONVERT(@P0 USING utf16le))) WHERE LOGIN = @P1", "Stare.Haslo1", Login);
+
+		p.Odeslij("KOLKaP/ZmianaHasla.aspx", "tbHaslo", "zle", "tbNoweHaslo", "Nowe.Haslo2", "tbPowtorzHaslo", "Nowe.Haslo2", "__EVENTTARGET", "btnZmienHaslo");
+		Assert.Contains("Błąd podczas sprawdzania starego hasła", p.Strona);
+		p.Odeslij("KOLKaP/ZmianaHasla.aspx", "tbHaslo", "Stare.Haslo1", "tbNoweHaslo", "krotkie1", "tbPowtorzHaslo", "krotkie1", "__EVENTTARGET", "btnZmienHaslo");
+		Assert.Contains("Hasło musi zawierać 1 dużą literę.", p.Strona);
+
+		p.Odeslij("KOLKaP/ZmianaHasla.aspx", "tbHaslo", "Stare.Haslo1", "tbNoweHaslo", "Nowe.Haslo2", "tbPowtorzHaslo", "Nowe.Haslo2", "__EVENTTARGET", "btnZmienHaslo");
+		Assert.True(p.Strona.Contains("<span id=\"lblKomunikat\">Hasło zmienione.</span>"), Tekst(p.Strona, "lblError"));
+		Assert.Equal(1, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM UZYTKOWNICY WHERE LOGIN = @P0 AND LEFT(HASLO, 30) = LEFT(LOWER(MD5(CONVERT(@P1 USING utf16le))), 30)", Login, "Nowe.Haslo2")));
+	}
+
+	[Fact]
+	public void LogowanieWZastepstwie() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.Otworz("KOLKaP/WyborFirmy.aspx");
+		p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
+		Assert.Contains("id=\"lbZalogujWZastepstwie\"", p.Strona);
+		p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "lbZalogujWZastepstwie");
+		Assert.EndsWith("KOLKaP/UzytkownicyZastepowani.aspx", p.Przekierowanie);
+
+		p.Otworz("KOLKaP/UzytkownicyZastepowani.aspx");
+		Assert.Contains("<td>gr_zastepowana</td><td>Anna</td><td>Zastępowana</td>", p.Strona);
+		string przycisk = Regex.Match(p.Strona, "name=\"(gvZstepstwa\\$[^\"]+\\$btnWybierz)\"").Groups[1].Value;
+		Assert.NotEqual("", przycisk);
+		// choosing him (W_LOGIN_ZAST) reads the substituted login from the connection's application name, which the
+		// SQL Server stand-in does not hand to MariaDB yet (see the README)
+
+		// back to the company choice
+		p.Odeslij("KOLKaP/UzytkownicyZastepowani.aspx", "ddlAplikacja", "00000000-0000-0000-0000-000000000000", "Button1", "Powrót");
+		Assert.EndsWith("WyborFirmy.aspx", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void Wylogowanie() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		p.Otworz("KOLKaP/default2.aspx?Operation=Logout");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("/Login.aspx", p.Przekierowanie);
+		p.Otworz("KOLKaP/Baner.aspx");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("Login.aspx", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void WyborInnejFirmyZBanera() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		p.Otworz("KOLKaP/default2.aspx?Operation=WyborFirmy");
+		Assert.Contains("<frame name=\"KOLKaP\"", p.Strona);
+		// no company in the session: the home frame sends to the company choice
+		p.Otworz("KOLKaP/KOLKaP.aspx");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("WyborFirmy.aspx", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void LogowanieZenderioISynorix() {
+		try {
+			// ZENDERIO: the password's hash in UZYTKOWNICY (WEB_LOGIN_KOMUNIKAT)
+			Autoryzacja("ZENDERIO", HasloZenderio);
+			var p = new Przegladarka();
+			p.Zaloguj(Login, "Zle.Haslo9");
+			Assert.Contains("Niepoprawna nazwa użytkownika lub hasło.", p.Strona);
+			p.Zaloguj(Login, HasloZenderio);
+			Assert.Equal(302, p.Kod);
+			p.WybierzFirme();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Contains("<a id=\"hlZmianaHasla\" href=\"ZmianaHasla.aspx\"", p.Strona);
+
+			// SYNORIX: the CBU login of the SYNORIX stand-in
+			Autoryzacja("SYNORIX", HasloSynorix);
+			p = new Przegladarka();
+			p.Zaloguj(Login, "Zle.Haslo9");
+			Assert.Contains("Autoryzacja nie powiodła się", p.Strona);
+			p.Zaloguj(Login, HasloSynorix);
+			Assert.Equal(302, p.Kod);
+			p.WybierzFirme();
+		} finally {
+			Autoryzacja("LDAP", HasloLdap);
+		}
 	}
 }
