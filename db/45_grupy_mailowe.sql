@@ -288,3 +288,10 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- the database account of the tests of this area (tests/GrupyMailoweTests.cs): a GardaRia login connects with
+-- its own name and the password HASLO_DO_BAZY of GardaRia's Web.config
+CREATE USER IF NOT EXISTS 'hr_test_grupy'@'localhost' IDENTIFIED BY 'Test.1234';
+CREATE USER IF NOT EXISTS 'hr_test_grupy'@'%' IDENTIFIED BY 'Test.1234';
+GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON KADRY.* TO 'hr_test_grupy'@'localhost';
+GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON KADRY.* TO 'hr_test_grupy'@'%';

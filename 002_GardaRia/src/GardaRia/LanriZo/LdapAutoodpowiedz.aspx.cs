@@ -155,6 +155,7 @@ namespace GardaRia.KOLKaP
 					{
 						UstawPrzyciskiStatusKonta(true); 			
 
+						danePrzedEdycja.Clear();
 						DataRow newRow = danePrzedEdycja.NewRow();
 						newRow["CN"] = pracownik.Login;
 						newRow["MAIL"] = pracownik.Email;
@@ -201,7 +202,6 @@ namespace GardaRia.KOLKaP
 							newRow["VACATION_REPEAT"] = System.DBNull.Value;
 						}
   
-						danePrzedEdycja.Clear();
 						danePrzedEdycja.Rows.Add(newRow);					
 					}
 					else

@@ -146,6 +146,7 @@ namespace GardaRia.KOLKaP
                     if (kod == pracownik.IdKontrahenta || pracownik.IdKontrahenta == "")
                     {
                         UstawPrzyciskiStatusKonta(true);
+                        danePrzedEdycja.Clear();
                         DataRow newEl = danePrzedEdycja.NewRow();
 
                         newEl["CN"] = pracownik.Login;
@@ -209,7 +210,6 @@ namespace GardaRia.KOLKaP
                                 tbBlokadaDo.Text = "";
                         }
 
-                        danePrzedEdycja.Clear();
                         danePrzedEdycja.Rows.Add(newEl);
                     }
                     else
