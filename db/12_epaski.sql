@@ -626,7 +626,7 @@ DELIMITER ;
 
 -- the account the tests' ePaski user logs in to the database with (brineBex connects as the user's
 -- login with its database password HASLO_DO_BAZY, see README 'A user who can log in')
-CREATE USER IF NOT EXISTS 'hr_test_epaski'@'localhost' IDENTIFIED BY 'KadryHaslo1';
-CREATE USER IF NOT EXISTS 'hr_test_epaski'@'%' IDENTIFIED BY 'KadryHaslo1';
+CREATE USER IF NOT EXISTS 'hr_test_epaski'@'localhost' IDENTIFIED BY 'Test.1234';
+CREATE USER IF NOT EXISTS 'hr_test_epaski'@'%' IDENTIFIED BY 'Test.1234';
 GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON KADRY.* TO 'hr_test_epaski'@'localhost';
 GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON KADRY.* TO 'hr_test_epaski'@'%';

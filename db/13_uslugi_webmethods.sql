@@ -12,7 +12,7 @@
 -- ("user id=" with nothing after it) and the database password; MariaDB takes a login that has no
 -- account of its own from localhost as this anonymous one (USER() still gives the login).
 CREATE USER IF NOT EXISTS ''@'localhost';
-ALTER USER ''@'localhost' IDENTIFIED BY 'KadryHaslo1';
+ALTER USER ''@'localhost' IDENTIFIED BY 'Test.1234';
 GRANT ALL PRIVILEGES ON KADRY.* TO ''@'localhost';
 
 -- units: the tree (ID_MPZ_PRZODKA), cost units (KOSZTOWA 'T') under the MPZ units, the unit's head
