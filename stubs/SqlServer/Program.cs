@@ -28,6 +28,7 @@
 //   another type (CHAR(36) for a uniqueidentifier) is handed back as it is, and so is the value of a
 //   MariaDB FUNCTION called by its name (CHAR(36) as uniqueidentifier).
 // - The database user of a session is MariaDB's USER() (SQL Server's SUSER_SNAME()).
+// - The connection's application name (SQL Server's APP_NAME()) is the session variable @APP_NAME.
 //
 // Settings (environment): HR_TDS_PORT (1433), HR_MARIADB_HOST (127.0.0.1), HR_MARIADB_PORT (3306).
 using System;

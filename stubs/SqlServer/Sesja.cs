@@ -145,6 +145,12 @@ namespace SqlServerStandIn
 			{
 				baza = new MySqlConnection(csb.ConnectionString);
 				baza.Open();
+				// SQL Server's APP_NAME(): the connection's application name, for procedures as @APP_NAME
+				using (var k = new MySqlCommand("SET @APP_NAME = @n", baza))
+				{
+					k.Parameters.AddWithValue("@n", Pole(d, 48));
+					k.ExecuteNonQuery();
+				}
 			}
 			catch (MySqlException ex)
 			{
