@@ -320,7 +320,7 @@ namespace GardaRia.KOLKaP
                 // The detail page reads the selected request from the session, so every key field
                 // read here has to be listed in the grid's DataKeyNames. A missing name or a
                 // DBNull ID makes the Guid cast throw.
-                Session["NWOON_ROW"] = new Nadgodziny.WnioskiOOdbiorNadgodzinRow(
+                Session["NWOON_ROW"] = new Class.Nadgodziny.WnioskiOOdbiorNadgodzinRow(
                     (Guid)dataKey.Values["ID_WNIOSKU"],
                     (Guid)dataKey.Values["ID_PRACOWNIKA"],
                     dataKey.Values["STATUS"].ToString(),
@@ -512,7 +512,7 @@ namespace GardaRia.KOLKaP
                 // this throws, and the catch below shows the error. IMIE, NAZWISKO, JEDNOSTKA and
                 // STANOWISKO are read even though they are not declared above, so they must come
                 // from the procedure's result.
-                Session["NWOON_ROW"] = new Nadgodziny.WnioskiOOdbiorNadgodzinRow(
+                Session["NWOON_ROW"] = new Class.Nadgodziny.WnioskiOOdbiorNadgodzinRow(
                     Guid.NewGuid(),
                     (Guid)dtUmowaGlowna.Rows[0]["ID_PRACOWNIKA"],
                     "WPR",

@@ -314,7 +314,7 @@ namespace GardaRia.KOLKaP
 
                 // The detail page takes its data from these session keys, not from the query
                 // string, so all three keys must be set before the redirect.
-                Session["NPN_ROW"] = new Nadgodziny.PolecenieNadgodzinRow((Guid)row.Values["ID_WNIOSKU"], (Guid)row.Values["ID_PRACOWNIKA"], row.Values["STATUS"].ToString(),
+                Session["NPN_ROW"] = new Class.Nadgodziny.PolecenieNadgodzinRow((Guid)row.Values["ID_WNIOSKU"], (Guid)row.Values["ID_PRACOWNIKA"], row.Values["STATUS"].ToString(),
                     row.Values["IMIE"].ToString(), row.Values["NAZWISKO"].ToString(), row.Values["JEDNOSTKA"].ToString(), 
                     row.Values["STANOWISKO"].ToString(), row.Values["STATUS_NAZWA"].ToString(), row.Values["PRAWO_AKCEPTACJI"].ToString(), 
                     row.Values["PRAWO_WYSYLANIA"].ToString());

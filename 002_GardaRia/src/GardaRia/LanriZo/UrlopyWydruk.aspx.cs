@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using GardaRia.KOLKaP.Class;
 using DevExpress.XtraPrinting;
 using GardaRia.DataMod;
-using GardaRia.KOLKaP.Dokumenty;
 
 
 
