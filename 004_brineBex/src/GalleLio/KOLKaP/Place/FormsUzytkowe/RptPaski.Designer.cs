@@ -776,6 +776,7 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
             Umiesc(this.gfPodpisPracownika, this.xrLabel121, 500F, 0F, 290F, "Podpis pracownika");
             this.subReportAbsencje.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
             this.subReportAbsencje.SizeF = new System.Drawing.SizeF(790F, 20F);
+            this.subReportAbsencje.ReportSource = new RptPaskiAbsencje();
             this.gfAbsencje.Controls.Add(this.subReportAbsencje);
             this.xrLine6.LocationFloat = new DevExpress.Utils.PointFloat(0F, 5F);
             this.xrLine6.SizeF = new System.Drawing.SizeF(790F, 2F);
