@@ -297,7 +297,7 @@ END //
 
 -- the print of the payslips of a payroll for the contracts in P_UMOWY_XML (<Umowy><Id>..</Id>...</Umowy>),
 -- those of the connected employee: the figures (LISTY_PLAC_PASKI_WYDRUK, one row a figure with the
--- payslip's data), the loans and contributions, the absences
+-- payslip's data; KOSZTY is the month the report heads the payslip with), the loans and contributions, the absences
 CREATE OR REPLACE PROCEDURE RAP_LISTY_PLAC_PASKI(IN P_ID_LISTY CHAR(36), IN P_UMOWY_XML LONGTEXT)
 BEGIN
 	DECLARE v_umowy LONGTEXT DEFAULT REPLACE(TRIM(ExtractValue(P_UMOWY_XML, '/Umowy/Id')), ' ', ',');
@@ -306,7 +306,9 @@ BEGIN
 		p.FEP, p.PPK_PRACODAWCA_PODST, p.PPK_PRACODAWCA_DODAT, p.ULGA_KLASY_SREDNIEJ,
 		IF(p.NETTO_BEZ_POTR_DOBR IS NULL, 'N', 'T') AS NETTO_BEZ_POTR_DOBR_VISIBLE, p.NETTO_BEZ_POTR_DOBR,
 		l.SPRAWDZIL_FORMALNIE, l.WYSYLAJACY, l.PODPISUJACY, l.NUMER, l.ROK, l.MIESIAC,
-		s.GRUPA, s.NAZWA AS NAZWA_WARTOSC, s.KWOTA AS RAZEM
+		s.GRUPA, s.NAZWA AS NAZWA_WARTOSC, s.KWOTA AS RAZEM,
+		CONCAT(ELT(l.MIESIAC, 'styczeń', 'luty', 'marzec', 'kwiecień', 'maj', 'czerwiec', 'lipiec', 'sierpień', 'wrzesień',
+			'październik', 'listopad', 'grudzień'), ' ', l.ROK) AS KOSZTY
 	FROM LISTY_PLAC_PASKI p
 	JOIN LISTY_PLAC l ON l.ID_LISTY = p.ID_LISTY
 	JOIN PRACOWNICY pr ON pr.ID_PRACOWNIKA = p.ID_PRACOWNIKA
@@ -626,7 +628,7 @@ DELIMITER ;
 
 -- the account the tests' ePaski user logs in to the database with (brineBex connects as the user's
 -- login with its database password HASLO_DO_BAZY, see README 'A user who can log in')
-CREATE USER IF NOT EXISTS 'hr_test_epaski'@'localhost' IDENTIFIED BY 'Test.1234';
-CREATE USER IF NOT EXISTS 'hr_test_epaski'@'%' IDENTIFIED BY 'Test.1234';
+CREATE OR REPLACE USER 'hr_test_epaski'@'localhost' IDENTIFIED BY 'Test.1234';
+CREATE OR REPLACE USER 'hr_test_epaski'@'%' IDENTIFIED BY 'Test.1234';
 GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON KADRY.* TO 'hr_test_epaski'@'localhost';
 GRANT SELECT, INSERT, UPDATE, DELETE, EXECUTE ON KADRY.* TO 'hr_test_epaski'@'%';
