@@ -6,7 +6,7 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
     {
         /// <summary>
         /// Pasma i kontrolki paska: nagłówek firmy, dla każdej umowy (ID_UMOWY) nagłówek pracownika,
-        /// wiersze z kwotą RAZEM i stopki paska (budżet, FEP i PPK, ulga, wkłady i pożyczki, podpisy,
+        /// wiersze składników (GRUPA, NAZWA_WARTOSC, kwota RAZEM) i stopki paska (budżet, FEP i PPK, ulga, wkłady i pożyczki, podpisy,
         /// absencje), podsumowanie jednostki (GroupFooter2) i listy (ReportFooter).
         /// </summary>
         private void InitializeComponent()
@@ -729,8 +729,10 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
             // Detail
             // 
             this.Detail.HeightF = 20F;
-            Umiesc(this.Detail, this.lblRazemLabel, 0F, 0F, 150F, "Razem:");
-            Umiesc(this.Detail, this.lblRazem, 150F, 0F, 120F, "[RAZEM]");
+            Umiesc(this.Detail, this.lblGrupaDet, 0F, 0F, 140F, "[GRUPA]");
+            Umiesc(this.Detail, this.lblNazwaWartos, 140F, 0F, 330F, "[NAZWA_WARTOSC]");
+            Umiesc(this.Detail, this.lblRazemLabel, 470F, 0F, 50F, "Razem:");
+            Umiesc(this.Detail, this.lblRazem, 520F, 0F, 120F, "[RAZEM]");
             this.lblRazem.TextFormatString = "{0:# ##0.00}";
             this.lblRazem.BeforePrint += this.Label_BeforePrint;
             // 
