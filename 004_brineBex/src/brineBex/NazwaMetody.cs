@@ -123,7 +123,21 @@ namespace brineBex
 
         PracownicyEmaile,
 
-        ZmianaWarunkowPobierzPdf
+        ZmianaWarunkowPobierzPdf,
+
+        OcenaPobierzPdf,
+        PorozumienieOWykorzystaniuUrlopuPobierzPdf,
+        RozliczenieNadgodzinPdf,
+        RozliczenieNadgodzinXlsx,
+        RozwiazanieUmowyZleceniePdf,
+        SzkoleniaWydrukiPdf,
+        UmowaODzieloPdf,
+        UmowaOPodnoszeniuKwalifikacjiPdf,
+        WzorDokumentuPdf,
+        WykorzystanieUrlopowPobierzPdf,
+        WykorzystanieUrlopowPobierzXlsx,
+
+        WersjaWebservice
         #endregion metody GET
     }
 }

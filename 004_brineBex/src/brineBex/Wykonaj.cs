@@ -448,7 +448,18 @@ namespace brineBex
                 parametryMetody.NazwaMetody == NazwaMetody.KartaObiegowaPobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.NagrodaPobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.ObiegowkiPrzeterminowanePobierzPdf ||
-                parametryMetody.NazwaMetody == NazwaMetody.ZmianaWarunkowPobierzPdf)
+                parametryMetody.NazwaMetody == NazwaMetody.ZmianaWarunkowPobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.OcenaPobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.PorozumienieOWykorzystaniuUrlopuPobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.RozliczenieNadgodzinPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.RozliczenieNadgodzinXlsx ||
+                parametryMetody.NazwaMetody == NazwaMetody.RozwiazanieUmowyZleceniePdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.SzkoleniaWydrukiPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.UmowaODzieloPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.UmowaOPodnoszeniuKwalifikacjiPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.WzorDokumentuPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzXlsx)
             {
                 string rodzaj = parametryMetody.PoleSprawdzajace;
 
@@ -529,6 +540,28 @@ namespace brineBex
                     ZmianaWarunkow zmianaWarunkow = new ZmianaWarunkow();
                     zmianaWarunkow.PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
                 }
+                else if (parametryMetody.NazwaMetody == NazwaMetody.OcenaPobierzPdf)
+                    new Ocena().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.PorozumienieOWykorzystaniuUrlopuPobierzPdf)
+                    new PorozumienieOWykorzystaniuUrlopu().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.RozliczenieNadgodzinPdf)
+                    new RozliczenieNadgodzin().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.RozliczenieNadgodzinXlsx)
+                    new RozliczenieNadgodzin().PobierzXlsx(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.RozwiazanieUmowyZleceniePdf)
+                    new RozwiazanieUmowyZlecenie().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.SzkoleniaWydrukiPdf)
+                    new SzkoleniaWydruki().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.UmowaODzieloPdf)
+                    new UmowaODzielo().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.UmowaOPodnoszeniuKwalifikacjiPdf)
+                    new UmowaOPodnoszeniuKwalifikacji().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.WzorDokumentuPdf)
+                    new WzorDokumentu().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzPdf)
+                    new WykorzystanieUrlopow().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzXlsx)
+                    new WykorzystanieUrlopow().PobierzXlsx(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
 
                 if (bytes == null)
                 {
@@ -550,6 +583,11 @@ namespace brineBex
                 pracownicyEmaile.Pobierz(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml);
 
                 return Uzytki.ObiektDoXmlWithEncoding(typeof(PracownicyEmaile), pracownicyEmaile, Encoding.UTF8);
+            }
+
+            if (parametryMetody.NazwaMetody == NazwaMetody.WersjaWebservice)
+            {
+                return typeof(Wykonaj).Assembly.GetName().Version.ToString();
             }
             #endregion
 
