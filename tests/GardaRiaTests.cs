@@ -14,7 +14,6 @@ using Xunit;
 /// the README's 'A user who can log in' says.
 /// </summary>
 public class GardaRiaTests {
-	const string Adres = "http://127.0.0.1:8082/";
 	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
@@ -24,6 +23,8 @@ public class GardaRiaTests {
 	const string FirmaKthAlt = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f02";
 	const string Uzytkownik = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f03";
 	const string Zastepowany = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f04";
+	const string Pracownik = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f05";
+	const string Aplikacja = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 	static readonly object Zalozony = new object();
 	static bool zalozony;
 
@@ -68,7 +69,13 @@ public class GardaRiaTests {
 		Sql("INSERT INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Tomasz', 'Testowy', 'hr.test@hr.local') " +
 			"ON DUPLICATE KEY UPDATE AKTYWNY = 'T'", Uzytkownik, Login);
 		string id = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
-		Sql("INSERT IGNORE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, UUID())", id, Firma);
+		Sql("INSERT INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2) " +
+			"ON DUPLICATE KEY UPDATE ID_KONTRAHENTA_PRACOWNIKA = @P2", id, Firma, Pracownik);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO) VALUES (@P0, @P1, 'Tomasz', 'Testowy')", Pracownik, Firma);
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD) VALUES ('7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f06', @P0, 'PRACA', '2020-01-01')", Pracownik);
+		// GardaRia's application for brineBex's Wykonaj (its password ePaski's, README) with its right in the company
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES (@P0, 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)", Aplikacja);
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, @P1, 'Wykonaj')", FirmaKthAlt.ToUpper(), Aplikacja);
 		Sql("INSERT IGNORE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#UMOWY_PRZEGLADANIE_WWW', 'T', 'T')", id, Firma);
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
@@ -86,68 +93,20 @@ public class GardaRiaTests {
 		Sql("INSERT INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, LOGIN, IMIE, NAZWISKO, CZY_AKTYWNY, HASLO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy', 'T', SHA2(@P1, 256))", Login, HasloSynorix);
 	}
 
-	/// <summary>A browser: keeps the cookies and the last page, posts the page's form back with its hidden fields.</summary>
-	class Przegladarka {
-		readonly CookieContainer ciasteczka = new CookieContainer();
-		public string Strona = "";
-		public int Kod;
-		public string Przekierowanie;
-
-		public string Otworz(string sciezka) { return Wyslij(sciezka, null); }
-
-		public string Odeslij(string sciezka, params string[] pola) {
-			var dane = new Dictionary<string, string>();
-			foreach (Match m in Regex.Matches(Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-				dane[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-			for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
-			var tresc = new StringBuilder();
-			foreach (var p in dane)
-				tresc.Append(tresc.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(p.Key)).Append('=').Append(Uri.EscapeDataString(p.Value));
-			return Wyslij(sciezka, tresc.ToString());
-		}
-
-		string Wyslij(string sciezka, string tresc) {
-			var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
-			zadanie.CookieContainer = ciasteczka;
-			zadanie.AllowAutoRedirect = false;
-			zadanie.Timeout = 120000;
-			if (tresc != null) {
-				zadanie.Method = "POST";
-				zadanie.ContentType = "application/x-www-form-urlencoded";
-				var bajty = Encoding.UTF8.GetBytes(tresc);
-				using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
-			}
-			HttpWebResponse odpowiedz;
-			try {
-				odpowiedz = (HttpWebResponse)zadanie.GetResponse();
-			} catch (WebException e) when (e.Response != null) {
-				odpowiedz = (HttpWebResponse)e.Response;
-			}
-			using (odpowiedz)
-			using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
-				Kod = (int)odpowiedz.StatusCode;
-				Przekierowanie = odpowiedz.Headers["Location"];
-				Strona = r.ReadToEnd();
-				return Strona;
-			}
-		}
-
-		/// <summary>Login page: login and password posted back.</summary>
-		public string Zaloguj(string login, string haslo) {
-			Otworz("Login.aspx");
-			return Odeslij("Login.aspx", "tbLogin", login, "tbHaslo", haslo, "btnZaloguj", "Zaloguj");
-		}
-
+	/// <summary>The shared GardaRia browser with the choice of the test's company.</summary>
+	class Przegladarka : GardaRiaPrzegladarka {
 		/// <summary>Logged in: the company chosen on WyborFirmy and 'Dalej'; leads to the frames.</summary>
 		public void WybierzFirme() {
 			Otworz("KOLKaP/WyborFirmy.aspx");
 			Assert.Contains(Firma, Strona);
-			Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
-			Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "btnDalej.x", "5", "btnDalej.y", "5");
-			// the user's data in the company is set; the ZENDERIO session (brineBex's UzytkSesjeZwroc) that 'Dalej'
-			// asks for after it needs the user's database password to be brineBex's as well (see the README)
+			WybierzFirme(Firma);
 			Assert.DoesNotContain("Nie jesteś pracownikiem tej firmy", Strona);
-			Assert.True(Kod == 302 || Strona.Contains("Błąd pobierania sesji"), "wybór firmy: " + Tekst(Strona, "lbError"));
+			// 'Dalej' asks brineBex (ZENDERIO_URL) for the user's session: GardaRia's application for the company's
+			// key, which brineBex's Web.config has to name, as the login with the one database password of both
+			if (Strona.IndexOf("Nie odnaleziono konfiguracji dla firmy o id: " + FirmaKthAlt, StringComparison.OrdinalIgnoreCase) >= 0) return;
+			Assert.True(Kod == 302, "wybór firmy: " + Tekst("lbError"));
+			Assert.EndsWith("KOLKaP/default2.aspx", Przekierowanie);
+			Assert.NotNull(Wartosc("SELECT ID_SESJI FROM UZYTK_SESJE WHERE LOGIN = @P0 AND RODZAJ = 'www'", Login));
 		}
 	}
 
@@ -209,11 +168,14 @@ public class GardaRiaTests {
 
 	[Fact]
 	public void NieznanyUzytkownikBazyOdrzucony() {
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = 'nieznany_uzytkownik'");
 		var p = new Przegladarka();
 		p.Zaloguj("nieznany_uzytkownik", "zle-haslo");
 		Assert.Equal(200, p.Kod);
 		Assert.Null(p.Przekierowanie);
-		Assert.Contains("Błąd sprawdzenia czy użytkownik zablokowany", p.Strona);
+		// the database may take an unknown login from this machine as its anonymous account
+		// (13_uslugi_webmethods.sql); the directory has no such account either way
+		Assert.True(p.Strona.Contains("Błąd sprawdzenia czy użytkownik zablokowany") || p.Strona.Contains("niepoprawna nazwa użytkownika lub hasło"), p.Tekst("lblError"));
 	}
 
 	[Fact]
@@ -289,29 +251,53 @@ public class GardaRiaTests {
 
 		p.Odeslij("KOLKaP/ZmianaHasla.aspx", "tbHaslo", "Stare.Haslo1", "tbNoweHaslo", "Nowe.Haslo2", "tbPowtorzHaslo", "Nowe.Haslo2", "__EVENTTARGET", "btnZmienHaslo");
 		Assert.True(p.Strona.Contains("<span id=\"lblKomunikat\">Hasło zmienione.</span>"), Tekst(p.Strona, "lblError"));
+		Assert.Contains("alert('Hasło zmienione.');", p.Strona);
 		Assert.Equal(1, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM UZYTKOWNICY WHERE LOGIN = @P0 AND LEFT(HASLO, 30) = LEFT(LOWER(MD5(CONVERT(@P1 USING utf16le))), 30)", Login, "Nowe.Haslo2")));
 	}
 
 	[Fact]
 	public void LogowanieWZastepstwie() {
-		var p = new Przegladarka();
+		string przycisk = OtworzZastepstwa(out Przegladarka p);
+		// choosing him: W_LOGIN_ZAST reads the substituted login from the connection's application name (U:...,Z:own)
+		p.Odeslij("KOLKaP/UzytkownicyZastepowani.aspx", "ddlAplikacja", "00000000-0000-0000-0000-000000000000", przycisk, "Wybierz");
+		Assert.True(p.Kod == 302, "zastępstwo: " + p.Tekst("lblError"));
+		Assert.EndsWith("KOLKaP/default2.aspx", p.Przekierowanie);
+		p.Otworz("KOLKaP/Baner.aspx");
+		Assert.Contains("<span id=\"lbUzytkownik\">" + Login + " (gr_zastepowana)</span>", p.Strona);
+		p.Otworz("KOLKaP/KOLKaP.aspx");
+		Assert.Equal(200, p.Kod);
+
+		// a user he may no longer substitute (the list was shown before) is refused by W_LOGIN_ZAST
+		przycisk = OtworzZastepstwa(out p);
+		Sql("DELETE FROM PRACOWNICY_ZASTEPSTWA WHERE ID_FIRMY = @P0 AND LOGIN = @P1", Firma, Login);
+		try {
+			p.Odeslij("KOLKaP/UzytkownicyZastepowani.aspx", "ddlAplikacja", "00000000-0000-0000-0000-000000000000", przycisk, "Wybierz");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Nie możesz zastępować tego użytkownika.", p.Strona);
+		} finally {
+			Sql("INSERT IGNORE INTO PRACOWNICY_ZASTEPSTWA (ID_FIRMY, LOGIN, LOGIN_ZASTEPOWANEGO, ID_APLIKACJI, DOMYSLNA) " +
+				"VALUES (@P0, @P1, 'gr_zastepowana', '00000000-0000-0000-0000-000000000000', 'T')", Firma, Login);
+		}
+		// back to the company choice
+		p.Odeslij("KOLKaP/UzytkownicyZastepowani.aspx", "ddlAplikacja", "00000000-0000-0000-0000-000000000000", "Button1", "Powrót");
+		Assert.EndsWith("WyborFirmy.aspx", p.Przekierowanie);
+	}
+
+	/// <summary>Logged in, the company chosen and 'Zaloguj w zastępstwie': the list of the users he may substitute;
+	/// gives the name of the choice button of the substituted user's row.</summary>
+	static string OtworzZastepstwa(out Przegladarka p) {
+		p = new Przegladarka();
 		p.Zaloguj(Login, HasloLdap);
 		p.Otworz("KOLKaP/WyborFirmy.aspx");
 		p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
 		Assert.Contains("id=\"lbZalogujWZastepstwie\"", p.Strona);
 		p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "lbZalogujWZastepstwie");
 		Assert.EndsWith("KOLKaP/UzytkownicyZastepowani.aspx", p.Przekierowanie);
-
 		p.Otworz("KOLKaP/UzytkownicyZastepowani.aspx");
 		Assert.Contains("<td>gr_zastepowana</td><td>Anna</td><td>Zastępowana</td>", p.Strona);
 		string przycisk = Regex.Match(p.Strona, "name=\"(gvZstepstwa\\$[^\"]+\\$btnWybierz)\"").Groups[1].Value;
 		Assert.NotEqual("", przycisk);
-		// choosing him (W_LOGIN_ZAST) reads the substituted login from the connection's application name, which the
-		// SQL Server stand-in does not hand to MariaDB yet (see the README)
-
-		// back to the company choice
-		p.Odeslij("KOLKaP/UzytkownicyZastepowani.aspx", "ddlAplikacja", "00000000-0000-0000-0000-000000000000", "Button1", "Powrót");
-		Assert.EndsWith("WyborFirmy.aspx", p.Przekierowanie);
+		return przycisk;
 	}
 
 	[Fact]
@@ -365,5 +351,58 @@ public class GardaRiaTests {
 		} finally {
 			Autoryzacja("LDAP", HasloLdap);
 		}
+	}
+
+	[Fact]
+	public void UstawieniaZapamietujaLiczbeWierszy() {
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		// the banner's 'Ustawienia' (default2.aspx?Operation=Ustawienia) in the main frame
+		p.Otworz("KOLKaP/default2.aspx?Operation=Ustawienia");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("KOLKaP/Ustawienia.aspx", p.Przekierowanie);
+		p.Otworz("KOLKaP/Ustawienia.aspx");
+		Assert.Contains("value=\"10\" name=\"tbIloscLinii\"", p.Strona);
+		p.Odeslij("KOLKaP/Ustawienia.aspx", "tbIloscLinii", "25", "btnOK", "OK");
+		Assert.Contains("window.open('Default2.aspx', '_top'", p.Strona);
+		// kept in the cookie LanriZoUstawienia, which the lists read their page size from
+		p.Otworz("KOLKaP/Ustawienia.aspx");
+		Assert.Contains("value=\"25\" name=\"tbIloscLinii\"", p.Strona);
+	}
+
+	[Fact]
+	public void WyjsciaPrywatneMiesiaca() {
+		Sql("DELETE FROM WNIOSKI_WYJSCIA_PRYWATNE WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		var dzien = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1, 10, 0, 0);
+		Sql("INSERT INTO WNIOSKI_WYJSCIA_PRYWATNE (ID_WNIOSKU, ID_PRACOWNIKA, STATUS, DATA_OD, DATA_DO) VALUES (UUID(), @P0, 'ZAT', @P1, @P2)", Pracownik, dzien, dzien.AddMinutes(30));
+		Sql("INSERT INTO WNIOSKI_WYJSCIA_PRYWATNE (ID_WNIOSKU, ID_PRACOWNIKA, STATUS, DATA_OD, DATA_DO) VALUES (UUID(), @P0, 'ODR', @P1, @P2)", Pracownik, dzien.AddDays(1), dzien.AddDays(1).AddMinutes(60));
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		// the menu's 'Wyjścia prywatne': this month's exits of the employees he sees, the rejected one not counted
+		p.Otworz("KOLKaP/ePracaBox.aspx");
+		Assert.True(p.Strona.Contains("<td>Testowy</td><td>Tomasz</td><td>&nbsp;</td><td>1</td><td>30</td><td>450</td>"), p.Tekst("gvListy") + p.Tekst("lblError"));
+		Assert.Contains("<span id=\"lblLiczbaWierszy\"> ( 1 )</span>", p.Strona);
+		p.Odeslij("KOLKaP/ePracaBox.aspx", "tbNazwisko", "Inny", "__EVENTTARGET", "btnOdswiez");
+		Assert.Contains("Brak wyjść prywatnych", p.Strona);
+	}
+
+	[Fact]
+	public void KartaEwidencjiObecnosci_ZamykaWlasnaKarte() {
+		const string Karta = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f07";
+		Sql("REPLACE INTO KARTY_EWIDENCJI_OBECNOSCI (ID_KARTY, ID_FIRMY, ID_PRACOWNIKA, ROK, MIESIAC, STATUS) VALUES (@P0, @P1, @P2, 2026, 1, 'WPR')", Karta, Firma, Pracownik);
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme();
+		string adres = "KOLKaP/PdfViewer.aspx?file=PobierzPlik.aspx&ID_KARTY=" + Karta + "&ZAPISANA=T";
+		p.Otworz(adres);
+		// the card's PDF in the frame; his own card being entered may be closed, not approved (no KA#HARMONOGRAM_WWW)
+		Assert.Contains("<iframe id=\"ifPdf\" src=\"PobierzPlik.aspx\"", p.Strona);
+		Assert.Contains("id=\"btnZamknij\"", p.Strona);
+		Assert.DoesNotContain("id=\"btnZatwierdz\"", p.Strona);
+		p.Odeslij(adres, "__EVENTTARGET", "btnZamknij");
+		Assert.Equal("ZAM", Wartosc("SELECT STATUS FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_KARTY = @P0", Karta));
+		Assert.DoesNotContain("id=\"btnZamknij\"", p.Strona);
 	}
 }

@@ -7,6 +7,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:Label ID="lblInfoTop" runat="server" />
         <table>
             <tr><td><asp:Label ID="lblLogin" runat="server" Text="Login" /></td><td><asp:TextBox ID="tbLogin" runat="server" ReadOnly="true" /></td></tr>
