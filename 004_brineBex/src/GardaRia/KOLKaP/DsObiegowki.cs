@@ -3,6 +3,8 @@ namespace GardaRia.KOLKaP
     /// <summary>
     /// Niezatwierdzone karty obiegowe (RAP_OBIEGOWKI_NIE_ZATWIERDZONE) i przełożeni, którzy ich nie zatwierdzili
     /// (RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI); PRZELOZENI składa wywołujący z nazwisk przełożonych.
+    /// Sekcje karty obiegowej (OBIEGOWKI_SEKCJE_LIST) i ich komentarze (OBIEGOWKI_SEKCJE_KOMENTARZE_LIST) czyta
+    /// strona ObiegowkiSzczegoly.
     /// </summary>
     public partial class DsObiegowki : System.Data.DataSet
     {
@@ -15,12 +17,16 @@ namespace GardaRia.KOLKaP
             DataSetName = "DsObiegowki";
             Tables.Add(new RAP_OBIEGOWKI_NIE_ZATWIERDZONEDataTable());
             Tables.Add(new RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENIDataTable());
+            Tables.Add(new OBIEGOWKI_SEKCJE_LISTDataTable());
+            Tables.Add(new OBIEGOWKI_SEKCJE_KOMENTARZE_LISTDataTable());
             Relations.Add(new System.Data.DataRelation("RAP_OBIEGOWKI_NIE_ZATWIERDZONE_RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI", new System.Data.DataColumn[] { Tables["RAP_OBIEGOWKI_NIE_ZATWIERDZONE"].Columns["ID_OBIEGOWKI"] }, new System.Data.DataColumn[] { Tables["RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI"].Columns["ID_OBIEGOWKI"] }, false));
             InitVars(true);
         }
 
         public RAP_OBIEGOWKI_NIE_ZATWIERDZONEDataTable RAP_OBIEGOWKI_NIE_ZATWIERDZONE { get { return tableRAP_OBIEGOWKI_NIE_ZATWIERDZONE; } }
         public RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENIDataTable RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI { get { return tableRAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI; } }
+        public OBIEGOWKI_SEKCJE_LISTDataTable OBIEGOWKI_SEKCJE_LIST { get { return (OBIEGOWKI_SEKCJE_LISTDataTable)Tables["OBIEGOWKI_SEKCJE_LIST"]; } }
+        public OBIEGOWKI_SEKCJE_KOMENTARZE_LISTDataTable OBIEGOWKI_SEKCJE_KOMENTARZE_LIST { get { return (OBIEGOWKI_SEKCJE_KOMENTARZE_LISTDataTable)Tables["OBIEGOWKI_SEKCJE_KOMENTARZE_LIST"]; } }
 
         public override System.Data.DataSet Clone()
         {
@@ -48,6 +54,7 @@ namespace GardaRia.KOLKaP
                 TableName = "RAP_OBIEGOWKI_NIE_ZATWIERDZONE";
                 Columns.Add(new System.Data.DataColumn("ID_OBIEGOWKI", typeof(System.Guid)));
                 Columns.Add(new System.Data.DataColumn("PRZELOZENI", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("DATA_ROZWIAZANIA", typeof(System.DateTime)));
                 InitVars();
             }
 
@@ -245,6 +252,84 @@ namespace GardaRia.KOLKaP
             {
                 get { return (RAP_OBIEGOWKI_NIE_ZATWIERDZONERow)GetParentRow(Table.DataSet.Relations["RAP_OBIEGOWKI_NIE_ZATWIERDZONE_RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI"]); }
                 set { SetParentRow(value, Table.DataSet.Relations["RAP_OBIEGOWKI_NIE_ZATWIERDZONE_RAP_OBIEGOWKI_NIE_ZATWIERDZONE_PRZELORZENI"]); }
+            }
+        }
+
+        /// <summary>Sekcje karty obiegowej z tym, co zalogowany może z nimi zrobić.</summary>
+        public partial class OBIEGOWKI_SEKCJE_LISTDataTable : System.Data.TypedTableBase<OBIEGOWKI_SEKCJE_LISTRow>
+        {
+            public OBIEGOWKI_SEKCJE_LISTDataTable()
+            {
+                TableName = "OBIEGOWKI_SEKCJE_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_SEKCJI", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("NAZWA_SEKCJI", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("ELEMENTY_ST", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("LICZBA_SRODKOW_TRWALYCH", typeof(int)));
+                Columns.Add(new System.Data.DataColumn("LICZBA_WYPOSAZENIA", typeof(int)));
+                Columns.Add(new System.Data.DataColumn("LICZBA_ELEMENTOW_PROTOKOLOW", typeof(int)));
+                Columns.Add(new System.Data.DataColumn("AKTUALIZACJA_ST_ENABLED", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("DATA_ZATWIERDZENIA", typeof(System.DateTime)));
+                Columns.Add(new System.Data.DataColumn("ZATWIERDZAJACY", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("ZATWIERDZENIE_ENABLED", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("ZATWIERDZENIE_PRAWA_KOMUNIKAT", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("ZATWIERDZENIE_KOMUNIKAT", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("OSTATNIA_SEKCJA", typeof(string)));
+            }
+
+            public OBIEGOWKI_SEKCJE_LISTRow this[int index] { get { return (OBIEGOWKI_SEKCJE_LISTRow)Rows[index]; } }
+
+            protected override System.Data.DataTable CreateInstance() { return new OBIEGOWKI_SEKCJE_LISTDataTable(); }
+
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) { return new OBIEGOWKI_SEKCJE_LISTRow(builder); }
+
+            protected override System.Type GetRowType() { return typeof(OBIEGOWKI_SEKCJE_LISTRow); }
+        }
+
+        public partial class OBIEGOWKI_SEKCJE_LISTRow : System.Data.DataRow
+        {
+            internal OBIEGOWKI_SEKCJE_LISTRow(System.Data.DataRowBuilder builder) : base(builder)
+            {
+            }
+        }
+
+        /// <summary>Komentarze do sekcji karty obiegowej.</summary>
+        public partial class OBIEGOWKI_SEKCJE_KOMENTARZE_LISTDataTable : System.Data.TypedTableBase<OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow>
+        {
+            public OBIEGOWKI_SEKCJE_KOMENTARZE_LISTDataTable()
+            {
+                TableName = "OBIEGOWKI_SEKCJE_KOMENTARZE_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_KOMENTARZA", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_SEKCJI", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("KOMENTARZ", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("UTWORZYL", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("DATA_UTWORZENIA", typeof(System.DateTime)));
+            }
+
+            public OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow this[int index] { get { return (OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow)Rows[index]; } }
+
+            protected override System.Data.DataTable CreateInstance() { return new OBIEGOWKI_SEKCJE_KOMENTARZE_LISTDataTable(); }
+
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) { return new OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow(builder); }
+
+            protected override System.Type GetRowType() { return typeof(OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow); }
+        }
+
+        public partial class OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow : System.Data.DataRow
+        {
+            internal OBIEGOWKI_SEKCJE_KOMENTARZE_LISTRow(System.Data.DataRowBuilder builder) : base(builder)
+            {
+            }
+
+            public System.Guid ID_SEKCJI
+            {
+                get { return (System.Guid)this["ID_SEKCJI"]; }
+                set { this["ID_SEKCJI"] = value; }
+            }
+
+            public System.DateTime DATA_UTWORZENIA
+            {
+                get { return (System.DateTime)this["DATA_UTWORZENIA"]; }
+                set { this["DATA_UTWORZENIA"] = value; }
             }
         }
     }
