@@ -280,6 +280,16 @@ public class EPaskiJobsTests {
 	}
 
 	[Fact]
+	public void OswiadczeniePdf_ZNazwaIWartosciaPola() {
+		var jego = new[] { "idUniwersalne", OswiadczeniePracownika };
+		Dobrze(Pola(PoleDzieci, PoleDzieci, null, "3"), Pracownika(jego.Concat(new[] { "nazwaMetody", "OswiadczeniePracownikaPolaZapisz" }).ToArray()));
+		string tekst = PdfText(Dobrze(null, Pracownika(jego.Concat(new[] { "nazwaMetody", "OswiadczeniePracownikaPobierzPdf", "poleSprawdzajace", "ePaski" }).ToArray())));
+		Assert.Contains("Oświadczenie o dzieciach", tekst);
+		Assert.Matches("prawdziwe\\. 3$", tekst);
+		Assert.DoesNotContain("jQuery", tekst);
+	}
+
+	[Fact]
 	public void OswiadczenieUsuniete_ZnikaZListy() {
 		Dobrze(null, Pracownika("nazwaMetody", "OswiadczeniePracownikaUsun", "idUniwersalne", OswiadczeniePracownika));
 		Assert.DoesNotContain("Oświadczenie o dzieciach", Dobrze(null, Pracownika("nazwaMetody", "OswiadczeniaPracownika")));

@@ -366,7 +366,7 @@ namespace brineBex
 
             this.Pobierz(connString, idOswiadczeniaPracownika, idOswiadczeniaSlownik);
 
-            string curentUrl = System.Web.HttpContext.Current.Request.Url.AbsoluteUri.ToLower().Replace("ldap_webservice.asmx", "");
+            string curentUrl = new Uri(System.Web.HttpContext.Current.Request.Url, System.Web.VirtualPathUtility.ToAbsolute("~/")).AbsoluteUri;
 
             string jqueryJs = curentUrl + "Scripts/jquery-1.8.3.min.js";
             string jqueryUiJs = curentUrl + "Scripts/jquery-ui-1.9.2.custom.min.js";
