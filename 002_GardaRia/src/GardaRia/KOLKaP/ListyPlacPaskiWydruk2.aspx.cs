@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.IO;
 using System.Xml.Xsl;
 using GardaRia.KOLKaP.Class;
+using GalleLio.KOLKaP.Place.Forms;
 using System.Text;
 
 namespace GardaRia.KOLKaP

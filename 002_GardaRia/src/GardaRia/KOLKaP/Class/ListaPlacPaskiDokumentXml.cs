@@ -16,6 +16,7 @@ using DevExpress.XtraReports.UI;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 using GardaRia.KOLKaP.Class.ListaPlacPaski;
+using GalleLio.KOLKaP.Place.Forms;
 using t_lista_plac_paski = GardaRia.KOLKaP.Class.ListaPlacPaski.t_lista_plac_paski;
 using t_naglowek = GardaRia.KOLKaP.Class.ListaPlacPaski.t_naglowek;
 using t_pasek = GardaRia.KOLKaP.Class.ListaPlacPaski.t_pasek;

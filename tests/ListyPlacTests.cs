@@ -1,0 +1,302 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), payroll lists and the gross-net calculator, used from the login page as a user would
+/// (./start.sh gardaria, port 8082; the eDok stand-in on 8093 signs). The user is HR_TEST (LDAP login) in a company
+/// of its own made here, with the right to the payroll lists and the function ZA (he signs them); his eDok
+/// password is his CBU password (SYNORIX_PRACOWNICY).
+/// </summary>
+public class ListyPlacTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string HasloSynorix = "Synorix.1";
+	const string Firma = "42a00000-0000-4000-8000-000000000001";
+	const string Pracownik = "42a00000-0000-4000-8000-000000000010";
+	const string Mpz = "42a00000-0000-4000-8000-000000000020";
+	const string ListaPodpisana = "42a00000-0000-4000-8000-000000000031";
+	const string ListaDoPodpisu = "42a00000-0000-4000-8000-000000000032";
+	const string ListaBledy = "42a00000-0000-4000-8000-000000000033";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public ListyPlacTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	/// <summary>The LDAP entry and CBU account of HR_TEST, the company with its options (eDok's address, the password
+	/// field shown), his right and function, an employee with a unit, and three lists of one payslip each.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+		if (Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRACOWNICY WHERE LOGIN = @P0 AND HASLO = SHA2(@P1, 256)", Login, HasloSynorix)) == 0)
+			Sql("INSERT INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, LOGIN, IMIE, NAZWISKO, CZY_AKTYWNY, HASLO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy', 'T', SHA2(@P1, 256))", Login, HasloSynorix);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA, NIP) VALUES (@P0, '42a00000-0000-4000-8000-000000000002', 'Firma Listy Płac', '5250000000')", Firma);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#ADMINISTRACJA_KADROWA#LISTY_PLAC', 'T', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#KALK_BRUTTO_NETTO_WWW', 'T', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'ZA')", uzytkownik, Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WERSJA_OBIEGOWKI", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "PRACOWNICY_AGENCYJNI", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'EDOK_URL', 'http://127.0.0.1:8093/eDokWS_Public.asmx')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'EDOK_LP_HASLO_POLE_POKAZ', 'T')", Firma);
+
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI) VALUES (@P0, @P1, 'Karol', 'Płacowy', '80010112345', '0042')", Pracownik, Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Płac', 'T')", Mpz, Firma);
+		Sql("DELETE FROM LISTY_PLAC_DOKUMENTY WHERE ID_LISTY IN (@P0, @P1, @P2)", ListaPodpisana, ListaDoPodpisu, ListaBledy);
+		Lista(ListaPodpisana, "LP/2024/03", 3, 1);
+		Lista(ListaDoPodpisu, "LP/2024/04", 4, 2);
+		Lista(ListaBledy, "LP/2024/05", 5, 3);
+	}
+
+	static void Lista(string idListy, string numer, int miesiac, int n) {
+		string pasek = "42a00000-0000-4000-8000-00000000004" + n, umowa = "42a00000-0000-4000-8000-00000000005" + n;
+		Sql("REPLACE INTO LISTY_PLAC (ID_LISTY, ID_FIRMY, NUMER, ROK, MIESIAC, ID_MPZ) VALUES (@P0, @P1, @P2, 2024, @P3, @P4)", idListy, Firma, numer, miesiac, Mpz);
+		Sql("REPLACE INTO LISTY_PLAC_PASKI (ID_DOKUMENTU, ID_LISTY, ID_PRACOWNIKA, ID_UMOWY, ID_MPZ, JEDNOSTKA, PLACA_ZASADNICZA, RACHUNEK, GOTOWKA, PRZELEW, " +
+			"PODSTAWA_PODATKU, KOSZTY_UZYSKANIA, PROCENT_PODATKU, EMERYTALNA, RENTOWA, ZDROWOTNA, NFZ) VALUES (@P0, @P1, @P2, @P3, @P4, 'Dział Płac', 5000, " +
+			"'12 1050 0000 0000 0000 0000 0001', 0, 3738.19, 4065, 250, 12, 488, 325, 388.31, '07R')", pasek, idListy, Pracownik, umowa, Mpz);
+		Sql("DELETE FROM LISTY_PLAC_PASKI_SKLADNIKI WHERE ID_DOKUMENTU = @P0", pasek);
+		Sql("INSERT INTO LISTY_PLAC_PASKI_SKLADNIKI (ID_DOKUMENTU, SEKWENCJA, GRUPA, NAZWA, KWOTA) VALUES (@P0, 1, 'Przychody', 'Wynagrodzenie zasadnicze', 4500), " +
+			"(@P0, 2, 'Przychody', 'Premia regulaminowa', 500), (@P0, 3, 'Potrącenia', 'Zaliczka na podatek', 188)", pasek);
+	}
+
+	/// <summary>The shared GardaRia browser; a form with a file is posted as multipart with the browser's cookies.</summary>
+	class Przegladarka : GardaRiaPrzegladarka {
+		public static Przegladarka Zalogowany() {
+			var p = new Przegladarka();
+			p.Zaloguj(Login, HasloLdap);
+			Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+			p.WybierzFirme(Firma);
+			return p;
+		}
+
+		public string OdeslijPlik(string sciezka, string polePliku, string nazwaPliku, string trescPliku, params string[] pola) {
+			var ciasteczka = (CookieContainer)typeof(GardaRiaPrzegladarka).GetField("ciasteczka", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+			string granica = "----ListyPlac" + Guid.NewGuid().ToString("N");
+			var tresc = new StringBuilder();
+			Action<string, string> pole = (n, w) => tresc.Append("--").Append(granica).Append("\r\nContent-Disposition: form-data; name=\"").Append(n).Append("\"\r\n\r\n").Append(w).Append("\r\n");
+			foreach (Match m in Regex.Matches(Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				pole(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value));
+			for (int i = 0; i + 1 < pola.Length; i += 2) pole(pola[i], pola[i + 1]);
+			if (polePliku != null)
+				tresc.Append("--").Append(granica).Append("\r\nContent-Disposition: form-data; name=\"").Append(polePliku).Append("\"; filename=\"").Append(nazwaPliku)
+					.Append("\"\r\nContent-Type: text/xml\r\n\r\n").Append(trescPliku).Append("\r\n");
+			tresc.Append("--").Append(granica).Append("--\r\n");
+			var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
+			zadanie.CookieContainer = ciasteczka;
+			zadanie.AllowAutoRedirect = false;
+			zadanie.Timeout = 120000;
+			zadanie.Method = "POST";
+			zadanie.ContentType = "multipart/form-data; boundary=" + granica;
+			var bajty = Encoding.UTF8.GetBytes(tresc.ToString());
+			using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+			HttpWebResponse odpowiedz;
+			try {
+				odpowiedz = (HttpWebResponse)zadanie.GetResponse();
+			} catch (WebException e) when (e.Response != null) {
+				odpowiedz = (HttpWebResponse)e.Response;
+			}
+			using (odpowiedz)
+			using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
+				Kod = (int)odpowiedz.StatusCode;
+				Przekierowanie = odpowiedz.Headers["Location"];
+				Strona = r.ReadToEnd();
+				return Strona;
+			}
+		}
+
+		/// <summary>The list page with the status filter 'all'.</summary>
+		public void OtworzWszystkie() {
+			Otworz("KOLKaP/ListyPlacLista.aspx");
+			Assert.Equal(200, Kod);
+			Odeslij("KOLKaP/ListyPlacLista.aspx", "ddlStatus", "ALL", "__EVENTTARGET", "ddlStatus");
+			Odeslij("KOLKaP/ListyPlacLista.aspx", "ddlStatus", "ALL", "tbRok", "", "btnOdswiez", "Odśwież");
+		}
+
+		/// <summary>The list's row check box (by the list's number) and the sign dialog opened.</summary>
+		public string[] ZaznaczIPodpisz(string numer) {
+			int i = Strona.IndexOf(">" + numer + "<");
+			Assert.True(i > 0, "brak listy " + numer);
+			var m = Regex.Matches(Strona.Substring(0, i), "name=\"([^\"]*cbZaznacz)\"");
+			Assert.True(m.Count > 0);
+			string cb = m[m.Count - 1].Groups[1].Value;
+			Odeslij("KOLKaP/ListyPlacLista.aspx", cb, "on", "ddlStatus", "ALL", "tbRok", "", "btnPodpisz", "Podpisz");
+			Assert.Contains("fuKlucz", Strona);
+			return new[] { cb, "on", "ddlStatus", "ALL", "tbRok", "", "btnPodpiszOk", "Podpisz listy" };
+		}
+	}
+
+	static string Bez(string s) { return Regex.Replace(WebUtility.HtmlDecode(s), "[\\s\u00a0]", ""); }
+
+	[Fact]
+	public void MenuProwadziDoListPlacIKalkulatora() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"ListyPlacLista.aspx\"", p.Strona);
+		Assert.Contains("KalkulatorBruttoNetto.aspx", p.Strona);
+	}
+
+	[Fact]
+	public void ListaPokazujeListyFirmyIFiltruje() {
+		var p = Przegladarka.Zalogowany();
+		p.OtworzWszystkie();
+		Assert.Contains("LP/2024/03", p.Strona);
+		Assert.Contains("LP/2024/04", p.Strona);
+		Assert.Contains("Dział Płac", p.Strona);
+		p.Odeslij("KOLKaP/ListyPlacLista.aspx", "ddlStatus", "ALL", "tbRok", "2024", "ddlMiesiac", "4", "ddlRodzajMiesiaca", "K", "tbNumerListy", "", "btnOdswiez", "Odśwież");
+		Assert.Contains("LP/2024/04", p.Strona);
+		Assert.DoesNotContain("LP/2024/03", p.Strona);
+		p.Odeslij("KOLKaP/ListyPlacLista.aspx", "ddlStatus", "ALL", "tbRok", "", "tbNumerListy", "2024/05", "btnOdswiez", "Odśwież");
+		Assert.Contains("LP/2024/05", p.Strona);
+		Assert.DoesNotContain("LP/2024/04", p.Strona);
+	}
+
+	[Fact]
+	public void PodgladNiepodpisanejListyPokazujePaski() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/ListyPlacPaskiWydruk2.aspx?ID_LISTY=" + ListaBledy + "&PODPISANA=false");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Lista płac LP/2024/05", p.Strona);
+		Assert.Contains("Płacowy", p.Strona);
+		Assert.Contains("Premia regulaminowa", p.Strona);
+		Assert.Contains("5000,00", Bez(p.Strona));
+		Assert.Contains("3738,19", Bez(p.Strona));
+	}
+
+	[Fact]
+	public void PodpisanieListyPrzezEDok() {
+		var p = Przegladarka.Zalogowany();
+		p.OtworzWszystkie();
+		var pola = p.ZaznaczIPodpisz("LP/2024/03");
+		var lista = new System.Collections.Generic.List<string>(pola) { "tbHaslo", HasloSynorix };
+		p.OdeslijPlik("KOLKaP/ListyPlacLista.aspx", "fuKlucz", "klucz.xml", "<klucz>ListyPlacTests</klucz>", lista.ToArray());
+		Assert.True(p.Strona.Contains("Wybrane listy płac zostały podpisane (1)"), p.Tekst("lblError"));
+		string dokument = Wartosc("SELECT DOKUMENT FROM LISTY_PLAC_DOKUMENTY WHERE ID_LISTY = @P0", ListaPodpisana).ToString();
+		Assert.Contains("<lista_plac_paski", dokument);
+		Assert.Contains("PodpisEDok", dokument);
+		Assert.Contains("Podpisal=\"HR_TEST\"", dokument);
+		Assert.Equal(Login, Wartosc("SELECT PODPISUJACY FROM LISTY_PLAC WHERE ID_LISTY = @P0", ListaPodpisana).ToString());
+
+		// the signed list is read back from its document
+		p.Otworz("KOLKaP/ListyPlacPaskiWydruk2.aspx?ID_LISTY=" + ListaPodpisana + "&PODPISANA=true");
+		Assert.Contains("Lista płac LP/2024/03", p.Strona);
+		Assert.Contains("Podpisał: HR_TEST", p.Strona);
+		Assert.Contains("Wynagrodzenie zasadnicze", p.Strona);
+	}
+
+	[Fact]
+	public void PodpisBezKluczaLubZZlymHaslemOdrzucony() {
+		var p = Przegladarka.Zalogowany();
+		p.OtworzWszystkie();
+		var pola = p.ZaznaczIPodpisz("LP/2024/05");
+		var lista = new System.Collections.Generic.List<string>(pola) { "tbHaslo", HasloSynorix };
+		p.OdeslijPlik("KOLKaP/ListyPlacLista.aspx", null, null, null, lista.ToArray());
+		Assert.Contains("Nie podano pliku z kluczem.", p.Strona);
+
+		p.OtworzWszystkie();
+		pola = p.ZaznaczIPodpisz("LP/2024/05");
+		lista = new System.Collections.Generic.List<string>(pola) { "tbHaslo", "zle-haslo" };
+		p.OdeslijPlik("KOLKaP/ListyPlacLista.aspx", "fuKlucz", "klucz.xml", "<klucz />", lista.ToArray());
+		Assert.Contains("Niepoprawny login lub hasło", WebUtility.HtmlDecode(p.Strona));
+
+		p.OtworzWszystkie();
+		pola = p.ZaznaczIPodpisz("LP/2024/05");
+		lista = new System.Collections.Generic.List<string>(pola) { "tbHaslo", HasloSynorix };
+		p.OdeslijPlik("KOLKaP/ListyPlacLista.aspx", "fuKlucz", "klucz.txt", "klucz", lista.ToArray());
+		Assert.Contains("Podany plik nie jest plikiem xml.", p.Strona);
+		Assert.Equal(0, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM LISTY_PLAC_DOKUMENTY WHERE ID_LISTY = @P0", ListaBledy)));
+	}
+
+	[Fact]
+	public void PodgladBezDanychPokazujeKomunikaty() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/ListyPlacPaskiWydruk2.aspx?ID_LISTY=" + ListaBledy);
+		Assert.Contains("Brak informacji czy lista podpisana.", p.Strona);
+		p.Otworz("KOLKaP/ListyPlacPaskiWydruk2.aspx?ID_LISTY=xyz&PODPISANA=false");
+		Assert.Contains("Błędny identyfikator listy płac.", p.Strona);
+		p.Otworz("KOLKaP/ListyPlacPaskiWydruk2.aspx?ID_LISTY=" + ListaBledy + "&PODPISANA=true");
+		Assert.Contains("liczba zwróconych wierszy:0", p.Strona);
+	}
+
+	[Fact]
+	public void ListaPodpisanaRazIPrzezFunkcjeZA() {
+		Sql("REPLACE INTO LISTY_PLAC_DOKUMENTY (ID_LISTY, DOKUMENT, PODPISUJACY) VALUES (@P0, '<lista_plac_paski />', 'HR_TEST')", ListaDoPodpisu);
+		var e = Assert.Throws<MySqlException>(() => Sql("CALL LISTY_PLAC_DOKUMENTY_BATCH('INSERT', @P0, '<lista_plac_paski />')", ListaDoPodpisu));
+		Assert.Equal("Lista płac jest już podpisana.", e.Message);
+		Sql("DELETE FROM LISTY_PLAC_DOKUMENTY WHERE ID_LISTY = @P0", ListaDoPodpisu);
+		e = Assert.Throws<MySqlException>(() => Sql("CALL LISTY_PLAC_DOKUMENTY_BATCH('INSERT', @P0, '')", ListaDoPodpisu));
+		Assert.Equal("Brak dokumentu listy płac.", e.Message);
+		e = Assert.Throws<MySqlException>(() => Sql("CALL LISTY_PLAC_DOKUMENTY_BATCH('INSERT', UUID(), '<x />')"));
+		Assert.Equal("Nie odnaleziono listy płac.", e.Message);
+		e = Assert.Throws<MySqlException>(() => Sql("CALL LISTY_PLAC_LIST('42a00000-0000-4000-8000-0000000000ff', NULL, 'K', NULL, NULL, NULL, 'ALL')"));
+		Assert.Equal("Brak prawa do list płac w firmie.", e.Message);
+	}
+
+	[Fact]
+	public void KalkulatorLiczyNettoIBrutto() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/KalkulatorBruttoNetto.aspx");
+		Assert.Equal(200, p.Kod);
+		string strona = WebUtility.HtmlDecode(p.Strona);
+		Assert.True(strona.Contains("I próg (12%)"), p.Tekst("lblError"));
+		string prog = Regex.Match(strona, "<option[^>]*value=\"([^\"]+)\">I próg \\(12%\\)").Groups[1].Value;
+		string[] pola = { "tbData", "2024-06-10", "ddlProgiPodatkowe", prog, "ceKwotaWolna", "on", "ceKosztyUzyskaniaPrzychodu", "on", "ceEmerytalne", "on", "ceRentowe", "on", "ceWypadkowe", "on",
+			"ceChorobowe", "on", "ceZdrowotneOdl", "on", "ceFP", "on", "ceFGSP", "on", "tbPPKPracodawcaObowiazkowa", "0", "tbPPKPracodawcaDobrowolna", "0",
+			"tbPPKPracownikObowiazkowa", "0", "tbPPKPracownikDobrowolna", "0", "__EVENTTARGET", "btnPrzelicz" };
+		var brutto = new System.Collections.Generic.List<string>(pola) { "tbKwota", "5000", "ddlBruttoNetto", "BRUTTO" };
+		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", brutto.ToArray());
+		Assert.True(Bez(p.Strona).Contains("Wynagrodzenienetto</td><td>3738,19"), p.Tekst("lblError"));
+		var netto = new System.Collections.Generic.List<string>(pola) { "tbKwota", "3738,19", "ddlBruttoNetto", "NETTO" };
+		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", netto.ToArray());
+		Assert.Contains("Wynagrodzeniebrutto</td><td>5000,00", Bez(p.Strona));
+	}
+
+	[Fact]
+	public void KalkulatorSprawdzaKwoteIDate() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/KalkulatorBruttoNetto.aspx");
+		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", "tbKwota", "abc", "__EVENTTARGET", "btnPrzelicz");
+		Assert.Contains("Nieprawidłowy format kwoty.", p.Strona);
+		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", "tbKwota", "100", "tbData", "nie-data", "__EVENTTARGET", "btnPrzelicz");
+		Assert.Contains("Nieprawidłowy format daty.", p.Strona);
+		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", "tbKwota", "-5", "tbData", "2024-06-10", "__EVENTTARGET", "btnPrzelicz");
+		Assert.Contains("Kwota musi być większa od zera.", WebUtility.HtmlDecode(p.Strona));
+	}
+}
