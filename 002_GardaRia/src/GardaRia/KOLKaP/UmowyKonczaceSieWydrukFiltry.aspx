@@ -28,7 +28,7 @@
                 <asp:BoundColumn DataField="ID_UMOWY" HeaderText="Id" />
                 <asp:BoundColumn DataField="KOD" HeaderText="Kod" SortExpression="KOD" />
                 <asp:BoundColumn DataField="NAZWA" HeaderText="Rodzaj umowy" SortExpression="NAZWA" />
-                <asp:BoundColumn DataField="PRACA" HeaderText="Umowa o pracę" SortExpression="PRACA" />
+                <asp:BoundColumn DataField="PRACA" HeaderText="Praca" SortExpression="PRACA" />
                 <asp:BoundColumn DataField="SELECTED" HeaderText="Domyślna" SortExpression="SELECTED" />
             </Columns>
         </asp:DataGrid>
