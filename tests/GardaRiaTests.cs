@@ -75,7 +75,7 @@ public class GardaRiaTests {
 		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD) VALUES ('7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f06', @P0, 'PRACA', '2020-01-01')", Pracownik);
 		// GardaRia's application for brineBex's Wykonaj (its password ePaski's, README) with its right in the company
 		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES (@P0, 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)", Aplikacja);
-		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, @P1, 'Wykonaj')", FirmaKthAlt.ToUpper(), Aplikacja);
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, @P1, 'Wykonaj')", FirmaKthAlt, Aplikacja);
 		Sql("INSERT IGNORE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#UMOWY_PRZEGLADANIE_WWW', 'T', 'T')", id, Firma);
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
@@ -99,10 +99,12 @@ public class GardaRiaTests {
 		public void WybierzFirme() {
 			Otworz("KOLKaP/WyborFirmy.aspx");
 			Assert.Contains(Firma, Strona);
+			Sql("DELETE FROM UZYTK_SESJE WHERE LOGIN = @P0 AND RODZAJ = 'www'", Login);
 			WybierzFirme(Firma);
 			Assert.DoesNotContain("Nie jesteś pracownikiem tej firmy", Strona);
 			// 'Dalej' asks brineBex (ZENDERIO_URL) for the user's session: GardaRia's application for the company's
-			// key, which brineBex's Web.config has to name, as the login with the one database password of both
+			// key, as the login with the one database password of both; brineBex's Web.config has to name the key
+			// (one company a key: the substitutes' list finds the company by it), until then brineBex refuses it
 			if (Strona.IndexOf("Nie odnaleziono konfiguracji dla firmy o id: " + FirmaKthAlt, StringComparison.OrdinalIgnoreCase) >= 0) return;
 			Assert.True(Kod == 302, "wybór firmy: " + Tekst("lbError"));
 			Assert.EndsWith("KOLKaP/default2.aspx", Przekierowanie);
