@@ -240,6 +240,7 @@ namespace GardaRia.KOLKaP
 			writer.Write(rendStr);
 			// Controls[0] is the grid's inner table, and its children are the DataGridItems,
 			// including the header. Both branches render the item.
+			if (ctrl.Controls.Count > 0)
 			foreach (System.Web.UI.WebControls.DataGridItem item in ctrl.Controls[0].Controls)
 			{
 

@@ -1,0 +1,362 @@
+using System;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), leave, overtime and substitutions, used from the login page as a user would (./start.sh gardaria,
+/// port 8082): leave balances with their printout, leave requests, overtime orders (sent, accepted), overtime to pick
+/// up, a pickup request (chosen overtime, sent, given an opinion, accepted, printed) and substitutions. The user is HR_TEST (LDAP login, db/00_konta.sql) as the employee of a company of its own made here,
+/// who is also the manager of his unit.
+/// </summary>
+public class UrlopyTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string Firma = "20c00000-0000-4000-8000-000000000001";
+	const string Pracownik = "20c00000-0000-4000-8000-000000000010";
+	const string Zastepca = "20c00000-0000-4000-8000-000000000011";
+	const string Jednostka = "20c00000-0000-4000-8000-000000000020";
+	const string Stanowisko = "20c00000-0000-4000-8000-000000000030";
+	const string Polecenie = "20c00000-0000-4000-8000-000000000100";
+	const string Aplikacja = "20c00000-0000-4000-8000-000000000200";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public UrlopyTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	/// <summary>The LDAP entry of HR_TEST, the company with its options and kinds of contract, the employee (manager of
+	/// his unit) with his contract and leave balance, a colleague, an application to hand over, and the right to print
+	/// leave use.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, '20c00000-0000-4000-8000-000000000002', 'Firma Urlopy')", Firma);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
+		Sql("DELETE FROM UZYTK_PRAWA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1", uzytkownik, Firma);
+		Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, WYKONANIE) VALUES (@P0, @P1, 'KA#KARTOTEKA_URLOPOWA_WWW#WYK_URLOPOW', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI, EMAIL) VALUES " +
+			"(@P0, @P1, '20c00000-0000-4000-8000-000000000012', 'Tomasz', 'Urlopowy', '80010112345', 'K-201', 'hr.test@hr.local')", Pracownik, Firma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI) VALUES " +
+			"(@P0, @P1, '20c00000-0000-4000-8000-000000000013', 'Zofia', 'Zastępcza', '81020212345', 'K-202')", Zastepca, Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE, ID_KIEROWNIKA) VALUES (@P0, @P1, 'Dział Urlopów', 'T', @P2)", Jednostka, Firma, Pracownik);
+		Sql("REPLACE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Referent')", Stanowisko, Firma);
+		Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA IN (@P0, @P1)", Pracownik, Zastepca);
+		foreach (var p in new[] { Pracownik, Zastepca })
+			Sql("INSERT INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ) VALUES (UUID(), @P0, 'PRACA', '2020-01-01', @P1, @P2)", p, Stanowisko, Jednostka);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, PRACA) VALUES ('20c00000-0000-4000-8000-000000000040', @P0, 'PRACA', 'Umowa o pracę', 'T', 'T')", Firma);
+		Sql("REPLACE INTO URLOPY_STANY (ID_PRACOWNIKA, ROK, DNI_BIEZACY, GODZINY_BIEZACY, DNI_ZALEGLY, GODZINY_ZALEGLY, DNI_WYK, GODZINY_WYK, SKROCONA_NORMA) " +
+			"VALUES (@P0, 2030, 26, 208, 4, 32, 10, 80, 'T')", Pracownik);
+		Sql("REPLACE INTO URLOPY_STANY (ID_PRACOWNIKA, ROK, DNI_BIEZACY, GODZINY_BIEZACY, DNI_WYK, GODZINY_WYK) VALUES (@P0, 2030, 20, 160, 5, 40)", Zastepca);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WNIOSKI_O_NADGODZINY_POLECENIE_PRACY_DNI_WSTECZ', '30')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WNIOSKI_O_URLOP_OPINIUJACY', 'T')", Firma);
+		Sql("REPLACE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO, ZASTEPSTWA) VALUES (@P0, 'Aplikacja Urlopów', 0x00, 'T')", Aplikacja);
+		Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, WNIOSEK_O_URLOP) VALUES ('20c00000-0000-4000-8000-000000000050', @P0, 'UW', 'Urlop wypoczynkowy', 'T')", Firma);
+	}
+
+	static GardaRiaPrzegladarka Zalogowany() {
+		var p = new GardaRiaPrzegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+		p.WybierzFirme(Firma);
+		return p;
+	}
+
+	static string Status(string tabela, string idWniosku) {
+		return (Wartosc("SELECT STATUS FROM " + tabela + " WHERE ID_WNIOSKU = @P0", idWniosku) ?? "").ToString();
+	}
+
+	static long Maile(string temat) {
+		return Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = @P0 AND DATA >= NOW() - INTERVAL 5 MINUTE", temat));
+	}
+
+	/// <summary>A list page: the first row's 'Otwórz' posted back, then the details page it leads to.</summary>
+	static void OtworzPierwszy(GardaRiaPrzegladarka p, string lista, string szczegoly) {
+		p.Otworz("KOLKaP/" + lista);
+		var m = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*lbOtworzGrid)&#39;");
+		Assert.True(m.Success, "brak wiersza na liście " + lista + ": " + p.Tekst("lblError"));
+		p.Odeslij("KOLKaP/" + lista, "__EVENTTARGET", m.Groups[1].Value);
+		Assert.True(p.Kod == 302, lista + ": " + p.Tekst("lblError"));
+		p.Otworz("KOLKaP/" + szczegoly);
+		Assert.Equal(200, p.Kod);
+	}
+
+	/// <summary>An order of overtime of the employee put in the database with the status and hours given.</summary>
+	static void PolecenieWBazie(string status, params string[] godziny) {
+		Sql("DELETE FROM WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU IN (SELECT ID_WNIOSKU FROM WNIOSKI_POLECENIE_NADGODZIN WHERE ID_PRACOWNIKA = @P0)", Pracownik);
+		Sql("DELETE FROM WNIOSKI_POLECENIE_NADGODZIN WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("INSERT INTO WNIOSKI_POLECENIE_NADGODZIN (ID_WNIOSKU, ID_PRACOWNIKA, ID_WPROWADZAJACEGO, STATUS) VALUES (@P0, @P1, @P1, @P2)", Polecenie, Pracownik, status);
+		for (int i = 0; i + 2 < godziny.Length; i += 3)
+			Sql("INSERT INTO WNIOSKI_POLECENIE_NADGODZIN_GODZINY (ID_GODZINY, ID_WNIOSKU, DATA_OD, DATA_DO, RODZAJ, UZASADNIENIE, MINUTY) " +
+				"VALUES (UUID(), @P0, @P1, @P2, @P3, 'Awaria', TIMESTAMPDIFF(MINUTE, @P1, @P2))", Polecenie, godziny[i], godziny[i + 1], godziny[i + 2]);
+	}
+
+	static void BezOdbiorow() {
+		Sql("DELETE FROM WNIOSKI_O_ODBIOR_NADGODZIN_GODZINY_NADGODZIN WHERE ID_WNIOSKU IN (SELECT ID_WNIOSKU FROM WNIOSKI_O_ODBIOR_NADGODZIN WHERE ID_PRACOWNIKA = @P0)", Pracownik);
+		Sql("DELETE FROM WNIOSKI_O_ODBIOR_NADGODZIN_GODZINY WHERE ID_WNIOSKU IN (SELECT ID_WNIOSKU FROM WNIOSKI_O_ODBIOR_NADGODZIN WHERE ID_PRACOWNIKA = @P0)", Pracownik);
+		Sql("DELETE FROM WNIOSKI_O_ODBIOR_NADGODZIN WHERE ID_PRACOWNIKA = @P0", Pracownik);
+	}
+
+	[Fact]
+	public void UrlopyListaPokazujeStanUrlopuPracownikow() {
+		lock (Zalozone) {
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Contains("UrlopyLista.aspx", p.Strona);
+			p.Otworz("KOLKaP/UrlopyLista.aspx");
+			Assert.Equal(200, p.Kod);
+			p.Odeslij("KOLKaP/UrlopyLista.aspx", "tbRokOd", "2030", "tbNazwisko", "", "__EVENTTARGET", "btnOdswiez");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Urlopowy", p.Strona);
+			Assert.Contains("Zastępcza", p.Strona);      // an employee of the unit he manages
+			Assert.Contains(">20*<", p.Strona);           // 26 + 4 - 10 days left, by a shortened norm
+			Assert.Contains("lblSkroconaNormaInfo", p.Strona);
+
+			p.Odeslij("KOLKaP/UrlopyLista.aspx", "tbRokOd", "2030", "tbNazwisko", "Zast", "__EVENTTARGET", "btnOdswiez");
+			Assert.Contains("Zastępcza", p.Strona);
+			Assert.DoesNotContain("Urlopowy", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void UrlopyListaBlednyRokPokazujeKomunikat() {
+		lock (Zalozone) {
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/UrlopyLista.aspx");
+			p.Odeslij("KOLKaP/UrlopyLista.aspx", "tbRokOd", "dwa", "__EVENTTARGET", "btnOdswiez");
+			Assert.Contains("Nieprawidłowa wartość w polu: &#39;Rok od&#39;", p.Strona.Replace("'", "&#39;"));
+		}
+	}
+
+	[Fact]
+	public void UrlopyWydrukPokazujeWykorzystanieUrlopow() {
+		lock (Zalozone) {
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/UrlopyWydrukFiltry.aspx?STRONA=UrlopyLista.aspx");
+			Assert.Contains("Umowa o pracę", p.Strona);
+			Assert.Contains("Dział Urlopów", p.Strona);
+			var jednostka = Regex.Match(p.Strona, "name=\"(dgJednostki[^\"]*cbWybrana)\"");
+			Assert.True(jednostka.Success, "brak jednostki do zaznaczenia");
+			var umowa = Regex.Match(p.Strona, "name=\"(dgSUmow[^\"]*cbWybrana)\"");
+			p.Odeslij("KOLKaP/UrlopyWydrukFiltry.aspx?STRONA=UrlopyLista.aspx", "tbRok", "2030", "ceBiezacy", "on", "ceZalegly", "on",
+				"ceWykorzystany", "on", "cePozostaly", "on", "ceAktualniPracownicy", "on", jednostka.Groups[1].Value, "on", umowa.Groups[1].Value, "on",
+				"__EVENTTARGET", "btnWybierz");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("window.open", p.Strona);
+			p.Otworz("KOLKaP/UrlopyWydruk.aspx?tbRok=2030&ceWyswietlGodziny=True&ceBiezacy=True&ceZalegly=True&ceWykorzystany=True&ceEkwiwalent=False" +
+				"&cePozostaly=True&ceAktualniPracownicy=True&ceZdrowotny=False&ceOpiekaNadDzieckiem=False");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Zestawienie wykorzystania", p.Strona);
+			Assert.Contains("Firma Urlopy", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void UrlopyWydrukBezKolumnIParametrowPokazujeKomunikaty() {
+		lock (Zalozone) {
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/UrlopyWydrukFiltry.aspx");
+			p.Odeslij("KOLKaP/UrlopyWydrukFiltry.aspx", "tbRok", "2030", "__EVENTTARGET", "btnWybierz");
+			Assert.Contains("Wybierz przynajmniej jedną wyświetlaną kolumnę", p.Strona);
+			p.Odeslij("KOLKaP/UrlopyWydrukFiltry.aspx", "tbRok", "", "ceBiezacy", "on", "__EVENTTARGET", "btnWybierz");
+			Assert.Contains("Pole ROK nie może być puste.", p.Strona);
+			p.Otworz("KOLKaP/UrlopyWydruk.aspx");
+			Assert.Contains("Nie przekazano Roku", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void WnioskiOUrlopListaPokazujeWnioskiPracownika() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO WNIOSKI_O_URLOP (ID_WNIOSKU, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, STATUS, DATA_OD, DATA_DO) VALUES " +
+				"(UUID(), @P0, '20c00000-0000-4000-8000-000000000050', 'DO_AKC', '2030-07-01', '2030-07-12')", Pracownik);
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/WnioskiOUrlopLista.aspx");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Urlop wypoczynkowy", p.Strona);
+			Assert.Contains("2030-07-01", p.Strona);
+			Assert.Contains("Do akceptacji", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOUrlopLista.aspx", "ddlStatus", "ZAT", "__EVENTTARGET", "btnOdswiez");
+			Assert.DoesNotContain("2030-07-01", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void PolecenieNadgodzinUzupelnioneWyslaneIZatwierdzone() {
+		lock (Zalozone) {
+			PolecenieWBazie("WPR", DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + " 16:00", DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + " 18:00", "NAD");
+			var p = Zalogowany();
+			OtworzPierwszy(p, "WnioskiPolecenieNadgodzin.aspx", "WnioskiPolecenieNadgodzinSzczegoly.aspx");
+			Assert.Contains("Urlopowy", p.Strona);
+			Assert.Contains("Nadgodziny płatne", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnDodaj");
+			Assert.Contains("tbDzien", p.Strona);
+			// the fields the hours need
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "ddlRodzaj", "DO_ODB", "tbDzien", "2030-01-05", "tbGodzinaOd", "",
+				"tbGodzinaDo", "", "tbUzasadnienie", "", "__EVENTTARGET", "btnGodzinyDodaj");
+			Assert.Contains("Nie podano godziny rozpoczęcia", p.Strona);
+			Assert.Contains("Nie podano przyczyny powstania nadgodzin", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "ddlRodzaj", "DO_ODB", "tbDzien", "2030-01-05", "tbGodzinaOd", "08:00",
+				"tbGodzinaDo", "12:00", "tbUzasadnienie", "Inwentaryzacja", "__EVENTTARGET", "btnGodzinyDodaj");
+			Assert.Contains("Godziny do odebrania", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("DO_AKC", Status("WNIOSKI_POLECENIE_NADGODZIN", Polecenie));
+			Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU = @P0", Polecenie)));
+			Assert.True(Maile("Polecenie pracy w nadgodzinach do akceptacji") > 0, "mail do przełożonego");
+
+			OtworzPierwszy(p, "WnioskiPolecenieNadgodzin.aspx", "WnioskiPolecenieNadgodzinSzczegoly.aspx");
+			Assert.Contains("Do akceptacji", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnZatwierdz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("ZAT", Status("WNIOSKI_POLECENIE_NADGODZIN", Polecenie));
+			Assert.True(Maile("Polecenie pracy w nadgodzinach zatwierdzone") > 0, "mail do pracownika");
+		}
+	}
+
+	[Fact]
+	public void PolecenieNadgodzinOdrzucenieWymagaPowodu() {
+		lock (Zalozone) {
+			PolecenieWBazie("DO_AKC", "2030-01-07 16:00", "2030-01-07 18:00", "NAD");
+			var p = Zalogowany();
+			OtworzPierwszy(p, "WnioskiPolecenieNadgodzin.aspx", "WnioskiPolecenieNadgodzinSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "tbPowodOdrzucenia", "", "__EVENTTARGET", "btnOdrzucForm");
+			Assert.Contains("Brak powodu odrzucenia", p.Strona);
+			Assert.Equal("DO_AKC", Status("WNIOSKI_POLECENIE_NADGODZIN", Polecenie));
+			p.Odeslij("KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx", "tbPowodOdrzucenia", "Brak budżetu", "__EVENTTARGET", "btnOdrzucForm");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("ODR", Status("WNIOSKI_POLECENIE_NADGODZIN", Polecenie));
+		}
+	}
+
+	[Fact]
+	public void NadgodzinyDoOdbioruPokazujeGodzinyZatwierdzonychPolecen() {
+		lock (Zalozone) {
+			BezOdbiorow();
+			PolecenieWBazie("ZAT", "2030-01-08 16:00", "2030-01-08 19:30", "DO_ODB", "2030-01-09 16:00", "2030-01-09 17:00", "NAD");
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/NadgodzinyDoOdbioru.aspx");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("2030-01-08", p.Strona);
+			Assert.Contains("3:30", p.Strona);
+			Assert.DoesNotContain("2030-01-09", p.Strona);   // paid overtime is not picked up
+		}
+	}
+
+	[Fact]
+	public void OdbiorNadgodzinWybranyWyslanyZaopiniowanyZatwierdzonyIWydrukowany() {
+		lock (Zalozone) {
+			BezOdbiorow();
+			PolecenieWBazie("ZAT", "2030-01-08 16:00", "2030-01-08 19:00", "DO_ODB");
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/WnioskiOOdbiorNadgodzin.aspx");
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzin.aspx", "__EVENTTARGET", "btnDodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnDodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Contains("NadgodzinyDoOdbioru.aspx?AKCJA=WYBIERZ", p.Przekierowanie);
+			p.Otworz("KOLKaP/NadgodzinyDoOdbioru.aspx?AKCJA=WYBIERZ&STRONA=WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			var wybor = Regex.Match(p.Strona, "name=\"(gvListy[^\"]*cbWybierz)\"");
+			Assert.True(wybor.Success, "brak nadgodzin do wyboru: " + p.Tekst("lblError"));
+			p.Odeslij("KOLKaP/NadgodzinyDoOdbioru.aspx?AKCJA=WYBIERZ&STRONA=WnioskiOOdbiorNadgodzinSzczegoly.aspx", wybor.Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			Assert.Contains("3:00", p.Strona);
+			// more time off than the overtime chosen
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", "tbDzien", "2030-01-14", "tbGodzinaOd", "08:00", "tbGodzinaDo", "12:00", "__EVENTTARGET", "btnGodzinyDodaj");
+			Assert.Contains("Brakuje nadgodzin (60 minut)", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", "tbDzien", "2030-01-14", "tbGodzinaOd", "08:00", "tbGodzinaDo", "10:00", "__EVENTTARGET", "btnGodzinyDodaj");
+			Assert.Contains("2030-01-14 08:00", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnDoOpinii");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			string wniosek = Wartosc("SELECT ID_WNIOSKU FROM WNIOSKI_O_ODBIOR_NADGODZIN WHERE ID_PRACOWNIKA = @P0", Pracownik).ToString();
+			Assert.Equal("DO_OPN", Status("WNIOSKI_O_ODBIOR_NADGODZIN", wniosek));
+			Assert.Equal(120L, Convert.ToInt64(Wartosc("SELECT SUM(MINUTY) FROM WNIOSKI_O_ODBIOR_NADGODZIN_GODZINY_NADGODZIN WHERE ID_WNIOSKU = @P0", wniosek)));
+			Assert.True(Maile("Wniosek o odbiór nadgodzin do akceptacji") > 0, "mail do przełożonego");
+
+			OtworzPierwszy(p, "WnioskiOOdbiorNadgodzin.aspx", "WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("DO_AKC", Status("WNIOSKI_O_ODBIOR_NADGODZIN", wniosek));
+			OtworzPierwszy(p, "WnioskiOOdbiorNadgodzin.aspx", "WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", "__EVENTTARGET", "btnZatwierdz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("ZAT", Status("WNIOSKI_O_ODBIOR_NADGODZIN", wniosek));
+			Assert.True(Maile("Wniosek o odbiór nadgodzin zatwierdzony") > 0, "mail do pracownika");
+
+			// an hour of overtime is left to pick up
+			p.Otworz("KOLKaP/NadgodzinyDoOdbioru.aspx");
+			Assert.Contains("1:00", p.Strona);
+			OtworzPierwszy(p, "WnioskiOOdbiorNadgodzin.aspx", "WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			p.Otworz("KOLKaP/WnioskiOOdbiorNadgodzinWydruk.aspx");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Wniosek o odbi", p.Strona);
+			Assert.Contains("Urlopowy", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void ZastepstwaListaPokazujeZastepstwaZAplikacjami() {
+		lock (Zalozone) {
+			Sql("DELETE FROM ZASTEPSTWA_APLIKACJE WHERE ID_ZASTEPSTWA IN (SELECT ID_ZASTEPSTWA FROM ZASTEPSTWA WHERE ID_PRACOWNIKA = @P0)", Pracownik);
+			Sql("DELETE FROM ZASTEPSTWA WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO ZASTEPSTWA (ID_ZASTEPSTWA, ID_PRACOWNIKA, ID_PRACOWNIKA_ZASTEPUJACEGO, DATA_OD, DATA_DO) VALUES ('20c00000-0000-4000-8000-000000000300', @P0, @P1, '2030-08-01', '2030-08-14')", Pracownik, Zastepca);
+			Sql("INSERT INTO ZASTEPSTWA_APLIKACJE (ID_ZASTEPSTWA, ID_APLIKACJI) VALUES ('20c00000-0000-4000-8000-000000000300', @P0)", Aplikacja);
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/ZastepstwaLista.aspx");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Zastępcza Zofia", p.Strona);
+			Assert.Contains("2030-08-14", p.Strona);
+			Assert.Contains("Aplikacja Urlop", p.Strona);
+			Assert.Contains("color:green", p.Strona.Replace(" ", ""));
+		}
+	}
+
+	[Fact]
+	public void ZastepstwoBezDatyIPracownikowNieZapisane() {
+		lock (Zalozone) {
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/ZastepstwaLista.aspx");
+			p.Odeslij("KOLKaP/ZastepstwaLista.aspx", "__EVENTTARGET", "btnDodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=DODAJ");
+			Assert.Contains("Aplikacja Urlop", p.Strona);
+			p.Odeslij("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=DODAJ", "tbDataOd", "", "tbDataDo", "", "__EVENTTARGET", "btnZapisz");
+			Assert.Contains("Brak daty od", p.Strona);
+			Assert.Contains("Brak pracowników", p.Strona);
+			p.Odeslij("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=DODAJ", "tbDataOd", "2030-09-10", "tbDataDo", "2030-09-01", "__EVENTTARGET", "btnZapisz");
+			Assert.Contains("Data do musi być większa od daty od", p.Strona);
+		}
+	}
+}
