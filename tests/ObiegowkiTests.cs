@@ -319,6 +319,23 @@ public class ObiegowkiTests {
 	}
 
 	[Fact]
+	public void ZleKontoIstOdrzucone() {
+		lock (Zalozone) {
+			Obiegowki(false, false, 1);
+			Sql("UPDATE OPCJE SET WARTOSC = 'Zle.Haslo' WHERE ID_FIRMY = @P0 AND NAZWA = 'ST_HASLO'", Firma);
+			try {
+				var p = Przegladarka.Zalogowany();
+				p.OtworzObiegowkeAdama();
+				p.Kliknij("btnIST" + SekcjaIT);
+				Assert.Contains("Błąd podczas aktualizacji danych z IST: Nieprawidłowy login lub hasło usługi iST", p.Strona);
+				Assert.Null(Wartosc("SELECT LICZBA_WYPOSAZENIA FROM OBIEGOWKI_SEKCJE WHERE ID_SEKCJI = @P0", SekcjaIT) as int?);
+			} finally {
+				Sql("UPDATE OPCJE SET WARTOSC = 'Ist.Haslo1' WHERE ID_FIRMY = @P0 AND NAZWA = 'ST_HASLO'", Firma);
+			}
+		}
+	}
+
+	[Fact]
 	public void PrzejscieDoKartotekiIst() {
 		lock (Zalozone) {
 			Obiegowki(false, false, 1);
@@ -394,6 +411,9 @@ public class ObiegowkiTests {
 		lock (Zalozone) {
 			Obiegowki(true, true, 0);
 			var p = Przegladarka.Zalogowany();
+			// the print page without a filter chosen on the list
+			p.Otworz("KOLKaP/ObiegowkiPrzeterminowaneWydruk.aspx");
+			Assert.Contains("Brak zmiennej sesji OBIEGOWKI_PRZET", p.Strona);
 			p.Otworz("KOLKaP/ObiegowkiLista.aspx");
 			Assert.Contains("Raport obiegówek niezatwierdzonych</a>", p.Strona);
 			// only the overdue ones: Adam's contract has ended, Beata's not yet
