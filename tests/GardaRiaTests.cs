@@ -391,7 +391,7 @@ public class GardaRiaTests {
 	}
 
 	[Fact]
-	public void KartaEwidencjiObecnosci_ZamykaWlasnaKarte() {
+	public void KartaEwidencjiObecnosci_ZamknieciePotemZatwierdzenie() {
 		const string Karta = "7a3e1c20-5b4d-4e6f-9a80-1b2c3d4e5f07";
 		Sql("REPLACE INTO KARTY_EWIDENCJI_OBECNOSCI (ID_KARTY, ID_FIRMY, ID_PRACOWNIKA, ROK, MIESIAC, STATUS) VALUES (@P0, @P1, @P2, 2026, 1, 'WPR')", Karta, Firma, Pracownik);
 		var p = new Przegladarka();
@@ -406,5 +406,17 @@ public class GardaRiaTests {
 		p.Odeslij(adres, "__EVENTTARGET", "btnZamknij");
 		Assert.Equal("ZAM", Wartosc("SELECT STATUS FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_KARTY = @P0", Karta));
 		Assert.DoesNotContain("id=\"btnZamknij\"", p.Strona);
+
+		// with the right KA#HARMONOGRAM_WWW the closed card is approved
+		string id = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, WYKONANIE) VALUES (@P0, @P1, 'KA#HARMONOGRAM_WWW', 'T')", id, Firma);
+		try {
+			p.Otworz(adres);
+			Assert.Contains("id=\"btnZatwierdz\"", p.Strona);
+			p.Odeslij(adres, "__EVENTTARGET", "btnZatwierdz");
+			Assert.Equal("ZAT", Wartosc("SELECT STATUS FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_KARTY = @P0", Karta));
+		} finally {
+			Sql("DELETE FROM UZYTK_PRAWA WHERE ID_FIRMY = @P0 AND KLUCZ = 'KA#HARMONOGRAM_WWW'", Firma);
+		}
 	}
 }
