@@ -13,7 +13,7 @@ using System.Configuration;
 using System.Collections.Generic;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Specyfikacje;
+using static GardaRia.KOLKaP.Class.Specyfikacje;
 using System.Linq;
 
 namespace GardaRia.KOLKaP
