@@ -18,7 +18,8 @@ public class UmowyKonczaceSieTests {
 	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
-	const string Firma = "40a00000-0000-4000-8000-000000000001";
+	// after the other companies of the same key, so FN_ID_FIRMY_KTH still finds theirs first
+	const string Firma = "f40a0000-0000-4000-8000-000000000001";
 	// the company's key in brineBex's Web.config (README), so that its ZENDERIO calls find their connection
 	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
 	const string Inna = "40a00000-0000-4000-8000-000000000002";
@@ -32,6 +33,7 @@ public class UmowyKonczaceSieTests {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
 		}
 		Prawa("T", "T");
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
 	}
 
 	static void Sql(string sql, params object[] wartosci) {
@@ -89,7 +91,7 @@ public class UmowyKonczaceSieTests {
 
 		Sql("REPLACE INTO AGENCJE_PRACY (ID_AGENCJI, ID_FIRMY, NAZWA, NIP) VALUES (@P0, @P1, 'Agencja Pracy Tymczasowej', '5250000001')", Id(10), Firma);
 		Sql("REPLACE INTO SCHEMATY_UPRAWNIEN (ID_SCHEMATU, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Magazyn')", Id(11), Firma);
-		Sql("DELETE FROM PRACOWNICY_AGENCYJNI WHERE ID_FIRMY IN (@P0, @P1)", Firma, Inna);
+		Sql("DELETE FROM PRACOWNICY_AGENCYJNI WHERE ID_PRACOWNIKA LIKE '40a00000-%'");
 		string dodaj = "INSERT INTO PRACOWNICY_AGENCYJNI (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, ID_KONTRAHENTA, NAZWISKO, IMIE, ID_TYPU_IDENTYFIKATORA, " +
 			"NR_DOK_TOZSAMOSCI, LOGIN, EMAIL, ID_AGENCJI, ID_SCHEMATU, AKTYWNY, ID_UTWORZYL) VALUES (@P0, @P1, UUID(), '9001', @P2, @P3, " +
 			"'6b0f3c1e-2d4a-4b8e-9f10-000000000001', @P4, NULL, NULL, @P5, @P6, @P7, @P8)";
