@@ -28,7 +28,7 @@ public class WykonajWydrukiTests {
 		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES (@P0, 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)", Aplikacja);
 		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, @P1, 'Wykonaj')", KthAlt, Aplikacja);
 		Sql("REPLACE INTO UZYTK_SESJE (LOGIN, RODZAJ, ID_SESJI) VALUES (@P0, 'www', @P1)", Login, Sesja);
-		foreach (string t in new[] { "FIRMY", "PRACOWNICY", "MPZ", "STANOWISKA", "OCENA_OCENY", "AK_KARY_NAGRODY", "SZKOLENIA_PRACOWNICY", "KARTY_EWIDENCJI_OBECNOSCI", "S_WZOROW_DOKUMENTOW", "SPECYFIKACJE", "AK_ROZWIAZANIA_UMOWY_ZLECENIE" })
+		foreach (string t in new[] { "FIRMY", "PRACOWNICY", "MPZ", "STANOWISKA", "OCENA_OCENY", "AK_KARY_NAGRODY", "SZKOLENIA_PRACOWNICY", "KARTY_EWIDENCJI_OBECNOSCI", "S_WZOROW_DOKUMENTOW", "SPECYFIKACJE", "AK_ROZWIAZANIA_UMOWY_ZLECENIE", "OBIEGOWKI" })
 			Sql("DELETE FROM " + t + " WHERE ID_FIRMY = @P0", Firma);
 		foreach (string t in new[] { "UMOWY", "OCENA_ZADANIA", "HARM_BLEDY", "URLOPY_STANY", "WNIOSKI_POLECENIE_NADGODZIN" })
 			Sql("DELETE FROM " + t + " WHERE ID_PRACOWNIKA = @P0", Pracownik);
@@ -283,6 +283,26 @@ public class WykonajWydrukiTests {
 		Assert.Contains("Wydrukowski;Zenon;Dział Druku;Drukarz;zenon.wydrukowski@hr.local", csv);
 		csv = Encoding.UTF8.GetString(Convert.FromBase64String(Dobrze("KsiazkaAdresowaPobierzCsv", null, "poleSprawdzajace", "Nikogo Takiego")));
 		Assert.DoesNotContain("Wydrukowski", csv);
+	}
+
+	[Fact]
+	public void ObiegowkiPrzeterminowanePobierzPdf() {
+		Sql("INSERT INTO OBIEGOWKI (ID_OBIEGOWKI, ID_FIRMY, ID_PRACOWNIKA, ID_UMOWY, DATA_ROZWIAZANIA, STATUS) VALUES (@P0, @P1, @P2, @P3, '2024-01-31', 'WPR')", Id(50), Firma, Pracownik, Umowa);
+		string tekst = Pdf("ObiegowkiPrzeterminowanePobierzPdf", Xml("ObiegowkiPrzeterminowaneParametry", "idMpz", Mpz, "przeterminowane", "T"));
+		Assert.Contains("Wydrukowski", tekst);
+		Assert.Contains("2024", tekst);
+	}
+
+	[Fact]
+	public void PracownicyEmaile() {
+		string dane = Dobrze("PracownicyEmaile", "<PracownicyEmaileParametry />");
+		Assert.Contains("zenon.wydrukowski@hr.local", dane);
+		Assert.Contains("Drukarz", dane);
+	}
+
+	[Fact]
+	public void UmowyPracownikow2() {
+		Assert.Contains("<UmowyPracownikow2", Dobrze("UmowyPracownikow2", null));
 	}
 
 	[Fact]
