@@ -44,7 +44,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
             // Dane do wydruku - z sesji
-            Ocena.OcenaRow OcenaRow = (Ocena.OcenaRow)Session["OCENA_ROW"];
+            Class.Ocena.OcenaRow OcenaRow = (Class.Ocena.OcenaRow)Session["OCENA_ROW"];
             
             // Dane do uzupelnienia dessData do wydruku
             SqlCommand sqlCommand = new SqlCommand()

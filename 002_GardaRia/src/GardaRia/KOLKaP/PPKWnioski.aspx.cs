@@ -11,8 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using GardaRia.passET;
-using GardaRia.propertiesTableAdapters;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 

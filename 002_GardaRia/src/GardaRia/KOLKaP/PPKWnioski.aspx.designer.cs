@@ -19,6 +19,6 @@ namespace GardaRia.KOLKaP
         protected global::System.Web.UI.WebControls.Label lblLiczbaWierszy;
         protected global::System.Web.UI.WebControls.GridView gvListy;
         protected global::System.Web.UI.WebControls.SqlDataSource sdsListy;
-        protected global::System.Web.UI.HtmlControls.HtmlIframe Panel;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl Panel;
     }
 }

@@ -34,7 +34,7 @@ namespace GardaRia.KOLKaP
         protected System.Web.UI.WebControls.Label lblLiczbaWierszy;
         protected System.Web.UI.WebControls.GridView gvListy;
         protected System.Web.UI.WebControls.SqlDataSource sdsListy;
-        protected System.Web.UI.HtmlControls.HtmlIframe Panel;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl Panel;
 
         protected void Page_Load(object sender, System.EventArgs e)
         {

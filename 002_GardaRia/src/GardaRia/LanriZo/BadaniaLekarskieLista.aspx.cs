@@ -61,6 +61,7 @@ namespace GardaRia.KOLKaP
             // 
             // cmdBadaniaLekarskieList
             // 
+            this.dgBadania.SortCommand += new System.Web.UI.WebControls.DataGridSortCommandEventHandler(this.dgBadania_SortCommand);
             this.cmdBadaniaLekarskieList.CommandText = "dbo.[BADANIA_LEKARSKIE_LIST]";
             this.cmdBadaniaLekarskieList.CommandType = System.Data.CommandType.StoredProcedure;
             this.cmdBadaniaLekarskieList.Connection = this.conn;
