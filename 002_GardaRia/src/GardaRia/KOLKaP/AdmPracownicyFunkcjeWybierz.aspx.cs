@@ -11,7 +11,6 @@ using System.Xml.Linq;
 
 using System.Data.SqlClient;
 using GardaRia.KOLKaP.Class;
-using SYNORIX.Klient.WebService.ObiektyXml.PracPr;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
@@ -194,8 +193,8 @@ namespace GardaRia.KOLKaP
                 // session row, as "SURNAME FIRSTNAME".
                 if (Request["STRONA"] == "WnioskiORekrutacjeSzczegoly.aspx")
                 {
-                    WnioskiORekrutacje.WnioskiORekrutacjeRow rekord =
-                        (WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
+                    Class.WnioskiORekrutacje.WnioskiORekrutacjeRow rekord =
+                        (Class.WnioskiORekrutacje.WnioskiORekrutacjeRow)Session["WOR_ROW"];
                     
                         ViewState["ID_STANOWISKA"] = Request["ID"];
                         rekord.ID_PRACOWNIKA_WAKAT = (Guid?)key.Values["ID_PRACOWNIKA"];

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using GalleLio.KOLKaP.Kadry.Class;
 using GardaRia.KOLKaP.Class;
 
 namespace GardaRia.KOLKaP
@@ -174,7 +173,7 @@ namespace GardaRia.KOLKaP
                 {
                     if (Request.Params["STRONA"] != null && Request.Params["STRONA"].ToString() == "AdmWspSzczegoly.aspx" && Session["WSP_ROW"] != null)
                     {
-                        Wspolpraca.WspolpracaRow row = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                        Class.Wspolpraca.WspolpracaRow row = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                         row.ID_ETATU_NEW = new System.Guid(e.Item.Cells[1].Text);
                         if (e.Item.Cells[3].Text != "&nbsp;")
                         { row.ULAMEK_ETAT_STRING_NEW = e.Item.Cells[3].Text; }
@@ -189,7 +188,7 @@ namespace GardaRia.KOLKaP
 
                     if (Request.Params["STRONA"] != null && Request.Params["STRONA"].ToString() == "AdmWspPrzedluzenieSzczegoly.aspx" && Session["WSP_PU_ROW"] != null)
                     {
-                        Wspolpraca.PrzedluzenieRow row = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                        Class.Wspolpraca.PrzedluzenieRow row = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
                         row.ID_ETATU_NEW = new System.Guid(e.Item.Cells[1].Text);
                         if (e.Item.Cells[3].Text != "&nbsp;")
                         { row.ULAMEK_ETAT_STRING_NEW = e.Item.Cells[3].Text; }

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using GardaRia.KOLKaP.Class;
-using GalleLio.KOLKaP.Kadry.Class;
 
 namespace GardaRia.KOLKaP
 {

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using GalleLio.KOLKaP.Kadry.Forms;
 using GardaRia.KOLKaP.Class;
-using GalleLio.KOLKaP.Kadry.Class;
 
 namespace GardaRia.KOLKaP
 {

@@ -102,7 +102,7 @@ namespace GardaRia.KOLKaP
                 {
                     if (Session["WSP_PU_ROW"] != null)
                     {
-                        Wspolpraca.PrzedluzenieRow row = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                        Class.Wspolpraca.PrzedluzenieRow row = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
                         if (row.DATA_WYPELNIENIA == System.DateTime.MinValue && row.DATA_AKCEPTACJI_OSTAT == System.DateTime.MinValue)
                             cmdMpzDrzewo.Parameters["@P_FUNKCJA"].Value = "PAK_KJ";
@@ -116,7 +116,7 @@ namespace GardaRia.KOLKaP
                 {
                     if (Session["WSP_ROW"] != null)
                     {
-                        Wspolpraca.WspolpracaRow row = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                        Class.Wspolpraca.WspolpracaRow row = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
 
                         if (row.STATUS_KOD == "WPR")
                             cmdMpzDrzewo.Parameters["@P_FUNKCJA"].Value = "PAK_KJ";
@@ -133,7 +133,7 @@ namespace GardaRia.KOLKaP
                 {
                     if (Session["WSP_CP_ROW"] != null)
                     {
-                        Wspolpraca.WspolpracaCPRow row = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                        Class.Wspolpraca.WspolpracaCPRow row = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
 
                         if (row.STATUS_KOD == "WPR")
                             cmdMpzDrzewo.Parameters["@P_FUNKCJA"].Value = "PAK_KJ";

@@ -86,7 +86,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
 
-            MiastaUliceWyszukaj.MiastaLista miasta;
+            SYNORIX.Klient.WebService.ObiektyXml.MiastaUliceWyszukaj.MiastaLista miasta;
       
             //Wyszukanie
             if (wersjaSYNORIX == "2")
@@ -115,7 +115,7 @@ namespace GardaRia.KOLKaP
                 tbGmina.Visible = false;
                 tbPowiat.Visible = false;
 
-                MiastaWyszukaj.Miasta mc = null;
+                SYNORIX.Klient.WebService.ObiektyXml.MiastaWyszukaj.Miasta mc = null;
                 // This search reports failure through its return value, and mc is read only after
                 // it returns true.
                 if (!SYNORIXMetody.WyszukajMiastaPoczty(tbKod.Text, tbMiejscowosc.Text, tbWojewodztwo.Text, ref mc, ref blad))

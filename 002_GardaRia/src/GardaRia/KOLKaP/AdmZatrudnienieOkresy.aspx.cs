@@ -90,7 +90,7 @@ namespace GardaRia.KOLKaP
                 // other callers get only the redirect.
                 if(Request["STRONA"] == "AdmWspSzczegoly.aspx")
                 {
-                    Wspolpraca.WspolpracaRow dsWspRow = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                    Class.Wspolpraca.WspolpracaRow dsWspRow = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                     this.ViewState["ID_OKRESU_UMOWY"] = Request["ID"];
                     // The new period's ID and name go into the *_NEW fields of the session row.
                     dsWspRow.ID_OKRESU_UMOWY_NEW = (Guid)dataKey.Values["ID_OKRESU_UMOWY"];

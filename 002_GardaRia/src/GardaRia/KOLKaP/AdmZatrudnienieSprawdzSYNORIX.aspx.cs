@@ -142,11 +142,11 @@ namespace GardaRia.KOLKaP
         {
             System.Collections.Generic.List<string> ToDel = new System.Collections.Generic.List<string>();
 
-            foreach (SYNORIX.Klient.WebService.ObiektyXml.Prac_v2.Pracownik pr in pracownicy)
+            foreach (SYNORIX.Klient.WebService.ObiektyXml.Prac_v2.Pracownik pr in pracownicy.Lista)
             {
                 if (!pr.IdKontrahenta.EndsWith("000000"))
                 {
-                    if (pracownicy.Where(x => x.IdKontrahenta == pr.IdKontrahenta.Substring(0, 6) + "000000").ToList().Count > 0)
+                    if (pracownicy.Lista.Where(x => x.IdKontrahenta == pr.IdKontrahenta.Substring(0, 6) + "000000").ToList().Count > 0)
                     {
                         ToDel.Add(pr.IdKontrahenta);
                     }
@@ -158,9 +158,9 @@ namespace GardaRia.KOLKaP
             // this same collection.
             foreach (string synorix in ToDel)
             {
-                SYNORIX.Klient.WebService.ObiektyXml.Prac_v2.Pracownik toDel = pracownicy.Where(x => x.IdKontrahenta == synorix).First();
+                SYNORIX.Klient.WebService.ObiektyXml.Prac_v2.Pracownik toDel = pracownicy.Lista.Where(x => x.IdKontrahenta == synorix).First();
 
-                pracownicy.Remove(toDel);
+                pracownicy.Lista.Remove(toDel);
             }
 
             return pracownicy;

@@ -13,7 +13,7 @@ namespace GardaRia.KOLKaP
     using GardaRia.KOLKaP.Class;
     using GardaRia.KOLKaP.Class.Wspolpraca;
     using System.Data.SqlClient;
-    using GardaRia.KOLKaP.Class.Zatrudnienie;
+    using static GardaRia.KOLKaP.Class.Zatrudnienie;
 
 	/// <summary>
     /// Klasa strony wyboru umowy dla zatrudnienia w ramach ADMINISTRACJI
@@ -697,7 +697,7 @@ namespace GardaRia.KOLKaP
         {
             string err = "";
             // On error NIE_ZMIENIAJ_PRAW keeps its previous value.
-            bool zmianaPraw = zr.CzyZmieniacPrawa(conn, ref err);
+            bool zmianaPraw = CzyZmieniacPrawa(zr, conn, ref err);
             if (err != "")
             {
                 this.lblError.Text = Wspolne.FormatError(err);

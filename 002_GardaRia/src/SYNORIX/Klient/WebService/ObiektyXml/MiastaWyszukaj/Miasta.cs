@@ -10,5 +10,25 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.MiastaWyszukaj
    [Serializable, XmlRoot(ElementName = "Miasta", IsNullable = false)]
    public class Miasta
    {
+      [XmlElement(ElementName = "Miasto")]
+      public List<Miasto> MiastoCollection { get; set; }
+
+      public Miasta()
+      {
+         MiastoCollection = new List<Miasto>();
+      }
+   }
+
+   [Serializable, XmlType(TypeName = "Miasto")]
+   public class Miasto
+   {
+      public string IuMiasta { get; set; }
+      public string NazwaMiasta { get; set; }
+      public string KodPocztowy { get; set; }
+      public string NazwaPoczty { get; set; }
+      public string IuGminy { get; set; }
+      public string NazwaGminy { get; set; }
+      public string NazwaPowiatu { get; set; }
+      public string NazwaWojewodztwa { get; set; }
    }
 }

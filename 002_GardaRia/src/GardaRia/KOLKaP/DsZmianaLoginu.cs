@@ -1,0 +1,34 @@
+using System;
+using System.Data;
+
+namespace GardaRia.KOLKaP
+{
+	/// <summary>
+	/// Pracownicy do wyboru (PRACOWNICY_LIST z procedury AK_PRACOWNICY_LIST): wybór pracownika na stronach zatrudnienia, zmiany loginu i grup mailowych.
+	/// </summary>
+	public class DsZmianaLoginu : DataSet
+	{
+		public DsZmianaLoginu()
+		{
+			DataSetName = "DsZmianaLoginu";
+			Tables.Add(new PRACOWNICY_LISTDataTable());
+		}
+
+		public PRACOWNICY_LISTDataTable PRACOWNICY_LIST
+		{
+			get { return (PRACOWNICY_LISTDataTable)Tables["PRACOWNICY_LIST"]; }
+		}
+
+		public class PRACOWNICY_LISTDataTable : DataTable
+		{
+			public PRACOWNICY_LISTDataTable()
+			{
+				TableName = "PRACOWNICY_LIST";
+			}
+
+			public DataRow this[int index] { get { return Rows[index]; } }
+
+			protected override DataTable CreateInstance() { return new PRACOWNICY_LISTDataTable(); }
+		}
+	}
+}
