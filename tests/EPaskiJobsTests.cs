@@ -94,6 +94,7 @@ public class EPaskiJobsTests {
 		using (var admin = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" }) {
 			string komunikat = "";
 			Assert.True(admin.ResetHasla(Login, haslo, ref komunikat), komunikat);
+			Assert.True(admin.HasloMusiZostacZmienione(Login, false, ref komunikat), komunikat);
 		}
 	}
 
@@ -319,6 +320,32 @@ public class EPaskiJobsTests {
 		string dane = Dobrze(null, "nazwaMetody", "ZmienHaslo", "loginUzytkownika", Login, "hasloUzytkownika", HasloLdap, "hasloUzytkownikaNowe", "krotkie");
 		Assert.Contains("<WynikLdap>false</WynikLdap>", dane);
 		Assert.Contains("<KomunikatLdap>Błąd: ", dane);
+	}
+
+	[Fact]
+	public void ZmianaHaslaLdap_NoweHasloWKatalogu_ZleStareOdrzucone() {
+		string dane = Dobrze(null, "nazwaMetody", "ZmienHaslo", "loginUzytkownika", Login, "hasloUzytkownika", "Zle.Haslo9", "hasloUzytkownikaNowe", "Nowe.Ldap2");
+		Assert.Contains("<WynikLdap>false</WynikLdap>", dane);
+		Assert.Contains("stare hasło jest niepoprawne", dane);
+		dane = Dobrze(null, "nazwaMetody", "ZmienHaslo", "loginUzytkownika", Login, "hasloUzytkownika", HasloLdap, "hasloUzytkownikaNowe", "Nowe.Ldap2");
+		Assert.Contains("<WynikLdap>true</WynikLdap>", dane);
+		Dobrze(null, "nazwaMetody", "FirmyUzytkownikaBezSprWygasniecia", "loginUzytkownika", Login, "hasloUzytkownika", "Nowe.Ldap2");
+		Assert.Contains("niepoprawna nazwa użytkownika lub hasło", Zle(null, "nazwaMetody", "FirmyUzytkownikaBezSprWygasniecia", "loginUzytkownika", Login, "hasloUzytkownika", HasloLdap));
+	}
+
+	[Fact]
+	public void PrzypomnienieHasla_HasloTymczasoweWKataloguIMailu() {
+		string dane = Dobrze(null, "nazwaMetody", "PrzypomnienieHasla", "loginUzytkownika", Login, "idFirmyZENDERIO", Firma, "idKierownika", Kierownik,
+			"poleSprawdzajace", "PESEL", "poleSprawdzajaceWartosc", "800517 12345", "flaga1", "true");
+		Assert.Contains("<WynikLdap>true</WynikLdap>", dane);
+		string tresc = (string)Sql("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE TRESC LIKE @l", "@l", "%" + Login + "%");
+		string tymczasowe = Regex.Match(tresc ?? "", Login + ": (\\S+)\\.").Groups[1].Value;
+		Assert.NotEqual("", tymczasowe);
+		Assert.Contains("niepoprawna nazwa użytkownika lub hasło", Zle(null, "nazwaMetody", "FirmyUzytkownikaBezSprWygasniecia", "loginUzytkownika", Login, "hasloUzytkownika", HasloLdap));
+		// the temporary password must be changed before the login
+		Assert.Contains("Przed zalogowaniem należy zmienić hasło", Zle(null, "nazwaMetody", "FirmyUzytkownikaBezSprWygasniecia", "loginUzytkownika", Login, "hasloUzytkownika", tymczasowe));
+		Assert.Contains("<WynikLdap>true</WynikLdap>", Dobrze(null, "nazwaMetody", "ZmienHaslo", "loginUzytkownika", Login, "hasloUzytkownika", tymczasowe, "hasloUzytkownikaNowe", "Po.Przypomnieniu3"));
+		Dobrze(null, "nazwaMetody", "FirmyUzytkownikaBezSprWygasniecia", "loginUzytkownika", Login, "hasloUzytkownika", "Po.Przypomnieniu3");
 	}
 
 	[Fact]
