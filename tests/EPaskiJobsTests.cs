@@ -313,6 +313,10 @@ public class EPaskiJobsTests {
 		Assert.Equal(GardaRia.KOLKaP.Class.HashFunkcje.getHash("Nowe.Haslo2").Substring(0, 30), (string)Sql("SELECT HASLO FROM UZYTKOWNICY WHERE LOGIN = @l", "@l", Login));
 		Assert.Contains("starego hasła", Zle(null, Pracownika("nazwaMetody", "ZmienHasloZENDERIO", "hasloUzytkownika", HasloZenderio, "hasloUzytkownikaNowe", "Trzecie.Haslo3")));
 		Assert.Equal("True", Dobrze(null, Pracownika("nazwaMetody", "ZmienHasloZENDERIO", "hasloUzytkownika", "Nowe.Haslo2", "hasloUzytkownikaNowe", "Trzecie.Haslo3")));
+		// a fresh ZENDERIO login with the changed password
+		string parametry = "<parametryXml><rodzajAutoryzacji>ZENDERIO_2</rodzajAutoryzacji><connName>connString</connName></parametryXml>";
+		Assert.Contains(Pracownik, Dobrze(parametry, "nazwaMetody", "FirmyUzytkownika", "loginUzytkownika", Login, "hasloUzytkownika", "Trzecie.Haslo3"), StringComparison.OrdinalIgnoreCase);
+		Assert.Contains("niepoprawna nazwa użytkownika lub hasło", Zle(parametry, "nazwaMetody", "FirmyUzytkownika", "loginUzytkownika", Login, "hasloUzytkownika", "Nowe.Haslo2"));
 	}
 
 	[Fact]
