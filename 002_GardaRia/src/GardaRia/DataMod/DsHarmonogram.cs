@@ -10,7 +10,10 @@ namespace GardaRia.DataMod
             DataSetName = "DsHarmonogram";
             Tables.Add(new KARTY_EWIDENCJI_OBECNOSCI_LISTDataTable());
             Tables.Add(new S_ABSENCJI_LISTDataTable());
+            DodajTabeleHarmonogramu();
         }
+
+        partial void DodajTabeleHarmonogramu();
 
         public S_ABSENCJI_LISTDataTable S_ABSENCJI_LIST { get { return (S_ABSENCJI_LISTDataTable)Tables["S_ABSENCJI_LIST"]; } }
 

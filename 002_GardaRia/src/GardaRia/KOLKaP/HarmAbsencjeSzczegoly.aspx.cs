@@ -11,6 +11,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GardaRia.KOLKaP.Class;
+using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP
 {

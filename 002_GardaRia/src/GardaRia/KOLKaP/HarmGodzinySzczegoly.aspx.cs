@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Harmonogram;
+using static GardaRia.KOLKaP.Class.Harmonogram;
 
 namespace GardaRia.KOLKaP
 {

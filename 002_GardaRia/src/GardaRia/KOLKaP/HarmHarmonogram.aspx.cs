@@ -9,6 +9,7 @@ namespace GardaRia.KOLKaP {
     using System.Globalization;
     using System.Xml.Serialization;
     using System.Xml.Schema;
+    using GardaRia.DataMod;
 
     public class HarmHarmonogram : System.Web.UI.Page
     {

@@ -45,7 +45,7 @@ namespace GardaRia.KOLKaP
         /// </summary>
         private int rok = -1;
         private int miesiac = -1;
-        rptHarmKartaEwidencji raport;
+        RptHarmKartaEwidencji raport;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -263,7 +263,7 @@ namespace GardaRia.KOLKaP
         private void InitializeComponent()
         {
             this.conn = new System.Data.SqlClient.SqlConnection();
-            this.dsHarmonogram = new GardaRia.KOLKaP.DsHarmonogram();
+            this.dsHarmonogram = new DsHarmonogram();
 
             ((System.ComponentModel.ISupportInitialize)(this.dsHarmonogram)).BeginInit();
             // 
@@ -285,7 +285,7 @@ namespace GardaRia.KOLKaP
         {
             // The report is built on every load, after the data has been refreshed. It must not be
             // built in Page_Init, because rok, miesiac and dsHarmonogram are not yet set there.
-            raport = new rptHarmKartaEwidencji();
+            raport = new RptHarmKartaEwidencji();
 
             raport.RapDataSource = dsHarmonogram;
             raport.Rok = rok;
@@ -298,7 +298,7 @@ namespace GardaRia.KOLKaP
             raport.Conn = conn;
             // Receives the connection and the XML parameters, so the report can run further
             // queries with the same selection.
-            raport.PrzygotujDokument(parametryXML);
+            raport.PrzygotujDokument(parametryXML.GetXml());
 
             dv.Report = raport;
         }

@@ -12,7 +12,7 @@ using System.Data.Sql;
 using System.Globalization;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Harmonogram;
+using static GardaRia.KOLKaP.Class.Harmonogram;
 
 
 namespace GardaRia.KOLKaP

@@ -18,7 +18,6 @@ using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
 
 using GalleLio.KOLKaP.Kadry.Forms;
-using GardaRia.DataMod.DsHarmonogramTableAdapters;
 
 namespace GardaRia.KOLKaP
 {
@@ -26,7 +25,7 @@ namespace GardaRia.KOLKaP
     {
         protected SqlConnection conn;
         protected DsHarmonogram dsHarmonogram;
-        private rptHarmKartaEwidencji raport;
+        private RptHarmKartaEwidencji raport;
 
         private DataSet parametryXML = new DataSet("SQL_Parametry");
 
@@ -202,7 +201,7 @@ namespace GardaRia.KOLKaP
             }
 
             DataRow rKarta = dsHarmonogram.RAP_KARTA_OBECNOSCI_LIST.Rows[0];
-            raport = new rptHarmKartaEwidencji();
+            raport = new RptHarmKartaEwidencji();
             raport.Zapisana = true;
             raport.RapDataSource = dsHarmonogram;
             raport.Rok = Convert.ToInt32(rKarta["ROK"]);
@@ -211,7 +210,7 @@ namespace GardaRia.KOLKaP
             raport.ustawMiesiac(Convert.ToInt32(rKarta["MIESIAC"]), rKarta["MIESIAC"].ToString());
 
             raport.Conn = this.conn;
-            raport.PrzygotujDokument(this.parametryXML);
+            raport.PrzygotujDokument(this.parametryXML.GetXml());
             dv.Report = raport;
         }
 

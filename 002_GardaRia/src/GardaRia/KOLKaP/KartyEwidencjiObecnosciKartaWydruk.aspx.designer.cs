@@ -10,7 +10,7 @@ namespace GardaRia.KOLKaP
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divDv;
         protected global::DevExpress.XtraReports.Web.ASPxDocumentViewer dv;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divPdfHandler;
-        protected global::System.Web.UI.HtmlControls.HtmlIframe ifEmbeddedPdfHandler;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl ifEmbeddedPdfHandler;
         protected global::System.Web.UI.WebControls.TextBox tbPowod;
         protected global::System.Web.UI.WebControls.LinkButton btnFormZatwierdz;
         protected global::System.Web.UI.WebControls.LinkButton btnFormAnuluj;
