@@ -9,7 +9,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using GardaRia.KOLKaP.Class.ZmianaPraw;
+using static GardaRia.KOLKaP.Class.ZmianaPraw;
 
 
 /// <summary>

@@ -12,11 +12,8 @@ using System.Data.OleDb;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
-using ListaPrawDoAplikacjiPojedynczaPozycja = SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji.ListaPrawDoAplikacjiPojedynczaPozycja;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz;
-using ListaPrawMpzPojedynczaPozycja = SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz.ListaPrawMpzPojedynczaPozycja;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaGrupUprawnienPracownika;
-using ListaGrupUprawnienPracownikaPojedynczaPozycja = SYNORIX.Klient.WebService.ObiektyXml.ListaGrupUprawnienPracownika.ListaGrupUprawnienPracownikaPojedynczaPozycja;
 using System.Globalization;
 
 namespace GardaRia.KOLKaP

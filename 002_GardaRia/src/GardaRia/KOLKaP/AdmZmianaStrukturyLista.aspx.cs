@@ -6,7 +6,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using GardaRia.KOLKaP.Class.ZmianaStruktury;
+using static GardaRia.KOLKaP.Class.ZmianaStruktury;
 
 
 namespace GardaRia.KOLKaP

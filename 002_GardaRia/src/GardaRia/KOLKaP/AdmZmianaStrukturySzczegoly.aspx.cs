@@ -7,7 +7,7 @@ using System.Data;
 using System.Data.SqlClient;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.ZmianaStruktury;
+using static GardaRia.KOLKaP.Class.ZmianaStruktury;
 
 namespace GardaRia.KOLKaP
 {

@@ -17,6 +17,17 @@ namespace GardaRia.KOLKaP.Class
         public ZmianaPraw()
         { }
 
+        /// <summary>
+        /// Klucze sesji stron wniosków o zmianę praw.
+        /// </summary>
+        public static class S
+        {
+            public const string ZMIANA_PRAW_ROW = "ZMIANA_PRAW_ROW";
+            public const string ZMIANA_PRAW_PARAMETRY = "ZMIANA_PRAW_PARAMETRY";
+            public const string ZMIANA_PRAW_INNE_ROW = "ZMIANA_PRAW_INNE_ROW";
+            public const string ZMIANA_PRAW_INNE_PARAMETRY = "ZMIANA_PRAW_INNE_PARAMETRY";
+        }
+
         public class ZmianaPrawParametry
         {
             public Guid ID_MPZ;
@@ -714,6 +725,17 @@ namespace GardaRia.KOLKaP.Class
                 return null;
             }
             return lista;
+        }
+    }
+
+    /// <summary>
+    /// Daty praw z SYNORIX ("yyyy-MM-dd HH:mm:ss") jako DateTime; DateTime.MinValue dla pustej lub innej.
+    /// </summary>
+    public static class ZmianaPrawTekst
+    {
+        public static DateTime StringToDateTime(this string tekst)
+        {
+            return Wspolne.StringToDateTime(tekst);
         }
     }
 }
