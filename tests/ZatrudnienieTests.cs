@@ -1,0 +1,202 @@
+using System;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), employment contracts: the employee pickers (AdmPracownicyWybierz, AdmPracownicyWybierzWielu,
+/// AdmPracownicyFunkcjeWybierz) that other pages send users to, and the contracts of an employee (UmowyLista, Menu2's
+/// 'Umowy'), used from the login page as a user would (./start.sh gardaria, port 8082). The user is HR_TEST (LDAP
+/// login) in a company of its own made here, with the right KA#UMOWY_PRZEGLADANIE_WWW and one unit of its own.
+/// </summary>
+public class ZatrudnienieTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string Firma = "f4700000-0000-4000-8000-000000000001";
+	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public ZatrudnienieTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	static string Id(int n) { return "47000000-0000-4000-8000-" + n.ToString("000000000000"); }
+
+	/// <summary>The LDAP entry of HR_TEST; the company, two units (the user's own and another), employees with a
+	/// contract in force, an ended one, none, and one in the other unit; an annex of the first contract.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Zatrudnienie')", Firma, KthAltFirmy);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Id(49));
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#UMOWY_PRZEGLADANIE_WWW', 'T', 'T')", uzytkownik, Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE", "PRACOWNICY_AGENCYJNI" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '2')", Firma);
+
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Kadr', 'T')", Id(1), Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Obcy', 'T')", Id(2), Firma);
+		Sql("REPLACE INTO UZYTKOWNICY_MPZ (ID_UZYTKOWNIKA, ID_MPZ) VALUES (@P0, @P1)", uzytkownik, Id(1));
+		Sql("REPLACE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Kadrowy')", Id(3), Firma);
+		string pracownik = "REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL, WWW_LOGIN, EMAIL, ID_KTH_ALT) VALUES (@P0, @P1, @P2, @P3, @P4, @P5, @P6, @P7)";
+		string umowa = "REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ) VALUES (@P0, @P1, @P2, @P3, @P4, @P5, @P6, @P7)";
+		Sql(pracownik, Id(40), Firma, "Adam", "Umowny", "80010100001", "aumowny", "a.umowny@hr.local", Id(60));
+		Sql(umowa, Id(50), Id(40), "PRACA", "Umowa o pracę na czas nieokreślony", "2020-01-01", DBNull.Value, Id(3), Id(1));
+		Sql(umowa, Id(55), Id(40), "ZLECENIE", "Zlecenie szkoleniowe", "2019-01-01", "2019-06-30", Id(3), Id(1));
+		Sql(pracownik, Id(41), Firma, "Beata", "Umowna", "80010100002", "bumowna", "b.umowna@hr.local", Id(61));
+		Sql(umowa, Id(51), Id(41), "PRACA", "Umowa na czas określony", "2020-01-01", "2021-12-31", Id(3), Id(1));
+		Sql(pracownik, Id(42), Firma, "Cezary", "Umowny", "80010100003", "cumowny", "c.umowny@hr.local", Id(62));
+		Sql(pracownik, Id(43), Firma, "Dorota", "Umowna", "80010100004", "dumowna", "d.umowna@hr.local", Id(63));
+		Sql(umowa, Id(53), Id(43), "PRACA", "Umowa w dziale obcym", "2020-01-01", DBNull.Value, Id(3), Id(2));
+		Sql("REPLACE INTO UMOWY_ANEKSY (ID_ANEKSU, ID_UMOWY, NR_ANEKSU, OPIS, DATA_OD, KWOTA) VALUES (@P0, @P1, 1, 'Podwyżka wynagrodzenia', '2022-01-01', 6500)", Id(70), Id(50));
+	}
+
+	static GardaRiaPrzegladarka Zalogowany() {
+		var p = new GardaRiaPrzegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+		p.WybierzFirme(Firma);
+		Assert.True(p.Kod == 302, "wybór firmy: " + p.Tekst("lbError"));
+		return p;
+	}
+
+	/// <summary>The postback target of the first grid control whose row holds the text (the row's link or button).</summary>
+	static string Cel(string strona, string tekstWiersza) {
+		foreach (Match w in Regex.Matches(strona, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline))
+			if (w.Value.Contains(tekstWiersza)) {
+				var m = Regex.Match(w.Value, "__doPostBack\\((?:'|&#39;)([^'&]*)");
+				if (m.Success) return m.Groups[1].Value;
+			}
+		Assert.Fail(tekstWiersza + " nie ma na liście");
+		return null;
+	}
+
+	static string Filtr(GardaRiaPrzegladarka p, string sciezka, params string[] pola) {
+		var wszystkie = new string[pola.Length + 4];
+		wszystkie[0] = "tbNazwisko"; wszystkie[1] = "Umown";
+		pola.CopyTo(wszystkie, 2);
+		wszystkie[pola.Length + 2] = "__EVENTTARGET"; wszystkie[pola.Length + 3] = "btnOdswiez";
+		return p.Odeslij(sciezka, wszystkie);
+	}
+
+	[Fact]
+	public void Umowy_ZMenuPrzezWyborPracownikaDoUmowIAneksow() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"UmowyLista.aspx\"", p.Strona);
+
+		p.Otworz("KOLKaP/UmowyLista.aspx");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("AdmPracownicyWybierz.aspx?STRONA=UmowyLista.aspx", p.Strona);
+
+		string wybor = "KOLKaP/AdmPracownicyWybierz.aspx?STRONA=UmowyLista.aspx";
+		p.Otworz(wybor);
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.DoesNotContain("id=\"btnPowrot\"", p.Strona);
+		Filtr(p, wybor, "tbImie", "Adam", "ceZObowiazujacaUmowaDla", "on");
+		Assert.Contains("Pracownicy (1)", p.Strona);
+		Assert.Contains("Dział Kadr", p.Strona);
+		p.Odeslij(wybor, "__EVENTTARGET", Cel(p.Strona, "Adam"));
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("UmowyLista.aspx?STRONA=AdmPracownicyWybierz.aspx&ID_PRACOWNIKA=" + Id(40), p.Przekierowanie);
+
+		// the contracts of the chosen employee, the first one's annexes shown; the ended commission only among all
+		p.Otworz("KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1));
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("Umowny Adam", p.Strona);
+		Assert.Contains("Umowa o pracę na czas nieokreślony", p.Strona);
+		Assert.Contains("Podwyżka wynagrodzenia", p.Strona);
+		Assert.DoesNotContain("Zlecenie szkoleniowe", p.Strona);
+		p.Odeslij("KOLKaP/UmowyLista.aspx?STRONA=AdmPracownicyWybierz.aspx&ID_PRACOWNIKA=" + Id(40), "rblAktywne", "N", "__EVENTTARGET", "rblAktywne$1");
+		Assert.Contains("Zlecenie szkoleniowe", p.Strona);
+	}
+
+	[Fact]
+	public void WyborPracownika_FiltryRodzajowUmowIPrawaDoJednostek() {
+		var p = Zalogowany();
+		string wybor = "KOLKaP/AdmPracownicyWybierz.aspx?STRONA=UmowyLista.aspx";
+		p.Otworz(wybor);
+		// a contract in force, in the user's unit only: Dorota's unit is not the user's
+		Filtr(p, wybor, "ceZObowiazujacaUmowaDla", "on");
+		Assert.Contains("Adam", p.Strona);
+		Assert.DoesNotContain("Beata", p.Strona);
+		Assert.DoesNotContain("Cezary", p.Strona);
+		Assert.DoesNotContain("Dorota", p.Strona);
+		// ended contracts
+		Filtr(p, wybor, "ceZakonczone", "on");
+		Assert.Contains("Beata", p.Strona);
+		Assert.DoesNotContain("Adam", p.Strona);
+		// no contract at all
+		Filtr(p, wybor, "ceBezUmowy", "on");
+		Assert.Contains("Cezary", p.Strona);
+		Assert.DoesNotContain("Beata", p.Strona);
+
+		// the mail groups' picking goes without the rights to units: Dorota is there
+		string grupy = "KOLKaP/AdmPracownicyWybierz.aspx?STRONA=GrupyMailoweUzytkownika.aspx";
+		p.Otworz(grupy);
+		Filtr(p, grupy, "tbImie", "Dorota");
+		Assert.Contains("Pracownicy (1)", p.Strona);
+		p.Odeslij(grupy, "__EVENTTARGET", Cel(p.Strona, "Dorota"));
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("GrupyMailoweUzytkownika.aspx?STRONA=AdmPracownicyWybierz.aspx&AKCJA=EDYTUJ&ID_PRACOWNIKA=" + Id(43), p.Przekierowanie);
+		Assert.Contains("&WWW_LOGIN=dumowna", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void WyborWieluPracownikow_ZaznaczeniWracajaDoGrupy() {
+		var p = Zalogowany();
+		string wybor = "KOLKaP/AdmPracownicyWybierzWielu.aspx?STRONA=GrupyMailowePracownicyLista.aspx&ID_GRUPY=G1&GRUPA=Kadry&GRUPA_LISTA=G";
+		p.Otworz(wybor);
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Filtr(p, wybor);
+		Assert.Contains("Adam", p.Strona);
+		Assert.Contains("Dorota", p.Strona);
+		var pola = Regex.Matches(p.Strona, "name=\"([^\"]*cbWybrany)\"");
+		Assert.True(pola.Count >= 2);
+		p.Odeslij(wybor, pola[0].Groups[1].Value, "on", pola[1].Groups[1].Value, "on", "btnWybierz", "Wybierz");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("GrupyMailowePracownicyLista.aspx?ID_GRUPY=G1&GRUPA=Kadry&GRUPA_LISTA=G&AKCJA=DODAJ", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void WyborPracownikaFunkcji_BezFunkcjiKomunikat() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmPracownicyFunkcjeWybierz.aspx?STRONA=WnioskiORekrutacjeSzczegoly.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Brak parametru PRACOWNICY_FUNKCJE_KOD_FUNKCJI", p.Strona);
+		Assert.Contains("Brak pracowników", p.Strona);
+	}
+}
