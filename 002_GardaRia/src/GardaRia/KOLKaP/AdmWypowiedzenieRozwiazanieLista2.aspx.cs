@@ -12,6 +12,7 @@ using System.Data.SqlClient;
 
 using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
+using Wspolpraca = GardaRia.KOLKaP.Class.Wspolpraca;
 
 namespace GardaRia.KOLKaP
 {

@@ -12,7 +12,6 @@ using GalleLio.KOLKaP;
 using GalleLio.KOLKaP.Kadry.Forms;
 
 using GardaRia;
-using GalleLio.KOLKaP.Wspolpraca;
 
 namespace GardaRia.KOLKaP
 {
@@ -25,7 +24,7 @@ namespace GardaRia.KOLKaP
         protected DsZatrudnienie dsZatrudnienie;
         protected System.Data.SqlClient.SqlConnection conn;
         protected System.Data.SqlClient.SqlCommand cmdRapRozwiazanieUmowy;
-        protected rptKartaObiegowa rptObiegowka;
+        protected RptKartaObiegowa rptObiegowka;
         protected System.Data.SqlClient.SqlCommand cmdRapObiegowka;
 
         protected bool wspolpracownik;
@@ -114,7 +113,7 @@ namespace GardaRia.KOLKaP
                     return;
                 }
 
-                this.rptObiegowka = new rptKartaObiegowa();
+                this.rptObiegowka = new RptKartaObiegowa();
                 this.rptObiegowka.DataSource = dsZatrudnienie;
                 this.rptObiegowka.Wspolpracownik = wspolpracownik;
 
@@ -151,7 +150,7 @@ namespace GardaRia.KOLKaP
                     return;
                 }
 
-                this.rptObiegowka = new rptKartaObiegowa();
+                this.rptObiegowka = new RptKartaObiegowa();
                 this.rptObiegowka.DataSource = dsZatrudnienie;
                 this.rptObiegowka.Wspolpracownik = wspolpracownik;
 
@@ -262,7 +261,7 @@ namespace GardaRia.KOLKaP
                     return;
                 }
 
-                this.rptObiegowka = new rptKartaObiegowa();
+                this.rptObiegowka = new RptKartaObiegowa();
                 this.rptObiegowka.DataSource = dsZatrudnienie;
                 this.rptObiegowka.Wspolpracownik = wspolpracownik;
 

@@ -69,7 +69,7 @@ namespace GardaRia.KOLKaP
 		protected System.Web.UI.HtmlControls.HtmlGenericControl divObiegowka;
 		protected System.Web.UI.WebControls.TextBox tbDataGenerowaniaObiegowki;
 		protected System.Web.UI.WebControls.TextBox tbDataAlertuOObiegowce;
-		protected System.Web.UI.HtmlControls.HtmlIframe Panel;
+		protected System.Web.UI.HtmlControls.HtmlGenericControl Panel;
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
