@@ -9,7 +9,10 @@ namespace GardaRia.KOLKaP
         {
             DataSetName = "DsWspolpraca";
             Tables.Add(new AK_FUNKCJE_UZYTKOWNIK_LISTDataTable());
+            DodajTabeleWspolpracy();
         }
+
+        partial void DodajTabeleWspolpracy();
 
         public AK_FUNKCJE_UZYTKOWNIK_LISTDataTable AK_FUNKCJE_UZYTKOWNIK_LIST { get { return (AK_FUNKCJE_UZYTKOWNIK_LISTDataTable)Tables["AK_FUNKCJE_UZYTKOWNIK_LIST"]; } }
 

@@ -18,6 +18,6 @@ namespace GardaRia.KOLKaP
 		protected global::System.Web.UI.WebControls.DropDownList ddlJednostka;
 		protected global::System.Web.UI.WebControls.DropDownList ddlStatus;
 		protected global::System.Web.UI.WebControls.LinkButton btnOdswiez;
-		protected global::System.Web.UI.HtmlControls.HtmlIframe Panel;
+		protected global::System.Web.UI.HtmlControls.HtmlGenericControl Panel;
 	}
 }

@@ -77,7 +77,7 @@ namespace GardaRia.KOLKaP
 				}
 					
 				// create a new report
-				rptNagroda report = new rptNagroda () ;
+				RptNagroda report = new RptNagroda () ;
 				// bind the report to your data source
 				report.DataSource = this.dsRapNagroda ;
 				// assign a report to the document viewer

@@ -81,7 +81,7 @@ namespace GardaRia.KOLKaP
 					{
 						// Clearing the flag writes back to the shared session object, so the list
 						// pages that use WSP_PARAMETRY afterwards also lose it.
-						Wspolpraca.WspolpracaParametry Parametry = (Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
+						Class.Wspolpraca.WspolpracaParametry Parametry = (Class.Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
 						Parametry.TYLKO_UMOWY_O_PRACE = false;
 						Session["WSP_PARAMETRY"] = Parametry;
 					}
@@ -94,7 +94,7 @@ namespace GardaRia.KOLKaP
 					// Zdjęcie opcji tylko umowy o pracę
 					if(Session["WSP_PARAMETRY"] != null)
 					{
-						Wspolpraca.WspolpracaParametry Parametry = (Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
+						Class.Wspolpraca.WspolpracaParametry Parametry = (Class.Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
 						Parametry.TYLKO_UMOWY_O_PRACE = false;
 						Session["WSP_PARAMETRY"] = Parametry;
 					}
@@ -107,7 +107,7 @@ namespace GardaRia.KOLKaP
 					// Zdjęcie opcji tylko umowy o pracę
 					if(Session["WSP_PARAMETRY"] != null)
 					{
-						Wspolpraca.WspolpracaParametry Parametry = (Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
+						Class.Wspolpraca.WspolpracaParametry Parametry = (Class.Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
 						Parametry.TYLKO_UMOWY_O_PRACE = false;
 						Session["WSP_PARAMETRY"] = Parametry;
 					}
@@ -139,7 +139,7 @@ namespace GardaRia.KOLKaP
 
 			if(Session["WSP_PARAMETRY"] != null)
 			{
-				Wspolpraca.WspolpracaParametry Parametry = (Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
+				Class.Wspolpraca.WspolpracaParametry Parametry = (Class.Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
 				if(Parametry.ID_MPZ_JEST)			
 					cmdUmowy.Parameters["@P_ID_MPZ"].Value = Parametry.ID_MPZ;
 				else
