@@ -120,3 +120,34 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- the statuses a request of a kind (its ID_WNIOSKU) can have, in the order of its stages, for the filters of the
+-- requests' lists; KOD '0' is no filter
+CREATE TABLE IF NOT EXISTS S_STATUSOW_WNIOSKOW (
+	ID_WNIOSKU CHAR(36) NOT NULL,
+	KOD VARCHAR(7) NOT NULL,
+	NAZWA VARCHAR(100) NOT NULL,
+	KOLEJNOSC INT NOT NULL,
+	PRIMARY KEY (ID_WNIOSKU, KOD)
+);
+-- the request for employment: filled in (WPR), then at each stage (unit manager, lawyer, personnel administrator,
+-- management's proxy, management), accepted or rejected
+INSERT IGNORE INTO S_STATUSOW_WNIOSKOW (ID_WNIOSKU, KOD, NAZWA, KOLEJNOSC) VALUES
+	('69d3ea95-f523-4661-ae9a-77c34535f800', '0', '- Wszystkie -', 0),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'WPR', 'Wprowadzony', 1),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'DO_KJ', 'Do akceptacji kierownika jednostki', 2),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'DO_PRW', 'Do opinii prawnika', 3),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'DO_AP', 'Do akceptacji administratora personalnego', 4),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'DO_PZ', 'Do akceptacji pełnomocnika zarządu', 5),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'DO_ZA', 'Do akceptacji zarządu', 6),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'ZA', 'Zaakceptowany', 7),
+	('69d3ea95-f523-4661-ae9a-77c34535f800', 'ODR', 'Odrzucony', 8);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE AK_S_STATUSOW_WNIOSKI_LIST(IN P_ID_WNIOSKU CHAR(36))
+BEGIN
+	SELECT s.KOD, s.NAZWA FROM S_STATUSOW_WNIOSKOW s WHERE s.ID_WNIOSKU = P_ID_WNIOSKU ORDER BY s.KOLEJNOSC;
+END //
+
+DELIMITER ;

@@ -60,6 +60,8 @@ public class ZatrudnienieTests {
 		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Zatrudnienie')", Firma, KthAltFirmy);
 		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Id(49));
 		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#UMOWY_PRZEGLADANIE_WWW', 'T', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#ADMINISTRACJA_KADROWA#WNIOSKI_O_ZATRUDNIENIE', 'T', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'KJ')", uzytkownik, Firma);
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
 			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
@@ -198,5 +200,40 @@ public class ZatrudnienieTests {
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("Brak parametru PRACOWNICY_FUNKCJE_KOD_FUNKCJI", p.Strona);
 		Assert.Contains("Brak pracowników", p.Strona);
+	}
+
+	[Fact]
+	public void WnioskiOZatrudnienie_ZMenuFiltryStatusowIJednostek() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"AdmZatrudnienie.aspx?AKCJA=ZATRUDNIENIE\"", p.Strona);
+		p.Otworz("KOLKaP/AdmZatrudnienie.aspx?AKCJA=ZATRUDNIENIE");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("Wniosek o zatrudnienie", p.Strona);
+		Assert.Contains("src=\"AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE\"", p.Strona);
+
+		// the filters: the statuses of the request's stages, the unit manager's own stage chosen, the company's units
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("<option selected=\"selected\" value=\"DO_KJ\">Do akceptacji kierownika jednostki</option>", p.Strona);
+		Assert.Contains("Do akceptacji zarządu", p.Strona);
+		Assert.Contains("Dział Kadr", p.Strona);
+		Assert.Contains("src=\"AdmZatrudnienieLista.aspx\"", p.Strona);
+
+		// a wrong date is refused with its message
+		p.Odeslij(filtry, "tbDataOd", "2024-13", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		Assert.Contains("Błędny format daty", p.Tekst("lblError"));
+		p.Odeslij(filtry, "tbDataOd", "2024-01-01", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		Assert.DoesNotContain("Błędny format daty", p.Strona);
+	}
+
+	[Fact]
+	public void WnioskiOZatrudnienie_BezAkcjiPustaRamka() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmZatrudnienie.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("Wniosek o zatrudnienie", p.Strona);
+		Assert.Contains("src=\"Pusta.aspx\"", p.Strona);
 	}
 }

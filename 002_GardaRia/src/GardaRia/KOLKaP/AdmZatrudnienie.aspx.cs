@@ -17,7 +17,7 @@ namespace GardaRia.KOLKaP
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		protected System.Web.UI.WebControls.Label lblError;
 		protected System.Web.UI.WebControls.DropDownList ddlWnioski;
-        protected System.Web.UI.HtmlControls.HtmlIframe Panel;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl Panel;
 
         /// <summary>
         /// The list is built only on first load; on postback the selection handler sets the frame

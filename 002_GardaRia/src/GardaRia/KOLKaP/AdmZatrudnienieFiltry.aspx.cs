@@ -27,7 +27,7 @@ namespace GardaRia.KOLKaP
         protected System.Web.UI.WebControls.TextBox tbDataDo;
         protected System.Web.UI.WebControls.DropDownList ddlStatus;
         protected System.Web.UI.WebControls.LinkButton btnOdswiez;
-        protected System.Web.UI.HtmlControls.HtmlIframe Panel;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl Panel;
 
         protected void Page_Load(object sender, System.EventArgs e)
         {

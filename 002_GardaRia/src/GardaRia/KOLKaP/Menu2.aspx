@@ -47,7 +47,7 @@
                 <div id="divAdmKadrPodmenu" runat="server" class="menuPodmenu">
                     <div id="divZatrudnienie" runat="server" class="menuNaglowek">Zatrudnienie</div>
                     <div id="divZatrudnieniePodmenu" runat="server" class="menuPodmenu">
-                        <div id="divZatrudnienieZatrudnienie" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZatrudnienie" runat="server" NavigateUrl="AdmZatrudnienie.aspx" Target="KOLKaP" Text="Wnioski o zatrudnienie" /></div>
+                        <div id="divZatrudnienieZatrudnienie" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZatrudnienie" runat="server" NavigateUrl="AdmZatrudnienie.aspx?AKCJA=ZATRUDNIENIE" Target="KOLKaP" Text="Wnioski o zatrudnienie" /></div>
                         <div id="divZatrudnienieStanowiska" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmStanowiska" runat="server" NavigateUrl="AdmStanowiskaLista.aspx" Target="KOLKaP" Text="Wnioski o dodatkowe stanowisko" /></div>
                         <div id="divWniosekORekrutacje" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlWnioskiORekrutacje" runat="server" NavigateUrl="WnioskiORekrutacje.aspx" Target="KOLKaP" Text="Wnioski o rekrutację" /></div>
                     </div>
