@@ -3,7 +3,7 @@ using SYNORIX.Klient.WebService.ObiektyXml.Adresy_v2;
 using SYNORIX.Klient.WebService.ObiektyXml.MiastaWyszukaj;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Zatrudnienie;
+using static GardaRia.KOLKaP.Class.Zatrudnienie;
 using System;
 using System.Linq;
 using Adresy = GardaRia.KOLKaP.Class.Zatrudnienie.Adresy;

@@ -3,7 +3,7 @@ using brineBex;
 using GalleLio;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Zatrudnienie;
+using static GardaRia.KOLKaP.Class.Zatrudnienie;
 using LDAP;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls.WebParts;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Zatrudnienie;
+using static GardaRia.KOLKaP.Class.Zatrudnienie;
 using GardaRia.DataMod;
 using System.Security.AccessControl;
 using System.Security;
