@@ -1,6 +1,7 @@
 -- Cooperation (GardaRia's Wsp pages): requests for rewards (penalties and rewards, kind KN) with their path of
--- stages, the statuses of the kinds of request, the conditions of an employee's contract and the addressees
--- of the mail of the next stage.
+-- stages and the addressees of the mail of the next stage. The statuses of the kinds of request
+-- (S_STATUSOW_WNIOSKOW, AK_S_STATUSOW_WNIOSKI_LIST) are 47_zatrudnienie.sql's, the conditions of a contract
+-- (AK_STARE_WARUNKI_LIST) 49_rozwiazania.sql's (made here too when that file has not).
 -- Kinds of request (Etap.IdRodzajuWniosku): KN ADD422D5-D059-4B08-8837-B60228FA88AD.
 -- Functions of a user in a company (AK_FUNKCJE_UZYTKOWNIKA of 42_listy_plac.sql): KJ unit manager, AP personnel
 -- administrator, PZ representative of the board, ZA board, PAK HR.
@@ -25,15 +26,6 @@ CREATE TABLE IF NOT EXISTS AK_SCIEZKI_ETAPY (
 	DODANIE_UMOWY CHAR(1) NOT NULL DEFAULT 'N',
 	PO_DODANIU_PRACOWNIKA CHAR(1) NOT NULL DEFAULT 'N',
 	AUTO_ZAT_KOLEJNEGO_ETAPU_ZAT CHAR(1) NOT NULL DEFAULT 'N'
-);
-
--- the statuses of a kind of request (the filters' list)
-CREATE TABLE IF NOT EXISTS AK_S_STATUSOW_WNIOSKI (
-	ID_WNIOSKU CHAR(36) NOT NULL,
-	KOD VARCHAR(10) NOT NULL,
-	NAZWA VARCHAR(100) NOT NULL,
-	SEKWENCJA INT NOT NULL,
-	PRIMARY KEY (ID_WNIOSKU, KOD)
 );
 
 -- rewards (RODZAJ NAGR): the contract they are for, the opinions, the current stage and the dates of the steps
@@ -65,7 +57,8 @@ INSERT IGNORE INTO AK_SCIEZKI_ETAPY (ID_ETAPU, ID_WNIOSKU, ID_ETAPU_SLOWNIK, KOD
 	('a50e0000-0000-4000-8000-000000000006', 'add422d5-d059-4b08-8837-b60228fa88ad', 'a50e0000-0000-4000-8000-000000000106', 'PODPISANIE', 6, 'DO_POD', 'N'),
 	('a50e0000-0000-4000-8000-000000000007', 'add422d5-d059-4b08-8837-b60228fa88ad', 'a50e0000-0000-4000-8000-000000000107', 'KONIEC', 7, 'ZRE', 'N');
 
-INSERT IGNORE INTO AK_S_STATUSOW_WNIOSKI (ID_WNIOSKU, KOD, NAZWA, SEKWENCJA) VALUES
+-- the statuses of a reward (S_STATUSOW_WNIOSKOW of 47_zatrudnienie.sql, the filters' list)
+INSERT IGNORE INTO S_STATUSOW_WNIOSKOW (ID_WNIOSKU, KOD, NAZWA, KOLEJNOSC) VALUES
 	('add422d5-d059-4b08-8837-b60228fa88ad', '0', '-Wybierz status-', 0),
 	('add422d5-d059-4b08-8837-b60228fa88ad', 'WPR', 'Wprowadzanie', 1),
 	('add422d5-d059-4b08-8837-b60228fa88ad', 'DO_KJ', 'Do akceptacji kierownika jednostki', 2),
@@ -85,7 +78,7 @@ CREATE OR REPLACE FUNCTION FN_WSP_FUNKCJA(P_ID_FIRMY CHAR(36), P_KOD VARCHAR(10)
 	RETURN IF(EXISTS(SELECT 1 FROM AK_FUNKCJE_UZYTKOWNIKA f JOIN UZYTKOWNICY u ON u.ID_UZYTKOWNIKA = f.ID_UZYTKOWNIKA
 		WHERE u.LOGIN = FN_LOGIN_POLACZENIA() AND f.ID_FIRMY = P_ID_FIRMY AND f.KOD = P_KOD), 'T', 'N') //
 
--- ------------------------------------------------------------------ paths and statuses (shared by the kinds of request)
+-- ------------------------------------------------------------------ paths (shared by the kinds of request)
 -- a stage of a path, by its id (P_ID_ETAPU_SLOWNIK) or its code (P_KOD), with the codes of the next three stages
 CREATE PROCEDURE IF NOT EXISTS AK_SCIEZKI_ETAPY_LIST(IN P_ID_UMOWY_SLOWNIK CHAR(36), IN P_ID_ETAPU_SLOWNIK CHAR(36), IN P_KOD VARCHAR(25), IN P_ID_WNIOSKU CHAR(36))
 BEGIN
@@ -108,13 +101,8 @@ BEGIN
 	LIMIT 1;
 END //
 
--- the statuses of a kind of request
-CREATE PROCEDURE IF NOT EXISTS AK_S_STATUSOW_WNIOSKI_LIST(IN P_ID_WNIOSKU CHAR(36))
-BEGIN
-	SELECT s.KOD, s.NAZWA FROM AK_S_STATUSOW_WNIOSKI s WHERE s.ID_WNIOSKU = P_ID_WNIOSKU ORDER BY s.SEKWENCJA;
-END //
-
 -- the conditions of a contract today: unit, position, and the functions the connected user has in the company
+-- (made here only when 49_rozwiazania.sql has not made it)
 CREATE PROCEDURE IF NOT EXISTS AK_STARE_WARUNKI_LIST(IN P_ID_UMOWY CHAR(36))
 BEGIN
 	SELECT u.ID_UMOWY, u.ID_MPZ, m.NAZWA AS JEDNOSTKA, s.NAZWA AS STANOWISKO,
@@ -146,7 +134,7 @@ BEGIN
 	LEFT JOIN MPZ m ON m.ID_MPZ = u.ID_MPZ
 	LEFT JOIN STANOWISKA s ON s.ID_STANOWISKA = u.ID_STANOWISKA
 	LEFT JOIN S_UMOW su ON su.ID_FIRMY = p.ID_FIRMY AND su.KOD = u.RODZAJ_UMOWY
-	LEFT JOIN AK_S_STATUSOW_WNIOSKI st ON st.ID_WNIOSKU = 'add422d5-d059-4b08-8837-b60228fa88ad' AND st.KOD = k.STATUS
+	LEFT JOIN S_STATUSOW_WNIOSKOW st ON st.ID_WNIOSKU = 'add422d5-d059-4b08-8837-b60228fa88ad' AND st.KOD = k.STATUS
 	WHERE k.ID_FIRMY = P_ID_FIRMY
 		AND (P_IMIE IS NULL OR p.IMIE LIKE CONCAT(P_IMIE, '%'))
 		AND (P_NAZWISKO IS NULL OR p.NAZWISKO LIKE CONCAT(P_NAZWISKO, '%'))

@@ -1,0 +1,287 @@
+using System;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), cooperation: requests for rewards (AdmWspFiltry?WNIOSEK=KARA with AdmWspKaryNagrodyLista in its
+/// frame, AdmWspKaryNagrodySzczegoly, AdmWspNagrodaWydruk), used from the login page as a user would
+/// (./start.sh gardaria, port 8082). The user is HR_TEST (LDAP login, db/00_konta.sql) in a company of its own made
+/// here, with every function of the path (KJ, AP, ZA, PAK), so he takes a request through all its stages.
+/// </summary>
+public class WspolpracaTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4;AllowUserVariables=True";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	// after the other companies of brineBex's configured key, so their ZENDERIO calls still find theirs first
+	const string Firma = "fa500000-0000-4000-8000-000000000001";
+	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	const string Filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=KARA";
+	const string Lista = "KOLKaP/AdmWspKaryNagrodyLista.aspx";
+	const string Szczegoly = "KOLKaP/AdmWspKaryNagrodySzczegoly.aspx";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+	static string uzytkownik;
+
+	public WspolpracaTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	static string Id(int n) { return "fa500000-0000-4000-8000-" + n.ToString("000000000000"); }
+
+	/// <summary>The LDAP entry of HR_TEST, the company with GardaRia's right to brineBex's Wykonaj, the user's
+	/// functions, a unit, a position, a kind of contract and three employees with their contracts.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Współpraca')", Firma, KthAltFirmy);
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES ('3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)");
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'Wykonaj')", KthAltFirmy);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Id(40));
+		Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_FIRMY = @P0", Firma);
+		foreach (var funkcja in new[] { "KJ", "AP", "ZA", "PAK" })
+			Sql("INSERT INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, funkcja);
+		// the board member the personnel administrator mails
+		Sql("REPLACE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, 'wsp.zarzad', 'Zofia', 'Zarządzająca', 'zarzad.wsp@hr.local')", Id(5));
+		Sql("INSERT INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'ZA')", Id(5), Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Nagród', 'T')", Id(30), Firma);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, PRACA) VALUES (@P0, @P1, 'PRACA', 'Umowa o pracę', 'T', 'T')", Id(31), Firma);
+		Sql("REPLACE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Handlowiec')", Id(33), Firma);
+		string pracownik = "REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, @P2, @P3, @P4)";
+		string umowa = "REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ) VALUES (@P0, @P1, 'PRACA', '2022-01-01', @P2, @P3)";
+		Sql(pracownik, Id(40), Firma, "Tomasz", "Testowy", "hr.test@hr.local");
+		Sql(umowa, Id(50), Id(40), Id(33), Id(30));
+		Sql(pracownik, Id(41), Firma, "Adam", "Nagradzany", "adam.nagradzany@hr.local");
+		Sql(umowa, Id(51), Id(41), Id(33), Id(30));
+		Sql(pracownik, Id(42), Firma, "Beata", "Dodawana", "beata.dodawana@hr.local");
+		Sql(umowa, Id(52), Id(42), Id(33), Id(30));
+		Sql(pracownik, Id(43), Firma, "Cezary", "Usuwany", "cezary.usuwany@hr.local");
+		Sql(umowa, Id(53), Id(43), Id(33), Id(30));
+	}
+
+	/// <summary>A reward for the contract, at the stage of the path with the status.</summary>
+	static void Nagroda(int n, int umowa, string kod, decimal kwota) {
+		Sql("DELETE FROM AK_KARY_NAGRODY WHERE ID_UMOWY = @P0", Id(umowa));
+		Sql("INSERT INTO AK_KARY_NAGRODY (ID_KARY_NAGRODY, ID_FIRMY, ID_PRACOWNIKA, ID_UMOWY, RODZAJ, KWOTA, UZASADNIENIE, DATA, STATUS, ID_ETAPU, DATA_WPROWADZENIA) " +
+			"SELECT @P0, @P1, u.ID_PRACOWNIKA, u.ID_UMOWY, 'NAGR', @P3, 'Za wyniki sprzedaży', CURDATE(), e.STATUS, e.ID_ETAPU_SLOWNIK, NOW() " +
+			"FROM UMOWY u, AK_SCIEZKI_ETAPY e WHERE u.ID_UMOWY = @P2 AND e.ID_WNIOSKU = 'add422d5-d059-4b08-8837-b60228fa88ad' AND e.KOD = @P4",
+			Id(n), Firma, Id(umowa), kwota, kod);
+	}
+
+	static string Status(int n) { return (string)Wartosc("SELECT STATUS FROM AK_KARY_NAGRODY WHERE ID_KARY_NAGRODY = @P0", Id(n)); }
+
+	static GardaRiaPrzegladarka Zalogowany() {
+		var p = new GardaRiaPrzegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		p.WybierzFirme(Firma);
+		return p;
+	}
+
+	/// <summary>The filters for rewards with the surname and every status, refreshed; then the list in their frame
+	/// (its first row chosen by itself).</summary>
+	static void Filtruj(GardaRiaPrzegladarka p, string nazwisko) {
+		p.Otworz(Filtry);
+		Assert.Equal(200, p.Kod);
+		p.Odeslij(Filtry, "tbNazwisko", nazwisko, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		Assert.Equal(200, p.Kod);
+		p.Otworz(Lista);
+		if (p.Kod == 302) p.Otworz(Lista);
+		Assert.Equal(200, p.Kod);
+	}
+
+	/// <summary>From the filters (as the employment page opens them) to the list of rewards in their frame: the
+	/// status chosen by the user's functions, the list with the employee found by name, the request chosen and
+	/// its buttons by its stage.</summary>
+	[Fact]
+	public void ListaNagrodZFiltrami() {
+		Nagroda(61, 51, "WPR", 1500m);
+		var p = Zalogowany();
+		p.Otworz(Filtry);
+		Assert.Contains("Wnioski o nagrodę", p.Strona);
+		Assert.Matches("<iframe[^>]*AdmWspKaryNagrodyLista.aspx", p.Strona);
+		// the board's status, the last of the user's functions
+		Assert.Matches("<option selected=\"selected\" value=\"DO_ZA\">", p.Strona);
+		Filtruj(p, "Nagradz");
+		Assert.Contains("Nagradzany", p.Strona);
+		Assert.Contains("Wprowadzanie", p.Strona);
+		Assert.DoesNotContain("Dodawana", p.Strona);
+		// the unit manager edits an entered request and may delete it
+		Assert.Contains(">Edytuj<", p.Strona);
+		Assert.Matches("id=\"btnUsun\"[^>]*href", p.Strona);
+		p.Otworz(Szczegoly + "?AKCJA=EDYTUJ");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nagradzany Adam", p.Strona);
+		Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
+	}
+
+	/// <summary>A new request for the employee's contract: unit and position read from the contract, the amount
+	/// checked, saved as entered.</summary>
+	[Fact]
+	public void DodanieNagrody() {
+		Sql("DELETE FROM AK_KARY_NAGRODY WHERE ID_UMOWY = @P0", Id(52));
+		var p = Zalogowany();
+		string dodaj = Szczegoly + "?AKCJA=DODAJ&ID_UMOWY=" + Id(52) + "&ID_UMOWY_SLOWNIK=" + Id(31) + "&ID_MPZ=" + Id(30) + "&IMIE=Beata&NAZWISKO=Dodawana";
+		p.Otworz(dodaj);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Dział Nagród", p.Strona);
+		Assert.Contains("Handlowiec", p.Strona);
+		Assert.Contains("Dodawana Beata", p.Strona);
+		// a wrong amount is refused with its message
+		p.Odeslij(dodaj, "tbKwota", "dużo", "tbUzasadnienie", "Za wdrożenie", "__EVENTTARGET", "btnZapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Niepoprawny zapis kwoty", p.Strona);
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_KARY_NAGRODY WHERE ID_UMOWY = @P0", Id(52))));
+		p.Odeslij(dodaj, "tbKwota", "750", "tbUzasadnienie", "Za wdrożenie", "__EVENTTARGET", "btnZapisz");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspKaryNagrodyLista.aspx", p.Przekierowanie);
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_KARY_NAGRODY WHERE ID_UMOWY = @P0", Id(52)));
+		Assert.Equal(750m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM AK_KARY_NAGRODY WHERE ID_UMOWY = @P0", Id(52))));
+		Filtruj(p, "Dodawana");
+		Assert.Contains("Za wdrożenie", p.Strona);
+	}
+
+	/// <summary>An entered request deleted from the list's 'Usuń'.</summary>
+	[Fact]
+	public void UsuniecieNagrody() {
+		Nagroda(63, 53, "WPR", 300m);
+		var p = Zalogowany();
+		Filtruj(p, "Usuwany");
+		p.Odeslij(Lista, "__EVENTTARGET", "btnUsun");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AKCJA=USUN", p.Przekierowanie);
+		p.Otworz(Szczegoly + "?AKCJA=USUN");
+		Assert.Contains(">Usuń<", p.Strona);
+		p.Odeslij(Szczegoly + "?AKCJA=USUN", "tbKwota", "300", "__EVENTTARGET", "btnZapisz");
+		Assert.Equal(302, p.Kod);
+		Assert.Null(Status(63));
+	}
+
+	/// <summary>The path of a request: sent to the unit manager, who needs a reason; the personnel administrator
+	/// gives an opinion and mails the board (the mail queued); the board accepts; the printout on screen marks it
+	/// printed; signed, and the employee mailed.</summary>
+	[Fact]
+	public void SciezkaNagrody() {
+		Nagroda(64, 50, "WPR", 1000m);
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT IN ('zarzad.wsp@hr.local', 'hr.test@hr.local')");
+		var p = Zalogowany();
+		string edytuj = Szczegoly + "?AKCJA=EDYTUJ";
+
+		Filtruj(p, "Testowy");
+		p.Otworz(edytuj);
+		p.Odeslij(edytuj, "tbKwota", "1000", "tbUzasadnienie", "Za wyniki sprzedaży", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("DO_KJ", Status(64));
+
+		// the unit manager's stage needs a reason
+		Filtruj(p, "Testowy");
+		p.Otworz(edytuj);
+		Assert.Contains("Do opinii administratora personalnego", p.Strona);
+		p.Odeslij(edytuj, "tbKwota", "1000", "tbUzasadnienie", "", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Contains("Brak uzasadnienia", p.Strona);
+		Assert.Equal("DO_KJ", Status(64));
+		p.Otworz(edytuj);
+		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("DO_AP", Status(64));
+
+		// the personnel administrator: his opinion and the board's addressees (each one mailed)
+		Filtruj(p, "Testowy");
+		p.Otworz(edytuj);
+		Assert.Contains("zarzad.wsp@hr.local", p.Strona);
+		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "tbOpiniaZP", "", "cblZarz$0", Id(5), "__EVENTTARGET", "btnAkceptuj");
+		Assert.Contains("Brak opini AP", p.Strona);
+		p.Otworz(edytuj);
+		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "tbOpiniaZP", "Popieram", "cblZarz$0", Id(5), "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("DO_ZA", Status(64));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local'")));
+
+		// the board
+		Filtruj(p, "Testowy");
+		p.Otworz(edytuj);
+		Assert.Contains("id=\"btnZarzOdrzucPopUp\"", p.Strona);
+		p.Odeslij(edytuj, "tbKwota", "1200", "tbOpiniaZARZ", "Akceptuję", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("DO_WYD", Status(64));
+
+		// printed on screen, then marked as printed and signed
+		Filtruj(p, "Testowy");
+		p.Otworz(Szczegoly + "?AKCJA=PRZEGLADAJ");
+		Assert.Contains("id=\"btnDrukuj\"", p.Strona);
+		Assert.Contains("id=\"btnWydrukowana\"", p.Strona);
+		p.Otworz("KOLKaP/AdmWspNagrodaWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Testowy", p.Strona);
+		Assert.Contains("1200", p.Strona);
+		Assert.NotNull(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_KARY_NAGRODY WHERE ID_KARY_NAGRODY = @P0", Id(64)));
+		Assert.Equal("DO_POD", Status(64));
+		Filtruj(p, "Testowy");
+		p.Otworz(Szczegoly + "?AKCJA=PRZEGLADAJ");
+		p.Odeslij(Szczegoly + "?AKCJA=PRZEGLADAJ", "__EVENTTARGET", "btnPodpisana");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("PODP", Status(64));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Nagroda'")));
+	}
+
+	/// <summary>The board refuses with its reason: the request ends refused.</summary>
+	[Fact]
+	public void OdrzucenieNagrodyPrzezZarzad() {
+		Nagroda(65, 51, "ZAT_ZA", 900m);
+		var p = Zalogowany();
+		Filtruj(p, "Nagradzany");
+		string edytuj = Szczegoly + "?AKCJA=EDYTUJ";
+		p.Otworz(edytuj);
+		p.Odeslij(edytuj, "tbKwota", "900", "tbOpiniaOdrzuc", "Brak budżetu", "btnOpiniaOdrzucZapisz", "Odrzuć");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("ODRZ", Status(65));
+		Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZARZ FROM AK_KARY_NAGRODY WHERE ID_KARY_NAGRODY = @P0", Id(65)));
+	}
+
+	/// <summary>The rules of the steps: only an entered request is deleted, a request not at the board is not
+	/// refused, an amount must be above zero.</summary>
+	[Fact]
+	public void RegulyKrokow() {
+		Nagroda(66, 53, "ZAT_AP", 400m);
+		var blad = Assert.Throws<MySqlException>(() => Sql("CALL AK_KARY_NAGRODY_BATCH('DELETE', @P0, @P1, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, @rv)", Firma, Id(66)));
+		Assert.Contains("tylko wprowadzany", blad.Message);
+		blad = Assert.Throws<MySqlException>(() => Sql("CALL AK_KARY_NAGRODY_BATCH('ODRZUC_OST', @P0, @P1, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, @rv)", Firma, Id(66)));
+		Assert.Contains("zarząd", blad.Message);
+		blad = Assert.Throws<MySqlException>(() => Sql("CALL AK_KARY_NAGRODY_BATCH('UPDATE', @P0, @P1, NULL, 0, 'NAGR', NULL, NULL, NULL, NULL, NULL, NULL, NULL, @rv)", Firma, Id(66)));
+		Assert.Contains("większa od zera", blad.Message);
+		Assert.Equal("DO_AP", Status(66));
+	}
+}
