@@ -28,13 +28,13 @@ public class WykonajWydrukiTests {
 		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES (@P0, 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)", Aplikacja);
 		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, @P1, 'Wykonaj')", KthAlt, Aplikacja);
 		Sql("REPLACE INTO UZYTK_SESJE (LOGIN, RODZAJ, ID_SESJI) VALUES (@P0, 'www', @P1)", Login, Sesja);
-		foreach (string t in new[] { "FIRMY", "PRACOWNICY", "MPZ", "STANOWISKA", "OCENA_OCENY", "AK_KARY_NAGRODY", "SZKOLENIA_PRACOWNICY", "KARTY_EWIDENCJI_OBECNOSCI", "S_WZOROW_DOKUMENTOW", "SPECYFIKACJE", "AK_ROZWIAZANIA_UMOWY_ZLECENIE", "OBIEGOWKI" })
+		foreach (string t in new[] { "FIRMY", "PRACOWNICY", "MPZ", "STANOWISKA", "OCENA_OCENY", "AK_KARY_NAGRODY", "SZKOLENIA_PRACOWNICY", "KARTY_EWIDENCJI_OBECNOSCI", "S_WZOROW_DOKUMENTOW", "SPECYFIKACJE", "AK_ROZWIAZANIA_UMOWY_ZLECENIE", "OBIEGOWKI", "S_UMOW", "BADANIA_SKIEROWANIA" })
 			Sql("DELETE FROM " + t + " WHERE ID_FIRMY = @P0", Firma);
-		foreach (string t in new[] { "UMOWY", "OCENA_ZADANIA", "HARM_BLEDY", "URLOPY_STANY", "WNIOSKI_POLECENIE_NADGODZIN" })
+		foreach (string t in new[] { "UMOWY", "OCENA_ZADANIA", "HARM_BLEDY", "URLOPY_STANY", "WNIOSKI_POLECENIE_NADGODZIN", "BADANIA_LEKARSKIE", "WNIOSKI_O_ODBIOR_NADGODZIN" })
 			Sql("DELETE FROM " + t + " WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		foreach (string t in new[] { "OCENA_OCENY_KRYTERIA WHERE ID_OCENY", "POROZUMIENIA_URLOPOWE WHERE ID_UMOWY", "UMOWY_PODNOSZENIE_KWALIFIKACJI WHERE ID_UMOWY",
 			"KARTY_EWIDENCJI_OBECNOSCI_DNI WHERE ID_KARTY", "S_WZOROW_DOKUMENTOW_SEKCJE WHERE ID_WZORU", "S_WZOROW_DOKUMENTOW_KONFIG WHERE ID_WZORU",
-			"SPECYFIKACJE_SKLADNIKI WHERE ID_SPECYFIKACJI", "WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU" })
+			"SPECYFIKACJE_SKLADNIKI WHERE ID_SPECYFIKACJI", "WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU", "WNIOSKI_O_ODBIOR_NADGODZIN_GODZINY WHERE ID_WNIOSKU" })
 			Sql("DELETE FROM " + t + " LIKE '14b00000-%'");
 
 		Sql("INSERT INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA, ADRES, MIEJSCOWOSC, NIP) VALUES (@P0, @P1, 'Firma Wydruków', 'ul. Krótka 2', 'Kraków', '6760000000')", Firma, Id(99));
@@ -43,6 +43,7 @@ public class WykonajWydrukiTests {
 		Sql("INSERT INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Drukarz')", Stanowisko, Firma);
 		Sql("INSERT INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ, NAZWA_UMOWY, KWOTA, PRZEDMIOT) " +
 			"VALUES (@P0, @P1, 'PRACA', '2023-02-01', '2030-12-31', @P2, @P3, 'Umowa o pracę 14/2023', 4321.09, 'Projekt okładki')", Umowa, Pracownik, Stanowisko, Mpz);
+		Sql("INSERT INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, PRACA) VALUES (@P0, @P1, 'PRACA', 'Umowa o pracę', 'T', 'T')", Id(60), Firma);
 	}
 
 	static object Sql(string sql, params object[] arg) {
@@ -308,6 +309,47 @@ public class WykonajWydrukiTests {
 	[Fact]
 	public void WersjaWebservice() {
 		Assert.Matches(@"^\d+\.\d+\.\d+\.\d+$", Dobrze("WersjaWebservice", null));
+	}
+
+	[Fact]
+	public void BadaniaLekarskiePobierzPdf_KonczaceSieWOkresie() {
+		Sql("UPDATE PRACOWNICY SET DATA_URODZENIA = '1975-03-03' WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("INSERT INTO BADANIA_LEKARSKIE (ID_BADANIA, ID_PRACOWNIKA, NAZWA, BADANIA_OD, BADANIA_DO) VALUES (@P0, @P1, 'Okresowe badanie lekarskie', '2023-02-01', '2026-01-31')", Id(61), Pracownik);
+		string tekst = Pdf("BadaniaLekarskiePobierzPdf", Xml("BadaniaLekarskieParametry", "DataOd", "2026-01-01T00:00:00", "DataDo", "2026-12-31T00:00:00",
+			"Rodzaj", "BADANIA", "UwzgledniajZAktualnymi", "T", "BezDanych", "N", "Naglowek", "Badania kończące się w 2026"));
+		Assert.Contains("Okresowe", tekst);
+		Assert.Contains("2026-01-31", tekst);
+		Assert.Contains("1975-03-03", tekst);
+	}
+
+	[Fact]
+	public void UmowyKonczaceSiePobierzPdf() {
+		string tekst = Pdf("UmowyKonczaceSiePobierzPdf", Xml("UmowyKonczaceSieParametry", "IdFirmy", Firma, "DataOd", "2030-12-01T00:00:00", "DataDo", "2030-12-31T00:00:00",
+			"PracownicyZBardziejAktualnymiDanymi", "T", "BezDanych", "N"));
+		Assert.Contains("Wydrukowski", tekst);
+		Assert.Contains("Drukarz", tekst);
+		Assert.Contains("2030-12-31", tekst);
+	}
+
+	[Fact]
+	public void BadanieSkierowaniePobierzPdf_ZapisujeIOznaczaWydrukowane() {
+		string tekst = Pdf("BadanieSkierowaniePobierzPdf", Xml("BadanieSkierowanieParametry", "IdSkierowania", Id(62), "IdPracownika", Pracownik,
+			"IdTypu", "d4b1c8f3-43a1-4d2e-8f00-000000000001", "IdStanowiska", Stanowisko, "IdMpz", Mpz, "DataSkierowania", "2026-11-30T00:00:00",
+			"Zrodlo", "BADANIA", "Nazwisko", "Wydrukowski", "Imie", "Zenon", "OznaczJakoWydrukowane", "true", "ZapiszJakNieMa", "true"));
+		Assert.Contains("Okresowe", tekst);
+		Assert.Contains("Drukarz", tekst);
+		Assert.Contains("2026-11-30", tekst);
+		Assert.Equal("WYD", Sql("SELECT STATUS FROM BADANIA_SKIEROWANIA WHERE ID_SKIEROWANIA = @P0", Id(62)));
+	}
+
+	[Fact]
+	public void OdbiorNadliczbowychPobierzPdf() {
+		Sql("INSERT INTO WNIOSKI_O_ODBIOR_NADGODZIN (ID_WNIOSKU, ID_PRACOWNIKA, STATUS) VALUES (@P0, @P1, 'ZAT')", Id(63), Pracownik);
+		Sql("INSERT INTO WNIOSKI_O_ODBIOR_NADGODZIN_GODZINY (ID_GODZINY, ID_WNIOSKU, DATA_OD, DATA_DO, MINUTY) VALUES (@P0, @P1, '2024-06-14 08:00', '2024-06-14 10:30', 150)", Id(64), Id(63));
+		string tekst = Pdf("OdbiorNadliczbowychPobierzPdf", Xml("OdbiorNadliczbowychParametry", "IdFirmy", Firma, "IdWniosku", Id(63)));
+		Assert.Contains("Wydrukowski", tekst);
+		Assert.Contains("2.50", tekst.Replace(',', '.'));
+		Assert.Contains("Nie odnaleziono wniosku", Zle("OdbiorNadliczbowychPobierzPdf", Xml("OdbiorNadliczbowychParametry", "IdFirmy", Firma, "IdWniosku", Id(65))));
 	}
 
 	[Fact]

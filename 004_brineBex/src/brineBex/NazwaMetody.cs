@@ -137,7 +137,11 @@ namespace brineBex
         WykorzystanieUrlopowPobierzPdf,
         WykorzystanieUrlopowPobierzXlsx,
 
-        WersjaWebservice
+        WersjaWebservice,
+
+        UmowyKonczaceSiePobierzPdf,
+        BadanieSkierowaniePobierzPdf,
+        OdbiorNadliczbowychPobierzPdf
         #endregion metody GET
     }
 }

@@ -459,7 +459,10 @@ namespace brineBex
                 parametryMetody.NazwaMetody == NazwaMetody.UmowaOPodnoszeniuKwalifikacjiPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.WzorDokumentuPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzPdf ||
-                parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzXlsx)
+                parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzXlsx ||
+                parametryMetody.NazwaMetody == NazwaMetody.UmowyKonczaceSiePobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.BadanieSkierowaniePobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.OdbiorNadliczbowychPobierzPdf)
             {
                 string rodzaj = parametryMetody.PoleSprawdzajace;
 
@@ -562,6 +565,12 @@ namespace brineBex
                     new WykorzystanieUrlopow().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
                 else if (parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzXlsx)
                     new WykorzystanieUrlopow().PobierzXlsx(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.UmowyKonczaceSiePobierzPdf)
+                    new UmowyKonczaceSie().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.BadanieSkierowaniePobierzPdf)
+                    new BadanieSkierowanie().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.OdbiorNadliczbowychPobierzPdf)
+                    new OdbiorNadliczbowych().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
 
                 if (bytes == null)
                 {
