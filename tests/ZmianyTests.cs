@@ -1,0 +1,189 @@
+using System;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002): requests to change a login (and the rights, structure and superiors' lists), used from the login
+/// page as a user would (./start.sh gardaria, port 8082). The user hr_test_zmiany (database account of
+/// db/48_zmiany.sql) has an LDAP entry, a company of its own with the functions PAK, KJ and AK, and an employee whose
+/// login the requests change in slapd and in the SYNORIX stand-in.
+/// </summary>
+public class ZmianyTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "hr_test_zmiany";
+	const string Haslo = "Zmiany.Haslo1";
+	const string Firma = "48a00000-0000-4000-8000-000000000001";
+	const string Uzytkownik = "48a00000-0000-4000-8000-000000000002";
+	const string Mpz = "48a00000-0000-4000-8000-000000000003";
+	const string Pracownik = "48a00000-0000-4000-8000-000000000010";
+	const string KthAlt = "48a00000-0000-4000-8000-000000000011";
+	const string Kontrahent = "0000481";
+	const string LoginStary = "zmiana.stary";
+	const string LoginNowy = "zmiana.nowy";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public ZmianyTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+		// each test starts from the employee under the old login, without requests
+		string k = "";
+		foreach (var l in new[] { LoginStary, LoginNowy }) {
+			var usun = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ldapdelete",
+				"-x -H ldap://127.0.0.1:389 -D cn=admin,dc=hr,dc=local -w hr-admin uid=" + l + ",ou=users,dc=hr,dc=local") { UseShellExecute = false, RedirectStandardError = true });
+			usun.StandardError.ReadToEnd();
+			usun.WaitForExit();
+		}
+		Assert.True(Admin().DodajPracownika(Kontrahent, LoginStary, "Zenon", "Zmienny", "zenon.zmienny@hr.local", "Stary.Haslo1", false, "", "", ref k), k);
+		Sql("DELETE FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("UPDATE PRACOWNICY SET WWW_LOGIN = @P1, EMAIL = 'zenon.zmienny@hr.local' WHERE ID_PRACOWNIKA = @P0", Pracownik, LoginStary);
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
+	}
+
+	static LDAP.LDAPMetody Admin() {
+		return new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	/// <summary>The user's LDAP entry, the company with its SYNORIX options, the user's rights and functions, the unit,
+	/// the employee with his contract and his SYNORIX record.</summary>
+	static void ZalozDane() {
+		string k = "";
+		if (Admin().CzyIstniejeLogin(Login, ref k))
+			Assert.True(Admin().ZmienHaslo(Login, Haslo, ref k), k);
+		else
+			Assert.True(Admin().DodajPracownika("0000480", Login, "Halina", "Kadrowa", "halina.kadrowa@hr.local", Haslo, false, "", "", ref k), k);
+		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, UUID(), 'Firma Zmian')", Firma);
+		foreach (var o in new[] { "SYNORIX_URL|http://127.0.0.1:8091/Uslugi.asmx", "SYNORIX_ID_PROGRAMU|48a00000-0000-4000-8000-000000000099", "SYNORIX_WERSJA|1", "SYNORIX_ID_FIRMY|48a00000-0000-4000-8000-000000000098" }) {
+			var no = o.Split('|');
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, @P2)", Firma, no[0], no[1]);
+		}
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (@P0, @P1, 'Halina', 'Kadrowa')", Uzytkownik, Login);
+		Sql("INSERT IGNORE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P0)", Uzytkownik, Firma);
+		foreach (var prawo in new[] { "KA#ADMINISTRACJA_KADROWA", "KA#ADMINISTRACJA_KADROWA#ZMIANA_LOGINU", "KA#ADMINISTRACJA_KADROWA#ZMIANA_STRUKTURY",
+			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRAW", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRAW_INNE",
+			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRZELOZONYCH" })
+			Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, DODAWANIE, USUWANIE, WYKONANIE) VALUES (@P0, @P1, @P2, 'T', 'T', 'T', 'T')", Uzytkownik, Firma, prawo);
+		foreach (var f in new[] { "PAK", "KJ", "AK" })
+			Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, @P2)", Uzytkownik, Firma, f);
+		Sql("INSERT IGNORE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Dział Zmian')", Mpz, Firma);
+		Sql("INSERT IGNORE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, ID_KONTRAHENTA, IMIE, NAZWISKO, NR_KARTOTEKI, WWW_LOGIN, EMAIL) VALUES (@P0, @P1, @P2, @P3, 'Zenon', 'Zmienny', '4801', @P4, 'zenon.zmienny@hr.local')", Pracownik, Firma, KthAlt, Kontrahent, LoginStary);
+		Sql("INSERT IGNORE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ) VALUES ('48a00000-0000-4000-8000-000000000020', @P0, 'PRACA', '2020-01-01', @P1)", Pracownik, Mpz);
+		Sql("INSERT IGNORE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, LOGIN, EMAIL) VALUES (@P0, @P1, 'Zenon', 'Zmienny', @P2, 'zenon.zmienny@hr.local')", KthAlt, Kontrahent, LoginStary);
+	}
+
+	class Przegladarka : GardaRiaPrzegladarka {
+		public static Przegladarka Zalogowany() {
+			var p = new Przegladarka();
+			p.Zaloguj(Login, Haslo);
+			Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+			p.WybierzFirme(Firma);
+			return p;
+		}
+	}
+
+	/// <summary>A new request for the employee, as the employee picker hands it to the details page.</summary>
+	static void OtworzNowy(Przegladarka p) {
+		p.Otworz("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?ID_KONTRAHENTA=" + Kontrahent + "&ID_KTH_ALT=" + KthAlt + "&ID_PRACOWNIKA=" + Pracownik +
+			"&IMIE=Zenon&NAZWISKO=Zmienny&LOGIN=" + LoginStary + "&EMAIL=zenon.zmienny@hr.local&AKCJA=DODAJ");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Zmienny Zenon", p.Strona);
+	}
+
+	/// <summary>The list filtered by a status: its first request is chosen and opened for editing.</summary>
+	static void EdytujPierwszy(Przegladarka p, string status) {
+		p.Otworz("KOLKaP/AdmZmianaLoginuLista.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaLoginuLista.aspx", "ddlStatus", status, "btnOdswiez", "Odśwież");
+		Assert.Contains(LoginNowy, p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuLista.aspx", "ddlStatus", status, "btnEdytuj", "Edytuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmZmianaLoginuSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=EDYTUJ");
+	}
+
+	[Fact]
+	public void ListaWnioskowOZmianeLoginuZMenu() {
+		Sql("INSERT INTO AK_ZMIANY_LOGINU (ID_WNIOSKU, ID_PRACOWNIKA, LOGIN_NEW, EMAIL_NEW, LOGIN_OLD, EMAIL_OLD, STATUS) VALUES (UUID(), @P0, 'zmiana.z.listy', 'lista@hr.local', @P1, 'zenon.zmienny@hr.local', 'DO_AKC_AK')", Pracownik, LoginStary);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"AdmZmianaLoginuLista.aspx\"", p.Strona);
+		// the AK's list starts on the requests waiting for the HR administrator
+		p.Otworz("KOLKaP/AdmZmianaLoginuLista.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("zmiana.z.listy", p.Strona);
+		Assert.Contains("Do akceptacji administratora kadrowego", p.Strona);
+		// filtered by another surname, the request is gone
+		p.Odeslij("KOLKaP/AdmZmianaLoginuLista.aspx", "ddlStatus", "", "tbNazwisko", "Nieznany", "btnOdswiez", "Odśwież");
+		Assert.DoesNotContain("zmiana.z.listy", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekDodanyWyslanyIZrealizowanyZmieniaLoginWKatalogu() {
+		var p = Przegladarka.Zalogowany();
+		OtworzNowy(p);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?ID_KONTRAHENTA=" + Kontrahent + "&AKCJA=DODAJ", "tbLoginNew", LoginNowy, "tbEmailNew", "zenon.nowy@hr.local", "btnZapisz", "Zapisz");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik));
+
+		// the KJ sends it on to the HR administrator
+		EdytujPierwszy(p, "WPR");
+		Assert.Contains("btnDoAkcAK", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=EDYTUJ", "tbLoginNew", LoginNowy, "tbEmailNew", "zenon.nowy@hr.local", "btnDoAkcAK", "Do akceptacji AK");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_AKC_AK", Wartosc("SELECT STATUS FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik));
+
+		// the AK carries it out: the directory entry is renamed, SYNORIX and the employee take the new login
+		EdytujPierwszy(p, "DO_AKC_AK");
+		Assert.Contains("btnZrealizuj", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=EDYTUJ", "tbLoginNew", LoginNowy, "tbEmailNew", "zenon.nowy@hr.local", "btnZrealizuj", "Zrealizuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("ZREALIZ", Wartosc("SELECT STATUS FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik));
+		string k = "";
+		Assert.True(Admin().CzyIstniejeLogin(LoginNowy, ref k), k);
+		Assert.False(Admin().CzyIstniejeLogin(LoginStary, ref k));
+		Assert.Equal(LoginNowy, Wartosc("SELECT WWW_LOGIN FROM PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik));
+		Assert.Equal(LoginNowy, Wartosc("SELECT LOGIN FROM SYNORIX_PRACOWNICY WHERE IU_PRACOWNIKA = @P0", KthAlt));
+	}
+
+	[Fact]
+	public void WniosekZPustymLubZajetymLoginemIBlednymAdresemNieJestZapisany() {
+		var p = Przegladarka.Zalogowany();
+		OtworzNowy(p);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=DODAJ", "tbLoginNew", "", "tbEmailNew", "bez.malpy.hr.local", "btnZapisz", "Zapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Brak nowego loginu", p.Tekst("lblError"));
+		Assert.Contains("Adres email jest niepoprawny (@)", p.Tekst("lblError"));
+		// the user's own login is taken in the directory
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=DODAJ", "tbLoginNew", Login, "tbEmailNew", "zenon.nowy@hr.local", "btnZapisz", "Zapisz");
+		Assert.Contains("Nie można wykorzystać podanego loginu", p.Tekst("lblError"));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+	}
+
+	[Fact]
+	public void DrugiOtwartyWniosekPracownikaJestOdrzucony() {
+		Sql("INSERT INTO AK_ZMIANY_LOGINU (ID_WNIOSKU, ID_PRACOWNIKA, LOGIN_NEW, EMAIL_NEW, LOGIN_OLD, EMAIL_OLD) VALUES (UUID(), @P0, 'zmiana.pierwszy', 'p@hr.local', @P1, 'zenon.zmienny@hr.local')", Pracownik, LoginStary);
+		var p = Przegladarka.Zalogowany();
+		OtworzNowy(p);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=DODAJ", "tbLoginNew", LoginNowy, "tbEmailNew", "zenon.nowy@hr.local", "btnZapisz", "Zapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("niezrealizowany wniosek", p.Tekst("lblError"));
+	}
+}
