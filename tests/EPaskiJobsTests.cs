@@ -15,12 +15,12 @@ using Xunit;
 /// added here with the admin bind.
 /// </summary>
 public class EPaskiJobsTests {
-	const string Adres = "http://127.0.0.1:8084/LDAP_WS/LDAP_WebService.asmx";
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
-	const string Aplikacja = "B1A82B04-A35C-4CDF-B022-448272A1699C", HasloAplikacji = "ePaski2024";
-	const string Login = "hr_test_epaski", HasloLdap = "Ldap.Haslo1", HasloZenderio = "Zenderio1";
-	const string KthAlt = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
-	const string Firma = "e7a50001-0000-4000-8000-000000000001", Uzytkownik = "e7a50001-0000-4000-8000-000000000002",
+	internal const string Adres = "http://127.0.0.1:8084/LDAP_WS/LDAP_WebService.asmx";
+	internal const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	internal const string Aplikacja = "B1A82B04-A35C-4CDF-B022-448272A1699C", HasloAplikacji = "ePaski2024";
+	internal const string Login = "hr_test_epaski", HasloLdap = "Ldap.Haslo1", HasloZenderio = "Zenderio1";
+	internal const string KthAlt = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	internal const string Firma = "e7a50001-0000-4000-8000-000000000001", Uzytkownik = "e7a50001-0000-4000-8000-000000000002",
 		Pracownik = "e7a50001-0000-4000-8000-000000000003", Kierownik = "e7a50001-0000-4000-8000-000000000004",
 		Mpz = "e7a50001-0000-4000-8000-000000000005", Lista = "e7a50001-0000-4000-8000-000000000006",
 		Pasek = "e7a50001-0000-4000-8000-000000000007", Umowa = "e7a50001-0000-4000-8000-000000000008",
@@ -80,7 +80,7 @@ public class EPaskiJobsTests {
 		Sql("INSERT INTO PRZEKIEROWANIA (ID_FIRMY, LOGIN, EMAIL) VALUES (@f, @l, 'jan.przekierowany@hr.local')", "@f", Firma, "@l", Login);
 	}
 
-	static object Sql(string sql, params object[] arg) {
+	internal static object Sql(string sql, params object[] arg) {
 		using (var db = new MySqlConnection(Kadry)) {
 			db.Open();
 			var cmd = new MySqlCommand(sql, db);
