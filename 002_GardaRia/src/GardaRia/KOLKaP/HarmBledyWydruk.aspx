@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="GardaRia.KOLKaP.HarmBledyWydruk" %>
+<%@ Register Assembly="DevExpress" Namespace="DevExpress.XtraReports.Web" TagPrefix="dx" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>Błędy harmonogramu - wydruk</title>
+</head>
+<body>
+    <form id="Form1" runat="server">
+        <asp:Label ID="lblError" runat="server" EnableViewState="false" />
+        <dx:ASPxDocumentViewer ID="dv" runat="server" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,214 @@
+using System;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), work schedules, used from the login page as a user would (./start.sh gardaria, port 8082): the
+/// employees' list from the menu's 'Harmonogram' (HarmPracownicy), an employee chosen, his month's calendar with its
+/// nominal time (HarmHarmonogram), days chosen and a schedule added to them (HarmHarmonogramSzczegoly) with the check's
+/// rules, the schedule's errors printed (HarmBledyWydruk). The user is HR_TEST (LDAP login) in a company of its own made
+/// here, with the right KA#HARMONOGRAM_WWW.
+/// </summary>
+public class HarmonogramTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string Firma = "46c00000-0000-4000-8000-000000000001";
+	const string Pracownik = "46c00000-0000-4000-8000-000000000010";
+	const string Inny = "46c00000-0000-4000-8000-000000000011";
+	const string Jednostka = "46c00000-0000-4000-8000-000000000020";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public HarmonogramTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	/// <summary>The LDAP entry of HR_TEST, the company with its options, two employees of a unit with contracts in
+	/// force, and the user's right to the schedules.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, '46c00000-0000-4000-8000-000000000002', 'Firma Harmonogramy')", Firma);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
+		Sql("DELETE FROM UZYTK_PRAWA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1", uzytkownik, Firma);
+		Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, DODAWANIE, USUWANIE, WYKONANIE) VALUES (@P0, @P1, 'KA#HARMONOGRAM_WWW', 'T', 'T', 'T', 'T')", uzytkownik, Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "PRACOWNICY_AGENCYJNI", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE", "WERSJA_OBIEGOWKI",
+			"HARM_GODZINY_RZ", "HARM_RODZAJE_DNIA_WOLNEGO", "HARM_WZORCE_DNI" })
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'HARM_LICZBA_GODZIN_DOKLADNOSC', '15')", Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Harmonogramów', 'T')", Jednostka, Firma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI) VALUES (@P0, @P1, 'Tomasz', 'Grafikowy', '80010112345', 'H-1')", Pracownik, Firma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI) VALUES (@P0, @P1, 'Ewa', 'Zmianowa', '81020212345', 'H-2')", Inny, Firma);
+		Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA IN (@P0, @P1)", Pracownik, Inny);
+		foreach (var p in new[] { Pracownik, Inny })
+			Sql("INSERT INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ) VALUES (UUID(), @P0, 'PRACA', '2020-01-01', @P1)", p, Jednostka);
+	}
+
+	static GardaRiaPrzegladarka Zalogowany() {
+		var p = new GardaRiaPrzegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+		p.WybierzFirme(Firma);
+		return p;
+	}
+
+	/// <summary>The menu's 'Harmonogram', the employees by surname, the employee chosen: his calendar.</summary>
+	static GardaRiaPrzegladarka KalendarzPracownika() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"HarmPracownicy.aspx\"", p.Strona);
+		p.Otworz("KOLKaP/HarmPracownicy.aspx");
+		Assert.True(p.Kod == 200, p.Strona);
+		p.Odeslij("KOLKaP/HarmPracownicy.aspx", "tbNazwisko", "Grafik", "ceZObowiazujacaUmowaDla", "on", "btnOdswiez", "Odśwież");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("Pracownicy (1)", p.Strona);
+		Assert.Contains("Grafikowy", p.Strona);
+		Assert.DoesNotContain("Zmianowa", p.Strona);
+		var m = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgPracownicy\\$ctl\\d+\\$ctl00)&#39;,&#39;&#39;\\)\">Wybierz<");
+		Assert.True(m.Success, "brak przycisku Wybierz");
+		p.Odeslij("KOLKaP/HarmPracownicy.aspx", "__EVENTTARGET", m.Groups[1].Value);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("HarmHarmonogram.aspx?ID_PRACOWNIKA=" + Pracownik, p.Przekierowanie, StringComparison.OrdinalIgnoreCase);
+		p.Otworz("KOLKaP/HarmHarmonogram.aspx");
+		Assert.True(p.Kod == 200, p.Strona);
+		return p;
+	}
+
+	static void BezHarmonogramu() {
+		Sql("DELETE FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("DELETE FROM HARM_BLEDY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+	}
+
+	[Fact]
+	public void PracownikWybranyPokazujeKalendarzZNominalem() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			var p = KalendarzPracownika();
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Grafikowy", p.Tekst("lblNazwisko"));
+			// this month's days are cells of the calendar, the nominal time is 8 h a working day
+			var teraz = DateTime.Now;
+			Assert.Contains("id=\"tKal" + teraz.Year + "_" + (teraz.Month < 10 ? "0" : "") + teraz.Month + "ctl1\"", p.Strona);
+			int robocze = 0;
+			for (int d = 1; d <= DateTime.DaysInMonth(teraz.Year, teraz.Month); d++)
+				if (new DateTime(teraz.Year, teraz.Month, d).DayOfWeek != DayOfWeek.Saturday && new DateTime(teraz.Year, teraz.Month, d).DayOfWeek != DayOfWeek.Sunday) robocze++;
+			Assert.Matches(robocze + " dni \\(" + (robocze * 8) + "[,.]00 h\\)", p.Tekst("lblGodzinyNomOkres"));
+		}
+	}
+
+	/// <summary>Days chosen on the calendar, 'Dodaj harmonogram', the hours 07:00-15:00 added: a row a day, then the
+	/// calendar shows the hours and the planned time.</summary>
+	[Fact]
+	public void HarmonogramDodanyNaWybraneDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			var p = KalendarzPracownika();
+			var teraz = DateTime.Now;
+			string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", "tKal" + teraz.Year + "_" + mies + "ctl2|tKal" + teraz.Year + "_" + mies + "ctl3",
+				"btnDodajHarmonogram", "Dodaj harmonogram");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ", p.Przekierowanie);
+			p.Otworz("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains(new DateTime(teraz.Year, teraz.Month, 2).ToString("yyyy-MM-dd"), p.Tekst("lblPrzedzialy"));
+			Assert.Contains("2 dni", p.Tekst("lblPrzedzialy"));
+			p.Odeslij("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ", "ddlGodzinaOd", "07", "ddlMinutyOd", "00", "ddlGodzinyDo", "15", "ddlMinutyDo", "00", "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND TIME(GODZINA_ROZPOCZECIA) = '07:00:00' AND TIME(GODZINA_ZAKONCZENIA) = '15:00:00'", Pracownik)));
+			p.Otworz("KOLKaP/HarmHarmonogram.aspx");
+			Assert.Contains("08:00", p.Strona);           // the day's hours on the calendar
+		}
+	}
+
+	/// <summary>The check's rules: the end not after the start blocks ('Dodaj pomimo' not offered, nothing saved); a day
+	/// that has a schedule may be saved despite the message, which is kept with it.</summary>
+	[Fact]
+	public void SprawdzenieHarmonogramu_KoniecPrzedPoczatkiem_IstniejacyDzien() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			var p = KalendarzPracownika();
+			var teraz = DateTime.Now;
+			string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+			string dzien = "tKal" + teraz.Year + "_" + mies + "ctl4";
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", dzien, "btnDodajHarmonogram", "Dodaj harmonogram");
+			p.Otworz("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ");
+			p.Odeslij("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ", "ddlGodzinaOd", "16", "ddlMinutyOd", "00", "ddlGodzinyDo", "08", "ddlMinutyDo", "00", "btnDodaj", "Dodaj");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Godzina zakończenia pracy musi być późniejsza niż godzina rozpoczęcia", p.Strona);
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+
+			// the day saved once, then again: the message about the day's schedule, saved despite it
+			p.Odeslij("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ", "ddlGodzinaOd", "08", "ddlMinutyOd", "00", "ddlGodzinyDo", "16", "ddlMinutyDo", "00", "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			p.Otworz("KOLKaP/HarmHarmonogram.aspx");
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", dzien, "btnDodajHarmonogram", "Dodaj harmonogram");
+			p.Otworz("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ");
+			p.Odeslij("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ", "ddlGodzinaOd", "10", "ddlMinutyOd", "00", "ddlGodzinyDo", "18", "ddlMinutyDo", "00", "btnDodaj", "Dodaj");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("ma już harmonogram 08:00-16:00", p.Strona);
+			Assert.Contains("id=\"btnDodajPomimo\"", p.Strona);
+			p.Odeslij("KOLKaP/HarmHarmonogramSzczegoly.aspx?AKCJA=DODAJ", "ddlGodzinaOd", "10", "ddlMinutyOd", "00", "ddlGodzinyDo", "18", "ddlMinutyDo", "00", "btnDodajPomimo", "Dodaj pomimo");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("T", Wartosc("SELECT POMIMO FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND TIME(GODZINA_ROZPOCZECIA) = '10:00:00'", Pracownik));
+		}
+	}
+
+	/// <summary>The errors kept for the employee's month printed on screen (HarmBledyWydruk, the realisation's 'Drukuj').</summary>
+	[Fact]
+	public void BledyHarmonogramuWydruk() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			Sql("INSERT INTO HARM_BLEDY (ID_PRACOWNIKA, DATA, OPIS) VALUES (@P0, '2030-03-05', 'Brak harmonogramu w dniu roboczym')", Pracownik);
+			var p = KalendarzPracownika();
+			p.Otworz("KOLKaP/HarmBledyWydruk.aspx?ROK=2030&MIESIAC=3");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Brak harmonogramu w dniu roboczym", p.Strona);
+			Assert.Contains("Grafikowy", p.Strona);
+			p.Otworz("KOLKaP/HarmBledyWydruk.aspx?ROK=2030&MIESIAC=4");
+			Assert.DoesNotContain("Brak harmonogramu w dniu roboczym", p.Strona);
+		}
+	}
+
+	[Fact]
+	public void BezWybranegoPracownikaStronyMowiaBrakPracownika() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/HarmBledyWydruk.aspx?ROK=2030&MIESIAC=3");
+		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
+		p.Otworz("KOLKaP/HarmHarmonogram.aspx");
+		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
+	}
+}
