@@ -1,0 +1,172 @@
+using System;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), terminations of commission contracts (AdmWypowiedzenieRozwiazanieZlecenieSzczegoly, its printout on
+/// screen and as PDF through brineBex's Wykonaj, the clearance card), used from the login page as a user would
+/// (./start.sh gardaria, port 8082). The user is HR_TEST (LDAP login, db/00_konta.sql), the unit manager (KJ) of a
+/// company of its own made here; each test ends a commission contract of its own.
+/// </summary>
+public class RozwiazaniaTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string Firma = "49b00000-0000-4000-8000-000000000001";
+	// the company's key in brineBex's Web.config (README), so that its ZENDERIO calls (the PDF) find their connection
+	const string FirmaKthAlt = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	const string Jednostka = "49b00000-0000-4000-8000-000000000020";
+	const string Stanowisko = "49b00000-0000-4000-8000-000000000030";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public RozwiazaniaTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	/// <summary>The LDAP entry of HR_TEST; the company with its options; HR_TEST as its unit manager (KJ); the unit and
+	/// the position of the contracts.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Rozwiązania')", Firma, FirmaKthAlt);
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES ('3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)");
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'Wykonaj')", FirmaKthAlt);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, '49b00000-0000-4000-8000-000000000010')", uzytkownik, Firma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES ('49b00000-0000-4000-8000-000000000010', @P0, 'Tomasz', 'Testowy', 'hr.test@hr.local')", Firma);
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'KJ')", uzytkownik, Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Magazyn zleceń', 'T')", Jednostka, Firma);
+		Sql("REPLACE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Pakowacz')", Stanowisko, Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '1'), (@P0, 'OBSLUGA_LDAP', 'N')", Firma);
+	}
+
+	/// <summary>An employee of the company with a commission contract (its id from the number given), without terminations.</summary>
+	static string Umowa(int nr, string nazwisko) {
+		string pracownik = "49b00000-0000-4000-8000-0000000001" + nr.ToString("00");
+		string umowa = "49b00000-0000-4000-8000-0000000002" + nr.ToString("00");
+		Sql("DELETE FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Celina', @P2, 'celina@hr.local')", pracownik, Firma, nazwisko);
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ, NAZWA_UMOWY) VALUES (@P0, @P1, 'ZLECENIE', '2024-01-01', '2030-12-31', @P2, @P3, 'UZ/1')",
+			umowa, pracownik, Stanowisko, Jednostka);
+		return umowa;
+	}
+
+	static GardaRiaPrzegladarka Zalogowany() {
+		var p = new GardaRiaPrzegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+		p.WybierzFirme(Firma);
+		Assert.True(p.Kod == 302, "wybór firmy: " + p.Tekst("lbError"));
+		return p;
+	}
+
+	const string Szczegoly = "KOLKaP/AdmWypowiedzenieRozwiazanieZlecenieSzczegoly.aspx";
+
+	/// <summary>A new termination of the contract opened as the cooperation's contract list leads to it.</summary>
+	static void Dodaj(GardaRiaPrzegladarka p, string umowa, string nazwisko) {
+		p.Otworz(Szczegoly + "?AKCJA=DODAJ&ID_UMOWY=" + umowa + "&IMIE=Celina&NAZWISKO=" + Uri.EscapeDataString(nazwisko));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Magazyn zleceń", p.Strona);
+		Assert.Contains("Pakowacz", p.Strona);
+	}
+
+	static string[] Pola(string dataRozwiazania, string przycisk) {
+		return new[] { "tbDataRozwiazania", dataRozwiazania, "tbDataBlokProgram", "2030-07-01", "tbPrzyczyna", "Koniec zlecenia",
+			"ddlBlokadaemail", "BLOKADA", "tbDataBlokEMail", "2030-07-01", "__EVENTTARGET", przycisk };
+	}
+
+	[Fact]
+	public void DodanieRozwiazaniaUmowyZlecenia() {
+		string umowa = Umowa(1, "Dodawana");
+		var p = Zalogowany();
+		Dodaj(p, umowa, "Dodawana");
+		p.Odeslij(Szczegoly, Pola("2030-06-30", "btnZapisz"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith("AdmWypowiedzenieRozwiazanieZlecenieLista.aspx", p.Przekierowanie);
+		Assert.Equal("Koniec zlecenia", Wartosc("SELECT PRZYCZYNA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0 AND ID_FIRMY = @P1", umowa, Firma));
+		Assert.Equal(new DateTime(2030, 6, 30), Convert.ToDateTime(Wartosc("SELECT DATA_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+	}
+
+	[Fact]
+	public void BrakDatyRozwiazaniaIDrugiWniosekOdrzucone() {
+		string umowa = Umowa(2, "Sprawdzana");
+		var p = Zalogowany();
+		Dodaj(p, umowa, "Sprawdzana");
+		p.Odeslij(Szczegoly, Pola("", "btnZapisz"));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Brak daty roziązania umowy", p.Strona);
+		p.Odeslij(Szczegoly, Pola("2030-06-30", "btnZapisz"));
+		Assert.Equal(302, p.Kod);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+
+		// a second termination of the same contract is refused with the procedure's message
+		Dodaj(p, umowa, "Sprawdzana");
+		p.Odeslij(Szczegoly, Pola("2030-06-30", "btnZapisz"));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("istnieje już wniosek o rozwiązanie", p.Strona);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+	}
+
+	[Fact]
+	public void WydrukPdfNaEkranieIKartaObiegowa() {
+		string umowa = Umowa(3, "Drukowana");
+		var p = Zalogowany();
+		Dodaj(p, umowa, "Drukowana");
+		// print: saved first, then the page's frame fetches the PDF through brineBex's Wykonaj
+		p.Odeslij(Szczegoly, Pola("2030-06-30", "btnWydruk"));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("RozwiazanieUmowyZlecenieWydrukPdf.aspx", p.Strona);
+		Assert.NotNull(Wartosc("SELECT DATA_WPROWADZENIA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
+		p.Otworz("KOLKaP/RozwiazanieUmowyZlecenieWydrukPdf.aspx");
+		Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
+		// the frame's second load prints nothing again
+		p.Otworz("KOLKaP/RozwiazanieUmowyZlecenieWydrukPdf.aspx");
+		Assert.False(p.Strona.StartsWith("%PDF"));
+
+		// the printout on screen
+		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieZlecenieWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Drukowana", p.Strona);
+
+		// the clearance card of the contract, marked as printed
+		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieObiegowkaWydruk.aspx?UMOWA=ZL");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Karta obiegowa wsp", p.Strona);
+		Assert.Contains("Drukowana", p.Strona);
+		Assert.Contains("Magazyn zleceń", p.Strona);
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA_OBIEGOWKI FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
+	}
+}
