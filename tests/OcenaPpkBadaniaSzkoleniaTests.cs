@@ -188,6 +188,17 @@ public class OcenaPpkBadaniaSzkoleniaTests {
 		Assert.Contains("Jakość", p.Strona);
 		Assert.Contains("Terminowość", p.Strona);
 		Assert.Matches("5[,.]00", p.Strona);
+
+		// approved with every criterion graded: closed, with the day and the appraiser that the printout shows
+		p.Otworz("KOLKaP/OcenaOcenySzczegoly.aspx");
+		p.Odeslij("KOLKaP/OcenaOcenySzczegoly.aspx", "__EVENTTARGET", "btnZatwierdzOcene", "__EVENTARGUMENT", "",
+			"ddlOcena" + KryteriumJakosc.ToUpper(), WagaDobra.ToUpper(), "tbKomentarzOceniajacy" + KryteriumJakosc.ToUpper(), "Dobrze",
+			"ddlOcena" + KryteriumTerminy.ToUpper(), WagaTerminy.ToUpper(), "tbKomentarzOceniajacy" + KryteriumTerminy.ToUpper(), "",
+			"tbOsiagniecia", "Wdrożenie systemu", "tbBledy", "");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("ZAK", Wartosc("SELECT STATUS FROM OCENA_OCENY WHERE ID_OCENY = @P0", OcenaAdama));
+		Assert.Equal(5m, Convert.ToDecimal(Wartosc("SELECT OCENA FROM OCENA_OCENY WHERE ID_OCENY = @P0", OcenaAdama)));
+		Assert.NotNull(Wartosc("SELECT OCENIAJACY FROM OCENA_OCENY WHERE ID_OCENY = @P0 AND DATA_OCENY = CURDATE() AND OCENIAJACY <> ''", OcenaAdama));
 	}
 
 	[Fact]
