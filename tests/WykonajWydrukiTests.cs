@@ -353,6 +353,24 @@ public class WykonajWydrukiTests {
 	}
 
 	[Fact]
+	public void UmowaOPracePdf_ZOswiadczeniem() {
+		string tekst = Pdf("UmowaOPracePdf", Xml("UmowaOPraceParametry", "IdUmowy", Umowa, "Oswiadczenie", "true", "PochodneNaUmowie", "false"));
+		Assert.Contains("Drukarz", tekst);
+		Assert.Contains("4321.09", tekst.Replace(',', '.'));
+		Assert.Contains("Projekt okładki", tekst);
+		Assert.Contains("Oświadczam", tekst);
+		Assert.Contains("Nie odnaleziono umowy o pracę", Zle("UmowaOPracePdf", Xml("UmowaOPraceParametry", "IdUmowy", Id(66))));
+	}
+
+	[Fact]
+	public void UmowaZleceniePdf() {
+		string tekst = Pdf("UmowaZleceniePdf", Xml("UmowaZlecenieParametry", "IdUmowy", Umowa, "Rachunek", "false", "Umowa", "true", "OznaczJakoWydrukowana", "false"));
+		Assert.Contains("Wydrukowski", tekst);
+		Assert.Contains("Projekt okładki", tekst);
+		Assert.Contains("dziewięć groszy", tekst);
+	}
+
+	[Fact]
 	public void WydrukBezAktualnejSesjiOdmawia() {
 		Assert.Contains("Podany identyfikator sesji nie jest aktualny", Zle("NagrodaPobierzPdf", Xml("NagrodaParametry", "IdKaryNagrody", Nagroda), "idSesji", Id(98)));
 	}

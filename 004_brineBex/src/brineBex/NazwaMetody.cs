@@ -141,7 +141,9 @@ namespace brineBex
 
         UmowyKonczaceSiePobierzPdf,
         BadanieSkierowaniePobierzPdf,
-        OdbiorNadliczbowychPobierzPdf
+        OdbiorNadliczbowychPobierzPdf,
+        UmowaOPracePdf,
+        UmowaZleceniePdf
         #endregion metody GET
     }
 }

@@ -462,7 +462,9 @@ namespace brineBex
                 parametryMetody.NazwaMetody == NazwaMetody.WykorzystanieUrlopowPobierzXlsx ||
                 parametryMetody.NazwaMetody == NazwaMetody.UmowyKonczaceSiePobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.BadanieSkierowaniePobierzPdf ||
-                parametryMetody.NazwaMetody == NazwaMetody.OdbiorNadliczbowychPobierzPdf)
+                parametryMetody.NazwaMetody == NazwaMetody.OdbiorNadliczbowychPobierzPdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.UmowaOPracePdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.UmowaZleceniePdf)
             {
                 string rodzaj = parametryMetody.PoleSprawdzajace;
 
@@ -571,6 +573,10 @@ namespace brineBex
                     new BadanieSkierowanie().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
                 else if (parametryMetody.NazwaMetody == NazwaMetody.OdbiorNadliczbowychPobierzPdf)
                     new OdbiorNadliczbowych().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.UmowaOPracePdf)
+                    new UmowaOPrace().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.UmowaZleceniePdf)
+                    new UmowaZlecenie().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
 
                 if (bytes == null)
                 {
