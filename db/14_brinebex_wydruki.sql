@@ -432,6 +432,21 @@ BEGIN
 	WHERE u.ID_UMOWY = P_ID_UMOWY;
 END //
 
+-- ------------------------------------------------------------------ PPKWydrukiPdf
+-- a PPK declaration of the employee (PPK_WNIOSKI, PPK_S_DEKLARACJI of 43_ocena_ppk_badania_szkolenia.sql) with the
+-- employer and the employee; DATA the day the caller gives (the resignation's), else the day it was made
+CREATE OR REPLACE PROCEDURE RAP_PPK_WNIOSEK(IN P_ID_WNIOSKU CHAR(36), IN P_ID_PRACOWNIKA CHAR(36), IN P_DATA DATETIME)
+BEGIN
+	SELECT f.NAZWA AS PRACODAWCA, f.NIP AS PRACODAWCA_NIP, f.REGON AS PRACODAWCA_REGON, p.NAZWISKO, p.IMIE, p.PESEL,
+		CAST(p.DATA_URODZENIA AS DATETIME) AS DATA_URODZENIA, d.NAZWA AS DEKLARACJA, w.PROCENT_SKLADKI,
+		w.NAZWA_INSTYTUCJI_POPRZEDNIEGO_PPK, w.EMAIL, w.TEL, COALESCE(P_DATA, w.DATA_UTWORZENIA) AS DATA
+	FROM PPK_WNIOSKI w
+	JOIN PRACOWNICY p ON p.ID_PRACOWNIKA = w.ID_PRACOWNIKA
+	LEFT JOIN FIRMY f ON f.ID_FIRMY = p.ID_FIRMY
+	LEFT JOIN PPK_S_DEKLARACJI d ON d.ID_DEKLARACJI_SLOWNIK = w.ID_DEKLARACJI_SLOWNIK
+	WHERE w.ID_WNIOSKU = P_ID_WNIOSKU AND w.ID_PRACOWNIKA = P_ID_PRACOWNIKA;
+END //
+
 DELIMITER ;
 
 -- the login that tests/WykonajWydrukiTests.cs calls these printouts as (its own session 'www')

@@ -30,7 +30,7 @@ public class WykonajWydrukiTests {
 		Sql("REPLACE INTO UZYTK_SESJE (LOGIN, RODZAJ, ID_SESJI) VALUES (@P0, 'www', @P1)", Login, Sesja);
 		foreach (string t in new[] { "FIRMY", "PRACOWNICY", "MPZ", "STANOWISKA", "OCENA_OCENY", "AK_KARY_NAGRODY", "SZKOLENIA_PRACOWNICY", "KARTY_EWIDENCJI_OBECNOSCI", "S_WZOROW_DOKUMENTOW", "SPECYFIKACJE", "AK_ROZWIAZANIA_UMOWY_ZLECENIE", "OBIEGOWKI", "S_UMOW", "BADANIA_SKIEROWANIA" })
 			Sql("DELETE FROM " + t + " WHERE ID_FIRMY = @P0", Firma);
-		foreach (string t in new[] { "UMOWY", "OCENA_ZADANIA", "HARM_BLEDY", "URLOPY_STANY", "WNIOSKI_POLECENIE_NADGODZIN", "BADANIA_LEKARSKIE", "WNIOSKI_O_ODBIOR_NADGODZIN" })
+		foreach (string t in new[] { "UMOWY", "OCENA_ZADANIA", "HARM_BLEDY", "URLOPY_STANY", "WNIOSKI_POLECENIE_NADGODZIN", "BADANIA_LEKARSKIE", "WNIOSKI_O_ODBIOR_NADGODZIN", "PPK_WNIOSKI" })
 			Sql("DELETE FROM " + t + " WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		foreach (string t in new[] { "OCENA_OCENY_KRYTERIA WHERE ID_OCENY", "POROZUMIENIA_URLOPOWE WHERE ID_UMOWY", "UMOWY_PODNOSZENIE_KWALIFIKACJI WHERE ID_UMOWY",
 			"KARTY_EWIDENCJI_OBECNOSCI_DNI WHERE ID_KARTY", "S_WZOROW_DOKUMENTOW_SEKCJE WHERE ID_WZORU", "S_WZOROW_DOKUMENTOW_KONFIG WHERE ID_WZORU",
@@ -368,6 +368,17 @@ public class WykonajWydrukiTests {
 		Assert.Contains("Wydrukowski", tekst);
 		Assert.Contains("Projekt okładki", tekst);
 		Assert.Contains("dziewięć groszy", tekst);
+	}
+
+	[Fact]
+	public void PPKWydrukiPdf_DeklaracjaRezygnacji() {
+		Sql("INSERT INTO PPK_WNIOSKI (ID_WNIOSKU, ID_PRACOWNIKA, ID_DEKLARACJI_SLOWNIK, STATUS, EMAIL, DATA_UTWORZENIA) VALUES (@P0, @P1, 'c3a0b7e2-43a1-4d2e-8f00-000000000001', 'WPR', 'zenon.ppk@hr.local', '2024-09-02 10:00')", Id(67), Pracownik);
+		string tekst = Pdf("PPKWydrukiPdf", Xml("PPKWydrukiParametry", "IdWniosku", Id(67), "IdPracownika", Pracownik, "Data", "2024-09-02T00:00:00",
+			"OznaczJakoWydrukowana", "false", "Rodzaj", "RptPPKDeklaracjaRezygnacji"));
+		Assert.Contains("rezygnacji", tekst);
+		Assert.Contains("zenon.ppk@hr.local", tekst);
+		Assert.Contains("2024-09-02", tekst);
+		Assert.Contains("Nie wskazano rodzaju wydruku PPK", Zle("PPKWydrukiPdf", Xml("PPKWydrukiParametry", "IdWniosku", Id(67), "IdPracownika", Pracownik, "Rodzaj", "Brak")));
 	}
 
 	[Fact]

@@ -143,7 +143,8 @@ namespace brineBex
         BadanieSkierowaniePobierzPdf,
         OdbiorNadliczbowychPobierzPdf,
         UmowaOPracePdf,
-        UmowaZleceniePdf
+        UmowaZleceniePdf,
+        PPKWydrukiPdf
         #endregion metody GET
     }
 }

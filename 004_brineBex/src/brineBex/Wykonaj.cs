@@ -464,7 +464,8 @@ namespace brineBex
                 parametryMetody.NazwaMetody == NazwaMetody.BadanieSkierowaniePobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.OdbiorNadliczbowychPobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.UmowaOPracePdf ||
-                parametryMetody.NazwaMetody == NazwaMetody.UmowaZleceniePdf)
+                parametryMetody.NazwaMetody == NazwaMetody.UmowaZleceniePdf ||
+                parametryMetody.NazwaMetody == NazwaMetody.PPKWydrukiPdf)
             {
                 string rodzaj = parametryMetody.PoleSprawdzajace;
 
@@ -577,6 +578,8 @@ namespace brineBex
                     new UmowaOPrace().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
                 else if (parametryMetody.NazwaMetody == NazwaMetody.UmowaZleceniePdf)
                     new UmowaZlecenie().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
+                else if (parametryMetody.NazwaMetody == NazwaMetody.PPKWydrukiPdf)
+                    new PPKWydruki().PobierzPdf(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref bytes);
 
                 if (bytes == null)
                 {
