@@ -13,6 +13,7 @@ using System.Globalization;
 
 using GardaRia.KOLKaP.Class;
 using GardaRia.DataMod;
+using Wspolpraca = GardaRia.KOLKaP.Class.Wspolpraca;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
 
