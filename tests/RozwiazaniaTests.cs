@@ -169,4 +169,39 @@ public class RozwiazaniaTests {
 		Assert.Contains("Magazyn zleceń", p.Strona);
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA_OBIEGOWKI FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
 	}
+
+	/// <summary>An employment contract of its own (its id from the number given), without terminations.</summary>
+	static string UmowaOPrace(int nr, string nazwisko) {
+		string pracownik = "49b00000-0000-4000-8000-0000000003" + nr.ToString("00");
+		string umowa = "49b00000-0000-4000-8000-0000000004" + nr.ToString("00");
+		Sql("DELETE FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Daniel', @P2, 'daniel@hr.local')", pracownik, Firma, nazwisko);
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ, NAZWA_UMOWY) VALUES (@P0, @P1, 'PRACA', '2024-01-01', NULL, @P2, @P3, 'UOP/1')",
+			umowa, pracownik, Stanowisko, Jednostka);
+		return umowa;
+	}
+
+	const string SzczegolyUop = "KOLKaP/AdmWypowiedzenieRozwiazanieSzczegoly.aspx";
+
+	[Fact]
+	public void WypowiedzenieUmowyOPraceDodaneIBrakDaty() {
+		string umowa = UmowaOPrace(1, "Porozumiany");
+		var p = Zalogowany();
+		p.Otworz(SzczegolyUop + "?AKCJA=DODAJ&ID_UMOWY=" + umowa + "&IMIE=Daniel&NAZWISKO=Porozumiany");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Magazyn zleceń", p.Strona);
+		Assert.Contains("Pakowacz", p.Strona);
+		string[] pola = { "ddlStronaWypowiadajaca", "POROZUMIENIE", "tbDataZmiany", "", "tbDataRozwiazania", "2030-05-31", "tbDataBlokProgram", "2030-06-01",
+			"tbPowod", "Porozumienie stron", "tbPrzyczyna", "", "ddlBlokadaemail", "BLOKADA", "tbDataBlokEMail", "2030-06-01", "__EVENTTARGET", "btnZapisz" };
+		// the day of the agreement is required
+		p.Odeslij(SzczegolyUop, pola);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Brak daty złożenia wypowiedzenia", p.Strona);
+		pola[3] = "2030-05-15";
+		p.Odeslij(SzczegolyUop, pola);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith("AdmWypowiedzenieRozwiazanieLista2.aspx", p.Przekierowanie);
+		Assert.Equal("POROZUMIENIE", Wartosc("SELECT SPOSOB FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0 AND ID_FIRMY = @P1", umowa, Firma));
+		Assert.Equal(new DateTime(2030, 5, 31), Convert.ToDateTime(Wartosc("SELECT DATA_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa)));
+	}
 }
