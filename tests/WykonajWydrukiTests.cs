@@ -368,6 +368,9 @@ public class WykonajWydrukiTests {
 		Assert.Contains("Wydrukowski", tekst);
 		Assert.Contains("Projekt okładki", tekst);
 		Assert.Contains("dziewięć groszy", tekst);
+		tekst = Pdf("UmowaZleceniePdf", Xml("UmowaZlecenieParametry", "IdUmowy", Umowa, "DataWyplaty", "2024-10-10T00:00:00", "Rachunek", "true", "Umowa", "false"));
+		Assert.Contains("RACHUNEK", tekst);
+		Assert.DoesNotContain("dziewięć groszy", tekst);
 	}
 
 	[Fact]

@@ -55,6 +55,8 @@ namespace brineBex
                     report.DataSource = ds;
                     report.UmowaVisible = parametry.Umowa;
                     report.drRachunku.Visible = parametry.Rachunek;
+                    report.drRachunku.DataSource = ds;
+                    report.drRachunku.DataMember = ds.RAP_UMOWA_ZLECENIE.TableName;
                     MemoryStream strumien = new MemoryStream();
                     report.ExportToPdf(strumien);
                     pdf = strumien.ToArray();
