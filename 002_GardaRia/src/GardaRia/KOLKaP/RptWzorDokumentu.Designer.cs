@@ -1,3 +1,4 @@
+using GalleLio.KOLKaP.Slowniki.Forms;
 namespace GardaRia.KOLKaP
 {
     partial class RptWzorDokumentu

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using GardaRia.KOLKaP.Class;
+using GalleLio.KOLKaP.Slowniki.Forms;
 
 namespace GardaRia.KOLKaP
 {

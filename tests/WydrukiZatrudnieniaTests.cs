@@ -1,0 +1,185 @@
+using System;
+using System.Text.RegularExpressions;
+using MySqlConnector;
+using Xunit;
+
+/// <summary>
+/// GardaRia (002), employment printouts and document templates: a company's template printed on screen
+/// (AdmWzoryDokumentowWydruk, the menu's template link) with its marks filled, and the files to download in their
+/// groups (WzoryDokumentowDoPobrania, Menu2's 'Wzory dokumentów do pobrania'), used from the login page as a user would
+/// (./start.sh gardaria, port 8082). The user is HR_TEST (LDAP login) in a company of its own made here, with the
+/// right KA#DOK_DO_POBRANIA.
+/// </summary>
+public class WydrukiZatrudnieniaTests {
+	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
+	const string Login = "HR_TEST";
+	const string HasloLdap = "Ldap.Haslo1";
+	const string Firma = "f5200000-0000-4000-8000-000000000001";
+	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	const string Strona = "KOLKaP/WzoryDokumentowDoPobrania.aspx";
+	static readonly object Zalozone = new object();
+	static bool zalozone;
+
+	public WydrukiZatrudnieniaTests() {
+		lock (Zalozone) {
+			if (!zalozone) { ZalozDane(); zalozone = true; }
+		}
+		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
+	}
+
+	static void Sql(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			cmd.ExecuteNonQuery();
+		}
+	}
+
+	static object Wartosc(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry)) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	static string Id(int n) { return "52000000-0000-4000-8000-" + n.ToString("000000000000"); }
+
+	/// <summary>The LDAP entry of HR_TEST; the company with its options, a template with two sections and its marks.</summary>
+	static void ZalozDane() {
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		string komunikat = "";
+		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
+			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
+		else
+			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Wzorow')", Firma, KthAltFirmy);
+		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Id(49));
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#DOK_DO_POBRANIA', 'T', 'T')", uzytkownik, Firma);
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE", "PRACOWNICY_AGENCYJNI" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '2')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WWW_WZORY_DOK_GLOWNE', 'T')", Firma);
+
+		Sql("REPLACE INTO S_WZOROW_DOKUMENTOW (ID_WZORU, ID_FIRMY, KOD, NAZWA) VALUES (@P0, @P1, 'W', 'Zaświadczenie o zatrudnieniu')", Id(1), Firma);
+		Sql("REPLACE INTO S_WZOROW_DOKUMENTOW_SEKCJE (ID_SEKCJI, ID_WZORU, SEKWENCJA, TRESC, EDYCJA) VALUES (@P0, @P1, 1, @P2, 'N')",
+			Id(2), Id(1), "{\\rtf1\\ansi Pracodawca [FIRMA_WZ] zaswiadcza\\par}");
+		Sql("REPLACE INTO S_WZOROW_DOKUMENTOW_SEKCJE (ID_SEKCJI, ID_WZORU, SEKWENCJA, TRESC, EDYCJA) VALUES (@P0, @P1, 2, @P2, 'N')",
+			Id(3), Id(1), "{\\rtf1\\ansi NIP [NIP_WZ]\\par}");
+		Sql("DELETE FROM S_WZOROW_DOKUMENTOW_KONFIG WHERE ID_WZORU = @P0", Id(1));
+		Sql("INSERT INTO S_WZOROW_DOKUMENTOW_KONFIG (ID_WZORU, SYMBOL, POLE) VALUES (@P0, '[FIRMA_WZ]', 'FIRMA'), (@P0, '[NIP_WZ]', 'NIP')", Id(1));
+	}
+
+	static GardaRiaPrzegladarka Zalogowany() {
+		var p = new GardaRiaPrzegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
+		p.WybierzFirme(Firma);
+		Assert.True(p.Kod == 302, "wybór firmy: " + p.Tekst("lbError"));
+		return p;
+	}
+
+	/// <summary>Groups and files of the company made anew: a group with two files and an empty group.</summary>
+	static void Pliki() {
+		Sql("DELETE FROM S_WZOROW_DOKUMENTOW_PLIKI WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM S_WZOROW_DOKUMENTOW_PLIKI_GRUPY WHERE ID_FIRMY = @P0", Firma);
+		Sql("INSERT INTO S_WZOROW_DOKUMENTOW_PLIKI_GRUPY (ID_GRUPY, ID_FIRMY, NAZWA, RODZAJ, SEKWENCJA) VALUES (@P0, @P1, 'Wnioski kadrowe', 'GLOWNE', 1), (@P2, @P1, 'Pusta grupa', 'GLOWNE', 2)", Id(10), Firma, Id(11));
+		Sql("INSERT INTO S_WZOROW_DOKUMENTOW_PLIKI (ID_PLIKU, ID_FIRMY, ID_GRUPY, NAZWA, NAZWA_PLIKU, DANE, SEKWENCJA) VALUES (@P0, @P1, @P2, 'Wniosek urlopowy', 'urlop.txt', @P3, 1), (@P4, @P1, @P2, 'Wniosek o zaliczke', 'zaliczka.txt', @P5, 2)",
+			Id(20), Firma, Id(10), System.Text.Encoding.UTF8.GetBytes("tresc wniosku urlopowego"), Id(21), System.Text.Encoding.UTF8.GetBytes("zaliczka"));
+	}
+
+	[Fact]
+	public void WzorDokumentu_ZMenuWydrukZPolamiFirmy() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("Zaświadczenie o zatrudnieniu", p.Strona);
+		Assert.Contains("href=\"WzoryDokumentowDoPobrania.aspx\"", p.Strona);
+
+		p.Otworz("KOLKaP/AdmWzoryDokumentowWydruk.aspx?ID_WZORU=" + Id(1));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Pracodawca Firma Wzorow zaswiadcza", p.Strona);
+		Assert.DoesNotContain("[FIRMA_WZ]", p.Strona);
+		Assert.True(p.Strona.IndexOf("Pracodawca") < p.Strona.IndexOf("NIP "), "sekcje w kolejności");
+	}
+
+	[Fact]
+	public void WzorDokumentu_BezIdWzoruKomunikat() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmWzoryDokumentowWydruk.aspx");
+		Assert.Contains("Nie przekazano ID_WZORU", p.Strona);
+		var bezSesji = new GardaRiaPrzegladarka();
+		bezSesji.Otworz("KOLKaP/AdmWzoryDokumentowWydruk.aspx?ID_WZORU=" + Id(1));
+		Assert.DoesNotContain("Pracodawca", bezSesji.Strona);
+	}
+
+	[Fact]
+	public void PlikiDoPobrania_GrupyIPlikiPobranie() {
+		Pliki();
+		var p = Zalogowany();
+		p.Otworz(Strona);
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("Wnioski kadrowe", p.Strona);
+		Assert.Contains("Pusta grupa", p.Strona);
+		Assert.True(p.Strona.IndexOf("Wniosek urlopowy") < p.Strona.IndexOf("Wniosek o zaliczke"));
+		Assert.True(p.Strona.IndexOf("Wniosek o zaliczke") < p.Strona.IndexOf("Pusta grupa"), "pliki grupy przed następną grupą");
+
+		p.Odeslij(Strona, "__EVENTTARGET", "btnPokazPlik" + Id(20));
+		Assert.Equal(200, p.Kod);
+		Assert.Equal("tresc wniosku urlopowego", p.Strona);
+	}
+
+	[Fact]
+	public void PlikiDoPobrania_DodanieGrupyPrzesuniecieIUsuniecie() {
+		Pliki();
+		var p = Zalogowany();
+		p.Otworz(Strona);
+		p.Odeslij(Strona, "tbNazwaGrupy", "Umowy", "ddlGrupaNadrzedna", Id(10), "btnGrupaZapisz", "Zapisz");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("Umowy", p.Strona);
+		Assert.Equal(Id(10), Wartosc("SELECT ID_GRUPY_PRZODKA FROM S_WZOROW_DOKUMENTOW_PLIKI_GRUPY WHERE ID_FIRMY = @P0 AND NAZWA = 'Umowy'", Firma).ToString());
+
+		// the second file moved up, before the first
+		p.Odeslij(Strona, "__EVENTTARGET", "btnPlikUp" + Id(21));
+		Assert.True(p.Strona.IndexOf("Wniosek o zaliczke") < p.Strona.IndexOf("Wniosek urlopowy"), p.Tekst("lblError"));
+
+		// the file deleted, then the empty group
+		p.Odeslij(Strona, "__EVENTTARGET", "btnUsunPlik" + Id(20));
+		Assert.DoesNotContain("Wniosek urlopowy", p.Strona);
+		p.Odeslij(Strona, "__EVENTTARGET", "btnUsunGrupe" + Id(11));
+		Assert.DoesNotContain("Pusta grupa", p.Strona);
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM S_WZOROW_DOKUMENTOW_PLIKI_GRUPY WHERE ID_GRUPY = @P0", Id(11))));
+	}
+
+	[Fact]
+	public void PlikiDoPobrania_GrupaZDokumentamiIPustaNazwaOdrzucone() {
+		Pliki();
+		var p = Zalogowany();
+		p.Otworz(Strona);
+		p.Odeslij(Strona, "__EVENTTARGET", "btnUsunGrupe" + Id(10));
+		Assert.Contains("Grupa zawiera dokumenty", p.Strona);
+		Assert.Contains("Wniosek urlopowy", p.Strona);
+
+		p.Odeslij(Strona, "tbNazwaGrupy", " ", "btnGrupaZapisz", "Zapisz");
+		Assert.Contains("Nazwa grupy nie może być pusta", p.Strona);
+
+		// a user without the right (read at login) sees the files but no editing
+		Sql("UPDATE UZYTK_PRAWA SET WYKONANIE = 'N' WHERE ID_FIRMY = @P0 AND KLUCZ = 'KA#DOK_DO_POBRANIA'", Firma);
+		try {
+			p = Zalogowany();
+			p.Otworz(Strona);
+			Assert.Contains("Wniosek urlopowy", p.Strona);
+			Assert.DoesNotContain("btnUsunPlik", p.Strona);
+			Assert.DoesNotContain("Dodaj dokument", p.Strona);
+		} finally {
+			Sql("UPDATE UZYTK_PRAWA SET WYKONANIE = 'T' WHERE ID_FIRMY = @P0 AND KLUCZ = 'KA#DOK_DO_POBRANIA'", Firma);
+		}
+	}
+}
