@@ -148,6 +148,42 @@ public class WspolpracaTests {
 		Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
 	}
 
+	/// <summary>The requests for a change of terms (AdmWspFiltry?WNIOSEK=ZMIANA with AdmWspLista in its frame): the
+	/// employee found by name with his old and new unit, position and amount, the request chosen with the buttons of
+	/// its stage (the unit manager edits an entered one), its edit leading to the request's details.</summary>
+	[Fact]
+	public void ListaZmianWarunkow() {
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_FIRMY = @P0", Firma);
+		Sql("INSERT INTO AK_ZMIANA_WARUNKOW (ID_ZMIANY, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, KWOTA, KWOTA_NEW, DATA_ZMIANY, UZASADNIENIE, STATUS, ID_ETAPU, DATA_WPROWADZENIA) " +
+			"VALUES (@P0, @P1, @P2, @P3, @P4, 4000, 4500, '2026-01-01', 'Awans', 'WPR', 'a50e0000-0000-4000-8000-000000000111', NOW())", Id(71), Firma, Id(51), Id(30), Id(33));
+		Sql("INSERT INTO AK_ZMIANA_WARUNKOW (ID_ZMIANY, ID_FIRMY, ID_UMOWY, KWOTA, KWOTA_NEW, DATA_ZMIANY, STATUS, ID_ETAPU, DATA_WPROWADZENIA) " +
+			"VALUES (@P0, @P1, @P2, 3000, 3300, '2026-02-01', 'DO_AP', 'a50e0000-0000-4000-8000-000000000113', NOW())", Id(72), Firma, Id(52));
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA";
+		p.Otworz(filtry);
+		Assert.Contains("Wnioski o zmianę warunków zatrudnienia", p.Strona);
+		Assert.Matches("<iframe[^>]*AdmWspLista.aspx", p.Strona);
+		p.Odeslij(filtry, "tbNazwisko", "Nagradz", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmWspLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmWspLista.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nagradzany", p.Strona);
+		Assert.Contains("4500,0000", p.Strona);
+		Assert.Contains("Wprowadzanie", p.Strona);
+		Assert.DoesNotContain("Dodawana", p.Strona);
+		Assert.Contains(">Edytuj<", p.Strona);
+		p.Odeslij("KOLKaP/AdmWspLista.aspx", "__EVENTTARGET", "btnEdytuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		// a request at the personnel administrator's stage, by its status
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "tbNazwisko", "", "ddlStatus", "DO_AP", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmWspLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmWspLista.aspx");
+		Assert.Contains("Dodawana", p.Strona);
+		Assert.DoesNotContain("Nagradzany", p.Strona);
+	}
+
 	/// <summary>A new request for the employee's contract: unit and position read from the contract, the amount
 	/// checked, saved as entered.</summary>
 	[Fact]
@@ -222,10 +258,11 @@ public class WspolpracaTests {
 		Filtruj(p, "Testowy");
 		p.Otworz(edytuj);
 		Assert.Contains("zarzad.wsp@hr.local", p.Strona);
-		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "tbOpiniaZP", "", "cblZarz$0", Id(5), "__EVENTTARGET", "btnAkceptuj");
+		string zarzad = Regex.Match(p.Strona, "name=\"(cblZarz\\$\\d+)\"[^>]*value=\"" + Id(5) + "\"").Groups[1].Value;
+		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "tbOpiniaZP", "", zarzad, Id(5), "__EVENTTARGET", "btnAkceptuj");
 		Assert.Contains("Brak opini AP", p.Strona);
 		p.Otworz(edytuj);
-		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "tbOpiniaZP", "Popieram", "cblZarz$0", Id(5), "__EVENTTARGET", "btnAkceptuj");
+		p.Odeslij(edytuj, "tbKwota", "1200", "tbUzasadnienie", "Za wyniki sprzedaży", "tbOpiniaZP", "Popieram", zarzad, Id(5), "__EVENTTARGET", "btnAkceptuj");
 		Assert.Equal(302, p.Kod);
 		Assert.Equal("DO_ZA", Status(64));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local'")));

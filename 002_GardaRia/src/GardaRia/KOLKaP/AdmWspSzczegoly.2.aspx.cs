@@ -18,31 +18,9 @@ namespace GardaRia.KOLKaP
 {
     public partial class AdmWspSzczegoly : System.Web.UI.Page
     {
-        protected System.Data.SqlClient.SqlConnection conn;
-        protected System.Data.SqlClient.SqlCommand cmdStare;
-        protected DsWspolpraca dsWspolpraca;
-        protected System.Web.UI.WebControls.Label lblError;
 
-        protected System.Web.UI.WebControls.CheckBoxList cblPZ;
 
-        protected System.Web.UI.WebControls.TextBox tbJednostka;
-        protected System.Web.UI.WebControls.TextBox tbJednostkaNew;
-        protected System.Web.UI.WebControls.TextBox tbStanowisko;
-        protected System.Web.UI.WebControls.TextBox tbStanowiskoNew;
-        protected System.Web.UI.WebControls.TextBox tbEtat;
-        protected System.Web.UI.WebControls.TextBox tbEtatNew;
-        protected System.Web.UI.WebControls.TextBox tbOkres;
-        protected System.Web.UI.WebControls.TextBox tbOkresNew;
-        protected System.Web.UI.WebControls.TextBox tbKwota;
-        protected System.Web.UI.WebControls.TextBox tbKwotaNew;
-        protected System.Web.UI.WebControls.TextBox tbDataZmiany;
         
-        protected System.Web.UI.WebControls.TextBox tbLimitTelefonOld;
-        protected System.Web.UI.WebControls.TextBox tbLimitTelefonNew;
-        protected System.Web.UI.WebControls.TextBox tbLimitTelefonModemOld;
-        protected System.Web.UI.WebControls.TextBox tbLimitTelefonModemNew;
-        protected System.Web.UI.WebControls.TextBox tbLimitKilometrowOld;
-        protected System.Web.UI.WebControls.TextBox tbLimitKilometrowNew;
 
 
         private void OdswiezStare()

@@ -118,7 +118,7 @@ namespace GardaRia.KOLKaP
             }
             if (Session["WSP_ROW"] != null && Session["WSP_ETAP"] != null)
             {
-                Wspolpraca.WspolpracaRow RowWsp = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                Class.Wspolpraca.WspolpracaRow RowWsp = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                 Etap Etap = (Etap)Session["WSP_ETAP"];
 
                 #region walidacje według zakładek
@@ -354,7 +354,7 @@ namespace GardaRia.KOLKaP
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
 
-                Wspolpraca.WspolpracaRow RowWsp = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                Class.Wspolpraca.WspolpracaRow RowWsp = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                 if (Session["WSP_AKCJA"].ToString() == "DODAJ")
                 {
                     cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "INSERT";
@@ -582,7 +582,7 @@ namespace GardaRia.KOLKaP
                     return false;
                 }
 
-                Wspolpraca.WspolpracaRow RowWsp = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                Class.Wspolpraca.WspolpracaRow RowWsp = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                 
                 if (Session["WSP_APLIKACJE_PRAWA"] != null)
                 {

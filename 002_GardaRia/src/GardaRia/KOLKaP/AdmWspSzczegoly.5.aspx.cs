@@ -12,7 +12,6 @@ using System.Data.SqlClient;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 using System.Collections.Generic;
-using GardaRia.Pomocnicze;
 namespace GardaRia.KOLKaP
 {
 	public partial class AdmWspSzczegoly : System.Web.UI.Page
@@ -64,7 +63,7 @@ namespace GardaRia.KOLKaP
             {
                 Etap etap = ((Etap)Session["WSP_ETAP"]);
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
 
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "AKC";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
@@ -207,7 +206,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
 
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "ODRZUC_OST";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
@@ -240,7 +239,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
 
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "ODRZUC_PZ";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
@@ -263,7 +262,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
 
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "WYDRUKOWANA";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
@@ -284,7 +283,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
 
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "MAIL_DO_PRA";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
@@ -344,7 +343,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
 
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "PODPISANA";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
@@ -373,7 +372,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaRow row = ((Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
+                Class.Wspolpraca.WspolpracaRow row = ((Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"]);
                 cmdZmianaWarunkowBatch.Parameters["@P_OPERACJA"].Value = "ANULOWANA";
                 cmdZmianaWarunkowBatch.Parameters["@P_ID_ZMIANY"].Value = row.ID_ZMIANY;
             }
@@ -408,7 +407,7 @@ namespace GardaRia.KOLKaP
         {
             if (Session["WSP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaRow wspRow = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                Class.Wspolpraca.WspolpracaRow wspRow = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
 
                 // sprawdz czy nie jest planowana jest zmiana praw, inaczej zawiesi wykonanie
                 if (wspRow.DATA_USTAWIENIA_PRAW > DateTime.MinValue)

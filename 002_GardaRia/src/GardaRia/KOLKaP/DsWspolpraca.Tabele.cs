@@ -20,6 +20,7 @@ namespace GardaRia.KOLKaP
             Tables.Add(new AK_KARY_NAGRODY_LISTDataTable());
             Tables.Add(new AK_STARE_WARUNKI_LISTDataTable());
             Tables.Add(new UMOWY_PRACOWNICY_LISTDataTable());
+            Tables.Add(new AK_ZMIANA_WARUNKOW_LISTDataTable());
         }
 
         /// <summary>

@@ -26,7 +26,6 @@ namespace GardaRia.KOLKaP
     {
     public partial class AdmWspSzczegoly : System.Web.UI.Page
         {
-        protected System.Web.UI.WebControls.DropDownList ddlPochodnePlacy;
 
 
 
@@ -38,7 +37,7 @@ namespace GardaRia.KOLKaP
         /// result is false. If the option can't be read, the error goes to lblError and the result
         /// is false.
         /// </summary>
-        private bool MailOZmianieJednostki(Wspolpraca.WspolpracaRow wr)
+        private bool MailOZmianieJednostki(Class.Wspolpraca.WspolpracaRow wr)
             {
             String mailOZmianieJednostki = "N";
             String error2 = "";
@@ -314,7 +313,7 @@ namespace GardaRia.KOLKaP
                         imb.CommandArgument = e.Row.RowIndex.ToString();
                         if (Session["WSP_ROW"] != null)
                             {
-                            Wspolpraca.WspolpracaRow zWr = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                            Class.Wspolpraca.WspolpracaRow zWr = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                             // Deleting is allowed only while the change is being entered (WPR), or
                             // when the current stage matches a function the user holds: DO_KJ with
                             // KJ, DO_AP with AP, DO_PZ with PZ, DO_ZA with ZARZAD. With no WSP_ROW
@@ -365,7 +364,7 @@ namespace GardaRia.KOLKaP
 
                 if (Session["WSP_ROW"] != null && Session["WSP_POCHODNE"] != null && Session["S_POCHODNYCH_PLACY"] != null)
                     {
-                    Wspolpraca.WspolpracaRow zWr = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                    Class.Wspolpraca.WspolpracaRow zWr = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                     DsWspolpraca.AK_ZMIANA_WARUNKOW_POCHODNE_PLACY_LISTDataTable pochodne = (DsWspolpraca.AK_ZMIANA_WARUNKOW_POCHODNE_PLACY_LISTDataTable)Session["WSP_POCHODNE"];
                     if (String.IsNullOrWhiteSpace(ddlPochodnePlacy.SelectedValue))
                         {
