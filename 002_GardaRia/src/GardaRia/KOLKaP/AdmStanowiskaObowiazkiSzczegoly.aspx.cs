@@ -1,6 +1,6 @@
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.Zatrudnienie;
+using static GardaRia.KOLKaP.Class.Zatrudnienie;
 using System;
 using System.Data;
 using System.Data.SqlClient;
