@@ -103,9 +103,7 @@ public class GardaRiaTests {
 			WybierzFirme(Firma);
 			Assert.DoesNotContain("Nie jesteś pracownikiem tej firmy", Strona);
 			// 'Dalej' asks brineBex (ZENDERIO_URL) for the user's session: GardaRia's application for the company's
-			// key, as the login with the one database password of both; brineBex's Web.config has to name the key
-			// (one company a key: the substitutes' list finds the company by it), until then brineBex refuses it
-			if (Strona.IndexOf("Nie odnaleziono konfiguracji dla firmy o id: " + FirmaKthAlt, StringComparison.OrdinalIgnoreCase) >= 0) return;
+			// key, which brineBex's Web.config names, as the login with the one database password of both
 			Assert.True(Kod == 302, "wybór firmy: " + Tekst("lbError"));
 			Assert.EndsWith("KOLKaP/default2.aspx", Przekierowanie);
 			Assert.NotNull(Wartosc("SELECT ID_SESJI FROM UZYTK_SESJE WHERE LOGIN = @P0 AND RODZAJ = 'www'", Login));
