@@ -37,6 +37,9 @@ public class ZmianyTests {
 		}
 		Assert.True(Admin().DodajPracownika(Kontrahent, LoginStary, "Zenon", "Zmienny", "zenon.zmienny@hr.local", "Stary.Haslo1", false, "", "", ref k), k);
 		Sql("DELETE FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("DELETE FROM AK_ZMIANY_STRUKTURY WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local'");
 		Sql("UPDATE PRACOWNICY SET WWW_LOGIN = @P1, EMAIL = 'zenon.zmienny@hr.local' WHERE ID_PRACOWNIKA = @P0", Pracownik, LoginStary);
 		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
 	}
@@ -76,13 +79,13 @@ public class ZmianyTests {
 			var no = o.Split('|');
 			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, @P2)", Firma, no[0], no[1]);
 		}
-		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (@P0, @P1, 'Halina', 'Kadrowa')", Uzytkownik, Login);
+		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Halina', 'Kadrowa', 'halina.kadrowa@hr.local')", Uzytkownik, Login);
 		Sql("INSERT IGNORE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P0)", Uzytkownik, Firma);
 		foreach (var prawo in new[] { "KA#ADMINISTRACJA_KADROWA", "KA#ADMINISTRACJA_KADROWA#ZMIANA_LOGINU", "KA#ADMINISTRACJA_KADROWA#ZMIANA_STRUKTURY",
 			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRAW", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRAW_INNE",
 			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRZELOZONYCH" })
 			Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, DODAWANIE, USUWANIE, WYKONANIE) VALUES (@P0, @P1, @P2, 'T', 'T', 'T', 'T')", Uzytkownik, Firma, prawo);
-		foreach (var f in new[] { "PAK", "KJ", "AK" })
+		foreach (var f in new[] { "PAK", "KJ", "AK", "AP", "ZA" })
 			Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, @P2)", Uzytkownik, Firma, f);
 		Sql("INSERT IGNORE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Dział Zmian')", Mpz, Firma);
 		Sql("INSERT IGNORE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, ID_KONTRAHENTA, IMIE, NAZWISKO, NR_KARTOTEKI, WWW_LOGIN, EMAIL) VALUES (@P0, @P1, @P2, @P3, 'Zenon', 'Zmienny', '4801', @P4, 'zenon.zmienny@hr.local')", Pracownik, Firma, KthAlt, Kontrahent, LoginStary);
@@ -185,5 +188,78 @@ public class ZmianyTests {
 		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=DODAJ", "tbLoginNew", LoginNowy, "tbEmailNew", "zenon.nowy@hr.local", "btnZapisz", "Zapisz");
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("niezrealizowany wniosek", p.Tekst("lblError"));
+	}
+
+	const string WniosekStruktury = "48a00000-0000-4000-8000-000000000030";
+
+	/// <summary>A structure change request of the unit waiting for the opinion.</summary>
+	static void WniosekOZmianeStruktury() {
+		Sql("INSERT INTO AK_ZMIANY_STRUKTURY (ID_WNIOSKU, ID_FIRMY, ID_MPZ, WYSYLAJACY, IMIE, NAZWISKO, STANOWISKO, UMOWA, WYNAGRODZENIE) VALUES (@P0, @P1, @P2, 'Kierownik Działu', 'Adam', 'Nowak', 'Specjalista ds. zmian', 'Umowa o pracę', 5000)", WniosekStruktury, Firma, Mpz);
+	}
+
+	/// <summary>The filters set to a status, the list (its first request chosen) and the request opened.</summary>
+	static void OtworzWniosekStruktury(Przegladarka p, string status) {
+		p.Otworz("KOLKaP/AdmZmianaStrukturyFiltry.aspx");
+		Assert.Contains("src=\"AdmZmianaStrukturyLista.aspx\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaStrukturyFiltry.aspx", "ddlStatus", status, "btnOdswiez", "Odśwież");
+		p.Otworz("KOLKaP/AdmZmianaStrukturyLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaStrukturyLista.aspx");
+		Assert.Contains("Specjalista ds. zmian", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaStrukturyLista.aspx", "btnEdytuj", "Edytuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmZmianaStrukturySzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.Contains("Specjalista ds. zmian", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekOZmianeStrukturyOpiniaIDecyzjaZarzadu() {
+		WniosekOZmianeStruktury();
+		var p = Przegladarka.Zalogowany();
+		OtworzWniosekStruktury(p, "DO_OPN");
+		// the opinion goes straight to the board, whose member gets a mail
+		p.Odeslij("KOLKaP/AdmZmianaStrukturySzczegoly.aspx?AKCJA=EDYTUJ", "tbOpiniaOpiniujacego", "Zasadne", "cblZarz$0", Uzytkownik, "btnAkceptuj", "Wyślij opinię");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("Zasadne", Wartosc("SELECT OPINIA FROM AK_ZMIANY_STRUKTURY WHERE ID_WNIOSKU = @P0", WniosekStruktury));
+		Assert.Equal("DO_AKC", Wartosc("SELECT FN_ZMIANY_STRUKTURY_STATUS(@P0)", WniosekStruktury));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local' AND TRESC LIKE '%Specjalista ds. zmian%'")));
+		// the board accepts it
+		OtworzWniosekStruktury(p, "DO_AKC");
+		Assert.Contains("btnAkceptujOstatecznie", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaStrukturySzczegoly.aspx?AKCJA=EDYTUJ", "btnAkceptujOstatecznie", "Zaakceptuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("AKC", Wartosc("SELECT FN_ZMIANY_STRUKTURY_STATUS(@P0)", WniosekStruktury));
+	}
+
+	[Fact]
+	public void OpiniaBezTresciLubAdresataNieJestWyslana() {
+		WniosekOZmianeStruktury();
+		var p = Przegladarka.Zalogowany();
+		OtworzWniosekStruktury(p, "DO_OPN");
+		p.Odeslij("KOLKaP/AdmZmianaStrukturySzczegoly.aspx?AKCJA=EDYTUJ", "tbOpiniaOpiniujacego", "", "cblZarz$0", Uzytkownik, "btnAkceptuj", "Wyślij opinię");
+		Assert.Contains("Brak opinii", p.Tekst("lblError"));
+		p.Odeslij("KOLKaP/AdmZmianaStrukturySzczegoly.aspx?AKCJA=EDYTUJ", "tbOpiniaOpiniujacego", "Zasadne", "btnAkceptuj", "Wyślij opinię");
+		Assert.Contains("Nie wybrano adresata wiadomości", p.Tekst("lblError"));
+		Assert.Equal("DO_OPN", Wartosc("SELECT FN_ZMIANY_STRUKTURY_STATUS(@P0)", WniosekStruktury));
+	}
+
+	[Fact]
+	public void ListaWnioskowOZmianePrawZFiltrami() {
+		Sql("INSERT INTO AK_ZMIANY_PRAW (ID_ZMIANY, ID_UMOWY, STATUS_KOD, DATA_ZMIANY) VALUES ('48a00000-0000-4000-8000-000000000040', '48a00000-0000-4000-8000-000000000020', 'DO_KJ', CURDATE())");
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"AdmZmianaPrawLista.aspx\"", p.Strona);
+		// the KJ's filters start on the requests waiting for the unit's manager and show the list in their frame
+		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
+		Assert.Contains("src=\"AdmZmianaPrawLista.aspx\"", p.Strona);
+		Assert.Contains("<option selected=\"selected\" value=\"DO_KJ\">", p.Strona);
+		p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		Assert.Contains("Zmienny", p.Strona);
+		Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
+		// the accepted ones do not hold it
+		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaPrawFiltry.aspx", "ddlStatus", "AKC_ZP", "btnOdswiez", "Odśwież");
+		p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		Assert.DoesNotContain("Zmienny", p.Strona);
 	}
 }

@@ -26,7 +26,7 @@ namespace GardaRia.KOLKaP
         protected DropDownList ddlStatus;
         protected Button btnOdswiez;
         protected Label lblError;
-        protected HtmlIframe Panel;
+        protected HtmlGenericControl Panel;
 
         protected void Page_Load(object sender, EventArgs e)
         {
