@@ -29,7 +29,7 @@ namespace GardaRia.KOLKaP  {
     protected System.Web.UI.WebControls.DropDownList ddlJednostka;
     protected System.Web.UI.WebControls.DropDownList ddlStatus;
     protected System.Web.UI.WebControls.Button btnOdswiez;
-    protected System.Web.UI.HtmlControls.HtmlIframe Panel;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl Panel;
 
 
     
