@@ -316,6 +316,42 @@ END //
 
 DELIMITER ;
 
+-- requests to change the positions of a unit's superiors (MPZ_STANOWISKA_PRZELOZONYCH) and their applications:
+-- WPR entered, DO_KJ at the unit's manager, DO_PZ at the president or DO_ZA at the board (DO_PZ_ZA says which),
+-- AKC_ZA accepted, ANU cancelled
+CREATE TABLE IF NOT EXISTS AK_ZMIANY_STANOWISK_PRZELOZONYCH (
+	ID_ZMIANY CHAR(36) NOT NULL PRIMARY KEY,
+	ID_FIRMY CHAR(36) NOT NULL,
+	ID_MPZ CHAR(36) NOT NULL,
+	STATUS VARCHAR(10) NOT NULL DEFAULT 'WPR',
+	DO_PZ_ZA VARCHAR(2),
+	DATA_WPROWADZENIA DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+	WPROWADZAJACY VARCHAR(256)
+);
+
+DELIMITER //
+
+-- the superiors' positions change requests of a company (AdmZmianaStanowiskPrzelozonychLista): unit and status;
+-- PAK, KJ, PZ and ZARZAD say which functions the caller has
+CREATE OR REPLACE PROCEDURE AK_ZMIANA_STANOWISK_PRZELOZONYCH_LIST(IN P_ID_FIRMY CHAR(36), IN P_ID_MPZ CHAR(36), IN P_STATUS VARCHAR(10))
+BEGIN
+	SELECT z.ID_ZMIANY, z.ID_MPZ, m.NAZWA AS JEDNOSTKA, z.STATUS,
+		CASE z.STATUS WHEN 'WPR' THEN 'Wprowadzony' WHEN 'DO_KJ' THEN 'Do akceptacji kierownika jednostki'
+			WHEN 'DO_PZ' THEN 'Do akceptacji prezesa' WHEN 'DO_ZA' THEN 'Do akceptacji zarządu' WHEN 'AKC_ZA' THEN 'Zaakceptowany'
+			WHEN 'ANU' THEN 'Anulowany' ELSE z.STATUS END AS STATUS_NAZWA,
+		FN_ZMIANY_FUNKCJA(P_ID_FIRMY, 'PAK') AS PAK, FN_ZMIANY_FUNKCJA(P_ID_FIRMY, 'KJ') AS KJ,
+		FN_ZMIANY_FUNKCJA(P_ID_FIRMY, 'PZ') AS PZ, FN_ZMIANY_FUNKCJA(P_ID_FIRMY, 'ZA') AS ZARZAD,
+		IFNULL(z.DO_PZ_ZA, '') AS DO_PZ_ZA, z.DATA_WPROWADZENIA, z.WPROWADZAJACY
+	FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH z
+	LEFT JOIN MPZ m ON m.ID_MPZ = z.ID_MPZ
+	WHERE z.ID_FIRMY = P_ID_FIRMY
+		AND (P_ID_MPZ IS NULL OR z.ID_MPZ = P_ID_MPZ)
+		AND (P_STATUS IS NULL OR z.STATUS = P_STATUS)
+	ORDER BY m.NAZWA, z.DATA_WPROWADZENIA;
+END //
+
+DELIMITER ;
+
 -- the database account of the tests of this area (tests/ZmianyTests.cs): a GardaRia login connects with its own
 -- name and the password HASLO_DO_BAZY of GardaRia's Web.config
 CREATE USER IF NOT EXISTS 'hr_test_zmiany'@'localhost' IDENTIFIED BY 'Test.1234';

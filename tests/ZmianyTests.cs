@@ -38,6 +38,7 @@ public class ZmianyTests {
 		Assert.True(Admin().DodajPracownika(Kontrahent, LoginStary, "Zenon", "Zmienny", "zenon.zmienny@hr.local", "Stary.Haslo1", false, "", "", ref k), k);
 		Sql("DELETE FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		Sql("DELETE FROM AK_ZMIANY_STRUKTURY WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local'");
 		Sql("UPDATE PRACOWNICY SET WWW_LOGIN = @P1, EMAIL = 'zenon.zmienny@hr.local' WHERE ID_PRACOWNIKA = @P0", Pracownik, LoginStary);
@@ -261,5 +262,24 @@ public class ZmianyTests {
 		p.Odeslij("KOLKaP/AdmZmianaPrawFiltry.aspx", "ddlStatus", "AKC_ZP", "btnOdswiez", "Odśwież");
 		p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
 		Assert.DoesNotContain("Zmienny", p.Strona);
+	}
+
+	[Fact]
+	public void ListaWnioskowOZmianeStanowiskPrzelozonych() {
+		Sql("INSERT INTO AK_ZMIANY_STANOWISK_PRZELOZONYCH (ID_ZMIANY, ID_FIRMY, ID_MPZ, STATUS, WPROWADZAJACY) VALUES ('48a00000-0000-4000-8000-000000000050', @P0, @P1, 'DO_KJ', 'hr_test_zmiany')", Firma, Mpz);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"AdmZmianaStanowiskPrzelozonychLista.aspx\"", p.Strona);
+		// the board's list starts on the requests at the board: this one waits for the unit's manager
+		p.Otworz("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("<option selected=\"selected\" value=\"DO_ZA\">", p.Strona);
+		Assert.DoesNotContain("Dział Zmian</td>", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx", "ddlStatus", "DO_KJ", "btnOdswiez", "Odśwież");
+		Assert.Contains("Dział Zmian</td>", p.Strona);
+		// the manager (KJ) may edit or delete it
+		Assert.Contains("id=\"btnEdytuj\"", p.Strona);
+		Assert.Contains("id=\"btnUsun\"", p.Strona);
+		Assert.DoesNotContain("id=\"btnPrzegladaj\"", p.Strona);
 	}
 }
