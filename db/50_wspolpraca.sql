@@ -166,6 +166,37 @@ BEGIN
 	WHERE u.ID_UMOWY = P_ID_UMOWY;
 END //
 
+-- ------------------------------------------------------------------ contracts to choose
+-- the employees' contracts of a company a request is added for (AdmWspUmowy): name, file number, PESEL, unit, start
+-- between P_DATA_OD and P_DATA_DO, in force today (P_AKTUALNE 'T'), only employment (P_PRACA 'T') or commission
+-- (P_ZLECENIE 'T') contracts; P_FUNKCJE PAK_KJ: only for a user with the function PAK or KJ in the company
+CREATE OR REPLACE PROCEDURE UMOWY_PRACOWNICY_LIST(IN P_ID_FIRMY CHAR(36), IN P_IMIE VARCHAR(20), IN P_NAZWISKO VARCHAR(30),
+	IN P_NR_KARTOTEKI VARCHAR(50), IN P_PESEL VARCHAR(11), IN P_DATA_OD DATETIME, IN P_DATA_DO DATETIME, IN P_ID_MPZ CHAR(36),
+	IN P_AKTUALNE VARCHAR(1), IN P_DODAJ_WWW CHAR(1), IN P_PRACA CHAR(1), IN P_OKRES VARCHAR(10), IN P_ZLECENIE CHAR(1),
+	IN P_FUNKCJE VARCHAR(20), IN P_TYLKO_Z_AKTUALNA_UMOWA_PRAWA VARCHAR(1))
+BEGIN
+	SELECT u.ID_UMOWY, p.NAZWISKO, p.IMIE, p.NR_KARTOTEKI, m.NAZWA AS JEDNOSTKA, s.NAZWA AS STANOWISKO,
+		COALESCE(su.NAZWA, u.RODZAJ_UMOWY) AS RODZAJ_UMOWY, u.DATA_OD, u.DATA_DO, su.ID_UMOWY AS ID_UMOWY_SLOWNIK, u.ID_MPZ, p.PESEL
+	FROM UMOWY u
+	JOIN PRACOWNICY p ON p.ID_PRACOWNIKA = u.ID_PRACOWNIKA
+	LEFT JOIN MPZ m ON m.ID_MPZ = u.ID_MPZ
+	LEFT JOIN STANOWISKA s ON s.ID_STANOWISKA = u.ID_STANOWISKA
+	LEFT JOIN S_UMOW su ON su.ID_FIRMY = p.ID_FIRMY AND su.KOD = u.RODZAJ_UMOWY
+	WHERE p.ID_FIRMY = P_ID_FIRMY
+		AND (P_IMIE IS NULL OR p.IMIE LIKE CONCAT(P_IMIE, '%'))
+		AND (P_NAZWISKO IS NULL OR p.NAZWISKO LIKE CONCAT(P_NAZWISKO, '%'))
+		AND (P_NR_KARTOTEKI IS NULL OR p.NR_KARTOTEKI = P_NR_KARTOTEKI)
+		AND (P_PESEL IS NULL OR p.PESEL = P_PESEL)
+		AND (P_ID_MPZ IS NULL OR u.ID_MPZ = P_ID_MPZ)
+		AND (P_DATA_OD IS NULL OR u.DATA_OD >= P_DATA_OD)
+		AND (P_DATA_DO IS NULL OR u.DATA_OD <= P_DATA_DO)
+		AND (COALESCE(P_AKTUALNE, 'N') <> 'T' OR (u.DATA_OD <= CURDATE() AND (u.DATA_DO IS NULL OR u.DATA_DO >= CURDATE())))
+		AND (COALESCE(P_PRACA, 'N') <> 'T' OR su.PRACA = 'T' OR u.RODZAJ_UMOWY = 'PRACA')
+		AND (COALESCE(P_ZLECENIE, 'N') <> 'T' OR su.ZLECENIE = 'T' OR u.RODZAJ_UMOWY = 'ZLECENIE')
+		AND (COALESCE(P_FUNKCJE, '') <> 'PAK_KJ' OR FN_WSP_FUNKCJA(p.ID_FIRMY, 'PAK') = 'T' OR FN_WSP_FUNKCJA(p.ID_FIRMY, 'KJ') = 'T')
+	ORDER BY p.NAZWISKO, p.IMIE, u.DATA_OD;
+END //
+
 -- ------------------------------------------------------------------ changes of terms
 -- the requests for a change of terms of a company (AK_ZMIANA_WARUNKOW_LIST): the employee's name, file number and
 -- PESEL, the unit (old or new), the status (P_STATUS: its code, '0' or NULL all), contracts in

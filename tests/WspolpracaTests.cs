@@ -184,13 +184,26 @@ public class WspolpracaTests {
 		Assert.DoesNotContain("Nagradzany", p.Strona);
 	}
 
-	/// <summary>A new request for the employee's contract: unit and position read from the contract, the amount
-	/// checked, saved as entered.</summary>
+	/// <summary>A new request from the list's 'Dodaj' through the choice of the employee's contract: unit and position
+	/// read from the contract, the amount checked, saved as entered.</summary>
 	[Fact]
 	public void DodanieNagrody() {
 		Sql("DELETE FROM AK_KARY_NAGRODY WHERE ID_UMOWY = @P0", Id(52));
 		var p = Zalogowany();
-		string dodaj = Szczegoly + "?AKCJA=DODAJ&ID_UMOWY=" + Id(52) + "&ID_UMOWY_SLOWNIK=" + Id(31) + "&ID_MPZ=" + Id(30) + "&IMIE=Beata&NAZWISKO=Dodawana";
+		// 'Dodaj' of the list: the employees' contracts to choose from (by the filters), the contract chosen
+		Filtruj(p, "Dodawana");
+		p.Odeslij(Lista, "__EVENTTARGET", "btnDodaj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspUmowy.aspx?ZRODLO=KARA", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmWspUmowy.aspx?ZRODLO=KARA");
+		Assert.Contains("Dodawana", p.Strona);
+		Assert.DoesNotContain("Nagradzany", p.Strona);
+		string wybierz = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">Wybierz").Groups[1].Value;
+		p.Odeslij("KOLKaP/AdmWspUmowy.aspx?ZRODLO=KARA", "__EVENTTARGET", wybierz);
+		Assert.Equal(302, p.Kod);
+		string dodaj = p.Przekierowanie.TrimStart('/');
+		Assert.StartsWith(Szczegoly + "?AKCJA=DODAJ&ID_UMOWY=" + Id(52), dodaj);
+		Assert.Contains("&ID_UMOWY_SLOWNIK=" + Id(31) + "&ID_MPZ=" + Id(30), dodaj);
 		p.Otworz(dodaj);
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("Dział Nagród", p.Strona);
