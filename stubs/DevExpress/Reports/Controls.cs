@@ -224,6 +224,12 @@ namespace DevExpress.XtraReports.UI
 		public XRSummary Summary { get; set; }
 		public bool AutoWidth { get; set; }
 		public float Angle { get; set; }
+		/// <summary>The text's lines (split at its line breaks).</summary>
+		public string[] Lines
+		{
+			get { return (Text ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.None); }
+			set { Text = string.Join(Environment.NewLine, value); }
+		}
 	}
 
 	public class XRSummary
