@@ -38,6 +38,7 @@ public class ZmianyTests {
 		Assert.True(Admin().DodajPracownika(Kontrahent, LoginStary, "Zenon", "Zmienny", "zenon.zmienny@hr.local", "Stary.Haslo1", false, "", "", ref k), k);
 		Sql("DELETE FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		Sql("DELETE FROM AK_ZMIANY_STRUKTURY WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local'");
@@ -281,5 +282,23 @@ public class ZmianyTests {
 		Assert.Contains("id=\"btnEdytuj\"", p.Strona);
 		Assert.Contains("id=\"btnUsun\"", p.Strona);
 		Assert.DoesNotContain("id=\"btnPrzegladaj\"", p.Strona);
+	}
+
+	[Fact]
+	public void ListaWnioskowOZmianePrawOsobSpozaFirmy() {
+		Sql("INSERT INTO AK_ZMIANY_PRAW_INNE (ID_ZMIANY, ID_FIRMY, ID_KTH_ALT, IMIE, NAZWISKO, NAZWA_SKR, LOGIN, STATUS, DATA_AKCEPTACJI_ZP) VALUES ('48a00000-0000-4000-8000-000000000060', @P0, UUID(), 'Olga', 'Zewnętrzna', 'Doradztwo', 'olga.z', 'AKC_ZP', NOW()), " +
+			"('48a00000-0000-4000-8000-000000000061', @P0, UUID(), 'Piotr', 'Wprowadzony', 'Serwis', 'piotr.w', 'WPR', NULL)", Firma);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"AdmZmianaPrawInneLista.aspx\"", p.Strona);
+		// the list starts on the accepted requests; the first one is chosen and may only be viewed
+		p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		Assert.Contains("Zewnętrzna", p.Strona);
+		Assert.DoesNotContain("piotr.w", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaPrawInneLista.aspx", "ddlStatus", "WPR", "btnOdswiez", "Odśwież");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		Assert.Contains("piotr.w", p.Strona);
+		Assert.DoesNotContain("olga.z", p.Strona);
 	}
 }
