@@ -38,6 +38,7 @@ public class ZmianyTests {
 		Assert.True(Admin().DodajPracownika(Kontrahent, LoginStary, "Zenon", "Zmienny", "zenon.zmienny@hr.local", "Stary.Haslo1", false, "", "", ref k), k);
 		Sql("DELETE FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		Sql("DELETE FROM AK_ZMIANY_STRUKTURY WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
@@ -300,5 +301,22 @@ public class ZmianyTests {
 		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
 		Assert.Contains("piotr.w", p.Strona);
 		Assert.DoesNotContain("olga.z", p.Strona);
+	}
+
+	[Fact]
+	public void ListaWnioskowOZmianeLimitowZMenu() {
+		Sql("INSERT INTO AK_ZMIANY_LIMITOW (ID_WNIOSKU, ID_UMOWY, DATA_ZMIANY, TELEFON, TELEFON_OLD, KILOMETRY, KILOMETRY_OLD, STATUS, UZASADNIENIE) VALUES ('48a00000-0000-4000-8000-000000000070', '48a00000-0000-4000-8000-000000000020', CURDATE(), 150, 100, 800, 500, 'DO_ZA', 'Nowe obowiązki w terenie')");
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"AdmZmianaLimitowLista.aspx\"", p.Strona);
+		// on the cooperation filters, the board's list starts on the requests at the board and chooses the first
+		p.Otworz("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Wnioski o zmianę limitów", p.Strona);
+		Assert.Contains("Nowe obowiązki w terenie", p.Strona);
+		Assert.Contains("Do akceptacji zarządu", p.Strona);
+		Assert.Contains("( 1 )", p.Strona);
+		// the board may edit it: its link posts back
+		Assert.Matches("<a id=\"[^\"]*btnEdytuj\"[^>]*href=", p.Strona);
 	}
 }
