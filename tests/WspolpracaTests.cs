@@ -184,6 +184,41 @@ public class WspolpracaTests {
 		Assert.DoesNotContain("Nagradzany", p.Strona);
 	}
 
+	/// <summary>The requests for the extension of a contract (AdmWspFiltry?WNIOSEK=PRZEDLUZENIE with
+	/// AdmWspPrzedluzenieLista in its frame): the employee found by name with the new end and amount, the request
+	/// chosen with the buttons of its stage, its edit leading to the request's details; 'Dodaj' to the choice of a
+	/// contract.</summary>
+	[Fact]
+	public void ListaPrzedluzen() {
+		Sql("DELETE FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_FIRMY = @P0", Firma);
+		Sql("INSERT INTO AK_PRZEDLUZENIE_UMOWY (ID_PRZEDLUZENIA, ID_FIRMY, ID_UMOWY, DATA_PRZEDLUZENIA, KWOTA, KWOTA_NEW, NAZWA_OKRESU, STATUS, ID_ETAPU, DATA_WYPELNIENIA) " +
+			"VALUES (@P0, @P1, @P2, '2027-12-31', 4000, 4200, 'Na czas określony', 'WPR', 'a50e0000-0000-4000-8000-000000000121', NOW())", Id(81), Firma, Id(51));
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE";
+		string lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
+		p.Otworz(filtry);
+		Assert.Contains("Wnioski o przedłużenie umowy o pracę", p.Strona);
+		Assert.Matches("<iframe[^>]*AdmWspPrzedluzenieLista.aspx", p.Strona);
+		p.Odeslij(filtry, "tbNazwisko", "Nagradz", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz(lista);
+		if (p.Kod == 302) p.Otworz(lista);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nagradzany", p.Strona);
+		Assert.Contains("31.12.2027", p.Strona);
+		Assert.Contains("4200,0000", p.Strona);
+		Assert.Contains("Na czas określony", p.Strona);
+		Assert.Contains(">Edytuj<", p.Strona);
+		p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz(lista);
+		p.Odeslij(lista, "__EVENTTARGET", "btnDodaj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspUmowy.aspx?ZRODLO=PRZEDLUZENIE", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmWspUmowy.aspx?ZRODLO=PRZEDLUZENIE");
+		Assert.Contains("Nagradzany", p.Strona);
+	}
+
 	/// <summary>A new request from the list's 'Dodaj' through the choice of the employee's contract: unit and position
 	/// read from the contract, the amount checked, saved as entered.</summary>
 	[Fact]
