@@ -313,7 +313,7 @@ namespace GardaRia.KOLKaP
                         {
                             //zmiana PUSTYCH danych
                             adresSYNORIX.IuAdresu = prac.Adresy[j].IuAdresu;
-                            prac.Adresy.Remove(j);
+                            prac.Adresy.RemoveAt(j);
                             break;
                         }
                     }
@@ -343,7 +343,7 @@ namespace GardaRia.KOLKaP
                             {
                                 //zmiana PUSTYCH danych
                                 d.IuAdresu = prac.Adresy[j].IuAdresu;
-                                prac.Adresy.Remove(j);
+                                prac.Adresy.RemoveAt(j);
                                 break;
                             }
                         prac.Adresy.Add(d);

@@ -585,7 +585,7 @@ namespace GardaRia.KOLKaP
             }
             // Rights are written only when the row says NIE_ZMIENIAJ_PRAW "N". Any other value,
             // including null, skips this step.
-            if (r.NIE_ZMIENIAJ_PRAW == "N" && !ZapiszPrawaDoSYNORIX())
+            if (r.NIE_ZMIENIAJ_PRAW == "N" && !UpdatePrawaSYNORIX())
             {
                 return false;
             }

@@ -19,13 +19,6 @@ namespace GardaRia.KOLKaP
 {
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
     {
-        protected SqlConnection conn;
-        protected HtmlGenericControl body;
-        protected Label lblError;
-        protected Label lblInfo;
-        protected TextBox tbDzieloDataWyplaty;
-        protected CheckBox cbDzieloUmowa;
-        protected CheckBox cbDzieloRachunek;
 
         private bool DodajPracownikaDoLDAP(string synorix, string login, string email, string imie, string nazwisko, string staryLogin, string staryEmail, Guid idKthAlt)
         {

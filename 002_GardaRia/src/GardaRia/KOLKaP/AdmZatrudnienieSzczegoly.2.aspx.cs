@@ -9,68 +9,12 @@ using static GardaRia.KOLKaP.Class.Zatrudnienie;
 using GardaRia.KOLKaP.Class;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using GardaRia.KOLKaP.Class.Widget;
-using GardaRia.DsWspolpracaTableAdapters;
-using GardaRia.KOLKaP.Class.UmowaSpola.Dostawca;
 using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP
 {
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
     {
-        protected System.Data.SqlClient.SqlConnection conn;
-        protected System.Web.UI.HtmlControls.HtmlInputHidden PRACA;
-        protected System.Web.UI.WebControls.Button Button1;
-        protected System.Web.UI.WebControls.Button btnPrawa;
-        protected System.Web.UI.WebControls.Button btnZalaczniki;
-        protected System.Web.UI.WebControls.CheckBox cbNieZmieniajPraw;
-        protected System.Web.UI.WebControls.LinkButton btnAkceptuj;
-        protected System.Web.UI.WebControls.LinkButton btnZmianaStruktury;
-        protected System.Web.UI.WebControls.LinkButton btnDrukuj;
-        protected System.Web.UI.WebControls.LinkButton btnWydrukowana;
-        protected System.Web.UI.WebControls.LinkButton btnPodpisana;
-        protected System.Web.UI.WebControls.LinkButton btnAnulowana;
-        protected System.Web.UI.WebControls.Button btnOdrzucOstatecznie;
-        protected System.Web.UI.WebControls.LinkButton btnZapisz;
-        protected System.Web.UI.WebControls.LinkButton btnUsun;
-        protected System.Web.UI.WebControls.Label lblError;
-        protected System.Web.UI.WebControls.DropDownList ddlOkresyUmow;
-        protected System.Web.UI.WebControls.DropDownList ddlOkresy;
-        protected System.Web.UI.WebControls.TextBox tbJednoskta;
-        protected System.Web.UI.WebControls.TextBox tbStanowisko;
-        protected System.Web.UI.WebControls.Label lblNormaGodzin;
-        protected System.Web.UI.WebControls.TextBox tbZakresPrac;
-        protected System.Web.UI.WebControls.CheckBox cbOcenaOd;
-        protected System.Web.UI.WebControls.TextBox tbKraj;
-        protected System.Web.UI.WebControls.Label lblTelefon;
-        protected System.Web.UI.WebControls.TextBox tbTelefon;
-        protected System.Web.UI.WebControls.Label lblFax;
-        protected System.Web.UI.WebControls.TextBox tbFax;
-        protected System.Web.UI.WebControls.CheckBox cbAdresInny;
-        protected System.Web.UI.HtmlControls.HtmlGenericControl divAdres2;
-        protected System.Web.UI.WebControls.TextBox tbKraj2;
-        protected System.Web.UI.WebControls.Label lblTelefon2;
-        protected System.Web.UI.WebControls.TextBox tbTelefon2;
-        protected System.Web.UI.WebControls.Label lblFax2;
-        protected System.Web.UI.WebControls.TextBox tbFax2;
-        protected System.Web.UI.WebControls.CheckBox cbAdresDoDoreczenInny;
-        protected System.Web.UI.HtmlControls.HtmlGenericControl divAdresDoDoreczen;
-        protected System.Web.UI.WebControls.TextBox tbKrajDoDoreczen;
-        protected System.Web.UI.WebControls.Label lblTelefonDoDoreczen;
-        protected System.Web.UI.WebControls.TextBox tbTelefonDoDoreczen;
-        protected System.Web.UI.WebControls.Label lblFaxDoDoreczen;
-        protected System.Web.UI.WebControls.TextBox tbFaxDoDoreczen;
-        protected System.Web.UI.WebControls.TextBox tbLimitTelefonNew;
-        protected System.Web.UI.WebControls.TextBox tbLimitTelefonModemNew;
-        protected System.Web.UI.WebControls.TextBox tbLimitKilometrowNew;
-        protected System.Web.UI.HtmlControls.HtmlGenericControl divPochodnePlacy;
-        protected System.Web.UI.HtmlControls.HtmlTable tableMenuPraca1;
-        protected System.Web.UI.HtmlControls.HtmlTable tableMenuKonsulting1;
-        protected System.Web.UI.HtmlControls.HtmlTable tableMenuzlecenie1;
-        protected System.Web.UI.HtmlControls.HtmlTable tableMenudzielo1;
-        protected System.Web.UI.HtmlControls.HtmlTable tableMenudzielo1Webservice;
-        protected System.Web.UI.WebControls.Button btnCzyPrawaNie;
-        protected System.Web.UI.WebControls.TextBox tbDzieloDataWyplaty;
 
         /// <summary>
         /// Loads the detail page for one application. The first request is driven by

@@ -12,26 +12,15 @@ using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 using System.Data.SqlClient;
 using System.Text;
-using GardaRia.KOLKaP.Autoryzacja;
 using SYNORIX.Klient.WebService;
 using brineBex;
 using DevExpress.XtraReports.UI;
+using GalleLio.KOLKaP.Slowniki.Forms;
 
 namespace GardaRia.KOLKaP
 {
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
     {
-        protected SqlConnection conn;
-        protected DsZatrudnienie dsZatrudnienie;
-        protected HtmlInputHidden PRACA;
-        protected Label lblError;
-        protected GridView gvPochodnePlacy;
-        protected DropDownList ddlPochodnePlacy;
-        protected TextBox tbPochodneWartosc;
-        protected HtmlTable tableMenuPraca1;
-        protected HtmlTable tableMenuKonsulting1;
-        protected HtmlTable tableMenuzlecenie1;
-        protected HtmlTable tableMenuStaz1;
 
         /// <summary>
         /// Odświeżenie słownika pochodnych płacy

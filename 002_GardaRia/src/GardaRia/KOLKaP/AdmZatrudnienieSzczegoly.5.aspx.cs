@@ -7,8 +7,8 @@ using System.Configuration;
 using System.Data;
 
 
-using GardaRia.Calculate;
 using GardaRia.DataMod;
+using GalleLio.KOLKaP.Slowniki.Forms;
 using GardaRia.KOLKaP.Class;
 
 using GardaRia.ObslugaLDAP;
@@ -96,7 +96,7 @@ namespace GardaRia.KOLKaP
                 {
                     // The service returns the PDF as a Base64 string; a null or blank result is
                     // not treated as an error and leaves the page unchanged without any message.
-                    strZaswPDFBase64 = GardaRia.brineBex.Pobierz.PobierzPdfWs(strXml, "UmowaZleceniePdf", "www");
+                    strZaswPDFBase64 = brineBex.Pobierz.PobierzPdfWs(strXml, "UmowaZleceniePdf", "www");
                 }
                 catch (Exception ex)
                 {
@@ -198,7 +198,7 @@ namespace GardaRia.KOLKaP
                 string strZaswPDFBase64;
                 try
                 {
-                    strZaswPDFBase64 = GardaRia.brineBex.Pobierz.PobierzPdfWs(strXml, "UmowaZleceniePdf", "www");
+                    strZaswPDFBase64 = brineBex.Pobierz.PobierzPdfWs(strXml, "UmowaZleceniePdf", "www");
                 }
                 catch (Exception ex)
                 {

@@ -9,13 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using DevExpress.Web;
 using System.Data.SqlClient;
 using GalleLio.KOLKaP.Kadry.Forms;
-using GalleLio.KOLKaP.Kadry.HR.Forms.Common;
-using GalleLio.KOLKaP.Kadry.HR.Forms.Data;
-using GalleLio.KOLKaP.Kadry.HR.Forms.DataMod;
-using GalleLio.KOLKaP.Kadry.HR.Forms.Forms;
 using DevExpress.XtraReports.UI;
-using GalleLio.KOLKaP.Kadry.HR.Forms;
-using System.Transactions;
 using DevExpress.Data.Filtering;
 
 namespace GardaRia.KOLKaP

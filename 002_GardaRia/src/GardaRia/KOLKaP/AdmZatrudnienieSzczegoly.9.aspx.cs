@@ -570,7 +570,7 @@ namespace GardaRia.KOLKaP
                             {
                                 // Dostosowanie ID adresu
                                 adres2.IuAdresu = prac.Adresy[j].IuAdresu;
-                                prac.Adresy.Remove(j);
+                                prac.Adresy.RemoveAt(j);
                                 break;
                             }
                         }
@@ -611,7 +611,7 @@ namespace GardaRia.KOLKaP
 
             // When the birth date cannot be taken from the PESEL it returns null and DataUrodz
             // stays unset. The format gives, for example, "1985.03.07".
-            DateTime? dataPESEL = Wspolne.DataUrodzeniaZPesel(zatrRow.PESEL);
+            DateTime? dataPESEL = (DateTime?)Wspolne.DataUrodzeniaZPesel(zatrRow.PESEL);
 
             if (Wspolne.DataUrodzeniaZPesel(zatrRow.PESEL) != null)
                 prac.DataUrodz = dataPESEL.Value.ToString("yyyy.MM.dd");

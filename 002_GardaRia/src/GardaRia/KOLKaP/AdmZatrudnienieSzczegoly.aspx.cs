@@ -7,7 +7,6 @@ namespace GardaRia.KOLKaP
     using System.Web.UI.WebControls.WebParts;
     using System.Data.SqlClient;
     using GalleLio.KOLKaP;
-    using GalleLio.KOLKaP.Kadry.UMOWY;
     using GalleLio.KOLKaP.Kadry;
 
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page

@@ -11,26 +11,11 @@ namespace  GardaRia.KOLKaP
 
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
     {
-        protected SqlConnection conn; // polaczenie z baza 
 
         //NIE ZMIENIAJ
-        protected System.Web.UI.WebControls.CheckBox cbNieZmieniajPraw;
-        protected System.Web.UI.WebControls.Label lblError;
-        protected System.Web.UI.WebControls.Label lblInfo2;
-        protected System.Web.UI.WebControls.CheckBoxList cblZarz;
-        protected System.Web.UI.WebControls.CheckBoxList cblPZ;
         
-        protected System.Web.UI.WebControls.TextBox tbImie;
-        protected System.Web.UI.WebControls.TextBox tbNazwisko;
-        protected System.Web.UI.WebControls.DropDownList ddlPlec;
 
-        protected System.Web.UI.WebControls.Label lblRachunekIstnieje;
         
-        protected System.Web.UI.WebControls.TextBox tbLogin;
-        protected System.Web.UI.WebControls.TextBox tbEmail;
-        protected System.Web.UI.WebControls.DropDownList ddlOkresyUmow;
-        protected System.Web.UI.WebControls.Label lblOkres;
-        protected System.Web.UI.WebControls.DropDownList ddlOkresy;
 
         protected void ddlOkresy_SelectedIndexChanged(object sender, EventArgs e)
         {

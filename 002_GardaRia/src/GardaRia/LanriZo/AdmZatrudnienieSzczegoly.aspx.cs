@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.SYNORIX_WebMetody;
 using System.Data;
 using System.Data.SqlClient;
 

@@ -2729,6 +2729,10 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public S_POCHODNYCH_PLACY_LISTDataTable()
             {
                 TableName = "S_POCHODNYCH_PLACY_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_POCHODNEJ", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("KOD", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("WARTOSC", typeof(decimal)));
                 InitVars();
             }
 
@@ -2768,6 +2772,14 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             {
                 tableS_POCHODNYCH_PLACY_LIST = (S_POCHODNYCH_PLACY_LISTDataTable)Table;
             }
+
+            public System.Guid ID_POCHODNEJ { get { return (System.Guid)this["ID_POCHODNEJ"]; } set { this["ID_POCHODNEJ"] = value; } }
+
+            public string KOD { get { return (string)this["KOD"]; } set { this["KOD"] = value; } }
+
+            public string NAZWA { get { return (string)this["NAZWA"]; } set { this["NAZWA"] = value; } }
+
+            public decimal WARTOSC { get { return (decimal)this["WARTOSC"]; } set { this["WARTOSC"] = value; } }
         }
 
         public partial class AK_ZATRUDNIENIE_POCHODNE_PLACY_LISTDataTable : System.Data.TypedTableBase<AK_ZATRUDNIENIE_POCHODNE_PLACY_LISTRow>
@@ -2776,6 +2788,13 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public AK_ZATRUDNIENIE_POCHODNE_PLACY_LISTDataTable()
             {
                 TableName = "AK_ZATRUDNIENIE_POCHODNE_PLACY_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_POCHODNEJ", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_POCHODNEJ_SLOWNIK", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_WNIOSKU", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("KOD", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("KOD_NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("WARTOSC", typeof(decimal)));
                 InitVars();
             }
 
@@ -2815,6 +2834,20 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             {
                 tableAK_ZATRUDNIENIE_POCHODNE_PLACY_LIST = (AK_ZATRUDNIENIE_POCHODNE_PLACY_LISTDataTable)Table;
             }
+
+            public System.Guid ID_POCHODNEJ { get { return (System.Guid)this["ID_POCHODNEJ"]; } set { this["ID_POCHODNEJ"] = value; } }
+
+            public System.Guid ID_POCHODNEJ_SLOWNIK { get { return (System.Guid)this["ID_POCHODNEJ_SLOWNIK"]; } set { this["ID_POCHODNEJ_SLOWNIK"] = value; } }
+
+            public System.Guid ID_WNIOSKU { get { return (System.Guid)this["ID_WNIOSKU"]; } set { this["ID_WNIOSKU"] = value; } }
+
+            public string KOD { get { return (string)this["KOD"]; } set { this["KOD"] = value; } }
+
+            public string NAZWA { get { return (string)this["NAZWA"]; } set { this["NAZWA"] = value; } }
+
+            public string KOD_NAZWA { get { return (string)this["KOD_NAZWA"]; } set { this["KOD_NAZWA"] = value; } }
+
+            public decimal WARTOSC { get { return (decimal)this["WARTOSC"]; } set { this["WARTOSC"] = value; } }
         }
 
         public partial class UMOWA_POCHODNE_PLACY_LISTDataTable : System.Data.TypedTableBase<UMOWA_POCHODNE_PLACY_LISTRow>

@@ -29,5 +29,43 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.Adresy
       public string PowiatNazwa { get; set; }
       public string WojewodztwoNazwa { get; set; }
       public string KrajNazwa { get; set; }
+
+      // Identyfikatory słownikowe adresu (Gmina, Miasto, Poczta, Powiat, Województwo) i typ adresu,
+      // wypełniane przy przepisywaniu adresu wniosku o zatrudnienie do SYNORIX; ulica tekstem.
+      public AdresGmina Gmina { get; set; }
+      public AdresMiasto Miasto { get; set; }
+      public AdresPoczta Poczta { get; set; }
+      public AdresPowiat Powiat { get; set; }
+      public AdresTypAdresu TypAdresu { get; set; }
+      public AdresWojewodztwo Wojewodztwo { get; set; }
+      public string Ulica { get; set; }
+
+      public Adres()
+      {
+         Gmina = new AdresGmina();
+         Miasto = new AdresMiasto();
+         Poczta = new AdresPoczta();
+         Powiat = new AdresPowiat();
+         TypAdresu = new AdresTypAdresu();
+         Wojewodztwo = new AdresWojewodztwo();
+      }
    }
+
+   [Serializable, XmlType(TypeName = "Gmina")]
+   public class AdresGmina { public string IuGminy { get; set; } }
+
+   [Serializable, XmlType(TypeName = "Miasto")]
+   public class AdresMiasto { public string IuMiasta { get; set; } }
+
+   [Serializable, XmlType(TypeName = "Poczta")]
+   public class AdresPoczta { public string IuPoczty { get; set; } }
+
+   [Serializable, XmlType(TypeName = "Powiat")]
+   public class AdresPowiat { public string IuPowiatu { get; set; } }
+
+   [Serializable, XmlType(TypeName = "TypAdresu")]
+   public class AdresTypAdresu { public string IuTypuAdresu { get; set; } }
+
+   [Serializable, XmlType(TypeName = "Wojewodztwo")]
+   public class AdresWojewodztwo { public string IuWojewodztwa { get; set; } }
 }

@@ -17,7 +17,15 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.MiastaUliceWyszukaj
    [Serializable, XmlType(TypeName = "MiastoUlica")]
    public class MiastaListaMiastoUlica : ICloneable
    {
+      public string IuGminy { get; set; }
+      public string IuMiasta { get; set; }
+      public string IuPoczty { get; set; }
+      public string IuPowiatu { get; set; }
+      public string IuWojewodztwa { get; set; }
+      public string IuUlicy { get; set; }
       public string NazwaUlicy { get; set; }
+      // false: miejscowość bez ulic w słowniku, ulica wpisana tekstem
+      public bool UlicaCzySlownik { get; set; }
       public string IuMutacjiWybor { get; set; }
 
       [XmlElement(ElementName = "Mutacja")]

@@ -17,6 +17,17 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.MiastaWyszukaj
       {
          MiastoCollection = new List<Miasto>();
       }
+
+      [XmlIgnore]
+      public int Count { get { return MiastoCollection.Count; } }
+
+      [XmlIgnore]
+      public Miasto this[int index] { get { return MiastoCollection[index]; } }
+
+      public void Add(Miasto miasto)
+      {
+         MiastoCollection.Add(miasto);
+      }
    }
 
    [Serializable, XmlType(TypeName = "Miasto")]
@@ -25,10 +36,13 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.MiastaWyszukaj
       public string IuMiasta { get; set; }
       public string NazwaMiasta { get; set; }
       public string KodPocztowy { get; set; }
+      public string IuPoczty { get; set; }
       public string NazwaPoczty { get; set; }
       public string IuGminy { get; set; }
       public string NazwaGminy { get; set; }
+      public string IuPowiatu { get; set; }
       public string NazwaPowiatu { get; set; }
+      public string IuWojewodztwa { get; set; }
       public string NazwaWojewodztwa { get; set; }
    }
 }

@@ -19,10 +19,17 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.Prac
       {
          Prawa = new List<Prawo>();
       }
+
+      public void Add(Prawo prawo)
+      {
+         Prawa.Add(prawo);
+      }
    }
 
    [Serializable, XmlType(TypeName = "Prawo")]
    public class Prawo
    {
+      public string IuProgramu { get; set; }
+      public string Dostep { get; set; }
    }
 }

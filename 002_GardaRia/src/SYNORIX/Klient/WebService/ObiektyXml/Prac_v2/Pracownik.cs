@@ -38,13 +38,16 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.Prac_v2
 
       public Firma Firma { get; set; }
 
-      [XmlArray(ElementName = "Adresy"), XmlArrayItem(ElementName = "Adres", Type = typeof(Adresy.Adres))]
-      public List<Adresy.Adres> Adresy { get; set; }
+      // Identyfikator wpisu historii pracownika, do którego SYNORIX dołącza załączniki.
+      public string IuHistorii { get; set; }
+
+      [XmlArray(ElementName = "Adresy"), XmlArrayItem(ElementName = "Adres", Type = typeof(Adresy_v2.AdresyAdres))]
+      public List<Adresy_v2.AdresyAdres> Adresy { get; set; }
 
       public Pracownik()
       {
          Firma = new Firma();
-         Adresy = new List<Adresy.Adres>();
+         Adresy = new List<Adresy_v2.AdresyAdres>();
       }
    }
 
