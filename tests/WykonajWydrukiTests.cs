@@ -377,10 +377,11 @@ public class WykonajWydrukiTests {
 	public void PPKWydrukiPdf_DeklaracjaRezygnacji() {
 		Sql("INSERT INTO PPK_WNIOSKI (ID_WNIOSKU, ID_PRACOWNIKA, ID_DEKLARACJI_SLOWNIK, STATUS, EMAIL, DATA_UTWORZENIA) VALUES (@P0, @P1, 'c3a0b7e2-43a1-4d2e-8f00-000000000001', 'WPR', 'zenon.ppk@hr.local', '2024-09-02 10:00')", Id(67), Pracownik);
 		string tekst = Pdf("PPKWydrukiPdf", Xml("PPKWydrukiParametry", "IdWniosku", Id(67), "IdPracownika", Pracownik, "Data", "2024-09-02T00:00:00",
-			"OznaczJakoWydrukowana", "false", "Rodzaj", "RptPPKDeklaracjaRezygnacji"));
+			"OznaczJakoWydrukowana", "true", "Rodzaj", "RptPPKDeklaracjaRezygnacji"));
 		Assert.Contains("rezygnacji", tekst);
 		Assert.Contains("zenon.ppk@hr.local", tekst);
 		Assert.Contains("2024-09-02", tekst);
+		Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM PPK_WNIOSKI WHERE ID_WNIOSKU = @P0 AND DATA_WYDRUKU IS NOT NULL", Id(67))));
 		Assert.Contains("Nie wskazano rodzaju wydruku PPK", Zle("PPKWydrukiPdf", Xml("PPKWydrukiParametry", "IdWniosku", Id(67), "IdPracownika", Pracownik, "Rodzaj", "Brak")));
 	}
 
