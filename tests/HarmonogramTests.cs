@@ -109,6 +109,95 @@ public class HarmonogramTests {
 	static void BezHarmonogramu() {
 		Sql("DELETE FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		Sql("DELETE FROM HARM_BLEDY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("DELETE FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("DELETE FROM GODZINY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik);
+	}
+
+	const string Urlop = "46c00000-0000-4000-8000-000000000030";
+	const string Nadgodziny = "46c00000-0000-4000-8000-000000000031";
+
+	/// <summary>The kinds of absence and hours of the company; the days 10 and 11 of this month with a schedule.</summary>
+	static void SlownikiIHarmonogram() {
+		Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, POKAZ_WWW) VALUES (@P0, @P1, 'UW', 'Urlop wypoczynkowy', 'T')", Urlop, Firma);
+		Sql("REPLACE INTO S_GODZIN (ID_GODZINY, ID_FIRMY, KOD, NAZWA) VALUES (@P0, @P1, 'N50', 'Nadgodziny 50%')", Nadgodziny, Firma);
+		var teraz = DateTime.Now;
+		foreach (int d in new[] { 10, 11 })
+			Sql("INSERT INTO HARMONOGRAMY_PRACOWNIKOW (ID_POZYCJI, ID_PRACOWNIKA, DZIEN, GODZINA_ROZPOCZECIA, GODZINA_ZAKONCZENIA) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, new DateTime(teraz.Year, teraz.Month, d), new DateTime(teraz.Year, teraz.Month, d, 8, 0, 0), new DateTime(teraz.Year, teraz.Month, d, 16, 0, 0));
+	}
+
+	/// <summary>Days chosen on the calendar and the button pressed: the details page it leads to, opened.</summary>
+	static void WybraneDni(GardaRiaPrzegladarka p, string przycisk, string tekst, string strona, params int[] dni) {
+		var teraz = DateTime.Now;
+		string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+		p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", string.Join("|", Array.ConvertAll(dni, d => "tKal" + teraz.Year + "_" + mies + "ctl" + d)), przycisk, tekst);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith(strona + "?AKCJA=DODAJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/" + strona + "?AKCJA=DODAJ");
+		Assert.True(p.Kod == 200, p.Strona);
+	}
+
+	/// <summary>An absence added on days that have a schedule: saved at once, shown in the calendar's absences; a kind
+	/// not chosen shows its message.</summary>
+	[Fact]
+	public void AbsencjaDodanaNaWybraneDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var p = KalendarzPracownika();
+			WybraneDni(p, "btnDodajAbsencje", "Dodaj absencję", "HarmAbsencjeSzczegoly.aspx", 10, 11);
+			Assert.Contains("2 dni", p.Tekst("lblPrzedzialy"));
+			Assert.Contains("UW - Urlop wypoczynkowy", p.Strona);
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=DODAJ", "ddlAbsencje", Guid.Empty.ToString(), "btnDodaj", "Dodaj");
+			Assert.Contains("Nie wybrano rodzaju absencji", p.Tekst("lblError"));
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=DODAJ", "ddlAbsencje", Urlop, "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			var teraz = DateTime.Now;
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND ID_ABSENCJI_SLOWNIK = @P1 AND DATE(DATA_OD) = @P2 AND DATE(DATA_DO) = @P3 AND POMIMO = 'N'",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 10), new DateTime(teraz.Year, teraz.Month, 11))));
+		}
+	}
+
+	/// <summary>The absence check's rules: a day with another absence, and a working day without a schedule, may be saved
+	/// despite the message ('Dodaj pomimo'), which marks the absence.</summary>
+	[Fact]
+	public void SprawdzenieAbsencji_NakladajaceSie_DodanePomimo() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+			var p = KalendarzPracownika();
+			WybraneDni(p, "btnDodajAbsencje", "Dodaj absencję", "HarmAbsencjeSzczegoly.aspx", 11);
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=DODAJ", "ddlAbsencje", Urlop, "btnDodaj", "Dodaj");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("ma już absencję UW - Urlop wypoczynkowy", p.Strona);
+			Assert.Contains("id=\"btnDodajPomimo\"", p.Strona);
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=DODAJ", "ddlAbsencje", Urlop, "btnDodajPomimo", "Dodaj pomimo");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND POMIMO = 'T'", Pracownik)));
+		}
+	}
+
+	/// <summary>Hours added on chosen days (one row a day with the hours), then the end before the start blocks.</summary>
+	[Fact]
+	public void GodzinyDodaneNaWybraneDni_KoniecPrzedPoczatkiemBlokuje() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var p = KalendarzPracownika();
+			WybraneDni(p, "btnDodajGodziny", "Dodaj godziny", "HarmGodzinySzczegoly.aspx", 10, 11);
+			Assert.Contains("Nadgodziny 50%", p.Strona);
+			p.Odeslij("KOLKaP/HarmGodzinySzczegoly.aspx?AKCJA=DODAJ", "ddlGodziny", Nadgodziny, "ddlGodzinaOd", "18", "ddlMinutyOd", "00", "ddlGodzinyDo", "16", "ddlMinutyDo", "00", "btnDodaj", "Dodaj");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Godzina zakończenia musi być późniejsza niż godzina rozpoczęcia", p.Strona);
+			Assert.DoesNotContain("id=\"btnDodajPomimo\"", p.Strona);
+			p.Odeslij("KOLKaP/HarmGodzinySzczegoly.aspx?AKCJA=DODAJ", "ddlGodziny", Nadgodziny, "ddlGodzinaOd", "16", "ddlMinutyOd", "00", "ddlGodzinyDo", "18", "ddlMinutyDo", "00", "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM GODZINY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND TIME(DATA_OD) = '16:00:00' AND TIME(DATA_DO) = '18:00:00'", Pracownik)));
+		}
 	}
 
 	[Fact]
