@@ -8,7 +8,8 @@ using Xunit;
 /// (AdmWzoryDokumentowWydruk, the menu's template link) with its marks filled, and the files to download in their
 /// groups (WzoryDokumentowDoPobrania, Menu2's 'Wzory dokumentów do pobrania'), used from the login page as a user would
 /// (./start.sh gardaria, port 8082). The user is HR_TEST (LDAP login) in a company of its own made here, with the
-/// right KA#DOK_DO_POBRANIA.
+/// rights KA#DOK_DO_POBRANIA and KA#RACHUNKI_ZLECENIA; the monthly bills of contracts of mandate (ZleceniaRachunki, Menu2's 'Rozliczanie umów
+/// zleceń') with the bill printed on screen (AdmZatrudnienieUmowaZlecenieRachunekWydruk).
 /// </summary>
 public class WydrukiZatrudnieniaTests {
 	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
@@ -61,6 +62,7 @@ public class WydrukiZatrudnieniaTests {
 		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Wzorow')", Firma, KthAltFirmy);
 		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Id(49));
 		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#DOK_DO_POBRANIA', 'T', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#RACHUNKI_ZLECENIA', 'T', 'T')", uzytkownik, Firma);
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
 			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
@@ -76,6 +78,15 @@ public class WydrukiZatrudnieniaTests {
 			Id(3), Id(1), "{\\rtf1\\ansi NIP [NIP_WZ]\\par}");
 		Sql("DELETE FROM S_WZOROW_DOKUMENTOW_KONFIG WHERE ID_WZORU = @P0", Id(1));
 		Sql("INSERT INTO S_WZOROW_DOKUMENTOW_KONFIG (ID_WZORU, SYMBOL, POLE) VALUES (@P0, '[FIRMA_WZ]', 'FIRMA'), (@P0, '[NIP_WZ]', 'NIP')", Id(1));
+
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'ZLECENIA_LICZBA_GODZIN', 'T'), (@P0, 'ZLECENIA_LICZBA_GODZIN_DOKLADNOSC', '0')", Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Zleceń', 'T')", Id(30), Firma);
+		string pracownik = "REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL) VALUES (@P0, @P1, @P2, 'Zleceniobiorca', @P3)";
+		Sql(pracownik, Id(31), Firma, "Anna", "90010100001");
+		Sql(pracownik, Id(32), Firma, "Bogdan", "90010100002");
+		string umowa = "REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, ID_MPZ, KWOTA, NA_GODZINE, LICZBA_GODZIN_MAX) VALUES (@P0, @P1, 'ZLECENIE', @P2, '2020-01-01', @P3, @P4, @P5, @P6)";
+		Sql(umowa, Id(35), Id(31), "Zlecenie obsługi biura", Id(30), 3000m, "N", 0);
+		Sql(umowa, Id(36), Id(32), "Zlecenie godzinowe", Id(30), 30m, "T", 100);
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -181,5 +192,88 @@ public class WydrukiZatrudnieniaTests {
 		} finally {
 			Sql("UPDATE UZYTK_PRAWA SET WYKONANIE = 'T' WHERE ID_FIRMY = @P0 AND KLUCZ = 'KA#DOK_DO_POBRANIA'", Firma);
 		}
+	}
+
+	const string Rachunki = "KOLKaP/ZleceniaRachunki.aspx";
+
+	/// <summary>The bills' list from the menu, filtered to the two contracts of mandate of this month.</summary>
+	static GardaRiaPrzegladarka RachunkiMiesiaca() {
+		Sql("DELETE FROM UMOWY_ZLECENIA_RACHUNKI WHERE ID_UMOWY IN (@P0, @P1)", Id(35), Id(36));
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"ZleceniaRachunki.aspx\"", p.Strona);
+		p.Otworz(Rachunki);
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		p.Odeslij(Rachunki, "tbNazwisko", "Zleceniobiorca", "ddlStaus", "0", "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Contains("Zlecenia rachunki (2)", p.Strona);
+		return p;
+	}
+
+	/// <summary>The postback target of the select link of the grid's row that holds the text.</summary>
+	static string Wiersz(string strona, string tekst) {
+		foreach (Match w in Regex.Matches(strona, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline))
+			if (w.Value.Contains(tekst)) {
+				var m = Regex.Match(w.Value, "href=\"javascript:__doPostBack\\((?:'|&#39;)([^'&]*)");
+				if (m.Success) return m.Groups[1].Value;
+			}
+		Assert.Fail(tekst + " nie ma na liście");
+		return null;
+	}
+
+	[Fact]
+	public void RachunkiZlecen_KwotaRachunkuIWydrukNaEkranie() {
+		var p = RachunkiMiesiaca();
+		Assert.Contains("Zlecenie obsługi biura", p.Strona);
+		Assert.Contains("Bez rachunku", p.Strona);
+
+		p.Odeslij(Rachunki, "__EVENTTARGET", Wiersz(p.Strona, "Anna"));
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		p.Odeslij(Rachunki, "tbPopUpKwota", "2500,50", "__EVENTTARGET", "btnKwotaAkceptuj");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Equal(2500.50m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY_ZLECENIA_RACHUNKI WHERE ID_UMOWY = @P0", Id(35))));
+		Assert.Contains("Do wypłacenia", p.Strona);
+
+		// the bill on screen, marked printed once
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieRachunekWydruk.aspx?ZRODLO=ZleceniaRachunki.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Zleceniobiorca", p.Strona);
+		Assert.Contains("Anna", p.Strona);
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_WYDRUKOWANIA FROM UMOWY_ZLECENIA_RACHUNKI WHERE ID_UMOWY = @P0", Id(35)));
+	}
+
+	[Fact]
+	public void RachunkiZlecen_GodzinyPonadLimitDrugiRachunekIBlednaKwotaOdrzucone() {
+		var p = RachunkiMiesiaca();
+		p.Odeslij(Rachunki, "__EVENTTARGET", Wiersz(p.Strona, "Bogdan"));
+		p.Odeslij(Rachunki, "tbPopUpKwota", "3300", "tbPopUpLiczbaGodzin", "110", "__EVENTTARGET", "btnKwotaAkceptuj");
+		Assert.Contains("Maksymalna liczba godzin to 100", p.Strona);
+		p.Odeslij(Rachunki, "tbPopUpKwota", "abc", "tbPopUpLiczbaGodzin", "10", "__EVENTTARGET", "btnKwotaAkceptuj");
+		Assert.Contains("Błędny format kwoty", p.Strona);
+		p.Odeslij(Rachunki, "tbPopUpKwota", "300", "tbPopUpLiczbaGodzin", "10", "__EVENTTARGET", "btnKwotaAkceptuj");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.Equal(10, Convert.ToInt32(Wartosc("SELECT LICZBA_GODZIN FROM UMOWY_ZLECENIA_RACHUNKI WHERE ID_UMOWY = @P0", Id(36))));
+
+		p.Odeslij(Rachunki, "__EVENTTARGET", Wiersz(p.Strona, "Bogdan"));
+		p.Odeslij(Rachunki, "tbPopUpKwota", "300", "tbPopUpLiczbaGodzin", "10", "__EVENTTARGET", "btnKwotaAkceptuj");
+		Assert.Contains("Rachunek za ten miesiąc już istnieje", p.Strona);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM UMOWY_ZLECENIA_RACHUNKI WHERE ID_UMOWY = @P0", Id(36))));
+
+		p.Odeslij(Rachunki, "tbRok", "20x4", "__EVENTTARGET", "btnOdswiez");
+		Assert.Contains("Nieprawidłowy format roku", p.Strona);
+	}
+
+	[Fact]
+	public void RachunekWydruk_BlednaDataWyplatyIBrakWiersza() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieRachunekWydruk.aspx?ZRODLO=ZleceniaRachunki.aspx");
+		Assert.DoesNotContain("Zleceniobiorca", p.Strona);
+
+		p = RachunkiMiesiaca();
+		string wydruk = "KOLKaP/AdmZatrudnienieUmowaZlecenieRachunekWydruk.aspx?ZRODLO=ZleceniaRachunki.aspx";
+		p.Otworz(wydruk);
+		Assert.Contains(DateTime.Now.ToString("yyyy-MM-dd"), p.Strona);
+		p.Odeslij(wydruk, "tbDataWyplaty", "2024-13-45", "__EVENTTARGET", "tbDataWyplaty");
+		Assert.Contains("Niepoprawna data wypłaty", p.Strona);
 	}
 }

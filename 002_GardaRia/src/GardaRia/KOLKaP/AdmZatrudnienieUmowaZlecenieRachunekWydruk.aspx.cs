@@ -79,8 +79,8 @@ namespace GardaRia.KOLKaP
             }
             else if(Session["ZLEC_RACH_ROW"] != null && Request["ZRODLO"] != null && Request["ZRODLO"].ToString() == "ZleceniaRachunki.aspx")
             {
-                Wspolpraca.ZleceniaRachunkiRow row = new Wspolpraca.ZleceniaRachunkiRow();
-                row = (Wspolpraca.ZleceniaRachunkiRow)Session["ZLEC_RACH_ROW"];
+                Class.Wspolpraca.ZleceniaRachunkiRow row = new Class.Wspolpraca.ZleceniaRachunkiRow();
+                row = (Class.Wspolpraca.ZleceniaRachunkiRow)Session["ZLEC_RACH_ROW"];
                 objId_Umowy = row.ID_UMOWY;
                 // Only the bill path sets the bill id; the employment path leaves it as DBNull.
                 objId_Rachunku = row.ID_RACHUNKU;
@@ -126,7 +126,7 @@ namespace GardaRia.KOLKaP
             dsZatrudnienie.RAP_UMOWA_ZLECENIE.Clear();
             Ret = "";
             // A non-empty Ret means the fetch failed; the viewer then keeps no new report.
-            Data.GetTable(cmdUmowaZlecenie, dsZatrudnienie.RAP_UMOWA_ZLECENIE, out Ret);
+            Data.GetTable(cmdUmowaZlecenie, dsZatrudnienie.RAP_UMOWA_ZLECENIE, ref Ret);
             if (Ret != "")
             {
                 Response.Write(Wspolne.FormatError("Błąd podczas pobierania danych: " + Ret));
@@ -190,7 +190,7 @@ namespace GardaRia.KOLKaP
                     cmd.Parameters["@P_ID_FIRMY"].Value = (System.Guid)Session["ID_FIRMY"];
                     cmd.Parameters["@P_OPERACJA"].Value = "WYDRUK_RACH";
                     string msg = "";
-                    if (!Data.WykonajCommand(cmd, out msg))
+                    if (!Data.WykonajCommand(cmd, ref msg))
                         return rc;
 
                     // Updating the session row stops later loads from recording the print again.
@@ -200,7 +200,7 @@ namespace GardaRia.KOLKaP
             }
             else if (Session["ZLEC_RACH_ROW"] != null && Request["ZRODLO"] != null && Request["ZRODLO"].ToString() == "ZleceniaRachunki.aspx")
             {
-                Wspolpraca.ZleceniaRachunkiRow row = (Wspolpraca.ZleceniaRachunkiRow)Session["ZLEC_RACH_ROW"];
+                Class.Wspolpraca.ZleceniaRachunkiRow row = (Class.Wspolpraca.ZleceniaRachunkiRow)Session["ZLEC_RACH_ROW"];
                 // A cancelled or never-created bill is not recorded as printed.
                 if (row.DATA_WYDRUKOWANIA == DateTime.MinValue && row.DATA_UTWORZENIA > DateTime.MinValue && row.DATA_ANULOWANIA <= DateTime.MinValue)
                 {
@@ -218,7 +218,7 @@ namespace GardaRia.KOLKaP
                     cmd.Parameters["@P_ID_RACHUNKU"].Value = row.ID_RACHUNKU;
                     cmd.Parameters["@P_OPERACJA"].Value = "WYDRUK";
                     string msg = "";
-                    if (!Data.WykonajCommand(cmd, out msg))
+                    if (!Data.WykonajCommand(cmd, ref msg))
                         return rc;
 
                     // Marks the session row so reloads and date changes do not repeat the batch
