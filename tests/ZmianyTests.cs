@@ -319,4 +319,21 @@ public class ZmianyTests {
 		// the board may edit it: its link posts back
 		Assert.Matches("<a id=\"[^\"]*btnEdytuj\"[^>]*href=", p.Strona);
 	}
+
+	[Fact]
+	public void WniosekOZmianeLoginuUsunietyZListy() {
+		Sql("INSERT INTO AK_ZMIANY_LOGINU (ID_WNIOSKU, ID_PRACOWNIKA, LOGIN_NEW, EMAIL_NEW, LOGIN_OLD, EMAIL_OLD) VALUES (UUID(), @P0, @P1, 'zenon.nowy@hr.local', @P2, 'zenon.zmienny@hr.local')", Pracownik, LoginNowy, LoginStary);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaLoginuLista.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaLoginuLista.aspx", "ddlStatus", "WPR", "btnOdswiez", "Odśwież");
+		Assert.Contains(LoginNowy, p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuLista.aspx", "ddlStatus", "WPR", "btnUsun", "Usuń");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmZmianaLoginuSzczegoly.aspx?AKCJA=USUN", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=USUN");
+		Assert.Contains("return confirm(&#39;Usunąć wniosek?&#39;)", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=USUN", "btnZapisz", "Usuń");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+	}
 }
