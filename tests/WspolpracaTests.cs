@@ -91,6 +91,9 @@ public class WspolpracaTests {
 		Sql(umowa, Id(52), Id(42), Id(33), Id(30));
 		Sql(pracownik, Id(43), Firma, "Cezary", "Usuwany", "cezary.usuwany@hr.local");
 		Sql(umowa, Id(53), Id(43), Id(33), Id(30));
+		// Usuwany's commission contract
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, ZLECENIE) VALUES (@P0, @P1, 'ZLECENIE', 'Umowa zlecenie', 'N', 'T')", Id(32), Firma);
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ) VALUES (@P0, @P1, 'ZLECENIE', '2023-01-01', @P2, @P3)", Id(54), Id(43), Id(33), Id(30));
 	}
 
 	/// <summary>A reward for the contract, at the stage of the path with the status.</summary>
@@ -217,6 +220,37 @@ public class WspolpracaTests {
 		Assert.Contains("AdmWspUmowy.aspx?ZRODLO=PRZEDLUZENIE", p.Przekierowanie);
 		p.Otworz("KOLKaP/AdmWspUmowy.aspx?ZRODLO=PRZEDLUZENIE");
 		Assert.Contains("Nagradzany", p.Strona);
+	}
+
+	/// <summary>The requests for a change of a civil contract (AdmWspFiltry?WNIOSEK=ZMIANA_CP with AdmWspCPLista in its
+	/// frame): the employee's commission contract with the old and new amount, the request chosen with the buttons of
+	/// its stage, its edit leading to the request's details and 'Dodaj' to the choice of a civil contract.</summary>
+	[Fact]
+	public void ListaZmianWarunkowCP() {
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0", Firma);
+		Sql("INSERT INTO AK_ZMIANA_WARUNKOW_CP (ID_ZMIANY, ID_FIRMY, ID_UMOWY, DATA_ZMIANY, KWOTA, KWOTA_NEW, STATUS, ID_ETAPU, DATA_WPROWADZENIA) " +
+			"VALUES (@P0, @P1, @P2, '2026-03-01', 2000, 2500, 'WPR', 'a50e0000-0000-4000-8000-000000000131', NOW())", Id(91), Firma, Id(54));
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA_CP";
+		string lista = "KOLKaP/AdmWspCPLista.aspx";
+		p.Otworz(filtry);
+		Assert.Contains("Wnioski o zmianę warunków zatrudnienia dla umów CP", p.Strona);
+		Assert.Matches("<iframe[^>]*AdmWspCPLista.aspx", p.Strona);
+		p.Odeslij(filtry, "tbNazwisko", "Usuw", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz(lista);
+		if (p.Kod == 302) p.Otworz(lista);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Usuwany", p.Strona);
+		Assert.Contains("Umowa zlecenie", p.Strona);
+		Assert.Contains("2500,0000", p.Strona);
+		Assert.Contains(">Edytuj<", p.Strona);
+		p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz(lista);
+		p.Odeslij(lista, "__EVENTTARGET", "btnDodaj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspUmowyCP.aspx?ZRODLO=ZMIANA_CP", p.Przekierowanie);
 	}
 
 	/// <summary>A new request from the list's 'Dodaj' through the choice of the employee's contract: unit and position

@@ -11,7 +11,6 @@ using System.Xml.Schema;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Security.Permissions;
-using System.Security.Cryptography.Xml;
 using System.Security.Cryptography.X509Certificates;
 using Microsoft.Win32;
 using System.Web.Services.Protocols;
