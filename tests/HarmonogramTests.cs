@@ -300,4 +300,61 @@ public class HarmonogramTests {
 		p.Otworz("KOLKaP/HarmHarmonogram.aspx");
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
 	}
+
+	const string Karta = "46c00000-0000-4000-8000-000000000040";
+	const string KartaInnego = "46c00000-0000-4000-8000-000000000041";
+
+	static void Karty() {
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE', 'T')", Firma);
+		Sql("DELETE FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_FIRMY = @P0", Firma);
+		Sql("INSERT INTO KARTY_EWIDENCJI_OBECNOSCI (ID_KARTY, ID_FIRMY, ID_PRACOWNIKA, ROK, MIESIAC, STATUS) VALUES (@P0, @P1, @P2, 2030, 3, 'WPR')", Karta, Firma, Pracownik);
+		Sql("INSERT INTO KARTY_EWIDENCJI_OBECNOSCI (ID_KARTY, ID_FIRMY, ID_PRACOWNIKA, ROK, MIESIAC, STATUS) VALUES (@P0, @P1, @P2, 2030, 4, 'ZAM')", KartaInnego, Firma, Inny);
+	}
+
+	/// <summary>The menu's attendance cards: the company's cards for a user with the schedules' right, by surname and by
+	/// status; the card's link opens it.</summary>
+	[Fact]
+	public void KartyEwidencjiObecnosciListaFiltrowana() {
+		lock (Zalozone) {
+			Karty();
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Matches("id=\"divKartyEwidencjiObecnosci\"[^>]*display:block", p.Strona);
+			p.Otworz("KOLKaP/KartyEwidencjiObecnosci.aspx");
+			Assert.True(p.Kod == 200, p.Strona);
+			p.Odeslij("KOLKaP/KartyEwidencjiObecnosci.aspx", "__EVENTTARGET", "btnOdswiez");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("Grafikowy", p.Strona);
+			Assert.Contains("Zmianowa", p.Strona);
+			p.Odeslij("KOLKaP/KartyEwidencjiObecnosci.aspx", "__EVENTTARGET", "btnOdswiez", "tbNazwisko", "Graf");
+			Assert.Contains("Grafikowy", p.Strona);
+			Assert.DoesNotContain("Zmianowa", p.Strona);
+			p.Odeslij("KOLKaP/KartyEwidencjiObecnosci.aspx", "__EVENTTARGET", "btnOdswiez", "tbNazwisko", "", "ddlStatus", "ZAM");
+			Assert.Contains("Zmianowa", p.Strona);
+			Assert.DoesNotContain("Grafikowy", p.Strona);
+			Assert.Contains("ID_KARTY=" + KartaInnego, p.Strona, StringComparison.OrdinalIgnoreCase);
+		}
+	}
+
+	/// <summary>The card opened: its print on screen; the employee closes his card, then it is approved.</summary>
+	[Fact]
+	public void KartaEwidencjiZamknietaIZatwierdzona() {
+		lock (Zalozone) {
+			Karty();
+			var p = Zalogowany();
+			string strona = "KOLKaP/KartyEwidencjiObecnosciKartaWydruk.aspx?ID_KARTY=" + Karta;
+			p.Otworz(strona);
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Karta ewidencji czasu pracy", p.Strona);
+			Assert.Contains("Grafikowy", p.Strona);
+			Assert.Contains("id=\"btnZamknij\"", p.Strona);
+			Assert.DoesNotContain("id=\"btnZatwierdz\"", p.Strona);
+			p.Odeslij(strona, "__EVENTTARGET", "btnZamknij");
+			Assert.Equal("ZAM", Wartosc("SELECT STATUS FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_KARTY = @P0", Karta));
+			Assert.Contains("id=\"btnZatwierdz\"", p.Strona);
+			p.Odeslij(strona, "__EVENTTARGET", "btnZatwierdz");
+			Assert.Equal("ZAT", Wartosc("SELECT STATUS FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_KARTY = @P0", Karta));
+		}
+	}
 }
