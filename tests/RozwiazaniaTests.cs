@@ -117,6 +117,11 @@ public class RozwiazaniaTests {
 		Assert.EndsWith("AdmWypowiedzenieRozwiazanieZlecenieLista.aspx", p.Przekierowanie);
 		Assert.Equal("Koniec zlecenia", Wartosc("SELECT PRZYCZYNA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0 AND ID_FIRMY = @P1", umowa, Firma));
 		Assert.Equal(new DateTime(2030, 6, 30), Convert.ToDateTime(Wartosc("SELECT DATA_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+		// the list the details return to shows it
+		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieZlecenieLista.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Dodawana", p.Strona);
+		Assert.Contains("Wprowadzony", p.Strona);
 	}
 
 	[Fact]
@@ -203,5 +208,34 @@ public class RozwiazaniaTests {
 		Assert.EndsWith("AdmWypowiedzenieRozwiazanieLista2.aspx", p.Przekierowanie);
 		Assert.Equal("POROZUMIENIE", Wartosc("SELECT SPOSOB FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0 AND ID_FIRMY = @P1", umowa, Firma));
 		Assert.Equal(new DateTime(2030, 5, 31), Convert.ToDateTime(Wartosc("SELECT DATA_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa)));
+		// the list from the menu starts on those to print; the entered ones chosen on the filters
+		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieLista2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("Porozumiany", p.Strona);
+		p.Odeslij("KOLKaP/AdmWypowiedzenieRozwiazanieLista2.aspx", "ctl00$ddlStatus", "WPR", "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Porozumiany", p.Strona);
+		Assert.Contains("Wprowadzony", p.Strona);
+	}
+
+	[Fact]
+	public void WypowiedzenieUmowyOPraceWydruk() {
+		string umowa = UmowaOPrace(2, "Drukowany");
+		Sql("UPDATE FIRMY SET ADRES = 'Długa 1', MIEJSCOWOSC = 'Gdańsk', REGON = '123456785' WHERE ID_FIRMY = @P0", Firma);
+		var p = Zalogowany();
+		p.Otworz(SzczegolyUop + "?AKCJA=DODAJ&ID_UMOWY=" + umowa + "&IMIE=Daniel&NAZWISKO=Drukowany");
+		Assert.Equal(200, p.Kod);
+		// print: saved first, then the letter opens in its own window
+		p.Odeslij(SzczegolyUop, "ddlStronaWypowiadajaca", "POROZUMIENIE", "tbDataZmiany", "2030-05-15", "tbDataRozwiazania", "2030-05-31", "tbDataBlokProgram", "2030-06-01",
+			"tbPowod", "Porozumienie stron", "tbPrzyczyna", "", "ddlBlokadaemail", "BLOKADA", "tbDataBlokEMail", "2030-06-01", "__EVENTTARGET", "btnWydruk");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("AdmWypowiedzenieRozwiazanieWydruk2.aspx", p.Strona);
+		Assert.NotNull(Wartosc("SELECT DATA_WPROWADZENIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieWydruk2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Daniel Drukowany", p.Strona);
+		Assert.Contains("Firma Rozwi", p.Strona);
+		Assert.Contains("Gdańsk dnia", p.Strona);
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 	}
 }
