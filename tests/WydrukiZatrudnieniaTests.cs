@@ -276,4 +276,22 @@ public class WydrukiZatrudnieniaTests {
 		p.Odeslij(wydruk, "tbDataWyplaty", "2024-13-45", "__EVENTTARGET", "tbDataWyplaty");
 		Assert.Contains("Niepoprawna data wypłaty", p.Strona);
 	}
+
+	[Fact]
+	public void WydrukiUmow_BezWierszaZatrudnieniaNicNieDrukuja() {
+		var p = Zalogowany();
+		// the register of hours and the agreement on raising qualifications print the contract of the employment row only
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieRejestrWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("Rejestr godzin realizacji zlecenia</", p.Strona);
+		p.Otworz("KOLKaP/AdmZatrudnienieUOPKWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("Umowa o podnoszeniu kwalifikacji zawodowych", p.Strona);
+		p.Otworz("KOLKaP/AdmZatrudnienieKwotyWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("btnPowrot", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieKwotyWydruk.aspx", "btnPowrot", "Powrót");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+	}
 }

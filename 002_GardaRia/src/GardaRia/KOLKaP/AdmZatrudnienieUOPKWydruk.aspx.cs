@@ -3,6 +3,7 @@ namespace GardaRia.KOLKaP {
     using System.Data;
     using System.Data.SqlClient;
     using System.Web.UI;
+    using GalleLio.KOLKaP.Kadry.FormsUzytkowe;
 
 
     public class AdmZatrudnienieUOPKWydruk : System.Web.UI.Page {
