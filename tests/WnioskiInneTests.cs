@@ -78,6 +78,28 @@ public class WnioskiInneTests {
 			Sql("DELETE FROM " + tabela + " WHERE ID_PRACOWNIKA = @P0", Pracownik);
 	}
 
+	const string RodzajRekrutacji = "a41e0000-0000-4000-8000-000000000302";
+	const string Przyczyna = "a41e0000-0000-4000-8000-000000000201";
+
+	/// <summary>The functions HR_TEST has in the company (PAK, KJ, AP, PZ, ZA, HR), the right to recruitment
+	/// requests and their option; his recruitment requests removed.</summary>
+	static void Funkcje(params string[] kody) {
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("UPDATE UZYTKOWNICY SET EMAIL = 'hr.test@hr.local' WHERE LOGIN = @P0 AND IFNULL(EMAIL, '') = ''", Login);
+		Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1", uzytkownik, Firma);
+		foreach (var kod in kody)
+			Sql("INSERT INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, kod);
+		Sql("DELETE FROM UZYTK_PRAWA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KLUCZ = 'KA#ADMINISTRACJA_KADROWA#WNIOSKI_O_REKRUTACJE'", uzytkownik, Firma);
+		Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, WYKONANIE) VALUES (@P0, @P1, 'KA#ADMINISTRACJA_KADROWA#WNIOSKI_O_REKRUTACJE', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WNIOSKI_O_REKRUTACJE', 'T')", Firma);
+	}
+
+	/// <summary>The fields of a recruitment request as the details page posts them.</summary>
+	static string[] Rekrutacja(string od, string doKwoty, string uzasadnienie, params string[] dalej) {
+		return Z(new[] { "ddlPrzyczyna", Przyczyna, "ddlRodzajRekrutacji", RodzajRekrutacji, "tbWynagrodzenieOd", od, "tbWynagrodzenieDo", doKwoty,
+			"tbLiczbaWakatow", "2", "tbDataZatrudnienia", "2030-03-01", "tbUzasadnienieRekrutacji", "Rynek", "tbUzasadnienie", uzasadnienie }, dalej);
+	}
+
 	/// <summary>A browser: keeps the cookies and the last page, posts the page's form back with its hidden fields.</summary>
 	class Przegladarka {
 		readonly CookieContainer ciasteczka = new CookieContainer();
@@ -282,6 +304,83 @@ public class WnioskiInneTests {
 			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalne.aspx", "tbIdForm", Swiadczenie, "__EVENTTARGET", "btnSwiadczenieFormDodaj");
 			Assert.Contains("czeka już na wypełnienie", p.Strona);
 			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+		}
+	}
+	[Fact]
+	public void RekrutacjaDodanaWyslanaIZaakceptowanaNaKolejnychEtapach() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma);
+			Funkcje("PAK", "KJ");
+			var p = Przegladarka.Zalogowany();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Contains("WnioskiORekrutacje.aspx", p.Strona);
+			p.Dodaj("WnioskiORekrutacje.aspx", "WnioskiORekrutacjeSzczegoly.aspx");
+			Assert.Contains("Nowy etat", p.Strona);
+			// the position and the unit come back from their choice pages
+			p.Otworz("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx?AKCJA=ODSWIEZ&ID=21a00000-0000-4000-8000-000000000030&NAZWA=Specjalista");
+			p.Otworz("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx?AKCJA=ODSWIEZ&ID_MPZ=21a00000-0000-4000-8000-000000000020&NAZWA=Dzia%C5%82%20Wniosk%C3%B3w");
+			Assert.Contains("Dział Wniosków", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("", "8000", "", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.Contains("Brak kwoty wynagrodzenia od", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("9000", "8000", "", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.Contains("Wynagrodzenie od nie może być większe od wynagrodzenia do", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("6000", "8000", "", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Wniosek o rekrutację do akceptacji' " +
+				"AND DATA >= NOW() - INTERVAL 5 MINUTE")) > 0, "mail do kierownika");
+
+			// the unit manager: the justification is needed
+			Funkcje("KJ");
+			p = Przegladarka.Zalogowany();
+			p.OtworzPierwszy("WnioskiORekrutacje.aspx", "WnioskiORekrutacjeSzczegoly.aspx");
+			Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("6000", "8000", "", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.Contains("Brak uzasadnienia", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("6000", "8000", "Nowy klient", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_AP", Wartosc("SELECT STATUS FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+
+			// the personnel administrator's opinion, then the board
+			Funkcje("AP");
+			p = Przegladarka.Zalogowany();
+			p.OtworzPierwszy("WnioskiORekrutacje.aspx", "WnioskiORekrutacjeSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("6000", "8000", "Nowy klient", "tbOpiniaAP", "Zasadny", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+			Funkcje("ZA");
+			p = Przegladarka.Zalogowany();
+			p.OtworzPierwszy("WnioskiORekrutacje.aspx", "WnioskiORekrutacjeSzczegoly.aspx");
+			Assert.Contains("Zasadny", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("6000", "8000", "Nowy klient", "tbOpiniaZA", "Zgoda", "__EVENTTARGET", "btnAkceptuj"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ZAT", Wartosc("SELECT STATUS FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+			Assert.Equal(6000m, Convert.ToDecimal(Wartosc("SELECT WYNAGRODZENIE_OD FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma)));
+			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Wniosek o rekrutację zaakceptowany' " +
+				"AND DATA >= NOW() - INTERVAL 5 MINUTE")) > 0, "mail do wprowadzającego");
+		}
+	}
+
+	[Fact]
+	public void RekrutacjaOdrzuconaPrzezZarzadZPowodem() {
+		lock (Zalozone) {
+			Funkcje("ZA");
+			Sql("DELETE FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma);
+			Sql("INSERT INTO WNIOSKI_O_REKRUTACJE (ID_WNIOSKU, ID_FIRMY, ID_MPZ, ID_STANOWISKA, ID_PRZYCZYNY, LICZBA_WAKATOW, WYNAGRODZENIE_OD, WYNAGRODZENIE_DO, " +
+				"DATA_ZATRUDNIENIA, ID_RODZAJU_REKRUTACJI, UZASADNIENIE, OPINIA_AP, STATUS, ID_ETAPU, ID_WPROWADZAJACEGO) SELECT UUID(), @P0, '21a00000-0000-4000-8000-000000000020', " +
+				"'21a00000-0000-4000-8000-000000000030', @P1, 1, 5000, 7000, '2030-04-01', @P2, 'Nowy klient', 'Zasadny', 'DO_ZA', 'a41e0000-0000-4000-8000-000000000104', " +
+				"u.ID_UZYTKOWNIKA FROM UZYTKOWNICY u WHERE u.LOGIN = @P3", Firma, Przyczyna, RodzajRekrutacji, Login);
+			var p = Przegladarka.Zalogowany();
+			p.OtworzPierwszy("WnioskiORekrutacje.aspx", "WnioskiORekrutacjeSzczegoly.aspx");
+			Assert.Contains("Do akceptacji zarządu", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", "tbPowodOdrzucenia", "", "__EVENTTARGET", "btnOdrzucZAForm");
+			Assert.Contains("Nie podano powodu odrzucenia wniosku", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", "tbPowodOdrzucenia", "Brak budżetu", "__EVENTTARGET", "btnOdrzucZAForm");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ODR", Wartosc("SELECT STATUS FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+			Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZA FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Wniosek o rekrutację odrzucony' " +
+				"AND DATA >= NOW() - INTERVAL 5 MINUTE")) > 0, "mail o odrzuceniu");
 		}
 	}
 }
