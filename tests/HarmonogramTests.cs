@@ -344,7 +344,7 @@ public class HarmonogramTests {
 			var p = Zalogowany();
 			string strona = "KOLKaP/KartyEwidencjiObecnosciKartaWydruk.aspx?ID_KARTY=" + Karta;
 			p.Otworz(strona);
-			Assert.True(p.Kod == 200, p.Strona);
+			Assert.True(p.Kod == 200, p.Kod + p.Strona);
 			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
 			Assert.Contains("Karta ewidencji czasu pracy", p.Strona);
 			Assert.Contains("Grafikowy", p.Strona);
@@ -355,6 +355,32 @@ public class HarmonogramTests {
 			Assert.Contains("id=\"btnZatwierdz\"", p.Strona);
 			p.Odeslij(strona, "__EVENTTARGET", "btnZatwierdz");
 			Assert.Equal("ZAT", Wartosc("SELECT STATUS FROM KARTY_EWIDENCJI_OBECNOSCI WHERE ID_KARTY = @P0", Karta));
+		}
+	}
+
+	/// <summary>The calendar's attendance card of the month printed on screen: the schedule's hours of a day, the absence's
+	/// code of another; the next month's button leads to the next month's card.</summary>
+	[Fact]
+	public void KartaEwidencjiCzasuPracyWydruk() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+			var p = KalendarzPracownika();
+			string strona = "KOLKaP/HarmKartaEwidencjiWydruk.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month;
+			p.Otworz(strona);
+			Assert.True(p.Kod == 200, p.Kod + p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Karta ewidencji czasu pracy", p.Strona);
+			Assert.Contains("Grafikowy", p.Strona);
+			Assert.Contains("08:00-16:00", p.Strona);
+			Assert.Contains("UW", p.Strona);
+			p.Odeslij(strona, "tbRok", teraz.Year.ToString(), "tbMiesiac", teraz.Month.ToString(), "btnNastepny", ">");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			var nastepny = new DateTime(teraz.Year, teraz.Month, 1).AddMonths(1);
+			Assert.EndsWith("HarmKartaEwidencjiWydruk.aspx?ROK=" + nastepny.Year + "&MIESIAC=" + nastepny.Month, p.Przekierowanie);
 		}
 	}
 }
