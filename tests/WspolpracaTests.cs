@@ -224,7 +224,8 @@ public class WspolpracaTests {
 
 	/// <summary>The requests for a change of a civil contract (AdmWspFiltry?WNIOSEK=ZMIANA_CP with AdmWspCPLista in its
 	/// frame): the employee's commission contract with the old and new amount, the request chosen with the buttons of
-	/// its stage, its edit leading to the request's details and 'Dodaj' to the choice of a civil contract.</summary>
+	/// its stage, its edit leading to the request's details and 'Dodaj' to the choice of a civil contract (AdmWspUmowyCP), which
+	/// leads to a new request for the contract chosen.</summary>
 	[Fact]
 	public void ListaZmianWarunkowCP() {
 		Sql("DELETE FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0", Firma);
@@ -251,6 +252,14 @@ public class WspolpracaTests {
 		p.Odeslij(lista, "__EVENTTARGET", "btnDodaj");
 		Assert.Equal(302, p.Kod);
 		Assert.Contains("AdmWspUmowyCP.aspx?ZRODLO=ZMIANA_CP", p.Przekierowanie);
+		// the civil contracts only: Usuwany's commission contract, not his employment contract
+		p.Otworz("KOLKaP/AdmWspUmowyCP.aspx?ZRODLO=ZMIANA_CP");
+		Assert.Contains(Id(54), p.Strona);
+		Assert.DoesNotContain(Id(53), p.Strona);
+		string wybierz = Regex.Match(p.Strona, "name=\"(dgUmowy\\$ctl\\d+\\$ctl00)\" value=\"Wybierz\"").Groups[1].Value;
+		p.Odeslij("KOLKaP/AdmWspUmowyCP.aspx?ZRODLO=ZMIANA_CP", wybierz, "Wybierz");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspCPSzczegoly.aspx?AKCJA=DODAJ&ID_UMOWY=" + Id(54) + "&NAZWISKO=Usuwany&IMIE=Cezary", p.Przekierowanie);
 	}
 
 	/// <summary>A new request from the list's 'Dodaj' through the choice of the employee's contract: unit and position

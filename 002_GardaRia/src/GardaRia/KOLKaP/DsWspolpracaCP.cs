@@ -4,7 +4,7 @@ namespace GardaRia.KOLKaP
     using System.Data;
 
     /// <summary>
-    /// Wnioski o zmianę warunków umów cywilnoprawnych (AK_ZMIANA_WARUNKOW_CP_LIST); kwoty, limity i daty z typem, bo
+    /// Wnioski o zmianę warunków umów cywilnoprawnych (AK_ZMIANA_WARUNKOW_CP_LIST) i umowy do wyboru; kwoty, limity i daty z typem, bo
     /// WspolpracaCPRow czyta je z komórek listy w kulturze strony, reszta kolumn przychodzi z procedury.
     /// </summary>
     public partial class DsWspolpracaCP : DataSet
@@ -13,6 +13,22 @@ namespace GardaRia.KOLKaP
         {
             DataSetName = "DsWspolpracaCP";
             Tables.Add(new AK_ZMIANA_WARUNKOW_CP_LISTDataTable());
+            Tables.Add(new UMOWY_PRACOWNICY_CP_LISTDataTable());
+        }
+
+        public UMOWY_PRACOWNICY_CP_LISTDataTable UMOWY_PRACOWNICY_CP_LIST { get { return (UMOWY_PRACOWNICY_CP_LISTDataTable)Tables["UMOWY_PRACOWNICY_CP_LIST"]; } }
+
+        /// <summary>
+        /// Umowy cywilnoprawne pracowników do wyboru (UMOWY_PRACOWNICY_CP_LIST).
+        /// </summary>
+        public class UMOWY_PRACOWNICY_CP_LISTDataTable : DataTable
+        {
+            public UMOWY_PRACOWNICY_CP_LISTDataTable()
+            {
+                TableName = "UMOWY_PRACOWNICY_CP_LIST";
+            }
+
+            protected override DataTable CreateInstance() { return new UMOWY_PRACOWNICY_CP_LISTDataTable(); }
         }
 
         public AK_ZMIANA_WARUNKOW_CP_LISTDataTable AK_ZMIANA_WARUNKOW_CP_LIST { get { return (AK_ZMIANA_WARUNKOW_CP_LISTDataTable)Tables["AK_ZMIANA_WARUNKOW_CP_LIST"]; } }

@@ -76,7 +76,7 @@ namespace GardaRia.KOLKaP
 
 			if(Session["WSP_PARAMETRY"] != null)
 			{
-				Wspolpraca.WspolpracaParametry Parametry = (Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
+				Class.Wspolpraca.WspolpracaParametry Parametry = (Class.Wspolpraca.WspolpracaParametry)Session["WSP_PARAMETRY"];
 				if(Parametry.ID_MPZ_JEST)			
 					cmdUmowyPracownicyCP.Parameters["@P_ID_MPZ"].Value = Parametry.ID_MPZ;
 				else
