@@ -1,6 +1,9 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Net;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -298,5 +301,149 @@ public class ListyPlacTests {
 		Assert.Contains("Nieprawidłowy format daty.", p.Strona);
 		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", "tbKwota", "-5", "tbData", "2024-06-10", "__EVENTTARGET", "btnPrzelicz");
 		Assert.Contains("Kwota musi być większa od zera.", WebUtility.HtmlDecode(p.Strona));
+	}
+
+	// ------------------------------------------------------------------ specifications
+	// The list page (Specyfikacje.aspx) that puts the chosen specification in the session has no code in any part, so
+	// the details pages are reached only as far as their guards; the procedures their commands call are run here
+	// through the SQL Server stand-in as the pages' SqlClient commands run them.
+	const string Polaczenie = "data source=127.0.0.1;initial catalog=KADRY;user id=HR_TEST;password=Test.1234";
+	const string Okres = "42a00000-0000-4000-8000-000000000060";
+	const string Stawka = "42a00000-0000-4000-8000-000000000061";
+	const string UmowaSpec = "42a00000-0000-4000-8000-000000000062";
+	const string SkladnikPodstawa = "42a00000-0000-4000-8000-000000000063";
+	const string SkladnikPremia = "42a00000-0000-4000-8000-000000000064";
+	static bool specyfikacjeZalozone;
+
+	static void ZalozSpecyfikacje() {
+		lock (Zalozone) {
+			if (specyfikacjeZalozone) return;
+			Sql("REPLACE INTO OKRESY_PLACOWE (ID_OKRESU, ID_FIRMY, ROK, MIESIAC) VALUES (@P0, @P1, 2026, 3)", Okres, Firma);
+			Sql("REPLACE INTO S_STAWEK_VAT (ID_STAWKI, ID_FIRMY, KOD, NAZWA, STAWKA) VALUES (@P0, @P1, '23%', 'Podstawowa', 23)", Stawka, Firma);
+			Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ, NAZWA_UMOWY) VALUES (@P0, @P1, 'B2B', '2026-01-01', @P2, 'WSP/1')", UmowaSpec, Pracownik, Mpz);
+			Sql("REPLACE INTO UMOWY_FAKTURY (ID_UMOWY, ID_STAWKI_VAT, NAZWA_POZYCJI, TERMIN_PLATNOSCI, RACHUNEK) VALUES (@P0, @P1, 'Usługi doradcze', 14, '12 1050 0000 0000 0000 0000 0009')", UmowaSpec, Stawka);
+			Sql("REPLACE INTO S_SKLADNIKOW_FAKTURY (ID_SKLADNIKA, ID_UMOWY, NAZWA, KWOTA, DODATKOWY) VALUES (@P0, @P1, 'Podstawa wynagrodzenia', 5000, 'N'), (@P2, @P1, 'Premia', 500, 'N')", SkladnikPodstawa, UmowaSpec, SkladnikPremia);
+			specyfikacjeZalozone = true;
+		}
+	}
+
+	/// <summary>A stored procedure called as the page calls it; its first result set.</summary>
+	static DataTable Wywolaj(string procedura, params object[] parametry) {
+		using (var c = new SqlConnection(Polaczenie)) {
+			var cmd = new SqlCommand("dbo.[" + procedura + "]", c) { CommandType = CommandType.StoredProcedure };
+			for (int i = 0; i + 1 < parametry.Length; i += 2) cmd.Parameters.AddWithValue((string)parametry[i], parametry[i + 1] ?? DBNull.Value);
+			var t = new DataTable();
+			new SqlDataAdapter(cmd).Fill(t);
+			return t;
+		}
+	}
+
+	static Guid DodajSpecyfikacje(string numer) {
+		ZalozSpecyfikacje();
+		var id = Guid.NewGuid();
+		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "INSERT", "@P_ID_FIRMY", new Guid(Firma), "@P_ID_OKRESU_PLACOWEGO", new Guid(Okres),
+			"@P_ID_PRACOWNIKA", new Guid(Pracownik), "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_ID_STAWKI", new Guid(Stawka), "@P_NUMER", numer,
+			"@P_DATA_WYSTAWIENIA", new DateTime(2026, 3, 31), "@P_NAZWA_POZYCJI", "Usługi doradcze", "@P_SPLIT_PAYMENT", "N", "@P_KSEF", "N");
+		return id;
+	}
+
+	static void Skladnik(string operacja, Guid idSpecyfikacji, Guid idSkladnika, object kwota, string opis) {
+		Wywolaj("SPECYFIKACJE_SKLADNIKI_BATCH", "@P_ID_SKLADNIKA", idSkladnika, "@P_ID_SPECYFIKACJI", idSpecyfikacji, "@P_OPERACJA", operacja,
+			"@P_KWOTA", kwota, "@P_OPIS", opis, "@P_KOSZTY_DODATKOWE", "N");
+	}
+
+	[Fact]
+	public void SpecyfikacjeBezWybranejSpecyfikacjiPokazujaKomunikat() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/SpecyfikacjeSkladniki.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Musisz wybrać specyfikacje", WebUtility.HtmlDecode(p.Strona));
+		p.Otworz("KOLKaP/SpecyfikacjeWydrukNew.aspx");
+		Assert.Equal(200, p.Kod);
+	}
+
+	[Fact]
+	public void SpecyfikacjaDodanaBierzeJednostkeISkladnikiZUmowy() {
+		var id = DodajSpecyfikacje("FV/1/2026");
+		Wywolaj("SPECYFIKACJE_SKLADNIKI_Z_UMOWY", "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_ID_SPECYFIKACJI", id);
+		var skladniki = Wywolaj("SPECYFIKACJE_SKLADNIKI_LIST", "@P_ID_SPECYFIKACJI", id);
+		Assert.Equal(2, skladniki.Rows.Count);
+		Assert.Equal(5500m, (decimal)skladniki.Rows[0]["SUMA_SKLADNIKOW"]);
+		Assert.Equal(6765m, (decimal)skladniki.Rows[0]["SUMA_SKLADNIKOW_BRUTTO"]);
+		var spec = Wywolaj("SPECYFIKACJE_LIST", "@P_ID_SPECYFIKACJI", id).Rows[0];
+		Assert.Equal("Dział Płac", spec["NAZWA_MPZ"]);
+		Assert.Equal("Płacowy Karol", spec["PRACOWNIK"]);
+		Assert.Equal(6765m, (decimal)spec["KWOTA_BRUTTO"]);
+		Assert.Equal("12 1050 0000 0000 0000 0000 0009", spec["RACHUNEK"]);
+		Assert.Equal(new Guid(Okres), spec["ID_OKRESU_PLACOWEGO"]);
+		var umowy = Wywolaj("SPECYFIKACJE_UMOWY_LIST_AKTYWNE", "@P_ROK", 2026m, "@P_MIESIAC", 3m, "@P_ID_FIRMY", new Guid(Firma), "@P_ID_PRACOWNIKA", new Guid(Pracownik), "@P_AKTYWNE", "T");
+		Assert.Contains(umowy.Rows.Cast<DataRow>(), r => (string)r["NUMER_DATA_OD"] == "WSP/1 2026-01-01");
+	}
+
+	[Fact]
+	public void SpecyfikacjaPoprawionaISkladnikiZmieniane() {
+		var id = DodajSpecyfikacje("FV/2/2026");
+		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "UPDATE", "@P_ID_FIRMY", new Guid(Firma), "@P_ID_OKRESU_PLACOWEGO", new Guid(Okres),
+			"@P_ID_PRACOWNIKA", new Guid(Pracownik), "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_ID_STAWKI", new Guid(Stawka), "@P_NUMER", "FV/2/2026/A",
+			"@P_DATA_WYSTAWIENIA", new DateTime(2026, 4, 2), "@P_UWAGI", "Po poprawce", "@P_KSEF", "T");
+		var spec = Wywolaj("SPECYFIKACJE_LIST", "@P_ID_SPECYFIKACJI", id).Rows[0];
+		Assert.Equal("FV/2/2026/A", spec["NUMER"]);
+		Assert.Equal("Po poprawce", spec["UWAGI"]);
+		Assert.Equal("T", spec["KSEF"]);
+		var skladnik = Guid.NewGuid();
+		Skladnik("INSERT", id, skladnik, 300m, "Dojazdy");
+		Skladnik("UPDATE", id, skladnik, 350m, "Dojazdy");
+		var skladniki = Wywolaj("SPECYFIKACJE_SKLADNIKI_LIST", "@P_ID_SPECYFIKACJI", id);
+		Assert.Equal(350m, (decimal)skladniki.Rows[0]["KWOTA"]);
+		Assert.Equal("Dojazdy", skladniki.Rows[0]["OPIS"]);
+		var blad = Assert.Throws<SqlException>(() => Skladnik("UPDATE", id, skladnik, 0m, "Dojazdy"));
+		Assert.Contains("Kwota składnika musi być większa od zera.", blad.Message);
+		Skladnik("DELETE", id, skladnik, null, null);
+		Assert.Equal(0, Wywolaj("SPECYFIKACJE_SKLADNIKI_LIST", "@P_ID_SPECYFIKACJI", id).Rows.Count);
+	}
+
+	[Fact]
+	public void ZamknietaSpecyfikacjaNieZmieniaSieAleJestKorygowana() {
+		var id = DodajSpecyfikacje("FV/3/2026");
+		Skladnik("INSERT", id, Guid.NewGuid(), 1000m, "Usługa");
+		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "ZAMKNIJ", "@P_ID_FIRMY", new Guid(Firma),
+			"@P_DATA_ZAMKNIECIA", DateTime.Now, "@P_ID_ZAMYKAJACEGO", Guid.NewGuid(), "@P_LICZBA_GODZIN", 20);
+		Assert.NotEqual(DBNull.Value, Wywolaj("SPECYFIKACJE_LIST", "@P_ID_SPECYFIKACJI", id).Rows[0]["DATA_ZAMKNIECIA"]);
+		Assert.Contains("Specyfikacja jest zamknięta.", Assert.Throws<SqlException>(() => Skladnik("INSERT", id, Guid.NewGuid(), 5m, "x")).Message);
+		Assert.Contains("Specyfikacja jest zamknięta.", Assert.Throws<SqlException>(() =>
+			Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "DELETE", "@P_ID_FIRMY", new Guid(Firma))).Message);
+		var korekta = Guid.NewGuid();
+		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", korekta, "@P_ID_SPECYFIKACJI_KORYGOWANEJ", id, "@P_OPERACJA", "KOREKTA", "@P_ID_FIRMY", new Guid(Firma),
+			"@P_ID_OKRESU_PLACOWEGO", new Guid(Okres), "@P_ID_PRACOWNIKA", new Guid(Pracownik), "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_NUMER", "KOR/3/2026");
+		var spec = Wywolaj("SPECYFIKACJE_LIST", "@P_ID_SPECYFIKACJI", korekta).Rows[0];
+		Assert.Equal(id, spec["ID_SPECYFIKACJI_KORYGOWANEJ"]);
+		Assert.Equal(1000m, (decimal)Wywolaj("SPECYFIKACJE_SKLADNIKI_LIST", "@P_ID_SPECYFIKACJI", korekta).Rows[0]["KWOTA"]);
+	}
+
+	[Fact]
+	public void SpecyfikacjaUsunietaZeSkladnikamiIZalacznikami() {
+		var id = DodajSpecyfikacje("FV/4/2026");
+		Skladnik("INSERT", id, Guid.NewGuid(), 200m, "Usługa");
+		var zalacznik = Guid.NewGuid();
+		Wywolaj("SPECYFIKACJE_ZALACZNIKI_BATCH", "@P_ID_ZALACZNIKA", zalacznik, "@P_ID_SPECYFIKACJI", id, "@P_ZALACZNIK", Encoding.UTF8.GetBytes("faktura"),
+			"@P_ZALACZNIK_NAZWA", "faktura.pdf", "@P_OPERACJA", "INSERT");
+		var zalaczniki = Wywolaj("SPECYFIKACJE_ZALACZNIKI_LIST", "@P_ID_SPECYFIKACJI", id);
+		Assert.Equal("faktura.pdf", zalaczniki.Rows[0]["ZALACZNIK_NAZWA"]);
+		Assert.Equal("T", zalaczniki.Rows[0]["USUN_ENABLED"]);
+		Assert.Equal("faktura", Encoding.UTF8.GetString((byte[])Wywolaj("SPECYFIKACJE_ZALACZNIK_LIST", "@P_ID_ZALACZNIKA", zalacznik).Rows[0]["ZALACZNIK"]));
+		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "DELETE", "@P_ID_FIRMY", new Guid(Firma));
+		Assert.Equal(0, Wywolaj("SPECYFIKACJE_LIST", "@P_ID_SPECYFIKACJI", id).Rows.Count);
+		Assert.Equal(0, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM SPECYFIKACJE_SKLADNIKI WHERE ID_SPECYFIKACJI = @P0", id.ToString())));
+		Assert.Equal(0, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM SPECYFIKACJE_ZALACZNIKI WHERE ID_SPECYFIKACJI = @P0", id.ToString())));
+	}
+
+	[Fact]
+	public void WydrukSpecyfikacjiMaJejSkladniki() {
+		var id = DodajSpecyfikacje("FV/5/2026");
+		Wywolaj("SPECYFIKACJE_SKLADNIKI_Z_UMOWY", "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_ID_SPECYFIKACJI", id);
+		var wydruk = Wywolaj("SPECYFIKACJA_WYDRUK", "@P_ID_SPECYFIKACJI", id);
+		Assert.Equal(2, wydruk.Rows.Count);
+		Assert.Contains(wydruk.Rows.Cast<DataRow>(), r => (string)r["NAZWA"] == "Podstawa wynagrodzenia" && (decimal)r["WARTOSC"] == 5000m);
+		Assert.Equal("FV/5/2026", wydruk.Rows[0]["NUMER"]);
 	}
 }
