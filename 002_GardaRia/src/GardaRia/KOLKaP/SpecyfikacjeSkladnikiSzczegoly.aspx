@@ -10,7 +10,7 @@
         <asp:Label ID="lbTitle" runat="server" Text="Składnik specyfikacji" /><br />
         <asp:TextBox ID="tbIdSpecyfikacji" runat="server" style="display: none" />
         Składnik: <asp:DropDownList ID="ddlSkladnik" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSkladnik_SelectedIndexChanged"
-            DataSource="<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_LIST %>" DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /><br />
+            DataSource="<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_LIST.DefaultView %>" DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /><br />
         Kwota: <asp:TextBox ID="tbKwota" runat="server" /><br />
         Opis: <asp:TextBox ID="tbOpis" runat="server" /><br />
         <asp:CheckBox ID="cbKosztyDodatkowe" runat="server" Text="Koszty dodatkowe" /><br />

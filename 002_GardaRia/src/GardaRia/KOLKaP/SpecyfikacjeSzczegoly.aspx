@@ -37,13 +37,13 @@
         Pracownik: <asp:DropDownList ID="ddlPracownik" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPracownik_SelectedIndexChanged"
             DataTextField="NAZWISKO_IMIE" DataValueField="ID_PRACOWNIKA" /><br />
         Okres płacowy: <asp:DropDownList ID="ddlOkresPlacowy" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlOkresPlacowy_SelectedIndexChanged"
-            DataSource='<%# dsSpecyfikacje.OKRESY_PLACOWE_MIESIACE_LIST %>' DataTextField="ROK_MIESIAC" DataValueField="ID_OKRESU" /><br />
+            DataSource='<%# dsSpecyfikacje.OKRESY_PLACOWE_MIESIACE_LIST.DefaultView %>' DataTextField="ROK_MIESIAC" DataValueField="ID_OKRESU" /><br />
         Umowa: <asp:DropDownList ID="ddlUmowa" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlUmowa_SelectedIndexChanged"
-            DataSource='<%# dsSpecyfikacje.UMOWY_LIST %>' DataTextField="NUMER_DATA_OD" DataValueField="ID_UMOWY" /><br />
+            DataSource='<%# dsSpecyfikacje.UMOWY_LIST.DefaultView %>' DataTextField="NUMER_DATA_OD" DataValueField="ID_UMOWY" /><br />
         MPZ: <asp:TextBox ID="tbMPZ" runat="server" Enabled="false" Text='<%# dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["NAZWA_MPZ"] %>' /><br />
         <asp:Label ID="lblNumer" runat="server" Text="Faktura numer:" /> <asp:TextBox ID="tbNumer" runat="server" Text='<%# dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["NUMER"] %>' /><br />
         Stawka VAT: <asp:DropDownList ID="ddlStavkaVAT" runat="server"
-            DataSource='<%# dsSpecyfikacje.S_STAWEK_VAT_LIST %>' DataTextField="KOD" DataValueField="ID_STAWKI" /><br />
+            DataSource='<%# dsSpecyfikacje.S_STAWEK_VAT_LIST.DefaultView %>' DataTextField="KOD" DataValueField="ID_STAWKI" /><br />
         <asp:Label ID="lblNazwaPozycji" runat="server" Text="Nazwa pozycji:" /> <asp:TextBox ID="tbNazwaPozycji" runat="server" Text='<%# dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["NAZWA_POZYCJI"] %>' /><br />
         Data wystawienia: <asp:TextBox ID="tbDataWystawienia" runat="server" AutoPostBack="true" OnTextChanged="tbDataWystawienia_TextChanged" /><br />
         Data sprzedaży: <asp:TextBox ID="tbDataSprzedazy" runat="server" /><br />
@@ -81,10 +81,10 @@
             <div id="divSkladnikiSzczegly" runat="server">
                 <div id="divSkladnikiSzczeglyRodzajSkladnika" runat="server">Składnik:
                     <asp:DropDownList ID="ddlSkladnik" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSkladnik_SelectedIndexChanged"
-                        DataSource='<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_LIST %>' DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /></div>
+                        DataSource='<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_LIST.DefaultView %>' DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /></div>
                 <div id="divSkladnikiSzczeglyRodzajSkladnikaDod" runat="server">Składnik dodatkowy:
                     <asp:DropDownList ID="ddlSkladnikiDod" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSkladnikiDod_SelectedIndexChanged"
-                        DataSource='<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_DOD_UMOWA_LIST %>' DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /></div>
+                        DataSource='<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_DOD_UMOWA_LIST.DefaultView %>' DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /></div>
                 Kwota: <asp:TextBox ID="tbKwota" runat="server" />
                 Opis: <asp:TextBox ID="tbOpis" runat="server" />
                 <asp:CheckBox ID="cbKosztyDodatkowe" runat="server" Text="Koszty dodatkowe" />
