@@ -18,6 +18,10 @@ public class ZmianyTests {
 	const string Pracownik = "48a00000-0000-4000-8000-000000000010";
 	const string KthAlt = "48a00000-0000-4000-8000-000000000011";
 	const string Kontrahent = "0000481";
+	const string Stanowisko = "48a00000-0000-4000-8000-000000000004";
+	const string AplikacjaA = "48a00000-0000-4000-8000-000000000080";
+	const string AplikacjaB = "48a00000-0000-4000-8000-000000000081";
+	const string FirmaSynorix = "48a00000-0000-4000-8000-000000000098";
 	const string LoginStary = "zmiana.stary";
 	const string LoginNowy = "zmiana.nowy";
 	static readonly object Zalozone = new object();
@@ -41,6 +45,8 @@ public class ZmianyTests {
 		Sql("DELETE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", KthAlt);
+		Sql("DELETE FROM AK_ZMIANY_PRAW_APLIKACJE WHERE ID_ZMIANY LIKE '48a00000-%'");
 		Sql("DELETE FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local'");
 		Sql("UPDATE PRACOWNICY SET WWW_LOGIN = @P1, EMAIL = 'zenon.zmienny@hr.local' WHERE ID_PRACOWNIKA = @P0", Pracownik, LoginStary);
@@ -78,7 +84,7 @@ public class ZmianyTests {
 		else
 			Assert.True(Admin().DodajPracownika("0000480", Login, "Halina", "Kadrowa", "halina.kadrowa@hr.local", Haslo, false, "", "", ref k), k);
 		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, UUID(), 'Firma Zmian')", Firma);
-		foreach (var o in new[] { "SYNORIX_URL|http://127.0.0.1:8091/Uslugi.asmx", "SYNORIX_ID_PROGRAMU|48a00000-0000-4000-8000-000000000099", "SYNORIX_WERSJA|1", "SYNORIX_ID_FIRMY|48a00000-0000-4000-8000-000000000098" }) {
+		foreach (var o in new[] { "SYNORIX_URL|http://127.0.0.1:8091/Uslugi.asmx", "SYNORIX_ID_PROGRAMU|48a00000-0000-4000-8000-000000000099", "SYNORIX_WERSJA|1", "SYNORIX_ID_FIRMY|" + FirmaSynorix }) {
 			var no = o.Split('|');
 			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, @P2)", Firma, no[0], no[1]);
 		}
@@ -88,11 +94,14 @@ public class ZmianyTests {
 			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRAW", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRAW_INNE",
 			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#ZMIANA_PRZELOZONYCH" })
 			Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, DODAWANIE, USUWANIE, WYKONANIE) VALUES (@P0, @P1, @P2, 'T', 'T', 'T', 'T')", Uzytkownik, Firma, prawo);
-		foreach (var f in new[] { "PAK", "KJ", "AK", "AP", "ZA" })
+		foreach (var f in new[] { "PAK", "KJ", "AK", "AP", "ZA", "ZP" })
 			Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, @P2)", Uzytkownik, Firma, f);
 		Sql("INSERT IGNORE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Dział Zmian')", Mpz, Firma);
 		Sql("INSERT IGNORE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, ID_KONTRAHENTA, IMIE, NAZWISKO, NR_KARTOTEKI, WWW_LOGIN, EMAIL) VALUES (@P0, @P1, @P2, @P3, 'Zenon', 'Zmienny', '4801', @P4, 'zenon.zmienny@hr.local')", Pracownik, Firma, KthAlt, Kontrahent, LoginStary);
 		Sql("INSERT IGNORE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ) VALUES ('48a00000-0000-4000-8000-000000000020', @P0, 'PRACA', '2020-01-01', @P1)", Pracownik, Mpz);
+		Sql("INSERT IGNORE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Specjalista')", Stanowisko, Firma);
+		Sql("UPDATE UMOWY SET ID_STANOWISKA = @P0 WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'", Stanowisko);
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA) VALUES (@P0, 'Aplikacja zmian A'), (@P1, 'Aplikacja zmian B')", AplikacjaA, AplikacjaB);
 		Sql("INSERT IGNORE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, LOGIN, EMAIL) VALUES (@P0, @P1, 'Zenon', 'Zmienny', @P2, 'zenon.zmienny@hr.local')", KthAlt, Kontrahent, LoginStary);
 	}
 
@@ -247,18 +256,18 @@ public class ZmianyTests {
 
 	[Fact]
 	public void ListaWnioskowOZmianePrawZFiltrami() {
-		Sql("INSERT INTO AK_ZMIANY_PRAW (ID_ZMIANY, ID_UMOWY, STATUS_KOD, DATA_ZMIANY) VALUES ('48a00000-0000-4000-8000-000000000040', '48a00000-0000-4000-8000-000000000020', 'DO_KJ', CURDATE())");
+		Sql("INSERT INTO AK_ZMIANY_PRAW (ID_ZMIANY, ID_UMOWY, STATUS_KOD, DATA_ZMIANY) VALUES ('48a00000-0000-4000-8000-000000000040', '48a00000-0000-4000-8000-000000000020', 'DO_ZP', CURDATE())");
 		var p = Przegladarka.Zalogowany();
 		p.Otworz("KOLKaP/Menu2.aspx");
 		Assert.Contains("href=\"AdmZmianaPrawLista.aspx\"", p.Strona);
-		// the KJ's filters start on the requests waiting for the unit's manager and show the list in their frame
+		// the rights administrator's (ZP) filters start on the requests waiting for him and show the list in their frame
 		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
 		Assert.Contains("src=\"AdmZmianaPrawLista.aspx\"", p.Strona);
-		Assert.Contains("<option selected=\"selected\" value=\"DO_KJ\">", p.Strona);
+		Assert.Contains("<option selected=\"selected\" value=\"DO_ZP\">", p.Strona);
 		p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
 		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
 		Assert.Contains("Zmienny", p.Strona);
-		Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
+		Assert.Contains("Do akceptacji administratora uprawnień", p.Strona);
 		// the accepted ones do not hold it
 		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
 		p.Odeslij("KOLKaP/AdmZmianaPrawFiltry.aspx", "ddlStatus", "AKC_ZP", "btnOdswiez", "Odśwież");
@@ -335,5 +344,70 @@ public class ZmianyTests {
 		p.Odeslij("KOLKaP/AdmZmianaLoginuSzczegoly.aspx?AKCJA=USUN", "btnZapisz", "Usuń");
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+	}
+
+	/// <summary>The page's form with its ticked check boxes (a browser posts them), then the given fields.</summary>
+	static string[] ZZaznaczonymi(string strona, params string[] pola) {
+		var wynik = new System.Collections.Generic.List<string>();
+		foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(strona, "<input id=\"[^\"]*\" type=\"checkbox\" name=\"([^\"]+)\" checked=\"checked\" />"))
+			wynik.AddRange(new[] { m.Groups[1].Value, "on" });
+		wynik.AddRange(pola);
+		return wynik.ToArray();
+	}
+
+	/// <summary>The name of the 'new right' check box in the row of the application.</summary>
+	static string NowePrawo(string strona, string aplikacja) {
+		var m = System.Text.RegularExpressions.Regex.Match(strona, "name=\"([^\"]*cbPrawoNowe)\"[^>]*/>\\s*</td><td>" + aplikacja, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+		Assert.True(m.Success, strona);
+		return m.Groups[1].Value;
+	}
+
+	/// <summary>The filters set to a status, the list (its first request chosen) and the request opened for editing.</summary>
+	static void OtworzWniosekOZmianePraw(Przegladarka p, string status) {
+		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaPrawFiltry.aspx", "ddlStatus", status, "btnOdswiez", "Odśwież");
+		p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		Assert.Contains("Zmienny", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaPrawLista.aspx", "btnEdytuj", "Edytuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmZmianaPrawSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZmianaPrawSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.Equal(200, p.Kod);
+	}
+
+	[Fact]
+	public void WniosekOZmianePrawAkceptowanyPrzezKJiZPZapisujePrawaWSynorix() {
+		Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC, DATA_OD) VALUES (@P0, @P1, 'APLIKACJA', @P2, '2020-01-01 00:00:00')", KthAlt, FirmaSynorix, AplikacjaA);
+		Sql("INSERT INTO AK_ZMIANY_PRAW (ID_ZMIANY, ID_UMOWY, STATUS_KOD, DATA_ZMIANY) VALUES ('48a00000-0000-4000-8000-000000000041', '48a00000-0000-4000-8000-000000000020', 'WPR', CURDATE())");
+		var p = Przegladarka.Zalogowany();
+		OtworzWniosekOZmianePraw(p, "WPR");
+		// the right the employee has in SYNORIX is shown ticked among the old ones
+		Assert.Matches("cbPrawoStare\" disabled=\"disabled\" checked=\"checked\" /></span>\\s*</td><td>\\s*<input[^>]*/>\\s*</td><td>" + AplikacjaA, p.Strona);
+		// the KJ gives application B besides A and accepts the request for the rights administrator
+		p.Odeslij("KOLKaP/AdmZmianaPrawSzczegoly.aspx?AKCJA=EDYTUJ", "tbDataZmiany", DateTime.Today.ToString("yyyy-MM-dd"),
+			NowePrawo(p.Strona, AplikacjaA), "on", NowePrawo(p.Strona, AplikacjaB), "on", "btnDoAkceptacjiZP", "Do akceptacji administratora uprawnień");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_ZP", Wartosc("SELECT STATUS_KOD FROM AK_ZMIANY_PRAW WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000041'"));
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_PRAW_APLIKACJE WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000041' AND RODZAJ = 'N' AND ID_APLIKACJI IN (@P0, @P1)", AplikacjaA, AplikacjaB)));
+		// the rights administrator accepts it: SYNORIX holds both applications
+		OtworzWniosekOZmianePraw(p, "DO_ZP");
+		Assert.Contains("id=\"btnAkceptujZP\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaPrawSzczegoly.aspx?AKCJA=EDYTUJ", ZZaznaczonymi(p.Strona, "btnAkceptujZP", "Zaakceptuj"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("AKC_ZP", Wartosc("SELECT STATUS_KOD FROM AK_ZMIANY_PRAW WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000041'"));
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND WARTOSC IN (@P1, @P2)", KthAlt, AplikacjaA, AplikacjaB)));
+	}
+
+	[Fact]
+	public void WniosekOZmianePrawBezDatyZmianyNieJestWyslany() {
+		Sql("INSERT INTO AK_ZMIANY_PRAW (ID_ZMIANY, ID_UMOWY, STATUS_KOD) VALUES ('48a00000-0000-4000-8000-000000000042', '48a00000-0000-4000-8000-000000000020', 'WPR')");
+		var p = Przegladarka.Zalogowany();
+		OtworzWniosekOZmianePraw(p, "WPR");
+		p.Odeslij("KOLKaP/AdmZmianaPrawSzczegoly.aspx?AKCJA=EDYTUJ", "tbDataZmiany", "", "btnDoAkceptacjiKJ", "Do akceptacji KJ");
+		Assert.Contains("Brak daty zmiany", p.Tekst("lblError"));
+		p.Odeslij("KOLKaP/AdmZmianaPrawSzczegoly.aspx?AKCJA=EDYTUJ", "tbDataZmiany", "31.02.2024x", "btnDoAkceptacjiKJ", "Do akceptacji KJ");
+		Assert.Contains("Zły format daty zmiany", p.Tekst("lblError"));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS_KOD FROM AK_ZMIANY_PRAW WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000042'"));
 	}
 }

@@ -5,7 +5,7 @@ namespace GardaRia.KOLKaP
 {
 	/// <summary>
 	/// Wnioski o zmianę praw: lista wniosków (AK_ZMIANA_PRAW_LIST), wnioski o inne prawa (AK_ZMIANA_PRAW_INNE_LIST),
-	/// prawa do aplikacji i jednostek z ich starym i nowym stanem (AK_ZMIANA_PRAW_APLIKACJE_LIST, AK_ZMIANA_PRAW_MPZ_LIST),
+	/// prawa do aplikacji i jednostek z ich starym i nowym stanem (AK_ZMIANA_PRAW_APLIKACJE_LIST, AK_ZMIANA_PRAW_MPZ_LIST: PRAWO_STARE, PRAWO_NOWE),
 	/// obecne warunki pracownika (AK_STARE_WARUNKI_LIST) i funkcje użytkownika (AK_FUNKCJE_UZYTKOWNIK_LIST).
 	/// </summary>
 	public class DsZmianaPraw : DataSet
@@ -80,6 +80,8 @@ namespace GardaRia.KOLKaP
 			public AK_ZMIANA_PRAW_APLIKACJE_LISTDataTable()
 			{
 				TableName = "AK_ZMIANA_PRAW_APLIKACJE_LIST";
+				Columns.Add("PRAWO_STARE", typeof(bool));
+				Columns.Add("PRAWO_NOWE", typeof(bool));
 			}
 
 			public DataRow this[int index] { get { return Rows[index]; } }
@@ -92,6 +94,8 @@ namespace GardaRia.KOLKaP
 			public AK_ZMIANA_PRAW_MPZ_LISTDataTable()
 			{
 				TableName = "AK_ZMIANA_PRAW_MPZ_LIST";
+				Columns.Add("PRAWO_STARE", typeof(bool));
+				Columns.Add("PRAWO_NOWE", typeof(bool));
 			}
 
 			public DataRow this[int index] { get { return Rows[index]; } }
