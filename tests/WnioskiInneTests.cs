@@ -383,4 +383,26 @@ public class WnioskiInneTests {
 				"AND DATA >= NOW() - INTERVAL 5 MINUTE")) > 0, "mail o odrzuceniu");
 		}
 	}
+	[Fact]
+	public void ZzsuListaPokazujeStanPoZatwierdzonychWnioskach() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_ZZSU WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("REPLACE INTO ZZSU_STANY (ID_PRACOWNIKA, ROK, DNI_BIEZACY, GODZINY_BIEZACY, DNI_ZALEGLY, GODZINY_ZALEGLY) VALUES (@P0, 2030, 10, 80, 1, 8)", Pracownik);
+			Sql("INSERT INTO WNIOSKI_O_ZZSU (ID_WNIOSKU, ID_PRACOWNIKA, STATUS, DATA_OD, DATA_DO) VALUES (UUID(), @P0, 'ZAT', '2030-05-04', '2030-05-06')", Pracownik);
+			Sql("INSERT INTO WNIOSKI_O_ZZSU (ID_WNIOSKU, ID_PRACOWNIKA, STATUS, DATA_OD, DATA_DO) VALUES (UUID(), @P0, 'ODR', '2030-06-04', '2030-06-06')", Pracownik);
+			var p = Przegladarka.Zalogowany();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Contains("ZZSU_LISTA.aspx", p.Strona);
+			p.Otworz("KOLKaP/ZZSU_LISTA.aspx");
+			Assert.True(p.Kod == 200, Tekst(p.Strona, "lblError"));
+			p.Odeslij("KOLKaP/ZZSU_LISTA.aspx", "tbRokOd", "2030", "btnOdswiez", "Odśwież");
+			Assert.True(p.Kod == 200, Tekst(p.Strona, "lblError"));
+			Assert.Contains("Wnioskujący", p.Strona);
+			Assert.Contains("Współpracownik", p.Strona);
+			Assert.Contains(">8<", p.Strona);       // 10 + 1 - 3 days left (the rejected request not counted)
+			Assert.Contains(">64<", p.Strona);      // 80 + 8 - 24 hours
+			p.Odeslij("KOLKaP/ZZSU_LISTA.aspx", "tbRokOd", "20x0", "btnOdswiez", "Odśwież");
+			Assert.Contains("Nieprawidłowa wartość w polu", p.Strona);
+		}
+	}
 }
