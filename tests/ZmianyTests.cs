@@ -410,4 +410,28 @@ public class ZmianyTests {
 		Assert.Contains("Zły format daty zmiany", p.Tekst("lblError"));
 		Assert.Equal("WPR", Wartosc("SELECT STATUS_KOD FROM AK_ZMIANY_PRAW WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000042'"));
 	}
+
+	[Fact]
+	public void WniosekOZmianePrawOsobySpozaFirmyZaakceptowanyZapisujePrawaWSynorix() {
+		const string Zewnetrzny = "48a00000-0000-4000-8000-000000000012";
+		Sql("INSERT IGNORE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, LOGIN) VALUES (@P0, '0000482', 'Olga', 'Zewnętrzna', 'olga.z')", Zewnetrzny);
+		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", Zewnetrzny);
+		Sql("INSERT INTO AK_ZMIANY_PRAW_INNE (ID_ZMIANY, ID_FIRMY, ID_KTH_ALT, IMIE, NAZWISKO, NAZWA_SKR, LOGIN, DATA_ZMIANY) VALUES ('48a00000-0000-4000-8000-000000000062', @P0, @P1, 'Olga', 'Zewnętrzna', 'Doradztwo', 'olga.z', CURDATE())", Firma, Zewnetrzny);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaPrawInneLista.aspx", "ddlStatus", "WPR", "btnOdswiez", "Odśwież");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		Assert.Contains("olga.z", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaPrawInneLista.aspx", "ddlStatus", "WPR", "btnEdytuj", "Edytuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmZmianaPrawInneSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZmianaPrawInneSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.Contains("id=\"btnAkceptujZP\"", p.Strona);
+		// the rights administrator gives application B and accepts: SYNORIX holds it
+		p.Odeslij("KOLKaP/AdmZmianaPrawInneSzczegoly.aspx?AKCJA=EDYTUJ", ZZaznaczonymi(p.Strona, "tbDataZmiany", DateTime.Today.ToString("yyyy-MM-dd"),
+			NowePrawo(p.Strona, AplikacjaB), "on", "btnAkceptujZP", "Zaakceptuj"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("AKC_ZP", Wartosc("SELECT STATUS FROM AK_ZMIANY_PRAW_INNE WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000062'"));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND WARTOSC = @P1", Zewnetrzny, AplikacjaB)));
+	}
 }
