@@ -383,4 +383,86 @@ public class HarmonogramTests {
 			Assert.EndsWith("HarmKartaEwidencjiWydruk.aspx?ROK=" + nastepny.Year + "&MIESIAC=" + nastepny.Month, p.Przekierowanie);
 		}
 	}
+
+	/// <summary>The menu's attendance list of last month: all employees for a user with the right, his own only when
+	/// chosen; a day confirmed as worked at the workplace, then it is no longer offered.</summary>
+	[Fact]
+	public void ListaObecnosciDzienPotwierdzony() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			Sql("DELETE FROM LISTA_OBECNOSCI WHERE ID_PRACOWNIKA IN (@P0, @P1)", Pracownik, Inny);
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'LISTA_OBECNOSCI_WWW', 'T')", Firma);
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/Menu2.aspx");
+			Assert.Matches("id=\"divListaObecnosci\"[^>]*display:block", p.Strona);
+			var miesiac = DateTime.Now.AddMonths(-1);
+			p.Otworz("KOLKaP/ListaObecnosci.aspx");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.DoesNotContain("przeznaczona jest dla osób zatrudnionych na umowę o pracę", p.Strona);
+			string[] filtr = { "ddlRok", miesiac.Year.ToString(), "ddlMiesiac", miesiac.Month.ToString() };
+			p.Odeslij("KOLKaP/ListaObecnosci.aspx", Polacz(filtr, "__EVENTTARGET", "btnOdswiez"));
+			Assert.Contains("Grafikowy", p.Strona);
+			Assert.Contains("Zmianowa", p.Strona);
+			p.Odeslij("KOLKaP/ListaObecnosci.aspx", Polacz(filtr, "__EVENTTARGET", "btnOdswiez", "cbTylkoWlasne", "on"));
+			Assert.DoesNotContain("Zmianowa", p.Strona);
+			Assert.Contains("Wykorzystano 0 z 24 dni pracy zdalnej okazjonalnej", p.Strona);
+			Assert.DoesNotContain("lbPracaZdalnaGrid", p.Strona);        // no remote work request
+			int przyciski = Regex.Matches(p.Strona, "\\$lbPracaStacjonarnaGrid&#39;").Count;
+			var m = Regex.Match(p.Strona, "__doPostBack\\(&#39;(gvListy\\$ctl\\d+\\$lbPracaStacjonarnaGrid)&#39;");
+			Assert.True(m.Success, "brak przycisku Stacjonarnie");
+			p.Odeslij("KOLKaP/ListaObecnosci.aspx", Polacz(filtr, "__EVENTTARGET", m.Groups[1].Value, "cbTylkoWlasne", "on"));
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM LISTA_OBECNOSCI WHERE ID_PRACOWNIKA = @P0 AND RODZAJ_PRACY = 'S'", Pracownik)));
+			Assert.Contains("stacjonarnie", p.Strona);
+			Assert.Equal(przyciski - 1, Regex.Matches(p.Strona, "\\$lbPracaStacjonarnaGrid&#39;").Count);
+		}
+	}
+
+	/// <summary>The attendance list's rules: occasional remote work 24 days a year at most (the button gone with the 24th),
+	/// no confirmation on a day of absence nor on another employee's day.</summary>
+	[Fact]
+	public void ListaObecnosciZasady() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			Sql("DELETE FROM LISTA_OBECNOSCI WHERE ID_PRACOWNIKA IN (@P0, @P1)", Pracownik, Inny);
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'LISTA_OBECNOSCI_WWW', 'T')", Firma);
+			var miesiac = DateTime.Now.AddMonths(-1);
+			var poczatek = new DateTime(miesiac.Year, 1, 1);
+			for (int d = 0; d < 24; d++)
+				Sql("INSERT INTO LISTA_OBECNOSCI (ID_OBECNOSCI, ID_PRACOWNIKA, DZIEN, RODZAJ_PRACY) VALUES (UUID(), @P0, @P1, 'ZO')", Inny, poczatek.AddDays(d));
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(miesiac.Year, miesiac.Month, 1));
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/ListaObecnosci.aspx");
+			p.Odeslij("KOLKaP/ListaObecnosci.aspx", "ddlRok", miesiac.Year.ToString(), "ddlMiesiac", miesiac.Month.ToString(), "__EVENTTARGET", "btnOdswiez",
+				"cbTylkoWlasne", "on", "cbDniWolne", "on");
+			Assert.Contains("Wykorzystano 0 z 24", p.Strona);
+			Assert.Contains("lbPracaZdalnaOkazjonalnaGrid", p.Strona);
+			using (var db = new MySqlConnection(Kadry.Replace("User ID=HR_TEST", "User ID=HR_TEST"))) {
+				db.Open();
+				var cmd = new MySqlCommand("CALL LISTA_OBECNOSCI_BATCH(UUID(), @P0, @P1, 'S', 'INSERT')", db);
+				cmd.Parameters.AddWithValue("@P0", Pracownik);
+				cmd.Parameters.AddWithValue("@P1", new DateTime(miesiac.Year, miesiac.Month, 1));
+				var e = Assert.Throws<MySqlException>(() => cmd.ExecuteNonQuery());
+				Assert.Contains("absencję", e.Message);
+				cmd.Parameters["@P0"].Value = Inny;
+				e = Assert.Throws<MySqlException>(() => cmd.ExecuteNonQuery());
+				Assert.Contains("tylko sam pracownik", e.Message);
+			}
+			Assert.Equal(24L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM LISTA_OBECNOSCI WHERE ID_PRACOWNIKA = @P0", Inny)));
+			// the other employee, seen by the user with the right, has used his 24 days
+			p.Odeslij("KOLKaP/ListaObecnosci.aspx", "ddlRok", miesiac.Year.ToString(), "ddlMiesiac", miesiac.Month.ToString(), "__EVENTTARGET", "btnOdswiez",
+				"tbNazwisko", "Zmian");
+			Assert.Contains("Zmianowa", p.Strona);
+			Assert.DoesNotContain("lbPracaZdalnaOkazjonalnaGrid", p.Strona);
+		}
+	}
+
+	static string[] Polacz(string[] a, params string[] b) {
+		var w = new string[a.Length + b.Length];
+		a.CopyTo(w, 0);
+		b.CopyTo(w, a.Length);
+		return w;
+	}
 }

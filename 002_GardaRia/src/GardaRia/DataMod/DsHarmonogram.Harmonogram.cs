@@ -250,6 +250,13 @@ namespace GardaRia.DataMod
             internal S_GODZIN_LISTRow(System.Data.DataRowBuilder builder) : base(builder) { }
         }
 
+        /// <summary>Kolumny, które czyta lista bindowana wprost do tabeli (ListaObecnosci: ddlAbsencjeForm).</summary>
+        public partial class S_ABSENCJI_LISTRow
+        {
+            public System.Guid ID_ABSENCJI { get { return new System.Guid(this["ID_ABSENCJI"].ToString()); } }
+            public string NAZWA { get { return this["NAZWA"].ToString(); } }
+        }
+
         /// <summary>Pracownicy do wyboru w harmonogramach (HARM_PRACOWNICY_LIST)</summary>
         public partial class PRACOWNICY_LISTDataTable : System.Data.TypedTableBase<PRACOWNICY_LISTRow>
         {
