@@ -385,6 +385,23 @@ public class WspolpracaTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Nagroda'")));
 	}
 
+	/// <summary>A request at the print stage printed as PDF through brineBex's Wykonaj (NagrodaPobierzPdf, as GardaRia's
+	/// ZENDERIO_URL is set), which marks it printed: it waits for the signature then.</summary>
+	[Fact]
+	public void WydrukNagrodyPdf() {
+		Nagroda(67, 51, "WYDRUK", 800m);
+		var p = Zalogowany();
+		Filtruj(p, "Nagradzany");
+		string przegladaj = Szczegoly + "?AKCJA=PRZEGLADAJ";
+		p.Otworz(przegladaj);
+		Assert.Contains("id=\"btnDrukuj\"", p.Strona);
+		p.Odeslij(przegladaj, "__EVENTTARGET", "btnDrukuj");
+		Assert.Equal(200, p.Kod);
+		Assert.StartsWith("%PDF", p.Strona);
+		Assert.Equal("DO_POD", Status(67));
+		Assert.NotNull(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_KARY_NAGRODY WHERE ID_KARY_NAGRODY = @P0", Id(67)));
+	}
+
 	/// <summary>The board refuses with its reason: the request ends refused.</summary>
 	[Fact]
 	public void OdrzucenieNagrodyPrzezZarzad() {
