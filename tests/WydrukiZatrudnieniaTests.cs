@@ -287,6 +287,11 @@ public class WydrukiZatrudnieniaTests {
 		p.Otworz("KOLKaP/AdmZatrudnienieUOPKWydruk.aspx");
 		Assert.Equal(200, p.Kod);
 		Assert.DoesNotContain("Umowa o podnoszeniu kwalifikacji zawodowych", p.Strona);
+		p.Otworz("KOLKaP/AdmZatrudnienieOswiadczenieStazWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("PESEL", p.Strona);
+		p.Otworz("KOLKaP/AdmZakresObowiazkowWydruk3.aspx?AKCJA=ZMIANA");
+		Assert.Equal(200, p.Kod);
 		p.Otworz("KOLKaP/AdmZatrudnienieKwotyWydruk.aspx");
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("btnPowrot", p.Strona);

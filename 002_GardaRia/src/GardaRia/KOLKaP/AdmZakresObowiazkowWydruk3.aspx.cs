@@ -61,14 +61,14 @@ namespace GardaRia.KOLKaP
                     }
                     else if (Request.Params["AKCJA"] == "PRZEDLUZENIE" && Session["WSP_PU_ROW"] != null)
                     {
-                        Wspolpraca.PrzedluzenieRow PU_ROW = new Wspolpraca.PrzedluzenieRow();
-                        PU_ROW = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                        Class.Wspolpraca.PrzedluzenieRow PU_ROW = new Class.Wspolpraca.PrzedluzenieRow();
+                        PU_ROW = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
                         ID_UMOWY = PU_ROW.ID_UMOWY_NEW;
                     }
                     else if (Request.Params["AKCJA"] == "ZMIANA" && Session["WSP_ROW"] != null)
                     {
-                        Wspolpraca.WspolpracaRow WU_ROW = new Wspolpraca.WspolpracaRow();
-                        WU_ROW = (Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
+                        Class.Wspolpraca.WspolpracaRow WU_ROW = new Class.Wspolpraca.WspolpracaRow();
+                        WU_ROW = (Class.Wspolpraca.WspolpracaRow)Session["WSP_ROW"];
                         ID_UMOWY = WU_ROW.ID_UMOWY_NEW;
                     }
 

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
-using GalleLio.KOLKaP.Common;
 using GardaRia.DataMod;
 using GardaRia;
 using SYNORIX.Klient.WebService.ObiektyXml.Prac;
