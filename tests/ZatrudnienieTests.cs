@@ -84,6 +84,17 @@ public class ZatrudnienieTests {
 		Sql(pracownik, Id(43), Firma, "Dorota", "Umowna", "80010100004", "dumowna", "d.umowna@hr.local", Id(63));
 		Sql(umowa, Id(53), Id(43), "PRACA", "Umowa w dziale obcym", "2020-01-01", DBNull.Value, Id(3), Id(2));
 		Sql("REPLACE INTO UMOWY_ANEKSY (ID_ANEKSU, ID_UMOWY, NR_ANEKSU, OPIS, DATA_OD, KWOTA) VALUES (@P0, @P1, 1, 'Podwyżka wynagrodzenia', '2022-01-01', 6500)", Id(70), Id(50));
+
+		// requests for employment (kind WOZ): the kind of contract, the path's stages, one request waiting for the unit
+		// manager and one rejected
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, PRACA) VALUES (@P0, @P1, 'PRACA', 'Umowa o pracę', 'T')", Id(81), Firma);
+		string[] etapy = { "WPR", "ZAT_KJ", "ZAT_AP", "ZAT_ZA", "REALIZACJA" }, statusy = { "WPR", "DO_KJ", "DO_AP", "DO_ZA", "ZA" };
+		for (int i = 0; i < etapy.Length; i++)
+			Sql("INSERT IGNORE INTO AK_SCIEZKI_ETAPY (ID_ETAPU, ID_WNIOSKU, ID_ETAPU_SLOWNIK, KOD, SEKWENCJA, STATUS) VALUES (@P0, '69d3ea95-f523-4661-ae9a-77c34535f800', @P1, @P2, @P3, @P4)",
+				Id(90 + i), Id(190 + i), etapy[i], i + 1, statusy[i]);
+		string wniosek = "REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, PESEL, ID_MPZ, ID_STANOWISKA, ID_UMOWY_SLOWNIK, STATUS, ID_ETAPU, DATA_WPROWADZENIA, DATA_ZATRUDNIENIA, WYNAGRODZENIE) VALUES (@P0, @P1, @P2, @P3, @P4, @P5, @P6, @P7, @P8, @P9, @P10, @P11, 5000)";
+		Sql(wniosek, Id(80), Firma, "Ewa", "Zatrudniana", "90010100005", Id(1), Id(3), Id(81), "DO_KJ", Id(191), "2024-05-10", "2024-06-01");
+		Sql(wniosek, Id(82), Firma, "Filip", "Odrzucony", "90010100006", Id(1), Id(3), Id(81), "ODR", Id(194), "2024-02-10", "2024-03-01");
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -121,12 +132,12 @@ public class ZatrudnienieTests {
 		Assert.Contains("href=\"UmowyLista.aspx\"", p.Strona);
 
 		p.Otworz("KOLKaP/UmowyLista.aspx");
-		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Contains("AdmPracownicyWybierz.aspx?STRONA=UmowyLista.aspx", p.Strona);
 
 		string wybor = "KOLKaP/AdmPracownicyWybierz.aspx?STRONA=UmowyLista.aspx";
 		p.Otworz(wybor);
-		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.DoesNotContain("id=\"btnPowrot\"", p.Strona);
 		Filtr(p, wybor, "tbImie", "Adam", "ceZObowiazujacaUmowaDla", "on");
 		Assert.Contains("Pracownicy (1)", p.Strona);
@@ -137,7 +148,7 @@ public class ZatrudnienieTests {
 
 		// the contracts of the chosen employee, the first one's annexes shown; the ended commission only among all
 		p.Otworz("KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1));
-		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Contains("Umowny Adam", p.Strona);
 		Assert.Contains("Umowa o pracę na czas nieokreślony", p.Strona);
 		Assert.Contains("Podwyżka wynagrodzenia", p.Strona);
@@ -182,7 +193,7 @@ public class ZatrudnienieTests {
 		var p = Zalogowany();
 		string wybor = "KOLKaP/AdmPracownicyWybierzWielu.aspx?STRONA=GrupyMailowePracownicyLista.aspx&ID_GRUPY=G1&GRUPA=Kadry&GRUPA_LISTA=G";
 		p.Otworz(wybor);
-		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Filtr(p, wybor);
 		Assert.Contains("Adam", p.Strona);
 		Assert.Contains("Dorota", p.Strona);
@@ -208,14 +219,14 @@ public class ZatrudnienieTests {
 		p.Otworz("KOLKaP/Menu2.aspx");
 		Assert.Contains("href=\"AdmZatrudnienie.aspx?AKCJA=ZATRUDNIENIE\"", p.Strona);
 		p.Otworz("KOLKaP/AdmZatrudnienie.aspx?AKCJA=ZATRUDNIENIE");
-		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Contains("Wniosek o zatrudnienie", p.Strona);
 		Assert.Contains("src=\"AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE\"", p.Strona);
 
 		// the filters: the statuses of the request's stages, the unit manager's own stage chosen, the company's units
 		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
 		p.Otworz(filtry);
-		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Contains("<option selected=\"selected\" value=\"DO_KJ\">Do akceptacji kierownika jednostki</option>", p.Strona);
 		Assert.Contains("Do akceptacji zarządu", p.Strona);
 		Assert.Contains("Dział Kadr", p.Strona);
@@ -226,6 +237,41 @@ public class ZatrudnienieTests {
 		Assert.Contains("Błędny format daty", p.Tekst("lblError"));
 		p.Odeslij(filtry, "tbDataOd", "2024-01-01", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
 		Assert.DoesNotContain("Błędny format daty", p.Strona);
+	}
+
+	[Fact]
+	public void WnioskiOZatrudnienie_ListaZFiltrowIWybranyWniosekDoEdycji() {
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+
+		// the first request (by surname) is chosen as the page reloads itself: the rejected one, only to be viewed
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("Odrzucony", p.Strona);
+		Assert.Contains("Zatrudniana", p.Strona);
+		Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
+		Assert.Contains("Dział Kadr", p.Strona);
+		Assert.Contains(">Przeglądaj</a>", p.Strona);
+
+		// the one waiting for the unit manager chosen: the manager may edit it
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", Cel(p.Strona, "Zatrudniana"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains(">Edytuj</a>", p.Strona);
+
+		// the status filter: only the rejected request
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "ODR", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.Equal(302, p.Kod);
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("Odrzucony", p.Strona);
+		Assert.DoesNotContain("Zatrudniana", p.Strona);
 	}
 
 	[Fact]

@@ -1104,6 +1104,8 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public AK_ZATRUDNIENIE_LISTDataTable()
             {
                 TableName = "AK_ZATRUDNIENIE_LIST";
+                // the key of the list's passwords (ZatrudnienieRow looks them up by a Guid)
+                Columns.Add(new System.Data.DataColumn("ID_WNIOSKU", typeof(System.Guid)));
                 InitVars();
             }
 
