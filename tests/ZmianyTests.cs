@@ -101,6 +101,8 @@ public class ZmianyTests {
 		Sql("INSERT IGNORE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ) VALUES ('48a00000-0000-4000-8000-000000000020', @P0, 'PRACA', '2020-01-01', @P1)", Pracownik, Mpz);
 		Sql("INSERT IGNORE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Specjalista')", Stanowisko, Firma);
 		Sql("UPDATE UMOWY SET ID_STANOWISKA = @P0 WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'", Stanowisko);
+		Sql("REPLACE INTO STANOWISKA_LIMITY (ID_STANOWISKA, TELEFON_MAX, KILOMETRY_MAX) VALUES (@P0, 200, 1000)", Stanowisko);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'ANEKS_DO_LIMITU', 'N')", Firma);
 		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA) VALUES (@P0, 'Aplikacja zmian A'), (@P1, 'Aplikacja zmian B')", AplikacjaA, AplikacjaB);
 		Sql("INSERT IGNORE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, LOGIN, EMAIL) VALUES (@P0, @P1, 'Zenon', 'Zmienny', @P2, 'zenon.zmienny@hr.local')", KthAlt, Kontrahent, LoginStary);
 	}
@@ -433,5 +435,49 @@ public class ZmianyTests {
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("AKC_ZP", Wartosc("SELECT STATUS FROM AK_ZMIANY_PRAW_INNE WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000062'"));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND WARTOSC = @P1", Zewnetrzny, AplikacjaB)));
+	}
+
+	/// <summary>The postback target of a link button on the last page.</summary>
+	static string Cel(string strona, string id) {
+		var m = System.Text.RegularExpressions.Regex.Match(strona, "__doPostBack\\(&#39;([^&]*" + id + ")&#39;");
+		Assert.True(m.Success, id);
+		return m.Groups[1].Value;
+	}
+
+	/// <summary>The limit change list filtered by a status on the cooperation filters, its first request opened for editing.</summary>
+	static void OtworzWniosekOZmianeLimitow(Przegladarka p, string status) {
+		p.Otworz("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU");
+		var ddl = System.Text.RegularExpressions.Regex.Match(p.Strona, "name=\"([^\"]*ddlStatus)\"").Groups[1].Value;
+		p.Odeslij("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU", ddl, status, "__EVENTTARGET", Cel(p.Strona, "btnOdswiez"));
+		Assert.Contains("Nowe obowiązki w terenie", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU", ddl, status, "__EVENTTARGET", Cel(p.Strona, "btnEdytuj"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.Equal(200, p.Kod);
+	}
+
+	static string Pole(string strona, string id) {
+		return System.Text.RegularExpressions.Regex.Match(strona, "name=\"([^\"]*" + id + ")\"").Groups[1].Value;
+	}
+
+	[Fact]
+	public void WniosekOZmianeLimitowWGranicachStanowiskaAkceptujeKJ() {
+		Sql("INSERT INTO AK_ZMIANY_LIMITOW (ID_WNIOSKU, ID_UMOWY, DATA_ZMIANY, TELEFON, TELEFON_OLD, KILOMETRY, KILOMETRY_OLD, STATUS, UZASADNIENIE, DATA_WYPELNIENIA) VALUES ('48a00000-0000-4000-8000-000000000071', '48a00000-0000-4000-8000-000000000020', CURDATE(), 150, 100, 800, 500, 'DO_KJ', 'Nowe obowiązki w terenie', NOW())");
+		var p = Przegladarka.Zalogowany();
+		OtworzWniosekOZmianeLimitow(p, "DO_KJ");
+		Assert.Contains("btnAkceptujKJ", p.Strona);
+		Assert.Contains("value=\"150,00\" name=\"ctl00$cphPodstrona$tbTelefon\"", p.Strona);
+		// above the position's phone limit the manager must choose the board's addressees
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "tbTelefon"), "250", Pole(p.Strona, "btnAkceptujKJ"), "Akceptuj (KJ)");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nie wybrano adresata", p.Strona);
+		Assert.Contains("przekracza limit stanowiska", p.Strona);
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'"));
+		// within the limits it goes to print
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "tbTelefon"), "180", Pole(p.Strona, "btnAkceptujKJ"), "Akceptuj (KJ)");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'"));
+		Assert.Equal(180m, Convert.ToDecimal(Wartosc("SELECT TELEFON FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'")));
 	}
 }
