@@ -398,6 +398,7 @@ public class HarmonogramTests {
 			var miesiac = DateTime.Now.AddMonths(-1);
 			p.Otworz("KOLKaP/ListaObecnosci.aspx");
 			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
 			Assert.DoesNotContain("przeznaczona jest dla osób zatrudnionych na umowę o pracę", p.Strona);
 			string[] filtr = { "ddlRok", miesiac.Year.ToString(), "ddlMiesiac", miesiac.Month.ToString() };
 			p.Odeslij("KOLKaP/ListaObecnosci.aspx", Polacz(filtr, "__EVENTTARGET", "btnOdswiez"));
@@ -439,7 +440,7 @@ public class HarmonogramTests {
 				"cbTylkoWlasne", "on", "cbDniWolne", "on");
 			Assert.Contains("Wykorzystano 0 z 24", p.Strona);
 			Assert.Contains("lbPracaZdalnaOkazjonalnaGrid", p.Strona);
-			using (var db = new MySqlConnection(Kadry.Replace("User ID=HR_TEST", "User ID=HR_TEST"))) {
+			using (var db = new MySqlConnection(Kadry)) {
 				db.Open();
 				var cmd = new MySqlCommand("CALL LISTA_OBECNOSCI_BATCH(UUID(), @P0, @P1, 'S', 'INSERT')", db);
 				cmd.Parameters.AddWithValue("@P0", Pracownik);
@@ -464,5 +465,52 @@ public class HarmonogramTests {
 		a.CopyTo(w, 0);
 		b.CopyTo(w, a.Length);
 		return w;
+	}
+
+	const string Wykonawca = "46c00000-0000-4000-8000-000000000012";
+
+	/// <summary>The menu's list of services provided (ListaObecnosciCP) of a person with a civil law contract (the user is
+	/// him for this test): last month's day confirmed at the company's seat, then cancelled by the user with the right,
+	/// the reason required.</summary>
+	[Fact]
+	public void ListaObecnosciCPPotwierdzonaIAnulowana() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'LISTA_OBECNOSCI_CP_WWW', 'T')", Firma);
+			Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI) VALUES (@P0, @P1, 'Adam', 'Zleceniowy', '82030312345', 'H-3')", Wykonawca, Firma);
+			Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA = @P0", Wykonawca);
+			Sql("INSERT INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ) VALUES (UUID(), @P0, 'ZLECENIE', '2020-01-01', @P1)", Wykonawca, Jednostka);
+			Sql("DELETE FROM LISTA_OBECNOSCI_CP WHERE ID_PRACOWNIKA = @P0", Wykonawca);
+			Sql("UPDATE UZYTKOWNICY_FIRMY SET ID_KONTRAHENTA_PRACOWNIKA = @P0 WHERE ID_FIRMY = @P1", Wykonawca, Firma);
+			try {
+				var p = Zalogowany();
+				p.Otworz("KOLKaP/Menu2.aspx");
+				Assert.Matches("id=\"divListaObecnosciCP\"[^>]*display:block", p.Strona);
+				p.Otworz("KOLKaP/ListaObecnosciCP.aspx");
+				Assert.True(p.Kod == 200, p.Strona);
+				Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+				Assert.DoesNotContain("Wykaz świadczenia usług przeznaczony", p.Strona);
+				var miesiac = DateTime.Now.AddMonths(-1);
+				string[] filtr = { "ddlRok", miesiac.Year.ToString(), "ddlMiesiac", miesiac.Month.ToString(), "cbTylkoWlasne", "on" };
+				p.Odeslij("KOLKaP/ListaObecnosciCP.aspx", Polacz(filtr, "__EVENTTARGET", "btnOdswiez"));
+				Assert.Contains("Zleceniowy", p.Strona);
+				Assert.DoesNotContain("Grafikowy", p.Strona);
+				var m = Regex.Match(p.Strona, "__doPostBack\\(&#39;(gvListy\\$ctl\\d+\\$lbPracaStacjonarnaGrid)&#39;");
+				Assert.True(m.Success, "brak przycisku W siedzibie");
+				p.Odeslij("KOLKaP/ListaObecnosciCP.aspx", Polacz(filtr, "__EVENTTARGET", m.Groups[1].Value));
+				Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+				Assert.Contains("w siedzibie firmy", p.Strona);
+				string id = Wartosc("SELECT ID_OBECNOSCI FROM LISTA_OBECNOSCI_CP WHERE ID_PRACOWNIKA = @P0 AND RODZAJ_PRACY = 'S' AND ANULOWANA = 'N'", Wykonawca).ToString();
+				string dzien = Convert.ToDateTime(Wartosc("SELECT DZIEN FROM LISTA_OBECNOSCI_CP WHERE ID_OBECNOSCI = @P0", id)).ToString("yyyy-MM-dd");
+				Assert.Contains("OtworzOkienkoPowodAnulowania(&#39;" + id, p.Strona, StringComparison.OrdinalIgnoreCase);
+				p.Odeslij("KOLKaP/ListaObecnosciCP.aspx", Polacz(filtr, "__EVENTTARGET", "btnAnulujTak", "tbIdObecnosci", id, "tbIdPForm", Wykonawca, "tbDataForm", dzien, "tbPowodAnulowania", ""));
+				Assert.Contains("Nie uzupełniono powodu anulowania.", p.Tekst("lblError"));
+				p.Odeslij("KOLKaP/ListaObecnosciCP.aspx", Polacz(filtr, "__EVENTTARGET", "btnAnulujTak", "tbIdObecnosci", id, "tbIdPForm", Wykonawca, "tbDataForm", dzien, "tbPowodAnulowania", "pomyłka"));
+				Assert.Equal("T", Wartosc("SELECT ANULOWANA FROM LISTA_OBECNOSCI_CP WHERE ID_OBECNOSCI = @P0", id));
+				Assert.Contains("anulowane: pomyłka", p.Strona);
+			} finally {
+				Sql("UPDATE UZYTKOWNICY_FIRMY SET ID_KONTRAHENTA_PRACOWNIKA = @P0 WHERE ID_FIRMY = @P1", Pracownik, Firma);
+			}
+		}
 	}
 }
