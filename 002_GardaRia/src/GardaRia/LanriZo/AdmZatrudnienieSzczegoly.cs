@@ -8,6 +8,12 @@ namespace GardaRia.KOLKaP
     /// </summary>
     public partial class AdmZatrudnienieSzczegoly : System.Web.UI.Page
 	{
+		override protected void OnInit(EventArgs e)
+		{
+			InitializeComponent();
+			base.OnInit(e);
+		}
+
 		/// <summary>
 		/// Builds every stored-procedure command on one shared connection; parameter names and
 		/// sizes must match the procedures.
