@@ -44,6 +44,8 @@ public class ZmianyTests {
 		Sql("DELETE FROM AK_ZMIANY_STRUKTURY WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0", Firma);
+		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE WHERE ID_ZMIANY LIKE '48a00000-%'");
+		Sql("DELETE FROM MPZ_STANOWISKA_PRZELOZONYCH WHERE ID_MPZ = @P0", Mpz);
 		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", KthAlt);
 		Sql("DELETE FROM AK_ZMIANY_PRAW_APLIKACJE WHERE ID_ZMIANY LIKE '48a00000-%'");
@@ -479,5 +481,27 @@ public class ZmianyTests {
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'"));
 		Assert.Equal(180m, Convert.ToDecimal(Wartosc("SELECT TELEFON FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'")));
+	}
+
+	[Fact]
+	public void WniosekOZmianeStanowiskPrzelozonychWyslanyDoZarzadu() {
+		Sql("INSERT INTO MPZ_STANOWISKA_PRZELOZONYCH (ID_MPZ, ID_STANOWISKA, ID_APLIKACJI) VALUES (@P0, @P1, @P2)", Mpz, Stanowisko, AplikacjaA);
+		Sql("INSERT INTO AK_ZMIANY_STANOWISK_PRZELOZONYCH (ID_ZMIANY, ID_FIRMY, ID_MPZ, STATUS) VALUES ('48a00000-0000-4000-8000-000000000051', @P0, @P1, 'WPR')", Firma, Mpz);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx", "ddlStatus", "WPR", "btnOdswiez", "Odśwież");
+		p.Odeslij("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx", "ddlStatus", "WPR", "btnEdytuj", "Edytuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmZmianaStanowiskPrzelozonychSzczegoly.aspx?STRONA_POWROT=AdmZmianaStanowiskPrzelozonychLista.aspx&AKCJA=EDYTUJ");
+		Assert.Contains("Specjalista", p.Strona);
+		// the unit's superior has application A now; after the change also B, sent by the manager to the board
+		var b = System.Text.RegularExpressions.Regex.Match(p.Strona, "name=\"(gvZmianaStanowiskPrzelozonychStanowiska[^\"]*gvAplikacje\\$[^\"]*cbWybrana)\"[^>]*/>\\s*</td><td>Aplikacja zmian B");
+		Assert.True(b.Success, p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaStanowiskPrzelozonychSzczegoly.aspx?STRONA_POWROT=AdmZmianaStanowiskPrzelozonychLista.aspx&AKCJA=EDYTUJ",
+			ZZaznaczonymi(p.Strona, b.Groups[1].Value, "on", "cblZarz$0", Uzytkownik, "btnDoAkceptacjiPZZA", "Do akceptacji PZ / zarządu"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000051'"));
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000051' AND ID_APLIKACJI IN (@P0, @P1)", AplikacjaA, AplikacjaB)));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local' AND TEMAT = 'Wniosek o zmianę stanowisk przełożonych'")));
 	}
 }
