@@ -238,4 +238,57 @@ public class RozwiazaniaTests {
 		Assert.Contains("Gdańsk dnia", p.Strona);
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 	}
+
+	const string ListaZlecen = "KOLKaP/AdmWypowiedzenieRozwiazanieZlecenieLista.aspx";
+
+	/// <summary>The commission contracts' list filtered on the surname, its first row chosen and a button pressed.</summary>
+	static void WybierzZListy(GardaRiaPrzegladarka p, string nazwisko, string przycisk) {
+		p.Otworz(ListaZlecen);
+		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
+		Assert.Contains(nazwisko, p.Strona);
+		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphPodstrona$gvRozwiazania", "__EVENTARGUMENT", "Select$0");
+		Assert.Equal(200, p.Kod);
+		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphNaglowek$" + przycisk);
+		Assert.True(p.Kod == 302, p.Tekst("ctl00_cphPodstrona_lblError"));
+	}
+
+	[Fact]
+	public void RozwiazanieZleceniaZmienioneIUsuniete() {
+		string umowa = Umowa(4, "Usuwana");
+		var p = Zalogowany();
+		Dodaj(p, umowa, "Usuwana");
+		p.Odeslij(Szczegoly, Pola("2030-06-30", "btnZapisz"));
+		Assert.Equal(302, p.Kod);
+
+		// edit: chosen on the list, the reason changed
+		WybierzZListy(p, "Usuwana", "btnEdytuj");
+		Assert.EndsWith("AdmWypowiedzenieRozwiazanieZlecenieSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz(Szczegoly + "?AKCJA=EDYTUJ");
+		Assert.Contains("Koniec zlecenia", p.Strona);
+		Assert.Contains("id=\"btnZapisz\"", p.Strona);
+		Assert.Contains("value=\"2030-06-30\"", p.Strona);
+		var pola = Pola("2030-06-29", "btnZapisz");
+		pola[3] = "2030-06-30";
+		pola[5] = "Zakończenie projektu";
+		p.Odeslij(Szczegoly, pola);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("Zakończenie projektu", Wartosc("SELECT PRZYCZYNA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
+		Assert.Equal(new DateTime(2030, 6, 29), Convert.ToDateTime(Wartosc("SELECT DATA_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+
+		// delete: chosen on the list, confirmed on the details
+		WybierzZListy(p, "Usuwana", "btnUsun");
+		Assert.EndsWith("AdmWypowiedzenieRozwiazanieZlecenieSzczegoly.aspx?AKCJA=USUN", p.Przekierowanie);
+		p.Otworz(Szczegoly + "?AKCJA=USUN");
+		Assert.Contains("Usuwana", p.Strona);
+		Assert.Contains(">Usuń</a>", p.Strona);
+		// the application block may not start later than the day after the end
+		p.Odeslij(Szczegoly, Pola("2030-06-29", "btnZapisz"));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("data odebrania praw do aplikacji nie może być późniejsza", p.Strona);
+		var usun = Pola("2030-06-29", "btnZapisz");
+		usun[3] = "2030-06-30";
+		p.Odeslij(Szczegoly, usun);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+	}
 }
