@@ -269,4 +269,21 @@ BEGIN
 	WHERE u.ID_UMOWY = P_ID_UMOWY;
 END //
 
+-- the information on the working time norms of the employee's contract (AdmZatrudnienieNormaCzasuPracyWydruk); the
+-- URLOP* columns are the detailed leave information the print shows on request
+CREATE OR REPLACE PROCEDURE RAP_NORMA_CZASU_PRACY(IN P_ID_UMOWY CHAR(36), IN P_BEZ_REGULAMINU VARCHAR(1))
+BEGIN
+	SELECT CONCAT_WS(' ', p.IMIE, p.NAZWISKO) AS PRACOWNIK, f.NAZWA AS PRACODAWCA, u.NAZWA_UMOWY AS UMOWA,
+		IFNULL(u.ETAT, '1/1') AS WYMIAR_ETATU, '8 godzin' AS NORMA_DOBOWA,
+		'przeciętnie 40 godzin w przeciętnie pięciodniowym tygodniu pracy' AS NORMA_TYGODNIOWA,
+		'1 miesiąc' AS OKRES_ROZLICZENIOWY,
+		IF(TIMESTAMPDIFF(YEAR, IFNULL(u.DATA_ZAWARCIA, u.DATA_OD), NOW()) >= 10, '26 dni', '20 dni') AS URLOP_WYMIAR,
+		'urlop udzielany zgodnie z planem urlopów, na wniosek pracownika' AS URLOP_ZASADY,
+		'4 dni w roku kalendarzowym' AS URLOP_NA_ZADANIE
+	FROM UMOWY u
+	JOIN PRACOWNICY p ON p.ID_PRACOWNIKA = u.ID_PRACOWNIKA
+	LEFT JOIN FIRMY f ON f.ID_FIRMY = p.ID_FIRMY
+	WHERE u.ID_UMOWY = P_ID_UMOWY;
+END //
+
 DELIMITER ;

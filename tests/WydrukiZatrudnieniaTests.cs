@@ -292,6 +292,10 @@ public class WydrukiZatrudnieniaTests {
 		Assert.DoesNotContain("PESEL", p.Strona);
 		p.Otworz("KOLKaP/AdmZakresObowiazkowWydruk3.aspx?AKCJA=ZMIANA");
 		Assert.Equal(200, p.Kod);
+		p.Otworz("KOLKaP/AdmZatrudnienieNormaCzasuPracyWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("cbBezRegulaminu", p.Strona);
+		Assert.DoesNotContain("NORMA_DOBOWA", p.Strona);
 		p.Otworz("KOLKaP/AdmZatrudnienieKwotyWydruk.aspx");
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("btnPowrot", p.Strona);

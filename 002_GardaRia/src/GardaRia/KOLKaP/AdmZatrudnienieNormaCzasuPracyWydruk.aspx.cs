@@ -7,7 +7,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using GardaRia.KOLKaP.Class.Zatrudnienie;
+using static GardaRia.KOLKaP.Class.Zatrudnienie;
 using GardaRia.KOLKaP.Class.Wspolpraca;
 using GardaRia.DataMod;
 
@@ -18,7 +18,7 @@ namespace GardaRia.KOLKaP
 	{
 		protected SqlConnection conn;
 		protected SqlCommand cmdNormaCzasuPracy;
-		protected GardaRia.KOLKaP.DsRapUmowaOPrace dsRapUmowaOPrace;
+		protected GalleLio.KOLKaP.Kadry.Forms.DsRapUmowaOPrace dsRapUmowaOPrace;
     protected System.Web.UI.HtmlControls.HtmlForm Form1;
     protected System.Web.UI.WebControls.CheckBox cbBezRegulaminu;
     protected System.Web.UI.WebControls.CheckBox cbSzczegolowa;
@@ -146,7 +146,7 @@ namespace GardaRia.KOLKaP
     {
       this.conn = new System.Data.SqlClient.SqlConnection();
       this.cmdNormaCzasuPracy = new System.Data.SqlClient.SqlCommand();
-      this.dsRapUmowaOPrace = new GardaRia.KOLKaP.DsRapUmowaOPrace();
+      this.dsRapUmowaOPrace = new GalleLio.KOLKaP.Kadry.Forms.DsRapUmowaOPrace();
       ((System.ComponentModel.ISupportInitialize)(this.dsRapUmowaOPrace)).BeginInit();
 
       // 
