@@ -72,11 +72,18 @@ public class WspolpracaTests {
 		// the board member the personnel administrator mails
 		Sql("REPLACE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, 'wsp.zarzad', 'Zofia', 'Zarządzająca', 'zarzad.wsp@hr.local')", Id(5));
 		Sql("INSERT INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'ZA')", Id(5), Firma);
+		// the cooperation menu with rewards and extensions, not the changes of terms
+		Sql("DELETE FROM UZYTK_PRAWA WHERE ID_FIRMY = @P0", Firma);
+		foreach (var klucz in new[] { "KA#ADMINISTRACJA_KADROWA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#KARY_NAGRODY",
+			"KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#PRZEDLUZENIE" })
+			Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, WYKONANIE) VALUES (@P0, @P1, @P2, 'T')", uzytkownik, Firma, klucz);
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
 			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
 			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '2')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'PRACOWNICY_AGENCYJNI', 'N')", Firma);
 
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Nagród', 'T')", Id(30), Firma);
 		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, PRACA) VALUES (@P0, @P1, 'PRACA', 'Umowa o pracę', 'T', 'T')", Id(31), Firma);
@@ -124,6 +131,23 @@ public class WspolpracaTests {
 		p.Otworz(Lista);
 		if (p.Kod == 302) p.Otworz(Lista);
 		Assert.Equal(200, p.Kod);
+	}
+
+	/// <summary>The menu's cooperation links by the user's rights: rewards and extensions to their lists, the changes
+	/// of terms (no right) disabled.</summary>
+	[Fact]
+	public void MenuWspolpracy() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("<a id=\"hlAdmKaraNagroda\" href=\"AdmWspKaryNagrodyLista.aspx\" target=\"KOLKaP\">", p.Strona);
+		Assert.Contains("<a id=\"hlAdmPrzedluzenie\" href=\"AdmWspPrzedluzenieLista.aspx\" target=\"KOLKaP\">", p.Strona);
+		Assert.Contains("<a id=\"hlAdmZmianaWarunkow\" class=\"aspNetDisabled\">", p.Strona);
+		Assert.Contains("<a id=\"hlAdmZmianaWarunkowCP\" class=\"aspNetDisabled\">", p.Strona);
+		// the link opens the list (empty until the filters are used), with Dodaj for a unit manager
+		p.Otworz("KOLKaP/AdmWspKaryNagrodyLista.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("id=\"btnDodaj\" href", p.Strona);
 	}
 
 	/// <summary>From the filters (as the employment page opens them) to the list of rewards in their frame: the
