@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Configuration;
 using Xunit;
 
 // The password check of brineBex (FirmyUzytkownika.AutoryzujWLDAP, used by its login web methods)
@@ -11,25 +10,6 @@ public class LdapTests
     const string Serwer = "127.0.0.1";
     const string Uzytkownicy = "ou=users,dc=hr,dc=local";
     const string Polaczenie = "data source=127.0.0.1;initial catalog=KADRY;user id=";
-
-    static LdapTests()
-    {
-        // the settings that brineBex's Web.config gives (LDAP_1_*), written to the config file of
-        // the test run (in tests/bin) and read again
-        ExeConfigurationFileMap plik = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-        Configuration konfiguracja = ConfigurationManager.OpenMappedExeConfiguration(plik, ConfigurationUserLevel.None);
-        Ustaw(konfiguracja, "LDAP_1_SERVER", Serwer);
-        Ustaw(konfiguracja, "LDAP_1_KATALOG_UZYTKOWNIKOW", Uzytkownicy);
-        Ustaw(konfiguracja, "LDAP_1_CONN_STRING", Polaczenie);
-        konfiguracja.Save(ConfigurationSaveMode.Modified);
-        ConfigurationManager.RefreshSection("appSettings");
-    }
-
-    static void Ustaw(Configuration konfiguracja, string klucz, string wartosc)
-    {
-        konfiguracja.AppSettings.Settings.Remove(klucz);
-        konfiguracja.AppSettings.Settings.Add(klucz, wartosc);
-    }
 
     static LDAP.LDAPMetody Administrator()
     {
