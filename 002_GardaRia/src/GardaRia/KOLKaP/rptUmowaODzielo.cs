@@ -9,9 +9,7 @@ using DevExpress.XtraReports.UI;
 
 
 using GalleLio.KOLKaP.Kadry.Forms;
-using GalleLio.KOLKaP.AppClasses;
 
-using GalleLio.Obsluga.Rozne;
 
 namespace GardaRia.KOLKaP {
     /// <summary>
