@@ -504,4 +504,17 @@ public class ZmianyTests {
 		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000051' AND ID_APLIKACJI IN (@P0, @P1)", AplikacjaA, AplikacjaB)));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local' AND TEMAT = 'Wniosek o zmianę stanowisk przełożonych'")));
 	}
+
+	[Fact]
+	public void WniosekOZmianeLimitowPonadStanowiskoAkceptujeZarzad() {
+		Sql("INSERT INTO AK_ZMIANY_LIMITOW (ID_WNIOSKU, ID_UMOWY, DATA_ZMIANY, TELEFON, TELEFON_OLD, KILOMETRY, KILOMETRY_OLD, STATUS, UZASADNIENIE, DATA_AKCEPTACJI_KJ) VALUES ('48a00000-0000-4000-8000-000000000072', '48a00000-0000-4000-8000-000000000020', CURDATE(), 250, 100, 800, 500, 'DO_ZA', 'Nowe obowiązki w terenie', NOW())");
+		var p = Przegladarka.Zalogowany();
+		OtworzWniosekOZmianeLimitow(p, "DO_ZA");
+		Assert.Contains("btnZarzadAkceptuj", p.Strona);
+		Assert.DoesNotContain("btnAkceptujKJ", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnZarzadAkceptuj"), "Akceptuj (zarząd)");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000072'"));
+		Assert.Equal(Login, Wartosc("SELECT AKCEPTUJACY_ZA FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000072'"));
+	}
 }
