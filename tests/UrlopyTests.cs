@@ -359,4 +359,37 @@ public class UrlopyTests {
 			Assert.Contains("Data do musi być większa od daty od", p.Strona);
 		}
 	}
+	[Fact]
+	public void RozliczenieNadgodzinFiltryIWydruk() {
+		lock (Zalozone) {
+			BezOdbiorow();
+			PolecenieWBazie("ZAT", "2030-01-08 16:00", "2030-01-08 19:00", "DO_ODB", "2030-01-09 16:00", "2030-01-09 17:30", "NAD");
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/RozliczenieNadgodzinFiltry.aspx");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Dział Urlopów", System.Net.WebUtility.HtmlDecode(p.Strona));
+			Assert.Contains("Referent", p.Strona);
+			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", "__EVENTTARGET", "btnWybierz");
+			Assert.Contains("Nie zaznaczono żadnej jednostki", p.Strona);
+			var jednostka = Regex.Match(p.Strona, "name=\"(gvJednostki[^\"]*cbZaznacz)\"");
+			var stanowisko = Regex.Match(p.Strona, "name=\"(gvStanowiska[^\"]*cbZaznacz)\"");
+			Assert.True(jednostka.Success && stanowisko.Success, "brak jednostek lub stanowisk do zaznaczenia");
+			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
+			Assert.Contains("Nie zaznaczono żadnego stanowiska", p.Strona);
+			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on", stanowisko.Groups[1].Value, "on",
+				"__EVENTTARGET", "btnWybierz");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.DoesNotContain("Nie zaznaczono", p.Strona);
+
+			// the printout on screen, from the same choice kept in the session
+			p.Otworz("KOLKaP/RozliczenieNadgodzinWydruk.aspx");
+			Assert.Contains("DoClick()", p.Strona);
+			p.Odeslij("KOLKaP/RozliczenieNadgodzinWydruk.aspx", "btnPostBack", "Odśwież");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Rozliczenie nadgodzin", p.Strona);
+			Assert.Contains("Liczba nadgodzin na koniec: 2030.01", p.Strona);
+			Assert.Contains("Urlopowy", p.Strona);
+			Assert.Contains("1.5", p.Strona.Replace(",", "."));   // paid overtime, in hours
+		}
+	}
 }

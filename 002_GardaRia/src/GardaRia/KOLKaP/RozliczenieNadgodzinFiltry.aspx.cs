@@ -33,8 +33,8 @@ namespace GardaRia.KOLKaP
             if (!IsPostBack)
             {
                 UstawDate();
-                gvJednostki.DataBind();
-                gvStanowiska.DataBind();
+                // The grids bind themselves through their DataSourceID (reading their Rows binds them): under Mono a
+                // DataBind here, before that binding, nests it inside this one and the rows' DataKeys read the other table.
                 // Arriving with an employee in the query string switches to single-employee mode:
                 // every enabled unit and position is ticked and the filters are locked.
                 if (Request["ID_PRACOWNIKA"] != null && Request["IMIE"] != null && Request["NAZWISKO"] != null)
