@@ -513,4 +513,66 @@ public class HarmonogramTests {
 			}
 		}
 	}
+
+	/// <summary>The calendar's 'Eksportuj': the month realised for the employee (HarmRealizuj): the schedule's days passed on,
+	/// a working day with neither a schedule nor an absence reported and kept as an error for the errors' print, the month's
+	/// work time counted (a day of absence not worked, the hours as overtime).</summary>
+	[Fact]
+	public void MiesiacZrealizowanyZBledamiICzasemPracy() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			Sql("DELETE FROM CZAS_PRACY_MIESIAC WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, new DateTime(teraz.Year, teraz.Month, 10, 16, 0, 0), new DateTime(teraz.Year, teraz.Month, 10, 18, 0, 0));
+			var poczatek = Convert.ToDateTime(Wartosc("SELECT NOW()"));
+			var p = KalendarzPracownika();
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "btnExportuj", "Eksportuj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			string strona = "KOLKaP/HarmRealizuj.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month;
+			Assert.EndsWith(strona.Substring(7), p.Przekierowanie);
+			p.Otworz(strona);
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("Grafikowy", p.Tekst("lblPracownik"));
+			p.Odeslij(strona, "btnRealizuj", "Eksportuj", "cbKartoteka", "on", "cbCzasPracy", "on");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Wyeksportowano dni harmonogramu: 2.", p.Strona);
+			Assert.Contains("Wyeksportowano absencje: 1.", p.Strona);
+			Assert.Contains("Wyeksportowano godziny: 1.", p.Strona);
+			var roboczy = new DateTime(teraz.Year, teraz.Month, 1);
+			while (roboczy.DayOfWeek == DayOfWeek.Saturday || roboczy.DayOfWeek == DayOfWeek.Sunday || roboczy.Day == 10 || roboczy.Day == 11) roboczy = roboczy.AddDays(1);
+			string blad = "Brak harmonogramu w dniu roboczym " + roboczy.ToString("yyyy-MM-dd");
+			Assert.Contains(blad, p.Strona);
+			Assert.Equal("T", Wartosc("SELECT ZREALIZOWANY FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND DZIEN = @P1", Pracownik, new DateTime(teraz.Year, teraz.Month, 10)));
+			Assert.Equal("1|8.00|2.00|1", Wartosc("SELECT CONCAT(DNI_PRZEPRACOWANE, '|', GODZINY_PRZEPRACOWANE, '|', GODZINY_NADLICZBOWE, '|', DNI_ABSENCJI) FROM CZAS_PRACY_MIESIAC WHERE ID_PRACOWNIKA = @P0 AND ROK = @P1 AND MIESIAC = @P2",
+				Pracownik, teraz.Year, teraz.Month));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ZWOLNIENIA_LEK_WYPLATY_LOG WHERE ID_PRACOWNIKA = @P0 AND ROK = @P1 AND MIESIAC = @P2 AND RODZAJ = 'HR_END' AND KIEDY >= @P3",
+				Pracownik, teraz.Year, teraz.Month, poczatek)));
+			// the errors kept with the month are printed
+			p.Otworz("KOLKaP/HarmBledyWydruk.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month);
+			Assert.Contains("Brak harmonogramu w dniu roboczym", p.Strona);
+			Assert.Contains(roboczy.ToString("yyyy-MM-dd") + ".", p.Strona);
+		}
+	}
+
+	/// <summary>The sick leave's payer: the employer for the first 33 days of sick leave in the year, ZUS after them.</summary>
+	[Fact]
+	public void ZwolnieniaLekarskie33DniPracodawcy() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			const string L4 = "46c00000-0000-4000-8000-000000000032";
+			Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, ZWOLNIENIE_LEK) VALUES (@P0, @P1, 'L4', 'Zwolnienie lekarskie', 'T')", L4, Firma);
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES ('46c00000-0000-4000-8000-000000000050', @P0, @P1, '2031-01-20', '2031-01-31')", Pracownik, L4);
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES ('46c00000-0000-4000-8000-000000000051', @P0, @P1, '2031-02-01', '2031-02-28')", Pracownik, L4);
+			Sql("CALL ZWOLNIENIA_LEK_WYPLATY_GENERUJ(@P0, @P1, 2031, 1)", Pracownik, Firma);
+			Sql("CALL ZWOLNIENIA_LEK_WYPLATY_GENERUJ(@P0, @P1, 2031, 2)", Pracownik, Firma);
+			Assert.Equal("12|0", Wartosc("SELECT CONCAT(DNI_PRACODAWCA, '|', DNI_ZUS) FROM ZWOLNIENIA_LEK_WYPLATY WHERE ID_ABSENCJI = '46c00000-0000-4000-8000-000000000050'"));
+			Assert.Equal("21|7", Wartosc("SELECT CONCAT(DNI_PRACODAWCA, '|', DNI_ZUS) FROM ZWOLNIENIA_LEK_WYPLATY WHERE ID_ABSENCJI = '46c00000-0000-4000-8000-000000000051'"));
+			Sql("DELETE FROM ZWOLNIENIA_LEK_WYPLATY WHERE ID_ABSENCJI IN ('46c00000-0000-4000-8000-000000000050', '46c00000-0000-4000-8000-000000000051')");
+		}
+	}
 }
