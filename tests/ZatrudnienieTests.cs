@@ -68,6 +68,10 @@ public class ZatrudnienieTests {
 			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE", "PRACOWNICY_AGENCYJNI" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '2')", Firma);
+		// the company's options the request's details page reads
+		foreach (var opcja in new[] { "TELEFON_DOMOWY", "POCHODNE_PLACY_NA_UMOWIE", "WNIOSKI_POCHODNE_PLACY", "UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW",
+			"ZLECENIA_MIN_WYN_INFO", "ZLECENIA_RACHUNEK_BEZ_POTWIERDZEN", "ZLECENIA_REJESTR_GODZIN", "OBSLUGA_LDAP", "AD_OBSLUGA" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Kadr', 'T')", Id(1), Firma);
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Obcy', 'T')", Id(2), Firma);
@@ -272,6 +276,34 @@ public class ZatrudnienieTests {
 		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Contains("Odrzucony", p.Strona);
 		Assert.DoesNotContain("Zatrudniana", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_DodanyZListyBezJednostkiKomunikat() {
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+
+		// the unit manager adds a request: the details page opens empty, the default citizenship chosen
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnDodaj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=DODAJ", p.Przekierowanie);
+		string szczegoly = "KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=DODAJ";
+		p.Otworz(szczegoly);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("<option selected=\"selected\" value=\"polskie\">polskie</option>", p.Strona);
+		Assert.Contains("id=\"btnZapisz\"", p.Strona);
+
+		// saved without a unit: the page says so and nothing is written
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", "tbImie", "Gabriela", "tbNazwisko", "Nowa", "tbDataZatrudnienia", "2024-07-01",
+			"__EVENTTARGET", "btnZapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nie wybrano jednostki", p.Tekst("lblError"));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Nowa'")));
 	}
 
 	[Fact]

@@ -58,10 +58,10 @@
         <asp:TextBox ID="tbUmowa" runat="server" />
         <asp:Button ID="btnUmowa" runat="server" Text="Umowa" />
         <asp:Label ID="lblOkresUmowy" runat="server" />
-        <asp:DropDownList ID="ddlOkresyUmow" runat="server" OnSelectedIndexChanged="ddlOkresyUmow_SelectedIndexChanged" AutoPostBack="true" />
+        <asp:DropDownList ID="ddlOkresyUmow" runat="server" DataSource="<%# dsZatrudnienie %>" DataMember="AK_CZASY_UMOW_LIST" DataTextField="NAZWA" DataValueField="ID_OKRESU_UMOWY" OnSelectedIndexChanged="ddlOkresyUmow_SelectedIndexChanged" AutoPostBack="true" />
         <asp:TextBox ID="tbDataOd" runat="server" />
         <asp:Label ID="lblOkres" runat="server" />
-        <asp:DropDownList ID="ddlOkresy" runat="server" OnSelectedIndexChanged="ddlOkresy_SelectedIndexChanged" AutoPostBack="true" />
+        <asp:DropDownList ID="ddlOkresy" runat="server" DataTextField="NAZWA" DataValueField="ID_OKRESU" OnSelectedIndexChanged="ddlOkresy_SelectedIndexChanged" AutoPostBack="true" />
         <asp:TextBox ID="tbDataDo" runat="server" />
         <asp:TextBox ID="tbJednoskta" runat="server" />
         <asp:Button ID="btnJednostka" runat="server" Text="Jednostka" />
@@ -83,7 +83,7 @@
         <asp:TextBox ID="tbNazwaPelna1" runat="server" />
         <asp:TextBox ID="tbNazwaPelna2" runat="server" />
         <asp:Label ID="lblNazwaDokOdprVat" runat="server" />
-        <asp:DropDownList ID="ddlNazwaDokOdprVat" runat="server" />
+        <asp:DropDownList ID="ddlNazwaDokOdprVat" runat="server" DataSource="<%# dsZatrudnienie %>" DataMember="S_DOK_POSWIAD_ODPROW_VAT_LIST" DataTextField="NAZWA" DataValueField="ID_DOKUMENTU" />
         <asp:Label ID="lblDataZaswiadczeniaNip" runat="server" />
         <asp:TextBox ID="tbDataZaswiadczeniaNip" runat="server" />
         <asp:Label ID="lblRegon" runat="server" />

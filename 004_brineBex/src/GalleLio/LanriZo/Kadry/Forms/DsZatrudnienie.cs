@@ -1482,6 +1482,9 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public AK_OKRESY_UMOW_LISTDataTable()
             {
                 TableName = "AK_OKRESY_UMOW_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_OKRESU", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("OSTRZEZENIE", typeof(string)));
                 InitVars();
             }
 
@@ -1905,6 +1908,9 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public AK_CZASY_UMOW_LISTDataTable()
             {
                 TableName = "AK_CZASY_UMOW_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_OKRESU_UMOWY", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("KOD", typeof(string)));
                 InitVars();
             }
 
@@ -2140,6 +2146,8 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public S_DOK_POSWIAD_ODPROW_VAT_LISTDataTable()
             {
                 TableName = "S_DOK_POSWIAD_ODPROW_VAT_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_DOKUMENTU", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
                 InitVars();
             }
 
