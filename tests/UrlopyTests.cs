@@ -177,6 +177,10 @@ public class UrlopyTests {
 			Assert.Equal(200, p.Kod);
 			Assert.Contains("Zestawienie wykorzystania", p.Strona);
 			Assert.Contains("Firma Urlopy", p.Strona);
+			// the rows (Mono writes the letters outside ASCII as entities: the text is decoded)
+			var wydruk = System.Net.WebUtility.HtmlDecode(Regex.Replace(p.Strona, "<[^>]*>", " "));
+			Assert.Contains("Dział Urlopów   Urlopowy Tomasz   26,00   4,00   10,00   20,00", wydruk);
+			Assert.Contains("Zastępcza Zofia   20,00   0,00   5,00   15,00", wydruk);
 		}
 	}
 
@@ -323,6 +327,8 @@ public class UrlopyTests {
 			Assert.Equal(200, p.Kod);
 			Assert.Contains("Wniosek o odbi", p.Strona);
 			Assert.Contains("Urlopowy", p.Strona);
+			Assert.Contains("Dział Urlopów", System.Net.WebUtility.HtmlDecode(p.Strona));
+			Assert.Contains("DATA_OD: 14.01.2030 08:00:00; DATA_DO: 14.01.2030 10:00:00; GODZINY: 2:00", p.Strona);   // the hour line
 		}
 	}
 
