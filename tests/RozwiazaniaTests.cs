@@ -69,7 +69,8 @@ public class RozwiazaniaTests {
 			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
 			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
-		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '1'), (@P0, 'OBSLUGA_LDAP', 'N')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '1'), (@P0, 'OBSLUGA_LDAP', 'N'), " +
+			"(@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), (@P0, 'SYNORIX_ID_FIRMY', '49b00000-0000-4000-8000-000000000002'), (@P0, 'SYNORIX_ID_PROGRAMU', '49b00000-0000-4000-8000-000000000003')", Firma);
 	}
 
 	/// <summary>An employee of the company with a commission contract (its id from the number given), without terminations.</summary>
@@ -241,14 +242,14 @@ public class RozwiazaniaTests {
 
 	const string ListaZlecen = "KOLKaP/AdmWypowiedzenieRozwiazanieZlecenieLista.aspx";
 
-	/// <summary>The commission contracts' list filtered on the surname, its first row chosen and a button pressed.</summary>
-	static void WybierzZListy(GardaRiaPrzegladarka p, string nazwisko, string przycisk) {
+	/// <summary>The commission contracts' list filtered on the surname and status, its first row chosen and a button pressed.</summary>
+	static void WybierzZListy(GardaRiaPrzegladarka p, string nazwisko, string przycisk, string status = "WPR") {
 		p.Otworz(ListaZlecen);
-		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
+		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
 		Assert.Contains(nazwisko, p.Strona);
-		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphPodstrona$gvRozwiazania", "__EVENTARGUMENT", "Select$0");
+		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphPodstrona$gvRozwiazania", "__EVENTARGUMENT", "Select$0");
 		Assert.Equal(200, p.Kod);
-		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphNaglowek$" + przycisk);
+		p.Odeslij(ListaZlecen, "ctl00$tbNazwisko", nazwisko, "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphNaglowek$" + przycisk);
 		Assert.True(p.Kod == 302, p.Tekst("ctl00_cphPodstrona_lblError"));
 	}
 
@@ -290,5 +291,32 @@ public class RozwiazaniaTests {
 		p.Odeslij(Szczegoly, usun);
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa)));
+	}
+
+	[Fact]
+	public void RozwiazanieZleceniaPodpisaneZPoczta() {
+		string umowa = Umowa(5, "Podpisywana");
+		const string iu = "49b00000-0000-4000-8000-000000000505";
+		Sql("UPDATE PRACOWNICY SET EMAIL = 'podpisywana@hr.local', ID_KTH_ALT = @P0 WHERE ID_PRACOWNIKA = '49b00000-0000-4000-8000-000000000105'", iu);
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Celina', 'Podpisywana')", iu);
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'podpisywana@hr.local'");
+		var p = Zalogowany();
+		Dodaj(p, umowa, "Podpisywana");
+		p.Odeslij(Szczegoly, Pola("2030-06-30", "btnWydruk"));
+		Assert.Equal(200, p.Kod);
+		// before the printout is made there is nothing to sign
+		WybierzZListy(p, "Podpisywana", "btnEdytuj");
+		p.Otworz(Szczegoly + "?AKCJA=EDYTUJ");
+		Assert.DoesNotContain("id=\"btnPodpisano\"", p.Strona);
+		p.Otworz("KOLKaP/RozwiazanieUmowyZlecenieWydrukPdf.aspx");
+		Assert.StartsWith("%PDF", p.Strona);
+		// printed: signed, the employee's mail queued
+		WybierzZListy(p, "Podpisywana", "btnEdytuj", "WYD");
+		p.Otworz(Szczegoly + "?AKCJA=EDYTUJ");
+		Assert.Contains("id=\"btnPodpisano\"", p.Strona);
+		p.Odeslij(Szczegoly, "__EVENTTARGET", "btnPodpisano");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_PODPISANIA FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
+		Assert.Contains("2030-06-30", Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'podpisywana@hr.local'").ToString());
 	}
 }
