@@ -15,7 +15,6 @@ using GardaRia.KOLKaP.Class;
 using GardaRia.KOLKaP.Class.Wspolpraca;
 using GardaRia.DataMod;
 using GardaRia.ObslugaLDAP;
-using GardaRia.KOLKaP.Class.AdministracyjnaObslugaKadr;
 
 using DevExpress.Web;
 using DevExpress.Data;

@@ -11,6 +11,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using GalleLio.KOLKaP.Slowniki.Forms;
 
 namespace GardaRia.KOLKaP
 {

@@ -1,6 +1,5 @@
 using GardaRia.KOLKaP.Class;
 using GardaRia.KOLKaP.Class.Wspolpraca;
-using GardaRia.KOLKaP.Data;
 using System;
 using System.Configuration;
 using System.Web;

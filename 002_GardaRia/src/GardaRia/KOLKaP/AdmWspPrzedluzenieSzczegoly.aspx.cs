@@ -162,7 +162,7 @@ namespace GardaRia.KOLKaP
                                 ViewState["ID_PRZEDLUZENIA"] = Guid.NewGuid();
                                 ViewState["ID_UMOWY"] = gIDumowy;
 
-                                Wspolpraca.PrzedluzenieRow Prz = new Wspolpraca.PrzedluzenieRow();
+                                Class.Wspolpraca.PrzedluzenieRow Prz = new Class.Wspolpraca.PrzedluzenieRow();
                                     Prz.ID_PRZEDLUZENIA = (Guid)ViewState["ID_PRZEDLUZENIA"];
                                     Prz.ID_UMOWY = (Guid)ViewState["ID_UMOWY"];
                                     // A new request starts unlocked ("N"). Further down, BLOKADA
@@ -206,7 +206,7 @@ namespace GardaRia.KOLKaP
                                 {
                                     // ODSWIEZ runs when the position picker returns. The changes
                                     // below go straight into the shared session row.
-                                    Wspolpraca.PrzedluzenieRow p = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                                    Class.Wspolpraca.PrzedluzenieRow p = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
                                     ViewState["ID_STANOWISKA_NEW"] = Request["ID"];
 
@@ -247,7 +247,7 @@ namespace GardaRia.KOLKaP
                                 // branch.
                                 if (Request["ID_MPZ"] != null && Session["WSP_PU_ROW"] != null && Request["ID"] != "")
                                 {
-                                    Wspolpraca.PrzedluzenieRow p = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                                    Class.Wspolpraca.PrzedluzenieRow p = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
                                     ViewState["ID_MPZ_NEW"] = Request["ID_MPZ"];
                                     tbJednostkaNew.Text = Request["NAZWA"];
@@ -265,7 +265,7 @@ namespace GardaRia.KOLKaP
                                     // units depend on the current state of the row as well as on
                                     // the new unit.
                                     ZmianaPraw.UstawJednostki(p.ID_MPZ_NEW, ref p.ID_MPZ_PRAW, ref ArrayPrawaLista,
-                                        Wspolpraca.PrzedluzenieRow.ZwrocAktywnaFunkcje(p), ref sErr);
+                                        Class.Wspolpraca.PrzedluzenieRow.ZwrocAktywnaFunkcje(p), ref sErr);
 
                                     if (sErr != "")
                                         lblError.Text = Wspolne.FormatJQueryError("Błąd podczas odczytu domyślnych jednostek: " + sErr);
@@ -317,7 +317,7 @@ namespace GardaRia.KOLKaP
 
                     if (Session["WSP_PU_ROW"] != null)
                     {
-                        Wspolpraca.PrzedluzenieRow Prz = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                        Class.Wspolpraca.PrzedluzenieRow Prz = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
                         try
                         {
@@ -401,7 +401,7 @@ namespace GardaRia.KOLKaP
                     lblError.Text = Wspolne.FormatJQueryError("Błąd podczas odczytu parametru UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW: " + sErr);
                 }
 
-                Wspolpraca.PrzedluzenieRow Prz = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+                Class.Wspolpraca.PrzedluzenieRow Prz = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
                 // The checks go in this order. FAKTURA wins over the other types, and ZLECENIE or
                 // DZIELO wins over PRACA. An invoice-type contract gets no print menu.

@@ -26,7 +26,7 @@ namespace GardaRia.KOLKaP
 			{
 				//uzupelnienie parametrow
 				cmdAKPrzedluzenieBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-				Wspolpraca.PrzedluzenieRow dr = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+				Class.Wspolpraca.PrzedluzenieRow dr = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
 				// An action other than these three leaves the operation parameter with whatever
 				// value it already held.
@@ -247,7 +247,7 @@ namespace GardaRia.KOLKaP
 				lblError.Text = Wspolne.FormatJQueryError("Brak parametru ZATRUDNIENIE_ROW podczas zapisu praw");
 				return false;
 			}
-			Wspolpraca.PrzedluzenieRow dr = (Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
+			Class.Wspolpraca.PrzedluzenieRow dr = (Class.Wspolpraca.PrzedluzenieRow)Session["WSP_PU_ROW"];
 
 			// Rights lists missing from the session are skipped, and that part counts as
 			// successful.
