@@ -98,6 +98,7 @@ public class ZatrudnienieTests {
 				Id(90 + i), Id(190 + i), etapy[i], i + 1, statusy[i]);
 		string wniosek = "REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, PESEL, ID_MPZ, ID_STANOWISKA, ID_UMOWY_SLOWNIK, STATUS, ID_ETAPU, DATA_WPROWADZENIA, DATA_ZATRUDNIENIA, WYNAGRODZENIE) VALUES (@P0, @P1, @P2, @P3, @P4, @P5, @P6, @P7, @P8, @P9, @P10, @P11, 5000)";
 		Sql(wniosek, Id(80), Firma, "Ewa", "Zatrudniana", "90010100005", Id(1), Id(3), Id(81), "DO_KJ", Id(191), "2024-05-10", "2024-06-01");
+		Sql("REPLACE INTO AK_ZATRUDNIENIE_ADRESY (ID_ADRESU, ID_WNIOSKU, ID_TYPU_ADRESU_PERSONEL, KRAJ, WOJEWODZTWO, MIEJSCOWOSC, KOD_POCZTOWY, POCZTA, ULICA, NR_DOMU) VALUES (@P0, @P1, '9c414c7d-c5c9-4b9c-aa00-f8fe88cfa3c3', 'Polska', 'mazowieckie', 'Warszawa', '00-001', 'Warszawa', 'Długa', '5')", Id(83), Id(80));
 		Sql(wniosek, Id(82), Firma, "Filip", "Odrzucony", "90010100006", Id(1), Id(3), Id(81), "ODR", Id(194), "2024-02-10", "2024-03-01");
 	}
 
@@ -304,6 +305,28 @@ public class ZatrudnienieTests {
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("Nie wybrano jednostki", p.Tekst("lblError"));
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Nowa'")));
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_OtwartyDoEdycjiPrzezKierownika() {
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "DO_KJ", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.Contains(">Edytuj</a>", p.Strona);
+
+		// the request waiting for the unit manager opens with its data and address, to be sent on to the next stage
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnEdytuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("value=\"Zatrudniana\"", p.Strona);
+		Assert.Contains("value=\"Ewa\"", p.Strona);
+		Assert.Contains("Do akceptacji administratora personalnego", p.Strona);
+		Assert.DoesNotContain("Nie znaleziono adresu", p.Strona);
 	}
 
 	[Fact]

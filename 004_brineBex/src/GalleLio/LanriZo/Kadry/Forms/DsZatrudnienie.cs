@@ -1579,6 +1579,11 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public PRACOWNICY_ADRESY_LISTDataTable()
             {
                 TableName = "PRACOWNICY_ADRESY_LIST";
+                // the ids AdresyRow(DataRow) takes as Guids
+                Columns.Add(new System.Data.DataColumn("ID_ADRESU", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_TYPU_ADRESU_PERSONEL", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_KTH_ALT", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_WNIOSKU", typeof(System.Guid)));
                 InitVars();
             }
 
