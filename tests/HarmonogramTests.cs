@@ -578,4 +578,49 @@ public class HarmonogramTests {
 			Sql("DELETE FROM ZWOLNIENIA_LEK_WYPLATY WHERE ID_ABSENCJI IN ('46c00000-0000-4000-8000-000000000050', '46c00000-0000-4000-8000-000000000051')");
 		}
 	}
+
+	/// <summary>The chosen days' details on the calendar ('Pokaż szczegóły'): the absence of the days listed; its 'Edytuj'
+	/// changes its kind, its 'Usuń' deletes it.</summary>
+	[Fact]
+	public void AbsencjaZmienionaIUsunietaZeSzczegolowDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			const string Opieka = "46c00000-0000-4000-8000-000000000033";
+			Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, POKAZ_WWW) VALUES (@P0, @P1, 'OP', 'Opieka nad dzieckiem', 'T')", Opieka, Firma);
+			var teraz = DateTime.Now;
+			string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+			var p = KalendarzPracownika();
+			string[] dni = { "__WYBRANE", "tKal" + teraz.Year + "_" + mies + "ctl10|tKal" + teraz.Year + "_" + mies + "ctl11" };
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", Polacz(dni, "btnPokazSzczegoly", "Pokaż szczegóły"));
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Urlop wypoczynkowy", p.Strona);
+			var edytuj = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgAbsencje\\$ctl\\d+\\$ctl\\d+)&#39;,&#39;&#39;\\)\">Edytuj<");
+			Assert.True(edytuj.Success, "brak przycisku Edytuj");
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", Polacz(dni, "__EVENTTARGET", edytuj.Groups[1].Value));
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+			p.Otworz("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ");
+			Assert.Contains("1 dzień", p.Tekst("lblPrzedzialy"));
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ", "ddlAbsencje", Opieka, "btnZapisz", "Zapisz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			Assert.Equal(Opieka, Wartosc("SELECT ID_ABSENCJI_SLOWNIK FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik).ToString());
+
+			p.Otworz("KOLKaP/HarmHarmonogram.aspx");
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", Polacz(dni, "btnPokazSzczegoly", "Pokaż szczegóły"));
+			Assert.Contains("Opieka nad dzieckiem", p.Strona);
+			var usun = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgAbsencje\\$ctl\\d+\\$ctl\\d+)&#39;,&#39;&#39;\\)\">Usuń<");
+			Assert.True(usun.Success, "brak przycisku Usuń");
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", Polacz(dni, "__EVENTTARGET", usun.Groups[1].Value));
+			Assert.EndsWith("HarmAbsencjeSzczegoly.aspx?AKCJA=USUN", p.Przekierowanie);
+			p.Otworz("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=USUN");
+			Assert.Contains("id=\"btnUsun\"", p.Strona);
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=USUN", "btnUsun", "Usuń");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+		}
+	}
 }
