@@ -72,6 +72,7 @@ public class ZatrudnienieTests {
 		foreach (var opcja in new[] { "TELEFON_DOMOWY", "POCHODNE_PLACY_NA_UMOWIE", "WNIOSKI_POCHODNE_PLACY", "UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW",
 			"ZLECENIA_MIN_WYN_INFO", "ZLECENIA_RACHUNEK_BEZ_POTWIERDZEN", "ZLECENIA_REJESTR_GODZIN", "OBSLUGA_LDAP", "AD_OBSLUGA" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_WERSJA', '1')", Firma);
 
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Kadr', 'T')", Id(1), Firma);
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Obcy', 'T')", Id(2), Firma);
@@ -327,6 +328,16 @@ public class ZatrudnienieTests {
 		Assert.Contains("value=\"Ewa\"", p.Strona);
 		Assert.Contains("Do akceptacji administratora personalnego", p.Strona);
 		Assert.DoesNotContain("Nie znaleziono adresu", p.Strona);
+
+		// sent on with its data incomplete: the fields the code checks are named and the request stays at its stage
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(200, p.Kod);
+		string blad = p.Tekst("lblError");
+		Assert.Contains("Niepoprawny numer PESEL", blad);
+		Assert.Contains("Brak okresu umowy", blad);
+		Assert.Contains("Brak płci", blad);
+		Assert.Contains("Brak pola Powiat", blad);
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(80)));
 	}
 
 	[Fact]
