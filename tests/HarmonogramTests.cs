@@ -623,4 +623,25 @@ public class HarmonogramTests {
 			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
 		}
 	}
+
+	/// <summary>The calendar's 'Sprawdź': the month's working days with neither a schedule nor an absence, and hours on a day of
+	/// absence, shown in the message box.</summary>
+	[Fact]
+	public void SprawdzenieMiesiacaNaKalendarzu() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, new DateTime(teraz.Year, teraz.Month, 11, 16, 0, 0), new DateTime(teraz.Year, teraz.Month, 11, 18, 0, 0));
+			var p = KalendarzPracownika();
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "btnSprawdz", "Sprawdź");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("Błąd: " + new DateTime(teraz.Year, teraz.Month, 11).ToString("yyyy-MM-dd") + " - Godziny N50 w dniu absencji.", p.Strona);
+			Assert.Contains("Brak harmonogramu w dniu roboczym.", p.Strona);
+			Assert.DoesNotContain(new DateTime(teraz.Year, teraz.Month, 10).ToString("yyyy-MM-dd") + " - Brak harmonogramu", p.Strona);
+		}
+	}
 }
