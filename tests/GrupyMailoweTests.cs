@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
@@ -14,12 +11,15 @@ using Xunit;
 /// changes land in slapd and are read back with the admin bind.
 /// </summary>
 public class GrupyMailoweTests {
-	const string Adres = "http://127.0.0.1:8082/";
 	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "hr_test_grupy";
 	const string Haslo = "Grupy.Haslo1";
-	const string Firma = "45a00000-0000-4000-8000-000000000001";
+	// after the other companies of the same key, so FN_ID_FIRMY_KTH still finds theirs first
+	const string Firma = "fb450000-0000-4000-8000-000000000001";
 	const string Uzytkownik = "45a00000-0000-4000-8000-000000000002";
+	// the company's key in brineBex's Web.config (README), so that its ZENDERIO calls find their connection
+	const string FirmaKthAlt = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	const string Aplikacja = "3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13";
 	const string Pracownik = "45a00000-0000-4000-8000-000000000010";
 	const string KthAlt = "45a00000-0000-4000-8000-000000000011";
 	const string Kontrahent = "0000451";
@@ -80,7 +80,15 @@ public class GrupyMailoweTests {
 			Assert.True(Admin().ZmienHaslo(Login, Haslo, ref k), k);
 		else
 			Assert.True(Admin().DodajPracownika(Kontrahent, Login, "Gerard", "Mailowy", "gerard.mailowy@hr.local", Haslo, false, "", "", ref k), k);
-		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, UUID(), 'Firma Grup Mailowych')", Firma);
+		Sql("INSERT INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Grup Mailowych') ON DUPLICATE KEY UPDATE ID_KTH_ALT = @P1", Firma, FirmaKthAlt);
+		// the company's options read on the company choice, GardaRia's right to brineBex's Wykonaj in the company
+		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
+			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
+			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
+			"WWW_WZORY_DOK_GLOWNE", "PRACOWNICY_AGENCYJNI", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES (@P0, 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)", Aplikacja);
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, @P1, 'Wykonaj')", FirmaKthAlt, Aplikacja);
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (@P0, @P1, 'Gerard', 'Mailowy')", Uzytkownik, Login);
 		Sql("INSERT IGNORE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", Uzytkownik, Firma, Pracownik);
 		foreach (var prawo in new[] { "KA#GRUPY_MAILOWE#PRACOWNIKA_WWW", "KA#GRUPY_MAILOWE#PRACOWNICY_WWW", "KA#ADRES_EMAIL" })
@@ -90,61 +98,15 @@ public class GrupyMailoweTests {
 		Sql("INSERT IGNORE INTO S_GRUP_MAILOWYCH (ID_GRUPY, ID_FIRMY, NAZWA, EMAIL, GRUPA) VALUES ('45a00000-0000-4000-8000-000000000030', @P0, 'Zespół testowy', @P1, 'T'), ('45a00000-0000-4000-8000-000000000031', @P0, 'Ogłoszenia', @P2, 'N')", Firma, Grupa, Lista);
 	}
 
-	/// <summary>A browser: keeps the cookies and the last page, posts the page's form back with its hidden fields.</summary>
-	class Przegladarka {
-		readonly CookieContainer ciasteczka = new CookieContainer();
-		public string Strona = "";
-		public int Kod;
-		public string Przekierowanie;
-
-		public string Otworz(string sciezka) { return Wyslij(sciezka, null); }
-
-		public string Odeslij(string sciezka, params string[] pola) {
-			var dane = new Dictionary<string, string>();
-			foreach (Match m in Regex.Matches(Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-				dane[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-			for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
-			var tresc = new StringBuilder();
-			foreach (var p in dane)
-				tresc.Append(tresc.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(p.Key)).Append('=').Append(Uri.EscapeDataString(p.Value));
-			return Wyslij(sciezka, tresc.ToString());
-		}
-
-		string Wyslij(string sciezka, string tresc) {
-			var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
-			zadanie.CookieContainer = ciasteczka;
-			zadanie.AllowAutoRedirect = false;
-			zadanie.Timeout = 120000;
-			if (tresc != null) {
-				zadanie.Method = "POST";
-				zadanie.ContentType = "application/x-www-form-urlencoded";
-				var bajty = Encoding.UTF8.GetBytes(tresc);
-				using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
-			}
-			HttpWebResponse odpowiedz;
-			try {
-				odpowiedz = (HttpWebResponse)zadanie.GetResponse();
-			} catch (WebException e) when (e.Response != null) {
-				odpowiedz = (HttpWebResponse)e.Response;
-			}
-			using (odpowiedz)
-			using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
-				Kod = (int)odpowiedz.StatusCode;
-				Przekierowanie = odpowiedz.Headers["Location"];
-				Strona = r.ReadToEnd();
-				return Strona;
-			}
-		}
-
-		/// <summary>Logged in through the login page (LDAP) with the company chosen.</summary>
+	/// <summary>The shared GardaRia browser logged in as the test's user with the test's company chosen.</summary>
+	class Przegladarka : GardaRiaPrzegladarka {
+		/// <summary>Logged in through the login page (LDAP) with the company chosen ('Dalej' leads to the frames).</summary>
 		public static Przegladarka Zalogowany() {
 			var p = new Przegladarka();
-			p.Otworz("Login.aspx");
-			p.Odeslij("Login.aspx", "tbLogin", Login, "tbHaslo", Haslo, "btnZaloguj", "Zaloguj");
+			p.Zaloguj(Login, Haslo);
 			Assert.True(p.Kod == 302, "logowanie: " + p.Strona);
-			p.Otworz("KOLKaP/WyborFirmy.aspx");
-			p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
-			p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "btnDalej.x", "5", "btnDalej.y", "5");
+			p.WybierzFirme(Firma);
+			Assert.True(p.Kod == 302, "wybór firmy: " + p.Tekst("lbError"));
 			return p;
 		}
 	}
@@ -357,6 +319,16 @@ public class GrupyMailoweTests {
 		// the same forward again
 		p.Odeslij(strona, "tbAdres", "zastepca@hr.local", "tbPrzekierowanieOd", "2031-03-01", "btnDodaj", "Dodaj");
 		Assert.Contains("Przekierowanie o podobnych danych już istnieje.", Komunikat(p.Strona));
+	}
+
+	[Fact]
+	public void PracownicyEmaile_ListaZZENDERIO() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/PracownicyEmaile.aspx");
+		Assert.True(p.Kod == 200, p.Strona);
+		p.Odeslij("KOLKaP/PracownicyEmaile.aspx", "tbData", DateTime.Now.ToString("yyyy-MM-dd"), "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("<td>" + Login + "</td><td>gerard.mailowy@hr.local</td>", p.Strona);
 	}
 
 	[Fact]
