@@ -644,4 +644,53 @@ public class HarmonogramTests {
 			Assert.DoesNotContain(new DateTime(teraz.Year, teraz.Month, 10).ToString("yyyy-MM-dd") + " - Brak harmonogramu", p.Strona);
 		}
 	}
+
+	/// <summary>Hours changed from the chosen days' details: the new time saved; an end before the start is refused.</summary>
+	[Fact]
+	public void GodzinyZmienioneZeSzczegolowDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, new DateTime(teraz.Year, teraz.Month, 10, 16, 0, 0), new DateTime(teraz.Year, teraz.Month, 10, 18, 0, 0));
+			var p = KalendarzPracownika();
+			string[] dni = { "__WYBRANE", "tKal" + teraz.Year + "_" + mies + "ctl10" };
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", Polacz(dni, "btnPokazSzczegoly", "Pokaż szczegóły"));
+			Assert.Contains("Nadgodziny 50%", p.Strona);
+			var edytuj = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgGodziny\\$ctl\\d+\\$ctl\\d+)&#39;,&#39;&#39;\\)\">Edytuj<");
+			Assert.True(edytuj.Success, "brak przycisku Edytuj");
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", Polacz(dni, "__EVENTTARGET", edytuj.Groups[1].Value));
+			Assert.EndsWith("HarmGodzinySzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+			p.Otworz("KOLKaP/HarmGodzinySzczegoly.aspx?AKCJA=EDYTUJ");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("2h 0min", p.Tekst("lblPrzedzialy"));
+			p.Odeslij("KOLKaP/HarmGodzinySzczegoly.aspx?AKCJA=EDYTUJ", "ddlGodziny", Nadgodziny, "ddlGodzinaOd", "19", "ddlMinutyOd", "00", "ddlGodzinyDo", "17", "ddlMinutyDo", "00", "btnZapisz", "Zapisz");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Godzina zakończenia musi być późniejsza niż godzina rozpoczęcia", p.Strona);
+			p.Odeslij("KOLKaP/HarmGodzinySzczegoly.aspx?AKCJA=EDYTUJ", "ddlGodziny", Nadgodziny, "ddlGodzinaOd", "17", "ddlMinutyOd", "00", "ddlGodzinyDo", "20", "ddlMinutyDo", "00", "btnZapisz", "Zapisz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			Assert.Equal("17:00-20:00", Wartosc("SELECT CONCAT(DATE_FORMAT(DATA_OD, '%H:%i'), '-', DATE_FORMAT(DATA_DO, '%H:%i')) FROM GODZINY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik));
+		}
+	}
+
+	/// <summary>A sick leave added with its certificate: the certificate's fields kept with the absence.</summary>
+	[Fact]
+	public void ZwolnienieLekarskieZDanymiZaswiadczenia() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			const string L4 = "46c00000-0000-4000-8000-000000000032";
+			Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, ZWOLNIENIE_LEK) VALUES (@P0, @P1, 'L4', 'Zwolnienie lekarskie', 'T')", L4, Firma);
+			var p = KalendarzPracownika();
+			WybraneDni(p, "btnDodajAbsencje", "Dodaj absencję", "HarmAbsencjeSzczegoly.aspx", 10, 11);
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=DODAJ", "ddlAbsencje", L4, "__EVENTTARGET", "ddlAbsencje");
+			Assert.Contains("id=\"btnZwolnienie\"", p.Strona);
+			p.Odeslij("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=DODAJ", "ddlAbsencje", L4, "tbSeria", "ZA", "tbNumer", "1234567", "ddlZwlUbezpieczony", "1",
+				"tbNiezdolnosc", "2", "ddlZwlWskazaniaLekarskie", "2", "tbImieLek", "Jan", "tbNazwiskoLek", "Lekarski", "tbDataWystawienia", "2026-01-05", "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
+			Assert.Equal("ZA|1234567|1|2|2|Lekarski|2026-01-05", Wartosc("SELECT CONCAT(SERIA_ZWOLNIENIA, '|', NR_ZWOLNIENIA, '|', ZAKLAD, '|', LICZBA_DNI, '|', WSKAZANIA_1, '|', NAZWISKO_LEK, '|', DATE(DATA_WYSTAWIENIA)) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik));
+		}
+	}
 }
