@@ -332,6 +332,45 @@ public class GrupyMailoweTests {
 	}
 
 	[Fact]
+	public void GrupyPracownika_DrukIEksportDoExcelaZZENDERIO() {
+		string k = "";
+		Assert.True(Admin().DodajPracownikaDoGrupyMailowej(Login, Grupa, ref k), k);
+		var p = Przegladarka.Zalogowany();
+		OtworzGrupyPracownika(p);
+		Assert.Contains("Grupy\\listy mailowe (1)", p.Strona);
+		// 'Drukuj': the PDF made by brineBex's GrupyMailowePracownikaPobierzPdf
+		p.Odeslij(PracownikaGrupy, "__EVENTTARGET", "btnDrukuj");
+		Assert.True(p.Strona.StartsWith("%PDF"), p.Kod + " " + Komunikat(p.Strona));
+		// 'Eksport do Excela': the workbook made by GrupyMailowePracownikaPobierzXlsx
+		OtworzGrupyPracownika(p);
+		p.Odeslij(PracownikaGrupy, "__EVENTTARGET", "btnExportExcel");
+		Assert.True(p.Strona.StartsWith("PK"), p.Kod + " " + Komunikat(p.Strona));
+	}
+
+	[Fact]
+	public void PracownicyGrupy_DodaniZWyboruWieluTrafiajaDoKatalogu() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz(GrupaPracownicy);
+		Assert.Contains("Pracownicy (0)", p.Strona);
+		// 'Dodaj': the picker of many employees, the employee found by surname, ticked and handed back
+		p.Odeslij(GrupaPracownicy, "__EVENTTARGET", "btnDodaj");
+		Assert.Equal(302, p.Kod);
+		string wybor = "KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1);
+		Assert.StartsWith("KOLKaP/AdmPracownicyWybierzWielu.aspx?STRONA=GrupyMailowePracownicyLista.aspx", wybor);
+		p.Otworz(wybor);
+		p.Odeslij(wybor, "tbNazwisko", "Mailowy", "ceZObowiazujacaUmowaDla", "on", "__EVENTTARGET", "btnOdswiez");
+		var pole = Regex.Match(p.Strona, "name=\"([^\"]*cbWybrany)\"");
+		Assert.True(pole.Success, Komunikat(p.Strona));
+		p.Odeslij(wybor, pole.Groups[1].Value, "on", "btnWybierz", "Wybierz");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("&AKCJA=DODAJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1));
+		Assert.True(p.Strona.Contains("Pracownicy (1)"), Komunikat(p.Strona));
+		Assert.Equal(Grupa, Assert.Single(Konto().GrupyMailowe).NazwaGrupy);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM LDAP_HISTORIA_GRUPY WHERE CN = @P0 AND KOD = 'INSERT_GRUPA' AND IDENTYFIKATOR_GRUPY = @P1", Login, Grupa)));
+	}
+
+	[Fact]
 	public void Procedury_ZlyKodHistoriiIOdwroconeDatyOdrzucone() {
 		var e = Assert.Throws<MySqlException>(() => Sql("CALL LDAP_HISTORIA_GRUPY_BATCH(@P0, @P1, @P2, 'ZMIANA')", Kontrahent, Login, Grupa));
 		Assert.Contains("Nieznany kod operacji na grupie mailowej.", e.Message);
