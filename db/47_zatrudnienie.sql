@@ -617,3 +617,16 @@ BEGIN
 END //
 
 DELIMITER ;
+
+DELIMITER //
+
+-- the employees of a company with the PESEL or NIP of a request (a request for someone already employed is stopped
+-- unless it names that employee)
+CREATE OR REPLACE PROCEDURE PRACOWNIK_WYSZUKAJ(IN P_ID_FIRMY CHAR(36), IN P_PESEL VARCHAR(11), IN P_NIP VARCHAR(13))
+BEGIN
+	SELECT p.ID_PRACOWNIKA, p.IMIE, p.NAZWISKO, p.PESEL, p.NIP FROM PRACOWNICY p
+	WHERE p.ID_FIRMY = P_ID_FIRMY
+		AND ((COALESCE(P_PESEL, '') <> '' AND p.PESEL = P_PESEL) OR (COALESCE(P_NIP, '') <> '' AND p.NIP = P_NIP));
+END //
+
+DELIMITER ;
