@@ -302,6 +302,11 @@ public class HarmonogramTests {
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
 		p.Otworz("KOLKaP/HarmHarmonogram.aspx");
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
+		p.Otworz("KOLKaP/HarmRealizuj.aspx?ROK=2030&MIESIAC=3");
+		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
+		// the collective export without employees chosen (their picker is in no part)
+		p.Otworz("KOLKaP/HarmRealizujZbiorczo.aspx?ROK=2030&MIESIAC=3");
+		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
 	}
 
 	const string Karta = "46c00000-0000-4000-8000-000000000040";
