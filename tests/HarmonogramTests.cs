@@ -307,6 +307,8 @@ public class HarmonogramTests {
 		// the collective export without employees chosen (their picker is in no part)
 		p.Otworz("KOLKaP/HarmRealizujZbiorczo.aspx?ROK=2030&MIESIAC=3");
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
+		p.Otworz("KOLKaP/HarmKartaEwidencjiZbiorczoWydruk2.aspx?ROK=2030&MIESIAC=3");
+		Assert.Contains("Brak pracowników.", p.Strona);
 	}
 
 	const string Karta = "46c00000-0000-4000-8000-000000000040";
