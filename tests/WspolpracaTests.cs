@@ -80,7 +80,8 @@ public class WspolpracaTests {
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
 			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
-			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
+			"WWW_WZORY_DOK_GLOWNE", "WWW_PPK", "WNIOSKI_O_SWIADCZENIA_SOCJALNE", "POROZUMIENIE_O_WYKORZYSTANIU_URLOPU",
+			"UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW", "POCHODNE_PLACY_NA_UMOWIE", "WNIOSKI_POCHODNE_PLACY" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '2')", Firma);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'PRACOWNICY_AGENCYJNI', 'N')", Firma);
@@ -244,6 +245,47 @@ public class WspolpracaTests {
 		Assert.Contains("AdmWspUmowy.aspx?ZRODLO=PRZEDLUZENIE", p.Przekierowanie);
 		p.Otworz("KOLKaP/AdmWspUmowy.aspx?ZRODLO=PRZEDLUZENIE");
 		Assert.Contains("Nagradzany", p.Strona);
+	}
+
+	/// <summary>The extension's details (AdmWspPrzedluzenieSzczegoly) from the list's 'Edytuj': the employee, the contract's
+	/// present terms beside the new ones, the board members to pick; saved with a wrong amount refused with its message,
+	/// then sent on by the unit manager with a new amount to the board's acceptance.</summary>
+	[Fact]
+	public void SzczegolyPrzedluzenia() {
+		Sql("DELETE FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_FIRMY = @P0", Firma);
+		// the employment contract's length (fixed term) and its period
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'OKR', 'Na czas określony', 'N')", Id(34), Id(31));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Drugi okres', 'T')", Id(35), Id(34));
+		Sql("INSERT INTO AK_PRZEDLUZENIE_UMOWY (ID_PRZEDLUZENIA, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, DATA_PRZEDLUZENIA, KWOTA, KWOTA_NEW, NAZWA_OKRESU, " +
+			"ID_OKRESU_UMOWY, ID_OKRESU, STATUS, ID_ETAPU, DATA_WYPELNIENIA) VALUES (@P0, @P1, @P2, @P3, @P4, '2027-12-31', 4000, 4200, 'Drugi okres', @P5, @P6, 'DO_KJ', " +
+			"'a50e0000-0000-4000-8000-000000000122', NOW())", Id(82), Firma, Id(51), Id(30), Id(33), Id(34), Id(35));
+		var p = Zalogowany();
+		string lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
+		string szczegoly = "KOLKaP/AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE");
+		p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE", "tbNazwisko", "Nagradz", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz(lista);
+		if (p.Kod == 302) p.Otworz(lista);
+		p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
+		Assert.Contains("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nagradzany", p.Strona);
+		Assert.Contains("Dział Nagród", p.Strona);
+		Assert.Contains("4200", p.Strona);
+
+		p.Odeslij(szczegoly, "tbKwotaNew", "cztery", "tbDataRozpoczecia", "31.12.2027", "__EVENTTARGET", "btnZapisz");
+		Assert.Contains("Zły format kwoty", p.Strona);
+		Assert.Equal(4200m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(82))));
+
+		p.Otworz(szczegoly);
+		Assert.Contains("zarzad.wsp@hr.local", p.Strona);
+		p.Odeslij(szczegoly, "tbKwotaNew", "4500", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35),
+			"cblZarz$1", "on", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspPrzedluzenieLista.aspx", p.Przekierowanie);
+		Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(82)));
+		Assert.Equal(4500m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(82))));
 	}
 
 	/// <summary>The requests for a change of a civil contract (AdmWspFiltry?WNIOSEK=ZMIANA_CP with AdmWspCPLista in its

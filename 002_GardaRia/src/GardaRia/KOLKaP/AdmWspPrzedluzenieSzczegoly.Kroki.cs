@@ -118,7 +118,7 @@ namespace GardaRia.KOLKaP
         private bool Odrzuc()
         {
             UstawOpinie();
-            return WykonajKrok("ODRZUC");
+            return WykonajKrok("ODRZUC_OST");
         }
 
         private bool Wyjatek()

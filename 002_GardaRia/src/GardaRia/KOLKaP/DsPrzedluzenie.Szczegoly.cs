@@ -60,6 +60,7 @@ namespace GardaRia.KOLKaP
                 TableName = "AK_OKRESY_UMOW_LIST";
                 Columns.Add("ID_OKRESU", typeof(Guid));
                 Columns.Add("NAZWA", typeof(string));
+                Columns.Add("OSTRZEZENIE", typeof(string));
             }
 
             public AK_OKRESY_UMOW_LISTRow NewAK_OKRESY_UMOW_LISTRow() { return (AK_OKRESY_UMOW_LISTRow)NewRow(); }
