@@ -371,6 +371,21 @@ public class GrupyMailoweTests {
 	}
 
 	[Fact]
+	public void PracownicyGrupy_DrukIEksportDoExcelaZZENDERIO() {
+		string k = "";
+		Assert.True(Admin().DodajPracownikaDoGrupyMailowej(Login, Grupa, ref k), k);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz(GrupaPracownicy);
+		Assert.Contains("Pracownicy (1)", p.Strona);
+		// 'Drukuj' and 'Eksport do Excela': made by brineBex's PracownicyWGrupieMailowejPobierzPdf / ...PobierzXlsx
+		p.Odeslij(GrupaPracownicy, "__EVENTTARGET", "btnDrukuj");
+		Assert.True(p.Strona.StartsWith("%PDF"), p.Kod + " " + Komunikat(p.Strona));
+		p.Otworz(GrupaPracownicy);
+		p.Odeslij(GrupaPracownicy, "__EVENTTARGET", "btnExportExcel");
+		Assert.True(p.Strona.StartsWith("PK"), p.Kod + " " + Komunikat(p.Strona));
+	}
+
+	[Fact]
 	public void Procedury_ZlyKodHistoriiIOdwroconeDatyOdrzucone() {
 		var e = Assert.Throws<MySqlException>(() => Sql("CALL LDAP_HISTORIA_GRUPY_BATCH(@P0, @P1, @P2, 'ZMIANA')", Kontrahent, Login, Grupa));
 		Assert.Contains("Nieznany kod operacji na grupie mailowej.", e.Message);
