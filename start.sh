@@ -20,8 +20,10 @@ web() { # name port webroot
 	fi
 	pkill -f "fastcgi-mono-server4.*$RUN/$name.sock" 2>/dev/null || true
 	rm -f "$RUN/$name.sock"
-	nohup fastcgi-mono-server4 /applications=/:"$webroot" /socket=unix:"$RUN/$name.sock" \
-		/printlog=false >"$RUN/$name.log" 2>&1 &
+	# started again if it ends (its log says how it ended)
+	nohup bash -c 'while :; do fastcgi-mono-server4 /applications=/:"$1" /socket=unix:"$2" /printlog=false
+		echo "fastcgi-mono-server4 ended ($?), started again"; rm -f "$2"; sleep 1; done' web "$webroot" "$RUN/$name.sock" \
+		>"$RUN/$name.log" 2>&1 &
 	cat >"$RUN/nginx-$name.conf" <<CONF
 server {
 	listen 127.0.0.1:$port;
@@ -118,10 +120,10 @@ slapd_start() {
 services() {
 	mariadb_start
 	sqlserver_start
+	slapd_start
 	web synorix 8091 stubs/Synorix
 	web ist 8092 stubs/iST
 	web edok 8093 stubs/eDok
-	slapd_start
 }
 
 case "${1:-}" in
