@@ -248,8 +248,8 @@ public class WspolpracaTests {
 	}
 
 	/// <summary>The extension's details (AdmWspPrzedluzenieSzczegoly) from the list's 'Edytuj': the employee, the contract's
-	/// present terms beside the new ones, the board members to pick; saved with a wrong amount refused with its message,
-	/// then sent on by the unit manager with a new amount to the board's acceptance.</summary>
+	/// present terms beside the new ones; saved with a wrong amount refused with its message, then sent on by the unit
+	/// manager with a new amount to the board's acceptance, the board member picked mailed.</summary>
 	[Fact]
 	public void SzczegolyPrzedluzenia() {
 		Sql("DELETE FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_FIRMY = @P0", Firma);
@@ -278,14 +278,17 @@ public class WspolpracaTests {
 		Assert.Contains("Zły format kwoty", p.Strona);
 		Assert.Equal(4200m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(82))));
 
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local'");
 		p.Otworz(szczegoly);
-		Assert.Contains("zarzad.wsp@hr.local", p.Strona);
+		string zarzad = Regex.Match(p.Strona, "name=\"(cblZarz\\$\\d+)\"[^>]*value=\"" + Id(5) + "\"").Groups[1].Value;
+		Assert.NotEqual("", zarzad);
 		p.Odeslij(szczegoly, "tbKwotaNew", "4500", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35),
-			"cblZarz$1", "on", "__EVENTTARGET", "btnAkceptuj");
+			zarzad, Id(5), "__EVENTTARGET", "btnAkceptuj");
 		Assert.Equal(302, p.Kod);
 		Assert.Contains("AdmWspPrzedluzenieLista.aspx", p.Przekierowanie);
 		Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(82)));
 		Assert.Equal(4500m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(82))));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local' AND TEMAT LIKE 'Wniosek o przedłużenie%'")));
 	}
 
 	/// <summary>The requests for a change of a civil contract (AdmWspFiltry?WNIOSEK=ZMIANA_CP with AdmWspCPLista in its
