@@ -239,7 +239,7 @@ namespace GardaRia.KOLKaP
 
                 {
                     // odczytanie aplikacji z SYNORIX
-                    ListaPrawDoAplikacji.ListaPrawDoAplikacji listaApp = new ListaPrawDoAplikacji.ListaPrawDoAplikacji();
+                    SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji.ListaPrawDoAplikacji listaApp = new SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji.ListaPrawDoAplikacji();
 
                     // If the access service call fails, the page shows its error and the session
                     // application list is not rebuilt.
@@ -385,7 +385,7 @@ namespace GardaRia.KOLKaP
 
                 {
                     // odczytanie MPZ z SYNORIX
-                    ListaPrawMpz.ListaPrawMpz listaMpz = new ListaPrawMpz.ListaPrawMpz();
+                    SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz.ListaPrawMpz listaMpz = new SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz.ListaPrawMpz();
 
                     if (SYNORIXMetody.MpzPrawaPobierz(ref listaMpz, WSP_ROW.ID_KTH_ALT.ToString(), ref sErr))
                     {

@@ -11,6 +11,7 @@ using GardaRia;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP;
 using GardaRia.KOLKaP.Class;
+using GalleLio.KOLKaP.Slowniki.Forms;
 
 namespace GardaRia.KOLKaP 
 {
