@@ -291,6 +291,31 @@ public class WspolpracaTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local' AND TEMAT LIKE 'Wniosek o przedłużenie%'")));
 	}
 
+	/// <summary>The change of terms' details (AdmWspSzczegoly) from the list's 'Edytuj': the employee, the present and new
+	/// unit and amount; saved with a wrong amount refused with its message.</summary>
+	[Fact]
+	public void SzczegolyZmianyWarunkow() {
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_FIRMY = @P0", Firma);
+		Sql("INSERT INTO AK_ZMIANA_WARUNKOW (ID_ZMIANY, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, KWOTA, KWOTA_NEW, DATA_ZMIANY, UZASADNIENIE, STATUS, ID_ETAPU, DATA_WPROWADZENIA) " +
+			"VALUES (@P0, @P1, @P2, @P3, @P4, 4000, 4500, '2026-01-01', 'Awans', 'WPR', 'a50e0000-0000-4000-8000-000000000111', NOW())", Id(73), Firma, Id(51), Id(30), Id(33));
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA";
+		string szczegoly = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "tbNazwisko", "Nagradz", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmWspLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmWspLista.aspx");
+		p.Odeslij("KOLKaP/AdmWspLista.aspx", "__EVENTTARGET", "btnEdytuj");
+		Assert.Contains("AdmWspSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nagradzany", p.Strona);
+		Assert.Contains("Dział Nagród", p.Strona);
+		Assert.Contains("4500", p.Strona);
+		p.Odeslij(szczegoly, "tbKwotaNew", "cztery", "tbDataZmiany", "01.01.2026", "__EVENTTARGET", "btnZapisz");
+		Assert.Contains("Zły format kwoty", p.Strona);
+	}
+
 	/// <summary>The requests for a change of a civil contract (AdmWspFiltry?WNIOSEK=ZMIANA_CP with AdmWspCPLista in its
 	/// frame): the employee's commission contract with the old and new amount, the request chosen with the buttons of
 	/// its stage, its edit leading to the request's details and 'Dodaj' to the choice of a civil contract (AdmWspUmowyCP), which
