@@ -292,12 +292,15 @@ public class WspolpracaTests {
 	}
 
 	/// <summary>The change of terms' details (AdmWspSzczegoly) from the list's 'Edytuj': the employee, the present and new
-	/// unit and amount; saved with a wrong amount refused with its message.</summary>
+	/// unit and amount; saved with a wrong amount refused with its message, then sent with a new amount to the unit
+	/// manager's acceptance.</summary>
 	[Fact]
 	public void SzczegolyZmianyWarunkow() {
 		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_FIRMY = @P0", Firma);
 		Sql("INSERT INTO AK_ZMIANA_WARUNKOW (ID_ZMIANY, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, KWOTA, KWOTA_NEW, DATA_ZMIANY, UZASADNIENIE, STATUS, ID_ETAPU, DATA_WPROWADZENIA) " +
 			"VALUES (@P0, @P1, @P2, @P3, @P4, 4000, 4500, '2026-01-01', 'Awans', 'WPR', 'a50e0000-0000-4000-8000-000000000111', NOW())", Id(73), Firma, Id(51), Id(30), Id(33));
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'OKR', 'Na czas określony', 'N')", Id(34), Id(31));
+		Sql("UPDATE AK_ZMIANA_WARUNKOW SET ID_OKRESU_UMOWY_NEW = @P0 WHERE ID_ZMIANY = @P1", Id(34), Id(73));
 		var p = Zalogowany();
 		string filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA";
 		string szczegoly = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=EDYTUJ";
@@ -314,6 +317,11 @@ public class WspolpracaTests {
 		Assert.Contains("4500", p.Strona);
 		p.Odeslij(szczegoly, "tbKwotaNew", "cztery", "tbDataZmiany", "01.01.2026", "__EVENTTARGET", "btnZapisz");
 		Assert.Contains("Zły format kwoty", p.Strona);
+		p.Otworz(szczegoly);
+		p.Odeslij(szczegoly, "tbKwotaNew", "4700", "tbDataZmiany", "01.01.2026", "tbUzasadnienie", "Awans", "__EVENTTARGET", "btnAkceptuj");
+		Assert.Equal(302, p.Kod);
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", Id(73)));
+		Assert.Equal(4700m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", Id(73))));
 	}
 
 	/// <summary>The requests for a change of a civil contract (AdmWspFiltry?WNIOSEK=ZMIANA_CP with AdmWspCPLista in its
