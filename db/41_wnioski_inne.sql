@@ -645,10 +645,9 @@ DELIMITER ;
 -- A unit manager (KJ) or HR (PAK) enters a request for recruitment to a position of a unit; it goes along its path
 -- (AK_SCIEZKI_ETAPY, kind 9dcc8fcf-8321-4a5f-b3db-25b5e777996f): entered, the unit manager, the personnel
 -- administrator's opinion, the board's acceptance, accepted; the board's representative or the board may reject it.
--- The paths' table and its AK_SCIEZKI_ETAPY_LIST are 50_wspolpraca.sql's, the statuses' table and
--- AK_S_STATUSOW_WNIOSKI_LIST 47_zatrudnienie.sql's, the users' functions (AK_FUNKCJE_UZYTKOWNIKA, FN_WSP_FUNKCJA)
--- 42_listy_plac.sql's and 50_wspolpraca.sql's; the first two tables are made here as those files make them, as
--- this file comes first.
+-- The paths' table (AK_SCIEZKI_ETAPY_LIST is 50_wspolpraca.sql's) and the statuses' table (AK_S_STATUSOW_WNIOSKI_LIST
+-- is 47_zatrudnienie.sql's) are made here, as this file comes first; the users' functions (AK_FUNKCJE_UZYTKOWNIKA,
+-- FN_WSP_FUNKCJA) are 42_listy_plac.sql's and 50_wspolpraca.sql's.
 CREATE TABLE IF NOT EXISTS AK_SCIEZKI_ETAPY (
 	ID_ETAPU CHAR(36) NOT NULL PRIMARY KEY,
 	ID_WNIOSKU CHAR(36) NOT NULL,

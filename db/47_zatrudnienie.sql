@@ -123,13 +123,7 @@ DELIMITER ;
 
 -- the statuses a request of a kind (its ID_WNIOSKU) can have, in the order of its stages, for the filters of the
 -- requests' lists; KOD '0' is no filter
-CREATE TABLE IF NOT EXISTS S_STATUSOW_WNIOSKOW (
-	ID_WNIOSKU CHAR(36) NOT NULL,
-	KOD VARCHAR(7) NOT NULL,
-	NAZWA VARCHAR(100) NOT NULL,
-	KOLEJNOSC INT NOT NULL,
-	PRIMARY KEY (ID_WNIOSKU, KOD)
-);
+-- (the table S_STATUSOW_WNIOSKOW is made by 41_wnioski_inne.sql, which loads first and seeds its WOR statuses)
 -- the request for employment: filled in (WPR), then at each stage (unit manager, lawyer, personnel administrator,
 -- management's proxy, management), accepted or rejected
 INSERT IGNORE INTO S_STATUSOW_WNIOSKOW (ID_WNIOSKU, KOD, NAZWA, KOLEJNOSC) VALUES

@@ -9,24 +9,7 @@
 -- ------------------------------------------------------------------ tables
 -- the stages of the path of a kind of request (ID_UMOWY_SLOWNIK: a kind of contract, S_UMOW; NULL: any);
 -- STATUS is the status a request has while it waits at the stage
-CREATE TABLE IF NOT EXISTS AK_SCIEZKI_ETAPY (
-	ID_ETAPU CHAR(36) NOT NULL PRIMARY KEY,
-	ID_WNIOSKU CHAR(36) NOT NULL,
-	ID_UMOWY_SLOWNIK CHAR(36),
-	ID_ETAPU_SLOWNIK CHAR(36) NOT NULL,
-	KOD VARCHAR(25) NOT NULL,
-	SEKWENCJA INT NOT NULL,
-	STATUS VARCHAR(10) NOT NULL,
-	AUTO_ZAT_ETAPU_DLA_FUNKCJI CHAR(1) NOT NULL DEFAULT 'N',
-	MAILE_PZ_WYSWIETL CHAR(1) NOT NULL DEFAULT 'N',
-	MAILE_ZA_WYSWIETL CHAR(1) NOT NULL DEFAULT 'N',
-	MAILE_HR_WYSWIETL CHAR(1) NOT NULL DEFAULT 'N',
-	SPRAWDZENIE_STRUKTURY_ZATRUDNIENIA CHAR(1) NOT NULL DEFAULT 'N',
-	DODANIE_PRACOWNIKA CHAR(1) NOT NULL DEFAULT 'N',
-	DODANIE_UMOWY CHAR(1) NOT NULL DEFAULT 'N',
-	PO_DODANIU_PRACOWNIKA CHAR(1) NOT NULL DEFAULT 'N',
-	AUTO_ZAT_KOLEJNEGO_ETAPU_ZAT CHAR(1) NOT NULL DEFAULT 'N'
-);
+-- (the table AK_SCIEZKI_ETAPY is made by 41_wnioski_inne.sql, which loads first and seeds its WOR path)
 
 -- requests for a change of the terms of a contract (kind WOZW): the new unit, position and amount from DATA_ZMIANY,
 -- the reason and the opinions, the current stage (ID_ETAPU) with its status
