@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// The GardaRia intranet (002) as served by ./start.sh gardaria on port 8082, used as a user would from the
@@ -14,7 +15,6 @@ using Xunit;
 /// the README's 'A user who can log in' says.
 /// </summary>
 public class GardaRiaTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string HasloZenderio = "Zenderio1";
@@ -35,24 +35,6 @@ public class GardaRiaTests {
 		// each test starts with no failed LDAP logins behind it and the ZENDERIO password known
 		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
 		Sql("UPDATE UZYTKOWNICY SET HASLO = LOWER(MD5(CONVERT(UPPER(@P0) USING utf16le))) WHERE LOGIN = @P1", HasloZenderio, Login);
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
-		}
 	}
 
 	/// <summary>The LDAP entry (admin bind), the user's rows in his company, his rights, the company's options,

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002): mail groups and lists, the employees' LDAP accounts (status, lock, automatic reply, forwards,
@@ -11,7 +12,6 @@ using Xunit;
 /// changes land in slapd and are read back with the admin bind.
 /// </summary>
 public class GrupyMailoweTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "hr_test_grupy";
 	const string Haslo = "Grupy.Haslo1";
 	// after the other companies of the same key, so FN_ID_FIRMY_KTH still finds theirs first
@@ -52,24 +52,6 @@ public class GrupyMailoweTests {
 		var konto = Admin().PobierzPracownika(Login, ref k);
 		Assert.True(konto != null, k);
 		return konto;
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
-		}
 	}
 
 	/// <summary>The LDAP entry, the company (its directory options come from db/45), the user with his rights,

@@ -9,6 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), payroll lists and the gross-net calculator, used from the login page as a user would
@@ -17,7 +18,6 @@ using Xunit;
 /// password is his CBU password (SYNORIX_PRACOWNICY).
 /// </summary>
 public class ListyPlacTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string HasloSynorix = "Synorix.1";
@@ -33,24 +33,6 @@ public class ListyPlacTests {
 	public ListyPlacTests() {
 		lock (Zalozone) {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
-		}
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
 		}
 	}
 

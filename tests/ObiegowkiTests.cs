@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), clearance forms of leaving employees (ObiegowkiLista, ObiegowkiSzczegoly, the report of forms not
@@ -17,7 +18,6 @@ using Xunit;
 /// </summary>
 public class ObiegowkiTests {
 	const string Adres = "http://127.0.0.1:8082/";
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "44b00000-0000-4000-8000-000000000001";
@@ -41,24 +41,6 @@ public class ObiegowkiTests {
 	public ObiegowkiTests() {
 		lock (Zalozone) {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
-		}
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
 		}
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), terminations of commission contracts (AdmWypowiedzenieRozwiazanieZlecenieSzczegoly, its printout on
@@ -9,7 +10,6 @@ using Xunit;
 /// company of its own made here; each test ends a commission contract of its own.
 /// </summary>
 public class RozwiazaniaTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "49b00000-0000-4000-8000-000000000001";
@@ -23,24 +23,6 @@ public class RozwiazaniaTests {
 	public RozwiazaniaTests() {
 		lock (Zalozone) {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
-		}
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
 		}
 	}
 

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), requests for a new position: the list (Menu2's 'Wnioski o dodatkowe stanowisko', filtered on
@@ -11,7 +12,6 @@ using Xunit;
 /// (board).
 /// </summary>
 public class StanowiskaTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "f5100000-0000-4000-8000-000000000001";
@@ -27,24 +27,6 @@ public class StanowiskaTests {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
 		}
 		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
-		}
 	}
 
 	static string Id(int n) { return "51000000-0000-4000-8000-" + n.ToString("000000000000"); }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), agency workers (PracownicyAgencyjniLista) and the printout of contracts that are ending
@@ -15,7 +16,6 @@ using Xunit;
 /// </summary>
 public class UmowyKonczaceSieTests {
 	const string Adres = "http://127.0.0.1:8082/";
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	// after the other companies of the same key, so FN_ID_FIRMY_KTH still finds theirs first
@@ -34,24 +34,6 @@ public class UmowyKonczaceSieTests {
 		}
 		Prawa("T", "T");
 		Sql("DELETE FROM LOG_AUTORYZACJI_LDAP WHERE LOGIN = @P0", Login);
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
-		}
 	}
 
 	static string Id(int n) { return "40a00000-0000-4000-8000-" + n.ToString("000000000000"); }

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), leave, overtime and substitutions, used from the login page as a user would (./start.sh gardaria,
@@ -10,7 +11,6 @@ using Xunit;
 /// who is also the manager of his unit.
 /// </summary>
 public class UrlopyTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "20c00000-0000-4000-8000-000000000001";
@@ -26,24 +26,6 @@ public class UrlopyTests {
 	public UrlopyTests() {
 		lock (Zalozone) {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
-		}
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
 		}
 	}
 

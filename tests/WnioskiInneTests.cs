@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002), other employee requests: remote work, private exits, ZZSU and social benefits, used from the
@@ -15,7 +16,6 @@ using Xunit;
 /// </summary>
 public class WnioskiInneTests {
 	const string Adres = "http://127.0.0.1:8082/";
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "21a00000-0000-4000-8000-000000000001";
@@ -27,24 +27,6 @@ public class WnioskiInneTests {
 	public WnioskiInneTests() {
 		lock (Zalozone) {
 			if (!zalozone) { ZalozDane(); zalozone = true; }
-		}
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
 		}
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using MySqlConnector;
 using Xunit;
+using static Baza;
 
 /// <summary>
 /// GardaRia (002): requests to change a login (and the rights, structure and superiors' lists), used from the login
@@ -9,7 +10,6 @@ using Xunit;
 /// login the requests change in slapd and in the SYNORIX stand-in.
 /// </summary>
 public class ZmianyTests {
-	const string Kadry = "Server=127.0.0.1;Port=3306;Database=KADRY;User ID=HR_TEST;Password=Test.1234;SslMode=None;CharSet=utf8mb4";
 	const string Login = "hr_test_zmiany";
 	const string Haslo = "Zmiany.Haslo1";
 	const string Firma = "48a00000-0000-4000-8000-000000000001";
@@ -57,24 +57,6 @@ public class ZmianyTests {
 
 	static LDAP.LDAPMetody Admin() {
 		return new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
-	}
-
-	static void Sql(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	static object Wartosc(string sql, params object[] wartosci) {
-		using (var db = new MySqlConnection(Kadry)) {
-			db.Open();
-			var cmd = new MySqlCommand(sql, db);
-			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
-			return cmd.ExecuteScalar();
-		}
 	}
 
 	/// <summary>The user's LDAP entry, the company with its SYNORIX options, the user's rights and functions, the unit,
