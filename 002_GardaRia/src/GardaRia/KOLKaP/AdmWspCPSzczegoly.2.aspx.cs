@@ -66,10 +66,10 @@ namespace GardaRia.KOLKaP
                         if (Session["WSP_CP_ROW"] != null)
                         {
                             //Ustaw dane na temat bieżących praw aktywnego wsp. CP
-                            Wspolpraca.WspolpracaCPRow wsp_cpRow = new Wspolpraca.WspolpracaCPRow();
+                            Class.Wspolpraca.WspolpracaCPRow wsp_cpRow = new Class.Wspolpraca.WspolpracaCPRow();
                             // The instance created on the line above is replaced by the session
                             // object, and every assignment below changes that stored row.
-                            wsp_cpRow = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                            wsp_cpRow = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
 
                             //Ustaw informacje na temat funkcji menadzerskiej
                             wsp_cpRow.MENADZERSKA = dsWspolpracaCP.AK_STARE_WARUNKI_LIST.Rows[0]["MENADZERSKA"].ToString();
@@ -297,7 +297,7 @@ namespace GardaRia.KOLKaP
             // previous content.
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow wsp_cpRow = (GardaRia.KOLKaP.Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
+                Class.Wspolpraca.WspolpracaCPRow wsp_cpRow = (GardaRia.KOLKaP.Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
 
                 SqlCommand cmdAplStare = new SqlCommand
                 {
@@ -415,7 +415,7 @@ namespace GardaRia.KOLKaP
         {
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow wsp_cpRow = (GardaRia.KOLKaP.Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
+                Class.Wspolpraca.WspolpracaCPRow wsp_cpRow = (GardaRia.KOLKaP.Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
 
                 SqlCommand cmdAplStare = new SqlCommand
                 {
@@ -537,7 +537,7 @@ namespace GardaRia.KOLKaP
         {
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow wsp_cpRow = (GardaRia.KOLKaP.Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
+                Class.Wspolpraca.WspolpracaCPRow wsp_cpRow = (GardaRia.KOLKaP.Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
 
                 string strBlad = "";
 
@@ -576,7 +576,7 @@ namespace GardaRia.KOLKaP
             cmdLista.Parameters["@P_ID_FIRMY"].Value = Session["ID_FIRMY"];
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow wsp_cpRow = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp_cpRow = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmdLista.Parameters["@P_ID_ZMIANY"].Value = wsp_cpRow.ID_ZMIANY;
                 // Guid.Empty is sent as NULL so the procedure does not filter by unit.
                 if (wsp_cpRow.ID_MPZ == Guid.Empty)
@@ -663,7 +663,7 @@ namespace GardaRia.KOLKaP
             cmdLista.Parameters["@P_ID_FIRMY"].Value = Session["ID_FIRMY"];
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow wsp_cpRow = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp_cpRow = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmdLista.Parameters["@P_ID_ZMIANY"].Value = wsp_cpRow.ID_ZMIANY;
                 if (wsp_cpRow.ID_MPZ == Guid.Empty)
                 {

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using GardaRia.KOLKaP.Class;
 using GardaRia.KOLKaP.Class.Wspolpraca;
 using DevExpress.XtraReports.Web;
-using GardaRia.Class;
 using GardaRia.DataMod;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports;

@@ -42,7 +42,7 @@ namespace GardaRia.KOLKaP
                 return false;
             }
 
-            Wspolpraca.WspolpracaCPRow row = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+            Class.Wspolpraca.WspolpracaCPRow row = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
             if (Session["WSP_CP_APLIKACJE_PRAWA"] != null)
             {
                 try
@@ -248,8 +248,8 @@ namespace GardaRia.KOLKaP
         {
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow row =
-                    (Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
+                Class.Wspolpraca.WspolpracaCPRow row =
+                    (Class.Wspolpraca.WspolpracaCPRow)(Session["WSP_CP_ROW"]);
 
                 // The central rights service is updated only while no rights-set date is recorded;
                 // any date later than DateTime.MinValue skips the whole merge and write-back, and

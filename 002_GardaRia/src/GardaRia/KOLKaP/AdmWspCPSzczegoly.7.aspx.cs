@@ -8,7 +8,7 @@ using GardaRia.KOLKaP.Class;
 using System.Data.SqlClient;
 using GardaRia.KOLKaP.Class.Wspolpraca;
 using System.IO;
-using GardaRia.KOLKaP.Class.AdmZatrudnienie;
+using GalleLio.KOLKaP.Slowniki.Forms;
 using DevExpress.XtraPrinting;
 using System.Configuration;
 

@@ -113,7 +113,7 @@ namespace GardaRia.KOLKaP
             dtSekcje.Columns.Add(column1);
             if (Session["ROZW_CP_ROW"] != null)
             {
-                Wspolpraca.RozwiazaniaCPRow oRozwiazanieRow = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow oRozwiazanieRow = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 cmdWydrukiRozwiazanSekcjePola.Parameters["@P_ID_ROZWIAZANIA"].Value = oRozwiazanieRow.ID_ROZWIAZANIA;
                 message = "";
                 // Get2Table reports failure through message rather than by throwing. Any non-empty
@@ -315,7 +315,7 @@ namespace GardaRia.KOLKaP
             lblError.Text = "";
             if (Session["ROZW_CP_ROW"] != null)
             {
-                Wspolpraca.RozwiazaniaCPRow oRozwiazanieRow = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow oRozwiazanieRow = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 // Every generation gets a new print identifier. @P_SILENT is not set and keeps
                 // whatever value it already holds.
                 cmdWydrukiRozwiazanGeneruj.Parameters["@P_ID_WYDRUKU"].Value = System.Guid.NewGuid();

@@ -16,8 +16,6 @@ using System.Globalization;
 
 
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.XmlMiedzyorde;
-using GardaRia.KOLKaP.Class.XmlPodpisowanieUmowaCP;
 using GardaRia.DataMod;
 
 namespace GardaRia.KOLKaP

@@ -27,8 +27,8 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatJQueryError("Brak informacji o etapie ścieżki");
                 return false;
             }
-            Wspolpraca.WspolpracaCPRow wsp =
-                (Wspolpraca.WspolpracaCPRow) Session["WSP_CP_ROW"];
+            Class.Wspolpraca.WspolpracaCPRow wsp =
+                (Class.Wspolpraca.WspolpracaCPRow) Session["WSP_CP_ROW"];
             Etap etap = (Etap) Session["WSP_CP_ETAP"];
 
             Etap etapKolejny = null;
@@ -285,7 +285,7 @@ namespace GardaRia.KOLKaP
             cmd.Parameters.Add("@P_OPINIA_PZ", System.Data.SqlDbType.NVarChar, -1);
             try
             {
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 Class.Etap etap = (Class.Etap)Session["WSP_CP_ETAP"];
                 cmd.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wsp.ID_ZMIANY;
@@ -331,7 +331,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmd.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "WYDRUKOWANA";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wsp.ID_ZMIANY;
             }
@@ -367,7 +367,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmd.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "MAIL_DO_PRA";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wsp.ID_ZMIANY;
             }
@@ -407,7 +407,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmd.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "PODPISANA";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wsp.ID_ZMIANY;
             }
@@ -441,7 +441,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmd.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "ANULOWANA";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wsp.ID_ZMIANY;
             }
@@ -476,7 +476,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmd.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "WYJATEK";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wsp.ID_ZMIANY;
             }
@@ -544,7 +544,7 @@ namespace GardaRia.KOLKaP
 
             if (Session["WSP_CP_ROW"] != null)
             {
-                Wspolpraca.WspolpracaCPRow wsp = (Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
+                Class.Wspolpraca.WspolpracaCPRow wsp = (Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"];
 
                 // The flags are compared case-insensitively here, so "t" also counts as set.
                 bool czyKJ = wsp.KJ.ToUpper() == "T";

@@ -155,7 +155,7 @@ namespace GardaRia.KOLKaP
                             {
                                 if (Session["ROZW_CP_ROW"] != null && Request["ID"] != "")
                                 {
-                                    Wspolpraca.RozwiazaniaCPRow rowOdsw = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                                    Class.Wspolpraca.RozwiazaniaCPRow rowOdsw = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                                     this.ViewState["ID_SPOSOBU_ROZWIAZANIA"] = Request["ID"];
                                     tbStronaWypowiadajaca.Text = Request["NAZWA"];
                                     rowOdsw.ID_SPOSOBU_ROZWIAZANIA = new Guid(this.ViewState["ID_SPOSOBU_ROZWIAZANIA"].ToString());
@@ -184,7 +184,7 @@ namespace GardaRia.KOLKaP
                 UstawPrzyciski();
                 btnDoAkceptacjiKJ.Attributes.Add("OnClick", "javascript: return confirm('Wysłać wniosek do akceptacji Kierownika Jednostki?');");
                 btnAkceptujKJ.Attributes.Add("OnClick", "javascript: return confirm('Wysłać wniosek do akceptacji Prawnika?');");
-				if (((Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"]).DO_OPINII_ZARZ_PO_KJ != "T")
+				if (((Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"]).DO_OPINII_ZARZ_PO_KJ != "T")
 					 btnAkceptujPrawnik.Attributes.Add("OnClick", "javascript: return confirm('Wysłać wniosek do wydrukowania?');");
 				else
 					btnAkceptujPrawnik.Attributes.Add("OnClick", "javascript: return confirm('Wysłać wniosek do akceptacji Zarządu?');");
@@ -241,7 +241,7 @@ namespace GardaRia.KOLKaP
             {
                 if (Session["ROZW_CP_ROW"] != null)
                 {
-                    Wspolpraca.RozwiazaniaCPRow rowUmowa = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                    Class.Wspolpraca.RozwiazaniaCPRow rowUmowa = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                     cmdAkRozwiazanieUmowyCpObiegowkaWybraneList.Parameters["@P_ID_ROZWIAZANIA"].Value = rowUmowa.ID_ROZWIAZANIA;
                     cmdAkRozwiazanieUmowyCpObiegowkaWybraneList.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
                     if (!Data.GetTable(cmdAkRozwiazanieUmowyCpObiegowkaWybraneList, dsWspolpracaCP.AK_ROZWIAZANIE_UMOWY_CP_OBIEGOWKA_WYBRANE_LIST, ref dbError))
@@ -493,9 +493,9 @@ namespace GardaRia.KOLKaP
 
 		private void ZapiszDoSesji()
 		{
-			Wspolpraca.RozwiazaniaCPRow row = new Wspolpraca.RozwiazaniaCPRow();
+			Class.Wspolpraca.RozwiazaniaCPRow row = new Class.Wspolpraca.RozwiazaniaCPRow();
 			if (Session["ROZW_CP_ROW"] != null)
-				row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 			row.ID_UMOWY = new Guid(this.ViewState["ID_UMOWY"].ToString());
 			row.ID_ROZWIAZANIA = new Guid(this.ViewState["ID_ROZWIAZANIA"].ToString());
 			row.STATUS = lblStatus.Text;
@@ -663,7 +663,7 @@ namespace GardaRia.KOLKaP
 			}
 			else
 			{
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				if (tbDataZmiany.Text != "")
 				{
 					try
@@ -969,7 +969,7 @@ namespace GardaRia.KOLKaP
 				lblError.Text = Wspolne.FormatJQueryError("Brak ROZW_CP_ROW podczas zapisu pozycji obiegówki.");
 				return false;
 			}
-			GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+			GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 			System.Data.DataSet ds = new System.Data.DataSet("Ds");
 			System.Data.DataTable table = new System.Data.DataTable("POZYCJE");
 			System.Data.DataColumn dc1 = new System.Data.DataColumn("ID_POZYCJI", typeof(Guid));
@@ -1038,7 +1038,7 @@ namespace GardaRia.KOLKaP
 					lblError.Text = Wspolne.FormatKomunikat(komunikat);
 					return false;
                 }
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				if (Session["ROZW_CP_AKCJA"].ToString() == "DODAJ")
 					cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "INSERT";
 				else if (Session["ROZW_CP_AKCJA"].ToString() == "EDYTUJ")
@@ -1172,7 +1172,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatJQueryError("Brak ROZW_ROW podczas oznaczania jako podpisany.");
                 return false;
             }
-            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
             string error = "";
             if (row.BLOKADA_APLIKACJI_DATA>DateTime.MinValue)
             {
@@ -1257,7 +1257,7 @@ namespace GardaRia.KOLKaP
             try
             {
                 cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "ANULOWANA";
                 cmdRozwiazanieCPBatch.Parameters["@P_ID_ROZWIAZANIA"].Value = row.ID_ROZWIAZANIA;
             }
@@ -1288,7 +1288,7 @@ namespace GardaRia.KOLKaP
                 ZapiszDoSesji();           
                 if (Zapisz())
                 {
-                    Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                    Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                     try
                     {
                         cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
@@ -1377,7 +1377,7 @@ namespace GardaRia.KOLKaP
 				ZapiszDoSesji();
 				if (Zapisz())
 				{
-					Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+					Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 					try
 					{
 						cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
@@ -1465,7 +1465,7 @@ namespace GardaRia.KOLKaP
             ZapiszDoSesji();
             if (Zapisz())
             {
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 try
                 {
                     cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
@@ -1534,7 +1534,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatJQueryError("Brak wiersza przy wysyłaniu do zarządu. ");
                 return false;
             }
-            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+            GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
             cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "DO_ZA";
 			try
 			{
@@ -1596,7 +1596,7 @@ namespace GardaRia.KOLKaP
 			try
 			{
 				cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "AKC_ZA";
 				cmdRozwiazanieCPBatch.Parameters["@P_ID_ROZWIAZANIA"].Value = row.ID_ROZWIAZANIA;
 				cmdRozwiazanieCPBatch.Parameters["@P_OPINIA_ZA"].Value = row.OPINIA_ZA;
@@ -1620,7 +1620,7 @@ namespace GardaRia.KOLKaP
 			try
 			{
 				cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "ODR_ZA";
 				cmdRozwiazanieCPBatch.Parameters["@P_ID_ROZWIAZANIA"].Value = row.ID_ROZWIAZANIA;
 				cmdRozwiazanieCPBatch.Parameters["@P_OPINIA_ZA"].Value = row.OPINIA_ZA;
@@ -1644,7 +1644,7 @@ namespace GardaRia.KOLKaP
 			try
 			{
 				cmdRozwiazanieCPBatch.Parameters["@P_ID_FIRMY"].Value = (Guid)Session["ID_FIRMY"];
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				cmdRozwiazanieCPBatch.Parameters["@P_OPERACJA"].Value = "ZATWIERDZ";
 				cmdRozwiazanieCPBatch.Parameters["@P_ID_ROZWIAZANIA"].Value = row.ID_ROZWIAZANIA;
 			}
@@ -1666,7 +1666,7 @@ namespace GardaRia.KOLKaP
         {
            if (Session["ROZW_CP_ROW"] != null)
            {
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 
                 if (row.DATA_ZLOZENIA_WYPOWIEDZENIA>DateTime.MinValue)
                 {
@@ -1825,7 +1825,7 @@ namespace GardaRia.KOLKaP
                     lblDataBlokProgram.Text = "Blokada dostępu do zendeRio(rrrr - mm - dd)";
                 }
                 
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 if (row.PRW=="T" && row.DATA_AKCEPTACJI_KJ > DateTime.MinValue)
                 {
                     tbDataZmiany.Enabled = false;
@@ -2139,7 +2139,7 @@ namespace GardaRia.KOLKaP
             AktualizujDateRozwiazania(true,false);
             if (Session["ROZW_CP_ROW"] != null)
             {
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 AktualizujDatyObiegowki(row.DATA_ROZWIAZANIA);
             }
         }
@@ -2210,7 +2210,7 @@ namespace GardaRia.KOLKaP
             {
                 if (Session["ROZW_CP_ROW"] != null)
                 {
-                    GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                    GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                     string parametry = "";
                     string tekstPdf = "";
                     try
@@ -2264,7 +2264,7 @@ namespace GardaRia.KOLKaP
         {
             if (Session["ROZW_CP_ROW"] != null)
             {
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 row.DATA_WYDRUKOWANIA = DateTime.Now;
                 UstawPrzyciski();
             }
@@ -2273,7 +2273,7 @@ namespace GardaRia.KOLKaP
         protected void btnStronaWypowiadajaca_Click(object sender, System.EventArgs e)
         {
             ZapiszDoSesji() ;
-            Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+            Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
             if (row.ID_UMOWY != Guid.Empty)
                 Response.Redirect("AdmWypowiedzenieSposobyRozwiazania.aspx?STRONA=AdmWypowiedzenieRozwiazanieCPSzczegoly.aspx&ID_UMOWY=" + row.ID_UMOWY.ToString(),true);
             else
@@ -2400,7 +2400,7 @@ namespace GardaRia.KOLKaP
         {
             if (Session["ROZW_CP_ROW"] != null)
             {
-                Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                 switch (((DropDownList)sender).SelectedIndex)
                 {
                     case 0:
@@ -2436,7 +2436,7 @@ namespace GardaRia.KOLKaP
                 AktualizujDateRozwiazania(true,false);
                 if (Session["ROZW_CP_ROW"] != null)
                 {
-                    Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+                    Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
                     AktualizujDatyObiegowki(row.DATA_ROZWIAZANIA);
                 }
             }
@@ -2447,7 +2447,7 @@ namespace GardaRia.KOLKaP
             DateTime dataRozw = DateTime.MinValue;
 			if (Session["ROZW_CP_ROW"] != null)
 			{
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 				if (tbDataRozwiazania.Text != "" && row.KOD_ROZWIAZANIA=="POROZ")
 				{
 					try
@@ -2572,7 +2572,7 @@ namespace GardaRia.KOLKaP
 				err = "Brak ROZW_ROW podczas sprawdzania umów w innych firmach.";
 				return false;
 			}
-			GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+			GardaRia.KOLKaP.Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 			if (row.BLOKADA_EMAIL_DATA <= DateTime.MinValue && row.AUTOODPOWIEDZ_DATA <= DateTime.MinValue)
 			{
 				return true;
@@ -2636,7 +2636,7 @@ namespace GardaRia.KOLKaP
 		{
 			if (Session["ROZW_CP_ROW"] != null)
 			{
-				Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+				Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 
 				if (data > DateTime.MinValue)
 				{
@@ -2696,7 +2696,7 @@ namespace GardaRia.KOLKaP
 						lblError.Text = Wspolne.FormatJQueryError("Data generowania obiegówki nie może być mniejsza od daty dzisiejszej.");
 						return;
 					}
-					Wspolpraca.RozwiazaniaCPRow row = (Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
+					Class.Wspolpraca.RozwiazaniaCPRow row = (Class.Wspolpraca.RozwiazaniaCPRow)Session["ROZW_CP_ROW"];
 					row.DATA_GENEROWANIA_OBIEGOWKI = data;
 					row.DATA_ALERTU_O_OBIEGOWCE = row.DATA_GENEROWANIA_OBIEGOWKI;
 					if (row.DATA_GENEROWANIA_OBIEGOWKI > DateTime.MinValue)
