@@ -421,6 +421,47 @@ public class ZmianyTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND WARTOSC = @P1", Zewnetrzny, AplikacjaB)));
 	}
 
+	[Fact]
+	public void WniosekOZmianePrawOsobySpozaFirmyDodanyPoWyszukaniuWSynorix() {
+		const string Zewnetrzny = "48a00000-0000-4000-8000-000000000013";
+		Sql("INSERT IGNORE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, NAZWA_SKROCONA, LOGIN) VALUES (@P0, '0000483', 'Tomasz', 'Dodawany', 'Serwis', 'tomasz.d')", Zewnetrzny);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawInneLista.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaPrawInneLista.aspx", "btnDodaj", "Dodaj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmPracownicySynorix.aspx?STRONA=AdmZmianaPrawInneLista.aspx&ZRODLO=ZMIANA_PRAW_INNE", p.Przekierowanie);
+		// the person is looked up in SYNORIX by surname and chosen
+		const string Wyszukiwanie = "KOLKaP/AdmPracownicySynorix.aspx?STRONA=AdmZmianaPrawInneLista.aspx&ZRODLO=ZMIANA_PRAW_INNE";
+		p.Otworz(Wyszukiwanie);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("id=\"btnPowrot\"", p.Strona);
+		p.Odeslij(Wyszukiwanie, "tbNazwisko", "Dodawan", "btnOdswiez", "Odśwież");
+		Assert.Contains("tomasz.d", p.Strona);
+		// the service's second version gives its own result type, listed the same way
+		try {
+			Sql("UPDATE OPCJE SET WARTOSC = '2' WHERE ID_FIRMY = @P0 AND NAZWA = 'SYNORIX_WERSJA'", Firma);
+			p.Odeslij(Wyszukiwanie, "tbNazwisko", "Dodawan", "btnOdswiez", "Odśwież");
+			Assert.Contains("tomasz.d", p.Strona);
+		} finally {
+			Sql("UPDATE OPCJE SET WARTOSC = '1' WHERE ID_FIRMY = @P0 AND NAZWA = 'SYNORIX_WERSJA'", Firma);
+		}
+		p.Odeslij(Wyszukiwanie, "tbNazwisko", "Dodawan", "__EVENTTARGET", Cel(p.Strona, "ctl00"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		int i = p.Przekierowanie.IndexOf("AdmZmianaPrawInneSzczegoly.aspx?ID_KTH_ALT=" + Zewnetrzny);
+		Assert.True(i >= 0, p.Przekierowanie);
+		var szczegoly = "KOLKaP/" + p.Przekierowanie.Substring(i);
+		Assert.Contains("&LOGIN=tomasz.d&AKCJA=DODAJ", szczegoly);
+		// the new request is saved for the chosen person
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Dodawany", p.Strona);
+		p.Odeslij(szczegoly, "tbDataZmiany", DateTime.Today.ToString("yyyy-MM-dd"), "btnZapisz", "Zapisz");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("tomasz.d", Wartosc("SELECT LOGIN FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0 AND ID_KTH_ALT = @P1", Firma, Zewnetrzny));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0 AND ID_KTH_ALT = @P1", Firma, Zewnetrzny));
+	}
+
 	/// <summary>The postback target of a link button on the last page.</summary>
 	static string Cel(string strona, string id) {
 		var m = System.Text.RegularExpressions.Regex.Match(strona, "__doPostBack\\(&#39;([^&]*" + id + ")&#39;");

@@ -5,12 +5,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using System.Data.SqlClient;
-using SYNORIX.Klient.WS;
 using SYNORIX.Klient.WebService;
 using SYNORIX.Klient.WebService.ObiektyXml;
-using SYNORIX.Klient.WebService.ObiektyXml.Edoc;
 using System.Xml.Serialization;
-using SYNORIX.Klient.WebService.ObiektyXml.KadrPr;
 
 namespace GardaRia.KOLKaP
 {

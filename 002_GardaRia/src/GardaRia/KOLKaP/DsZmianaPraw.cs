@@ -108,6 +108,8 @@ namespace GardaRia.KOLKaP
 			public AK_STARE_WARUNKI_LISTDataTable()
 			{
 				TableName = "AK_STARE_WARUNKI_LIST";
+				// the user's function of rights administrator, read for a new request (empty when the list does not give it)
+				Columns.Add("ZP", typeof(string));
 			}
 
 			public DataRow this[int index] { get { return Rows[index]; } }

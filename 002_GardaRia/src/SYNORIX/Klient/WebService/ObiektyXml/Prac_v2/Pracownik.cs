@@ -61,7 +61,7 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.Prac_v2
    /// Lista pracowników (wynik wyszukiwania).
    /// </summary>
    [Serializable, XmlRoot(ElementName = "Pracownicy", IsNullable = false)]
-   public class Pracownicy : IPracownicy
+   public class Pracownicy : IPracownicy, System.ComponentModel.IListSource
    {
       [XmlElement(ElementName = "Pracownik", Type = typeof(Pracownik))]
       public List<Pracownik> Lista { get; set; }
@@ -76,5 +76,9 @@ namespace SYNORIX.Klient.WebService.ObiektyXml.Prac_v2
 
       [XmlIgnore]
       public Pracownik this[int index] { get { return Lista[index]; } }
+
+      /// <summary>Lista jako źródło danych siatek (AdmPracownicySynorix wiąże wynik wyszukiwania wprost).</summary>
+      bool System.ComponentModel.IListSource.ContainsListCollection { get { return false; } }
+      System.Collections.IList System.ComponentModel.IListSource.GetList() { return Lista; }
    }
 }
