@@ -1,4 +1,10 @@
 using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
@@ -14,6 +20,7 @@ public class UrlopyTests {
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "20c00000-0000-4000-8000-000000000001";
+	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
 	const string Pracownik = "20c00000-0000-4000-8000-000000000010";
 	const string Zastepca = "20c00000-0000-4000-8000-000000000011";
 	const string Jednostka = "20c00000-0000-4000-8000-000000000020";
@@ -42,7 +49,12 @@ public class UrlopyTests {
 
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
 		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
-		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, '20c00000-0000-4000-8000-000000000002', 'Firma Urlopy')", Firma);
+		// the company's ID_KTH_ALT names brineBex's connection (004's Web.config), where the company choice asks for the
+		// user's session (ID_SESJI, UzytkSesjeZwroc) that the printouts through Wykonaj send
+		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Urlopy')", Firma, KthAltFirmy);
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES ('3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)");
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES (@P0, '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'Wykonaj')", KthAltFirmy);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SPRAWDZAJ_SZKOLENIE_PBI', 'N')", Firma);
 		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
 		Sql("DELETE FROM UZYTK_PRAWA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1", uzytkownik, Firma);
 		Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, WYKONANIE) VALUES (@P0, @P1, 'KA#KARTOTEKA_URLOPOWA_WWW#WYK_URLOPOW', 'T')", uzytkownik, Firma);
@@ -70,6 +82,7 @@ public class UrlopyTests {
 		p.Zaloguj(Login, HasloLdap);
 		Assert.True(p.Kod == 302, "logowanie: " + p.Tekst("lblError"));
 		p.WybierzFirme(Firma);
+		Assert.True(p.Kod == 302, "wybór firmy: " + p.Tekst("lbError"));
 		return p;
 	}
 
@@ -100,6 +113,30 @@ public class UrlopyTests {
 		for (int i = 0; i + 2 < godziny.Length; i += 3)
 			Sql("INSERT INTO WNIOSKI_POLECENIE_NADGODZIN_GODZINY (ID_GODZINY, ID_WNIOSKU, DATA_OD, DATA_DO, RODZAJ, UZASADNIENIE, MINUTY) " +
 				"VALUES (UUID(), @P0, @P1, @P2, @P3, 'Awaria', TIMESTAMPDIFF(MINUTE, @P1, @P2))", Polecenie, godziny[i], godziny[i + 1], godziny[i + 2]);
+	}
+
+	/// <summary>The last page's form posted back as GardaRiaPrzegladarka.Odeslij does, with the browser's cookies, the
+	/// answer read as bytes (a file the page writes).</summary>
+	static byte[] Plik(GardaRiaPrzegladarka p, string sciezka, out string typ, params string[] pola) {
+		var dane = new System.Collections.Generic.Dictionary<string, string>();
+		foreach (Match m in Regex.Matches(p.Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+			dane[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+		for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
+		var tresc = string.Join("&", dane.Select(d => Uri.EscapeDataString(d.Key) + "=" + Uri.EscapeDataString(d.Value)));
+		var zadanie = (HttpWebRequest)WebRequest.Create(GardaRiaPrzegladarka.Adres + sciezka);
+		zadanie.CookieContainer = (CookieContainer)typeof(GardaRiaPrzegladarka).GetField("ciasteczka", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p);
+		zadanie.AllowAutoRedirect = false;
+		zadanie.Timeout = 120000;
+		zadanie.Method = "POST";
+		zadanie.ContentType = "application/x-www-form-urlencoded";
+		var bajty = Encoding.UTF8.GetBytes(tresc);
+		using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+		using (var odpowiedz = (HttpWebResponse)zadanie.GetResponse())
+		using (var wynik = new MemoryStream()) {
+			odpowiedz.GetResponseStream().CopyTo(wynik);
+			typ = odpowiedz.ContentType;
+			return wynik.ToArray();
+		}
 	}
 
 	static void BezOdbiorow() {
@@ -364,10 +401,29 @@ public class UrlopyTests {
 			Assert.True(jednostka.Success && stanowisko.Success, "brak jednostek lub stanowisk do zaznaczenia");
 			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
 			Assert.Contains("Nie zaznaczono żadnego stanowiska", p.Strona);
-			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on", stanowisko.Groups[1].Value, "on",
-				"__EVENTTARGET", "btnWybierz");
-			Assert.True(p.Kod == 200, p.Tekst("lblError"));
-			Assert.DoesNotContain("Nie zaznaczono", p.Strona);
+			// 'Wybierz' and 'Eksport do Excela' with ZENDERIO_URL set: the PDF and the workbook made by brineBex's
+			// RozliczenieNadgodzinPdf / RozliczenieNadgodzinXlsx (sent with the session's ID_SESJI)
+			string typ;
+			byte[] pdf = Plik(p, "KOLKaP/RozliczenieNadgodzinFiltry.aspx", out typ, "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on",
+				stanowisko.Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
+			Assert.True(typ == "application/pdf", typ + " " + Encoding.UTF8.GetString(pdf));
+			string tekst;
+			using (var d = UglyToad.PdfPig.PdfDocument.Open(pdf))
+				tekst = string.Join(" ", d.GetPages().Select(s => s.Text));
+			Assert.Contains("Liczba nadgodzin na koniec: 2030.01", tekst);
+			Assert.Contains("Urlopowy", tekst);
+			Assert.Contains("NADGODZINY_PLATNE: 1.50", tekst.Replace(",", "."));
+			Assert.Contains("NADGODZINY_DO_ODBIORU: 3.00", tekst.Replace(",", "."));
+			byte[] xlsx = Plik(p, "KOLKaP/RozliczenieNadgodzinFiltry.aspx", out typ, "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on",
+				stanowisko.Groups[1].Value, "on", "__EVENTTARGET", "btnEksportExcel");
+			Assert.True(xlsx.Length > 2 && xlsx[0] == 'P' && xlsx[1] == 'K', typ + " " + Encoding.UTF8.GetString(xlsx));
+			using (var zip = new ZipArchive(new MemoryStream(xlsx)))
+			using (var r = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open())) {
+				string arkusz = r.ReadToEnd();
+				Assert.Contains("Liczba nadgodzin na koniec: 2030.01", arkusz);
+				Assert.Contains("Urlopowy", arkusz);
+				Assert.Contains("NADGODZINY_PLATNE: 1.50", arkusz.Replace(",", "."));
+			}
 
 			// the printout on screen, from the same choice kept in the session
 			p.Otworz("KOLKaP/RozliczenieNadgodzinWydruk.aspx");
