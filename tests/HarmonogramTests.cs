@@ -46,6 +46,7 @@ public class HarmonogramTests {
 		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
 		Sql("DELETE FROM UZYTK_PRAWA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1", uzytkownik, Firma);
 		Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, DODAWANIE, USUWANIE, WYKONANIE) VALUES (@P0, @P1, 'KA#HARMONOGRAM_WWW', 'T', 'T', 'T', 'T')", uzytkownik, Firma);
+		Sql("INSERT INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, DODAWANIE, USUWANIE, WYKONANIE) VALUES (@P0, @P1, 'KA#HARMONOGRAM_WWW#IMPORT', 'T', 'T', 'T', 'T')", uzytkownik, Firma);
 		foreach (var opcja in new[] { "SPRAWDZAJ_SZKOLENIE_PBI", "SZKOLENIA", "KARTY_EWIDENCJI_OBECNOSCI_ELEKTRONICZNE", "OBSLUGA_OCENY",
 			"LISTA_OBECNOSCI_WWW", "LISTA_OBECNOSCI_CP_WWW", "WNIOSKI_O_URLOP", "WNIOSKI_O_NADGODZINY", "WNIOSKI_O_ZZSU",
 			"WNIOSKI_O_REKRUTACJE", "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_WYJSCIA_PRYWATNE", "SKIEROWANIA_NA_BADANIA",
@@ -680,6 +681,112 @@ public class HarmonogramTests {
 				"tbNiezdolnosc", "2", "ddlZwlWskazaniaLekarskie", "2", "tbImieLek", "Jan", "tbNazwiskoLek", "Lekarski", "tbDataWystawienia", "2026-01-05", "btnDodaj", "Dodaj");
 			Assert.True(p.Kod == 302, p.Tekst("lblError") + p.Tekst("lblWynik"));
 			Assert.Equal("ZA|1234567|1|2|2|Lekarski|2026-01-05", Wartosc("SELECT CONCAT(SERIA_ZWOLNIENIA, '|', NR_ZWOLNIENIA, '|', ZAKLAD, '|', LICZBA_DNI, '|', WSKAZANIA_1, '|', NAZWISKO_LEK, '|', DATE(DATA_WYSTAWIENIA)) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik));
+		}
+	}
+
+	/// <summary>The menu's link (collective export or card) followed, the two employees ticked on the picker
+	/// (HarmRealizujZbiorczoPracownicyWybierz) and 'Dalej' pressed: the page it leads to, opened. Nothing ticked shows its
+	/// message.</summary>
+	static void WybraniPracownicy(GardaRiaPrzegladarka p, string link, string cel) {
+		var teraz = DateTime.Now;
+		p.Otworz("KOLKaP/Menu2.aspx");
+		var m = Regex.Match(p.Strona, "id=\"" + link + "\"[^>]*href=\"(HarmRealizujZbiorczoPracownicyWybierz\\.aspx[^\"]*)\"");
+		Assert.True(m.Success, "brak linku " + link);
+		string strona = "KOLKaP/" + System.Net.WebUtility.HtmlDecode(m.Groups[1].Value);
+		p.Otworz(strona);
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+		p.Odeslij(strona, "btnWybierz", "Dalej");
+		Assert.Contains("Nie wybrano pracowników.", p.Tekst("lblError"));
+		var pola = new System.Collections.Generic.List<string>();
+		foreach (var nazwisko in new[] { "Grafikowy", "Zmianowa" }) {
+			var w = Regex.Match(p.Strona, "name=\"(dgPracownicy\\$ctl\\d+\\$cbWybrany)\"(?:(?!</tr>).)*<td>" + nazwisko + "</td>", RegexOptions.Singleline);
+			Assert.True(w.Success, "brak pracownika " + nazwisko);
+			pola.Add(w.Groups[1].Value);
+			pola.Add("on");
+		}
+		pola.Add("btnWybierz");
+		pola.Add("Dalej");
+		p.Odeslij(strona, pola.ToArray());
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith(cel + "?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month, p.Przekierowanie);
+		p.Otworz("KOLKaP/" + cel + "?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month);
+		Assert.True(p.Kod == 200, p.Strona);
+	}
+
+	/// <summary>The two employees' schedules of this month: days 10 and 11 (an absence on the 11th) and day 10 07:00-13:30.</summary>
+	static void DwaHarmonogramy() {
+		BezHarmonogramu();
+		foreach (var t in new[] { "HARMONOGRAMY_PRACOWNIKOW", "HARM_BLEDY", "ABSENCJE_PRACOWNIKOW", "GODZINY_PRACOWNIKOW", "CZAS_PRACY_MIESIAC" })
+			Sql("DELETE FROM " + t + " WHERE ID_PRACOWNIKA IN (@P0, @P1)", Pracownik, Inny);
+		SlownikiIHarmonogram();
+		var teraz = DateTime.Now;
+		Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+			Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+		Sql("INSERT INTO HARMONOGRAMY_PRACOWNIKOW (ID_POZYCJI, ID_PRACOWNIKA, DZIEN, GODZINA_ROZPOCZECIA, GODZINA_ZAKONCZENIA) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+			Inny, new DateTime(teraz.Year, teraz.Month, 10), new DateTime(teraz.Year, teraz.Month, 10, 7, 0, 0), new DateTime(teraz.Year, teraz.Month, 10, 13, 30, 0));
+	}
+
+	/// <summary>The menu's collective export: the employees chosen on the picker, their month realised by the rules of
+	/// HarmRealizuj for each (the schedule's days passed on, a working day without a schedule an error kept for the print, the
+	/// work time counted).</summary>
+	[Fact]
+	public void EksportZbiorczyWybranychPracownikow() {
+		lock (Zalozone) {
+			DwaHarmonogramy();
+			var teraz = DateTime.Now;
+			var p = Zalogowany();
+			WybraniPracownicy(p, "hlHarmonogramEksportZbiorczo", "HarmRealizujZbiorczo.aspx");
+			Assert.Contains("Grafikowy Tomasz", p.Tekst("lblNazwiska"));
+			Assert.Contains("Zmianowa Ewa", p.Strona);
+			p.Odeslij("KOLKaP/HarmRealizujZbiorczo.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month, "btnRealizuj", "Eksportuj", "cbKartoteka", "on", "cbCzasPracy", "on");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Pracownik: Grafikowy Tomasz", p.Strona);
+			Assert.Contains("Pracownik: Zmianowa Ewa", p.Strona);
+			Assert.Contains("Wyeksportowano dni harmonogramu: 2.", p.Strona);
+			Assert.Contains("Wyeksportowano dni harmonogramu: 1.", p.Strona);
+			Assert.Equal("1|8.00|0.00|1", Wartosc("SELECT CONCAT(DNI_PRZEPRACOWANE, '|', GODZINY_PRZEPRACOWANE, '|', GODZINY_NADLICZBOWE, '|', DNI_ABSENCJI) FROM CZAS_PRACY_MIESIAC WHERE ID_PRACOWNIKA = @P0 AND ROK = @P1 AND MIESIAC = @P2",
+				Pracownik, teraz.Year, teraz.Month));
+			Assert.Equal("1|6.50|0.00|0", Wartosc("SELECT CONCAT(DNI_PRZEPRACOWANE, '|', GODZINY_PRZEPRACOWANE, '|', GODZINY_NADLICZBOWE, '|', DNI_ABSENCJI) FROM CZAS_PRACY_MIESIAC WHERE ID_PRACOWNIKA = @P0 AND ROK = @P1 AND MIESIAC = @P2",
+				Inny, teraz.Year, teraz.Month));
+			Assert.Equal("T", Wartosc("SELECT ZREALIZOWANY FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Inny));
+			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARM_BLEDY WHERE ID_PRACOWNIKA = @P0 AND OPIS LIKE 'Brak harmonogramu w dniu roboczym%'", Inny)) > 0);
+		}
+	}
+
+	/// <summary>The menu's collective attendance card: a card for each employee chosen with the month's figures: from the
+	/// schedule as entered (marked as not realised), then, the month realised, from what was passed on.</summary>
+	[Fact]
+	public void KartaEwidencjiZbiorczoWybranychPracownikow() {
+		lock (Zalozone) {
+			DwaHarmonogramy();
+			var teraz = DateTime.Now;
+			var p = Zalogowany();
+			WybraniPracownicy(p, "hlHarmonogramKartaZbiorczo", "HarmKartaEwidencjiZbiorczoWydruk2.aspx");
+			Assert.DoesNotContain("Błąd", p.Strona);
+			Assert.Equal(2, Regex.Matches(p.Strona, "Miesięczna karta ewidencji czasu pracy").Count);
+			Assert.Contains("Grafikowy<br />Tomasz", p.Strona);
+			Assert.Contains("Zmianowa<br />Ewa", p.Strona);
+			Assert.Contains("H-2", p.Strona);
+			Assert.Equal(2, Regex.Matches(p.Strona, "wydruk z danych nie wyeksportowanych").Count);
+			// hours worked: 8:00 on the 10th (the 11th is a day of leave), 6:30 of the other employee; the leave's code and its day
+			Assert.Contains("<div class='WydrukSuma'><br />8:00</div>", p.Strona);
+			Assert.Contains("<div class='WydrukSuma'><br />6:30</div>", p.Strona);
+			Assert.Contains("<div class='WydrukAbsencjeKod'>UW</div><div class='WydrukAbsencjeNazwa'>Urlop wypoczynkowy</div><div class='WydrukAbsencjeDni'>1", p.Strona);
+
+			// the month realised: the card read from what was passed on, no longer marked
+			foreach (var id in new[] { Pracownik, Inny }) {
+				var od = new DateTime(teraz.Year, teraz.Month, 1);
+				Sql("CALL HARM_HARMONOGRAM_REALIZUJ(@P0, @P1, @P2)", id, od, od.AddMonths(1).AddDays(-1));
+				Sql("CALL HARM_ABSENCJE_REALIZUJ(@P0, @P1, @P2)", id, od, od.AddMonths(1).AddDays(-1));
+				Sql("CALL CZAS_PRACY_OBLICZ(@P0, @P1, @P2, @P3)", id, Firma, teraz.Year, teraz.Month);
+			}
+			p.Otworz("KOLKaP/HarmKartaEwidencjiZbiorczoWydruk2.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month);
+			Assert.DoesNotContain("wydruk z danych nie wyeksportowanych", p.Strona);
+			Assert.Contains("<div class='WydrukSuma'><br />8:00</div>", p.Strona);
+			Assert.Contains("<div class='WydrukSuma'><br />6:30</div>", p.Strona);
+			Assert.Contains("<div class='WydrukAbsencjeKod'>UW</div>", p.Strona);
 		}
 	}
 }
