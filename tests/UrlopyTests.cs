@@ -234,6 +234,77 @@ public class UrlopyTests {
 		}
 	}
 
+	/// <summary>The list's first request opened on WnioskiOUrlopSzczegoly (the page the list leads to).</summary>
+	static void OtworzWniosekOUrlop(GardaRiaPrzegladarka p) {
+		OtworzPierwszy(p, "WnioskiOUrlopLista.aspx", "WnioskiOUrlopSzczegoly.aspx");
+		Assert.Contains("Urlopowy", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekOUrlopDodanyWyslanyDoOpiniiZaopiniowanyIZatwierdzony() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/WnioskiOUrlopLista.aspx");
+			p.Odeslij("KOLKaP/WnioskiOUrlopLista.aspx", "__EVENTTARGET", "btnDodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("WnioskiOUrlopSzczegoly.aspx", p.Przekierowanie);
+			p.Otworz("KOLKaP/WnioskiOUrlopSzczegoly.aspx");
+			Assert.True(p.Kod == 200 && p.Strona.Contains("Urlopowy"), p.Tekst("lblError"));
+			Assert.Contains("Urlop wypoczynkowy", p.Strona);
+			Assert.Contains("btnDoOpinii", p.Strona);     // WNIOSKI_O_URLOP_OPINIUJACY 'T'
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "ddlAbsencja", "20c00000-0000-4000-8000-000000000050", "tbDataOd", "2030-08-03",
+				"tbDataDo", "2030-08-07", "tbUzasadnienie", "Wypoczynek", "__EVENTTARGET", "btnDoOpinii");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("DO_OPN", Wartosc("SELECT STATUS FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			Assert.Equal("Wypoczynek", Wartosc("SELECT UZASADNIENIE FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			Assert.True(Maile("Urlop: wniosek do opinii") > 0);
+
+			// the manager of his unit: his opinion sends it on to the acceptance, then he accepts it
+			OtworzWniosekOUrlop(p);
+			Assert.Contains("Do opinii", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "__EVENTTARGET", "btnDoAkceptacji");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("DO_AKC", Wartosc("SELECT STATUS FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			OtworzWniosekOUrlop(p);
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "__EVENTTARGET", "btnZatwierdz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("ZAT", Wartosc("SELECT STATUS FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			Assert.True(Maile("Urlop: wniosek zatwierdzony") > 0);
+			Assert.Equal("2030-08-07", Convert.ToDateTime(Wartosc("SELECT DATA_DO FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik)).ToString("yyyy-MM-dd"));
+		}
+	}
+
+	[Fact]
+	public void WniosekOUrlopOdrzucenieWymagaPowoduAZlaDataINiewybranyRodzajNieWysylaja() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO WNIOSKI_O_URLOP (ID_WNIOSKU, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, STATUS, GODZINOWY, DATA_OD, DATA_DO) VALUES " +
+				"(UUID(), @P0, '20c00000-0000-4000-8000-000000000050', 'DO_AKC', 'T', '2030-09-02 08:00', '2030-09-02 12:00')", Pracownik);
+			var p = Zalogowany();
+			OtworzWniosekOUrlop(p);
+			Assert.Contains("08:00", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "__EVENTTARGET", "btnOdrzucForm");
+			Assert.Contains("Nie podano powodu podczas odrzucania wniosku.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "tbPowodOdrzucenia", "Termin zajęty", "__EVENTTARGET", "btnOdrzucForm");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("ODR", Wartosc("SELECT STATUS FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			Assert.Equal("Termin zajęty", Wartosc("SELECT POWOD_ODRZUCENIA FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik));
+
+			// a new request: no kind of leave, then a wrong date, then the end before the start
+			p.Otworz("KOLKaP/WnioskiOUrlopLista.aspx");
+			p.Odeslij("KOLKaP/WnioskiOUrlopLista.aspx", "__EVENTTARGET", "btnDodaj");
+			p.Otworz("KOLKaP/WnioskiOUrlopSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "ddlAbsencja", "", "tbDataOd", "2030-08-03", "tbDataDo", "2030-08-07", "__EVENTTARGET", "btnDoOpinii");
+			Assert.Contains("Nie wybrano rodzaju urlopu.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "ddlAbsencja", "20c00000-0000-4000-8000-000000000050", "tbDataOd", "2030-13-45", "tbDataDo", "2030-08-07", "__EVENTTARGET", "btnDoOpinii");
+			Assert.Contains("Błędna data od.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOUrlopSzczegoly.aspx", "ddlAbsencja", "20c00000-0000-4000-8000-000000000050", "tbDataOd", "2030-08-09", "tbDataDo", "2030-08-07", "__EVENTTARGET", "btnDoOpinii");
+			Assert.Contains("Data od nie może byc większa od daty do.", p.Strona);
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WNIOSKI_O_URLOP WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+		}
+	}
+
 	[Fact]
 	public void PolecenieNadgodzinUzupelnioneWyslaneIZatwierdzone() {
 		lock (Zalozone) {
