@@ -71,6 +71,30 @@ public class WydrukiZatrudnieniaTests {
 		string umowa = "REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, ID_MPZ, KWOTA, NA_GODZINE, LICZBA_GODZIN_MAX) VALUES (@P0, @P1, 'ZLECENIE', @P2, '2020-01-01', @P3, @P4, @P5, @P6)";
 		Sql(umowa, Id(35), Id(31), "Zlecenie obsługi biura", Id(30), 3000m, "N", 0);
 		Sql(umowa, Id(36), Id(32), "Zlecenie godzinowe", Id(30), 30m, "T", 100);
+
+		// requests for employment whose contracts are printed: a contract of mandate and a contract with a firm (S_UMOW
+		// FAKTURA T) with its print's sections and marks; the user's right to the requests and the options the prints read
+		Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'KA#ADMINISTRACJA_KADROWA#WNIOSKI_O_ZATRUDNIENIE', 'T', 'T')", uzytkownik, Firma);
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'KJ')", uzytkownik, Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'ZLECENIA_REJESTR_GODZIN', 'N'), (@P0, 'ZLECENIA_MIN_WYN_INFO', 'N')", Firma);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, ZLECENIE) VALUES (@P0, @P1, 'ZLEC52', 'Umowa zlecenia', 'T')", Id(60), Firma);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, FAKTURA) VALUES (@P0, @P1, 'CP52', 'Umowa z firmą', 'T')", Id(61), Firma);
+		Sql(pracownik, Id(33), Firma, "Celina", "90010100003");
+		Sql("UPDATE PRACOWNICY SET NAZWISKO = 'Drukowana', ULICA = 'Polna', NR_DOMU = '7', KOD_POCZTOWY = '00-950', MIEJSCOWOSC = 'Warszawa' WHERE ID_PRACOWNIKA = @P0", Id(33));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_MPZ, KWOTA, NA_GODZINE, TERMIN_PLATNOSCI) VALUES (@P0, @P1, 'ZLECENIE', 'zlecenia', '2024-01-01', '2024-03-31', @P2, 2400, 'N', 14)", Id(37), Id(33), Id(30));
+		Sql(pracownik, Id(34), Firma, "Dariusz", "90010100004");
+		Sql("UPDATE PRACOWNICY SET NAZWISKO = 'Firmowy' WHERE ID_PRACOWNIKA = @P0", Id(34));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'CP', 'o świadczenie usług', '2024-02-01', '2024-12-31', @P2, 12000)", Id(38), Id(34), Id(30));
+		string wniosek = "REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, NAZWA_PELNA_1, NIP, REGON, ID_MPZ, ID_UMOWY_SLOWNIK, ID_UMOWY, STATUS, DATA_WPROWADZENIA, ZAKRES_PRAC, INNE_POSTANOWIENIA) VALUES (@P0, @P1, @P2, @P3, @P4, @P5, @P6, @P7, @P8, @P9, 'ZA', '2024-01-02', @P10, @P11)";
+		Sql(wniosek, Id(50), Firma, "Celina", "Drukowana", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(60), Id(37), "Obsługa recepcji\nprowadzenie korespondencji", "Praca w siedzibie");
+		Sql(wniosek, Id(51), Firma, "Dariusz", "Firmowy", "Usługi Informatyczne Sp. z o.o.", "5250001009", "012345678", Id(30), Id(61), Id(38), DBNull.Value, DBNull.Value);
+		Sql("REPLACE INTO AK_ZATRUDNIENIE_ADRESY (ID_ADRESU, ID_WNIOSKU, MIEJSCOWOSC, KOD_POCZTOWY, ULICA, NR_DOMU) VALUES (@P0, @P1, 'Kraków', '30-001', 'Rynek', '1')", Id(52), Id(51));
+		Sql("REPLACE INTO WYDRUKI_UMOW (ID_WYDRUKU, ID_WNIOSKU, NAZWA_NA_WYDRUKU) VALUES (@P0, @P1, 'UMOWA O ŚWIADCZENIE USŁUG')", Id(53), Id(51));
+		Sql("DELETE FROM WYDRUKI_UMOW_SEKCJE WHERE ID_WYDRUKU = @P0", Id(53));
+		string sekcja = "INSERT INTO WYDRUKI_UMOW_SEKCJE (ID_SEKCJI, ID_WYDRUKU, SEKWENCJA, TRESC, EDYCJA) VALUES (@P0, @P1, @P2, @P3, 'T')";
+		Sql(sekcja, Id(55), Id(53), 2, "§ 2\nUmowa obowiązuje od dnia [U52_DATA_OD].");
+		Sql(sekcja, Id(54), Id(53), 1, "§ 1\n1.#$#Zleceniobiorca [U52_NAZWA] wykona usługi.\n2.#$#Wynagrodzenie wynosi [U52_KWOTA] zł (słownie: [U52_SLOWNIE]).");
+		Sql("REPLACE INTO S_WYDRUKOW_UMOW_KONFIG (SYMBOL, POLE) VALUES ('[U52_DATA_OD]', 'DATA_OD'), ('[U52_NAZWA]', 'ZLECENIOBIORCA_NAZWA_PELNA'), ('[U52_KWOTA]', 'KWOTA'), ('[U52_SLOWNIE]', 'KWOTA_SLOWNIE')");
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -286,5 +310,93 @@ public class WydrukiZatrudnieniaTests {
 		p.Odeslij("KOLKaP/AdmZatrudnienieKwotyWydruk.aspx", "btnPowrot", "Powrót");
 		Assert.Equal(302, p.Kod);
 		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+	}
+
+	/// <summary>The request of the surname chosen on the requests' list (the list puts it in the session as the details
+	/// page has it), its print not recorded yet.</summary>
+	static GardaRiaPrzegladarka WniosekWybrany(string nazwisko, string idWniosku) {
+		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NULL, KWOTA_WYDRUK = NULL WHERE ID_WNIOSKU = @P0", idWniosku);
+		var p = Zalogowany();
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "tbNazwisko", nazwisko, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		Assert.Contains(nazwisko, p.Strona);
+		return p;
+	}
+
+	[Fact]
+	public void UmowaZlecenie_WydrukNaEkranieZKwotaSlownieIOkresem() {
+		var p = WniosekWybrany("Drukowana", Id(50));
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieWydruk2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("UMOWA zlecenia", p.Strona);
+		Assert.Contains("Celina Drukowana PESEL 90010100003", p.Strona);
+		Assert.Contains("zam. 00-950 Warszawa, Polna 7", p.Strona);
+		Assert.Contains("przysługuje wynagrodzenie w wysokości 2400,00 zł brutto", p.Strona);
+		Assert.Contains("dwa tysiące czterysta", p.Strona);
+		Assert.Contains("w okresie od dnia 2024-01-01 do dnia 2024-03-31 tj. 91 dni", p.Strona);
+		Assert.Contains("Obsługa recepcji<br />prowadzenie korespondencji", p.Strona);
+		Assert.Contains("płatne w ciągu 14 dni", p.Strona);
+		Assert.Contains("Praca w siedzibie", p.Strona);
+		Assert.DoesNotContain("Ponadto:", p.Strona);
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(50)));
+	}
+
+	[Fact]
+	public void UmowaZlecenie_KwotaDoWydrukuIRejestrGodzin() {
+		var p = WniosekWybrany("Drukowana", Id(50));
+		Sql("UPDATE AK_ZATRUDNIENIE SET KWOTA_WYDRUK = 'premia według regulaminu' WHERE ID_WNIOSKU = @P0", Id(50));
+		Sql("UPDATE OPCJE SET WARTOSC = 'T' WHERE ID_FIRMY = @P0 AND NAZWA = 'ZLECENIA_REJESTR_GODZIN'", Firma);
+		try {
+			p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieWydruk2.aspx");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Ponadto:", p.Strona);
+			Assert.Contains("premia według regulaminu", p.Strona);
+			Assert.Contains("Rejestr godzin realizacji zlecenia", p.Strona);
+			Assert.DoesNotContain("płatne w ciągu 14 dni", p.Strona);
+		} finally {
+			Sql("UPDATE OPCJE SET WARTOSC = 'N' WHERE ID_FIRMY = @P0 AND NAZWA = 'ZLECENIA_REJESTR_GODZIN'", Firma);
+		}
+	}
+
+	[Fact]
+	public void UmowaCP_WydrukSekcjiZeZnacznikamiIPunktami() {
+		var p = WniosekWybrany("Firmowy", Id(51));
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaCPWydruk2.aspx");
+		Assert.Equal(200, p.Kod);
+		string s = p.Strona;
+		Assert.Contains("UMOWA O ŚWIADCZENIE USŁUG", s);
+		Assert.Contains("Zleceniobiorca Usługi Informatyczne Sp. z o.o. wykona usługi.", s);
+		Assert.Contains("Wynagrodzenie wynosi 12000,00 zł (słownie:", s);
+		Assert.Contains("dwanaście tysięcy złotych", s);
+		Assert.Contains("Umowa obowiązuje od dnia 2024-02-01.", s);
+		Assert.Contains(">1.</div>", s);
+		Assert.Contains("class='WydrukKomorka1'", s);
+		Assert.DoesNotContain("#$#", s);
+		Assert.True(s.IndexOf("wykona usługi") < s.IndexOf("Umowa obowiązuje"), "sekcje w kolejności");
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(51)));
+	}
+
+	[Fact]
+	public void UmowaCP_PodgladIDrugiZnacznikWWierszu() {
+		var p = WniosekWybrany("Firmowy", Id(51));
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaCPPodglad2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("UMOWA O ŚWIADCZENIE USŁUG", p.Strona);
+		Assert.Contains("Wynagrodzenie wynosi 12000,00 zł", p.Strona);
+		Assert.Contains("Umowa obowiązuje od dnia 2024-02-01.", p.Strona);
+
+		// two points in one line are refused with the line shown
+		Sql("UPDATE WYDRUKI_UMOW_SEKCJE SET TRESC = '1.#$#Pierwszy 2.#$#Drugi' WHERE ID_SEKCJI = @P0", Id(55));
+		try {
+			p.Otworz("KOLKaP/AdmZatrudnienieUmowaCPPodglad2.aspx");
+			Assert.Contains("występuje znacznik drugiego punktu", p.Strona);
+		} finally {
+			Sql("UPDATE WYDRUKI_UMOW_SEKCJE SET TRESC = @P1 WHERE ID_SEKCJI = @P0", Id(55), "§ 2\nUmowa obowiązuje od dnia [U52_DATA_OD].");
+		}
 	}
 }
