@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -21,6 +22,7 @@ public class WnioskiInneTests {
 	const string Firma = "21a00000-0000-4000-8000-000000000001";
 	const string Pracownik = "21a00000-0000-4000-8000-000000000010";
 	const string Swiadczenie = "21a00000-0000-4000-8000-000000000060";
+	const string PoleDochodu = "21a00000-0000-4000-8000-000000000062";
 	static readonly object Zalozone = new object();
 	static bool zalozone;
 
@@ -42,7 +44,12 @@ public class WnioskiInneTests {
 
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
 		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
-		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, '21a00000-0000-4000-8000-000000000002', 'Firma Wnioski Inne')", Firma);
+		// the company's ID_KTH_ALT names brineBex's connection (004's Web.config): the company choice asks it for the
+		// user's session (ID_SESJI), which the statement's fields and printout through Wykonaj send
+		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, '5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10', 'Firma Wnioski Inne')", Firma);
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES ('3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)");
+		Sql("INSERT IGNORE INTO APLIKACJE_PRAWA (ID_KTH_ALT_FIRMY, ID_APLIKACJI, METODA) VALUES ('5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10', '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'Wykonaj')");
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SPRAWDZAJ_SZKOLENIE_PBI', 'N')", Firma);
 		Sql("REPLACE INTO UZYTKOWNICY_FIRMY (ID_UZYTKOWNIKA, ID_FIRMY, ID_KONTRAHENTA_PRACOWNIKA) VALUES (@P0, @P1, @P2)", uzytkownik, Firma, Pracownik);
 		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, '21a00000-0000-4000-8000-000000000011', 'Tomasz', 'Wnioskujący', 'hr.test@hr.local')", Pracownik, Firma);
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE, ID_KIEROWNIKA) VALUES ('21a00000-0000-4000-8000-000000000020', @P0, 'Dział Wniosków', 'T', @P1)", Firma, Pracownik);
@@ -53,6 +60,12 @@ public class WnioskiInneTests {
 		Sql("INSERT INTO PRACOWNICY_ADRESY (ID_PRACOWNIKA, RODZAJ, ULICA, NR_DOMU, KOD_POCZTOWY, MIEJSCOWOSC) VALUES (@P0, 'Z', 'Polna', '5', '00-001', 'Warszawa')", Pracownik);
 		Sql("REPLACE INTO S_ABSENCJI (ID_ABSENCJI, ID_FIRMY, KOD, NAZWA, ZZSU) VALUES ('21a00000-0000-4000-8000-000000000050', @P0, 'ZZSU', 'Zwolnienie ze świadczenia usług', 'T')", Firma);
 		Sql("REPLACE INTO OSWIADCZENIA (ID_OSWIADCZENIA, ID_FIRMY, NAZWA, RODZAJ, DATA_AKTYWNOSCI_OD, DODAJE_PRACOWNIK) VALUES (@P0, @P1, 'Dofinansowanie wypoczynku', 'S', '2020-01-01', 'T')", Swiadczenie, Firma);
+		// its statement: a text and the income per person, a number that must be given
+		Sql("DELETE FROM OSWIADCZENIA_POLA WHERE ID_OSWIADCZENIA = @P0", Swiadczenie);
+		Sql("INSERT INTO OSWIADCZENIA_POLA (ID_POLA_SLOWNIK, ID_OSWIADCZENIA, NAZWA, SEKWENCJA, RODZAJ_KONTROLKI, OPIS, LICZBA_LINII, WYMAGANE) VALUES " +
+			"(UUID(), @P0, 'Oświadczam, że dochód na osobę w rodzinie wynosi:', 1, 'LABEL', NULL, NULL, 'N'), (@P1, @P0, '', 2, 'NUMERICBOX', 'Dochód na osobę', 1, 'T')",
+			Swiadczenie, PoleDochodu);
+		Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_OSWIADCZENIA_PRACOWNIKA IN (SELECT op.ID_OSWIADCZENIA_PRACOWNIKA FROM OSWIADCZENIA_PRACOWNICY op WHERE op.ID_PRACOWNIKA = @P0)", Pracownik);
 		foreach (var opcja in new[] { "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_O_ZZSU", "WNIOSKI_WYJSCIA_PRYWATNE", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
 			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'T')", Firma, opcja);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WNIOSKI_O_URLOP_OPINIUJACY', 'N')", Firma);
@@ -88,6 +101,8 @@ public class WnioskiInneTests {
 		public string Strona = "";
 		public int Kod;
 		public string Przekierowanie;
+		public byte[] Bajty;
+		public string Typ;
 
 		public string Otworz(string sciezka) { return Wyslij(sciezka, null); }
 
@@ -120,10 +135,13 @@ public class WnioskiInneTests {
 				odpowiedz = (HttpWebResponse)e.Response;
 			}
 			using (odpowiedz)
-			using (var r = new StreamReader(odpowiedz.GetResponseStream(), Encoding.UTF8)) {
+			using (var r = new MemoryStream()) {
+				odpowiedz.GetResponseStream().CopyTo(r);
 				Kod = (int)odpowiedz.StatusCode;
 				Przekierowanie = odpowiedz.Headers["Location"];
-				Strona = r.ReadToEnd();
+				Typ = odpowiedz.ContentType;
+				Bajty = r.ToArray();
+				Strona = Encoding.UTF8.GetString(Bajty);
 				return Strona;
 			}
 		}
@@ -137,6 +155,7 @@ public class WnioskiInneTests {
 			p.Otworz("KOLKaP/WyborFirmy.aspx");
 			p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "__EVENTTARGET", "ddlFirma");
 			p.Odeslij("KOLKaP/WyborFirmy.aspx", "ddlFirma", Firma, "btnDalej.x", "5", "btnDalej.y", "5");
+			Assert.True(p.Kod == 302, "wybór firmy: " + Tekst(p.Strona, "lbError"));
 			return p;
 		}
 
@@ -288,6 +307,36 @@ public class WnioskiInneTests {
 			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik)));
 		}
 	}
+	[Fact]
+	public void SwiadczenieSocjalneWypelnioneWyslaneIWydrukowaneZBrineBex() {
+		lock (Zalozone) {
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_OSWIADCZENIA_PRACOWNIKA IN (SELECT op.ID_OSWIADCZENIA_PRACOWNIKA FROM OSWIADCZENIA_PRACOWNICY op WHERE op.ID_PRACOWNIKA = @P0)", Pracownik);
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO OSWIADCZENIA_PRACOWNICY (ID_OSWIADCZENIA_PRACOWNIKA, ID_OSWIADCZENIA, ID_PRACOWNIKA, STATUS) VALUES (UUID(), @P0, @P1, 'NOWE')", Swiadczenie, Pracownik);
+			var p = Przegladarka.Zalogowany();
+			// opened from the list: its fields come from brineBex (OswiadczeniePracownikaPola)
+			p.OtworzPierwszy("WnioskiOSwiadczeniaSocjalne.aspx", "WnioskiOSwiadczeniaSocjalneSzczegoly.aspx");
+			Assert.True(p.Strona.Contains("dochód na osobę w rodzinie"), Tekst(p.Strona, "lblError"));
+			Assert.DoesNotContain("btnDrukuj", p.Strona);      // printed once sent
+			// 'Wyślij': a number is checked, then the statement is checked and approved by brineBex
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", "tb" + PoleDochodu, "dużo", "__EVENTTARGET", "btnZatwierdz");
+			Assert.Contains("Pole liczbowe nie zawiera prawidłowej wartości.", p.Strona);
+			Assert.Equal("NOWE", Status("OSWIADCZENIA_PRACOWNICY"));
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", "tb" + PoleDochodu, "1250", "__EVENTTARGET", "btnZatwierdz");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ZATW", Status("OSWIADCZENIA_PRACOWNICY"));
+			// 'Drukuj': the statement's PDF made by brineBex's OswiadczeniePracownikaPobierzPdf
+			p.OtworzPierwszy("WnioskiOSwiadczeniaSocjalne.aspx", "WnioskiOSwiadczeniaSocjalneSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", "__EVENTTARGET", "btnDrukuj");
+			Assert.True(p.Typ == "application/pdf", p.Typ + " " + Tekst(p.Strona, "lblError"));
+			string tekst;
+			using (var d = UglyToad.PdfPig.PdfDocument.Open(p.Bajty))
+				tekst = string.Join(" ", d.GetPages().Select(s => s.Text));
+			Assert.Contains("Dofinansowanie wypoczynku", tekst);
+			Assert.Contains("1250", tekst);
+		}
+	}
+
 	[Fact]
 	public void RekrutacjaDodanaWyslanaIZaakceptowanaNaKolejnychEtapach() {
 		lock (Zalozone) {
