@@ -789,4 +789,35 @@ public class HarmonogramTests {
 			Assert.Contains("<div class='WydrukAbsencjeKod'>UW</div>", p.Strona);
 		}
 	}
+
+	/// <summary>The chosen days' details (HarmSzczegoly, opened with the days chosen on the calendar): the schedule, the
+	/// absences and the hours of the days; an absence's 'Edytuj' opens it for editing.</summary>
+	[Fact]
+	public void SzczegolyWybranychDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 11));
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, new DateTime(teraz.Year, teraz.Month, 10, 16, 0, 0), new DateTime(teraz.Year, teraz.Month, 10, 18, 0, 0));
+			var p = KalendarzPracownika();
+			WybraneDni(p, "btnDodajHarmonogram", "Dodaj harmonogram", "HarmHarmonogramSzczegoly.aspx", 10, 11);
+			p.Otworz("KOLKaP/HarmSzczegoly.aspx");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("<span id=\"lblError\"></span>", p.Strona);
+			Assert.Contains("Harmonogram (2)", p.Strona);
+			Assert.Contains(new DateTime(teraz.Year, teraz.Month, 10).ToString("yyyy-MM-dd") + " 08:00", p.Strona);
+			Assert.Contains("Urlop wypoczynkowy", p.Strona);
+			Assert.Contains("Nadgodziny 50%", p.Strona);
+			var edytuj = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgAbsencje\\$ctl\\d+\\$ctl\\d+)&#39;,&#39;&#39;\\)\">Edytuj<");
+			Assert.True(edytuj.Success, "brak przycisku Edytuj");
+			p.Odeslij("KOLKaP/HarmSzczegoly.aspx", "__EVENTTARGET", edytuj.Groups[1].Value);
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+			p.Otworz("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ");
+			Assert.Contains("1 dzień", p.Tekst("lblPrzedzialy"));
+		}
+	}
 }
