@@ -440,6 +440,42 @@ public class UrlopyTests {
 	}
 
 	[Fact]
+	public void ZastepstwoZZastepcaWybranymNaLiscieHarmonogramuZapisane() {
+		lock (Zalozone) {
+			Sql("DELETE FROM ZASTEPSTWA_APLIKACJE WHERE ID_ZASTEPSTWA IN (SELECT ID_ZASTEPSTWA FROM ZASTEPSTWA WHERE ID_PRACOWNIKA = @P0)", Pracownik);
+			Sql("DELETE FROM ZASTEPSTWA WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/ZastepstwaLista.aspx");
+			p.Odeslij("KOLKaP/ZastepstwaLista.aspx", "__EVENTTARGET", "btnDodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			const string Szczegoly = "KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=DODAJ";
+			p.Otworz(Szczegoly);
+			string aplikacja = Regex.Match(p.Strona, "name=\"(gvAplikacje[^\"]*cbWybrana)\"").Groups[1].Value;
+			Assert.NotEqual("", aplikacja);
+			// 'Wybierz pracowników': the schedules' picker of employees, the substitute ticked there and handed back
+			p.Odeslij(Szczegoly, "tbDataOd", "2030-10-01", "tbDataDo", "2030-10-05", aplikacja, "on", "__EVENTTARGET", "btnPracownicy");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("HarmRealizujZbiorczoPracownicyWybierz.aspx?ZRODLO=ZastepstwaSzczegoly.aspx", p.Przekierowanie);
+			const string Wybor = "KOLKaP/HarmRealizujZbiorczoPracownicyWybierz.aspx?ZRODLO=ZastepstwaSzczegoly.aspx";
+			p.Otworz(Wybor);
+			var wiersz = Regex.Match(p.Strona, "name=\"([^\"]*cbWybrany)\"[^<]*(?:<(?!/tr)[^<]*)*Zast(?:ę|&#281;)pcza");
+			Assert.True(wiersz.Success, "brak zastępcy na liście: " + p.Tekst("lblError"));
+			p.Odeslij(Wybor, wiersz.Groups[1].Value, "on", "btnWybierz", "Dalej");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("ZastepstwaSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+			p.Otworz("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=ODSWIEZ");
+			Assert.Contains("Zastępcza Zofia", WebUtility.HtmlDecode(p.Strona));
+			Assert.Contains("2030-10-05", p.Strona);
+			p.Odeslij("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=ODSWIEZ", "tbDataOd", "2030-10-01", "tbDataDo", "2030-10-05", aplikacja, "on", "__EVENTTARGET", "btnZapisz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal(Zastepca, Wartosc("SELECT ID_PRACOWNIKA_ZASTEPUJACEGO FROM ZASTEPSTWA WHERE ID_PRACOWNIKA = @P0", Pracownik).ToString());
+			Assert.Equal(Aplikacja, Wartosc("SELECT za.ID_APLIKACJI FROM ZASTEPSTWA_APLIKACJE za JOIN ZASTEPSTWA z ON z.ID_ZASTEPSTWA = za.ID_ZASTEPSTWA WHERE z.ID_PRACOWNIKA = @P0", Pracownik).ToString());
+			p.Otworz("KOLKaP/ZastepstwaLista.aspx");
+			Assert.Contains("Zastępcza Zofia", WebUtility.HtmlDecode(p.Strona));
+		}
+	}
+
+	[Fact]
 	public void ZastepstwoBezDatyIPracownikowNieZapisane() {
 		lock (Zalozone) {
 			var p = Zalogowany();
