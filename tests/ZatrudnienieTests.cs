@@ -57,6 +57,7 @@ public class ZatrudnienieTests {
 			"ZLECENIA_MIN_WYN_INFO", "ZLECENIA_RACHUNEK_BEZ_POTWIERDZEN", "ZLECENIA_REJESTR_GODZIN", "OBSLUGA_LDAP", "AD_OBSLUGA" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 		Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_WERSJA', '1')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), (@P0, 'SYNORIX_ID_FIRMY', '47b00000-0000-4000-8000-000000000002'), (@P0, 'SYNORIX_ID_PROGRAMU', '47b00000-0000-4000-8000-000000000003')", Firma);
 
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Kadr', 'T')", Id(1), Firma);
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Obcy', 'T')", Id(2), Firma);
@@ -85,6 +86,17 @@ public class ZatrudnienieTests {
 		Sql(wniosek, Id(80), Firma, "Ewa", "Zatrudniana", "90010100005", Id(1), Id(3), Id(81), "DO_KJ", Id(191), "2024-05-10", "2024-06-01");
 		Sql("REPLACE INTO AK_ZATRUDNIENIE_ADRESY (ID_ADRESU, ID_WNIOSKU, ID_TYPU_ADRESU_PERSONEL, KRAJ, WOJEWODZTWO, MIEJSCOWOSC, KOD_POCZTOWY, POCZTA, ULICA, NR_DOMU) VALUES (@P0, @P1, '9c414c7d-c5c9-4b9c-aa00-f8fe88cfa3c3', 'Polska', 'mazowieckie', 'Warszawa', '00-001', 'Warszawa', 'Długa', '5')", Id(83), Id(80));
 		Sql(wniosek, Id(82), Firma, "Filip", "Odrzucony", "90010100006", Id(1), Id(3), Id(81), "ODR", Id(194), "2024-02-10", "2024-03-01");
+
+		// a request with its data complete, entered (to be saved and sent on, then accepted by the unit manager), and one
+		// waiting for the unit manager (to be rejected): the length and period of the contract, the post, sex, citizenship
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA) VALUES (@P0, @P1, 'NIEOKR', 'Na czas nieokreślony')", Id(100), Id(81));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA) VALUES (@P0, @P1, 'Bezterminowo')", Id(101), Id(100));
+		string pelny = "REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, PESEL, ID_MPZ, ID_STANOWISKA, ID_UMOWY_SLOWNIK, STATUS, ID_ETAPU, DATA_WPROWADZENIA, DATA_ZATRUDNIENIA, WYNAGRODZENIE, PLEC, OBYWATELSTWO, TYP_OBYWATELSTWA, ID_OKRESU_UMOWY, ID_OKRESU, ID_ETATU, DATA_PODPISANIA_UMOWA, LOGIN, EMAIL) VALUES (@P0, @P1, @P2, @P3, @P4, @P5, @P6, @P7, @P8, @P9, '2024-05-12', '2024-07-01', 6000, 'M', 'polskie', 'PL', @P10, @P11, @P12, '2024-06-20', @P13, @P14)";
+		string adres = "REPLACE INTO AK_ZATRUDNIENIE_ADRESY (ID_ADRESU, ID_WNIOSKU, ID_TYPU_ADRESU_PERSONEL, KRAJ, WOJEWODZTWO, POWIAT, GMINA, MIEJSCOWOSC, KOD_POCZTOWY, POCZTA, ULICA, NR_DOMU) VALUES (@P0, @P1, '9c414c7d-c5c9-4b9c-aa00-f8fe88cfa3c3', 'Polska', 'mazowieckie', 'Warszawa', 'Warszawa', 'Warszawa', '00-001', 'Warszawa', 'Krótka', '7')";
+		Sql(pelny, Id(84), Firma, "Henryk", "Zwyczajny", "44051401359", Id(1), Id(3), Id(81), "WPR", Id(190), Id(100), Id(101), Id(102), "hzwyczajny", "h.zwyczajny@hr.local");
+		Sql(adres, Id(85), Id(84));
+		Sql(pelny, Id(86), Firma, "Irena", "Zwrocona", "02070803628", Id(1), Id(3), Id(81), "DO_KJ", Id(191), Id(100), Id(101), Id(102), "izwrocona", "i.zwrocona@hr.local");
+		Sql(adres, Id(87), Id(86));
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -322,6 +334,88 @@ public class ZatrudnienieTests {
 		Assert.Contains("Brak płci", blad);
 		Assert.Contains("Brak pola Powiat", blad);
 		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(80)));
+	}
+
+	/// <summary>The fields of the last page's form as a browser posts them (text and hidden inputs, checked boxes, the
+	/// chosen options, text areas), then the given name - value pairs.</summary>
+	static string[] Formularz(string strona, params string[] pola) {
+		var dane = new System.Collections.Generic.Dictionary<string, string>();
+		foreach (Match m in Regex.Matches(strona, "<input[^>]*>")) {
+			string typ = Atrybut(m.Value, "type"), nazwa = Atrybut(m.Value, "name");
+			if (nazwa == null || typ == "submit" || typ == "image" || typ == "button") continue;
+			if ((typ == "checkbox" || typ == "radio") && !m.Value.Contains("checked")) continue;
+			dane[nazwa] = System.Net.WebUtility.HtmlDecode(Atrybut(m.Value, "value") ?? (typ == "checkbox" ? "on" : ""));
+		}
+		foreach (Match m in Regex.Matches(strona, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline)) {
+			var w = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+			if (!w.Success) w = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
+			if (w.Success) dane[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(w.Groups[1].Value);
+		}
+		foreach (Match m in Regex.Matches(strona, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+			dane[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+		for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
+		var wynik = new System.Collections.Generic.List<string>();
+		foreach (var d in dane) { wynik.Add(d.Key); wynik.Add(d.Value); }
+		return wynik.ToArray();
+	}
+
+	static string Atrybut(string znacznik, string nazwa) {
+		var m = Regex.Match(znacznik, "\\s" + nazwa + "=\"([^\"]*)\"");
+		return m.Success ? m.Groups[1].Value : null;
+	}
+
+	/// <summary>The requests of the status chosen on the filters, the one with the surname chosen, opened for editing.</summary>
+	static void OtworzWniosek(GardaRiaPrzegladarka p, string status, string nazwisko) {
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", status, "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", Cel(p.Strona, nazwisko));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnEdytuj");
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("value=\"" + nazwisko + "\"", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_ZapisanyWyslanyIZaakceptowany() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR', ID_ETAPU = @P1, IMIE = 'Henryk' WHERE ID_WNIOSKU = @P0", Id(84), Id(190));
+
+		// saved with a changed first name: the request keeps its stage
+		OtworzWniosek(p, "WPR", "Zwyczajny");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "tbImie", "Henryk Jan", "__EVENTTARGET", "btnZapisz"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal("Henryk Jan", Wartosc("SELECT IMIE FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(84)));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(84)));
+
+		// sent on to the unit manager
+		OtworzWniosek(p, "WPR", "Zwyczajny");
+		Assert.Contains("Do akceptacji kierownika jednostki", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError") + p.Tekst("lblInfo2"));
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(84)));
+
+		// accepted by the unit manager: on to the personnel administrator
+		OtworzWniosek(p, "DO_KJ", "Zwyczajny");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError") + p.Tekst("lblInfo2"));
+		Assert.Equal("DO_AP", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(84)));
+		Assert.NotNull(Wartosc("SELECT DATA_AKCEPTACJI_KJ FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(84)) as DateTime?);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_OdrzuconyPrzezKierownika() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'DO_KJ', ID_ETAPU = @P1 WHERE ID_WNIOSKU = @P0", Id(86), Id(191));
+		OtworzWniosek(p, "DO_KJ", "Zwrocona");
+		Assert.Contains("id=\"btnOdrzucOstatecznie\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnOdrzucOstatecznie"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal("ODR", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(86)));
 	}
 
 	[Fact]
