@@ -286,9 +286,9 @@ public class ListyPlacTests {
 	}
 
 	// ------------------------------------------------------------------ specifications
-	// The list page (Specyfikacje.aspx) that puts the chosen specification in the session has no code in any part, so
-	// the details pages are reached only as far as their guards; the procedures their commands call are run here
-	// through the SQL Server stand-in as the pages' SqlClient commands run them.
+	// The list (Specyfikacje.aspx, from Menu2) puts the chosen specification in the session and opens its details
+	// (SpecyfikacjeSzczegoly) and printout; the procedures the pages' commands call are also run here through the SQL
+	// Server stand-in as the pages' SqlClient commands run them.
 	const string Polaczenie = "data source=127.0.0.1;initial catalog=KADRY;user id=HR_TEST;password=Test.1234";
 	const string Okres = "42a00000-0000-4000-8000-000000000060";
 	const string Stawka = "42a00000-0000-4000-8000-000000000061";
@@ -305,6 +305,11 @@ public class ListyPlacTests {
 			Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ, NAZWA_UMOWY) VALUES (@P0, @P1, 'B2B', '2026-01-01', @P2, 'WSP/1')", UmowaSpec, Pracownik, Mpz);
 			Sql("REPLACE INTO UMOWY_FAKTURY (ID_UMOWY, ID_STAWKI_VAT, NAZWA_POZYCJI, TERMIN_PLATNOSCI, RACHUNEK) VALUES (@P0, @P1, 'Usługi doradcze', 14, '12 1050 0000 0000 0000 0000 0009')", UmowaSpec, Stawka);
 			Sql("REPLACE INTO S_SKLADNIKOW_FAKTURY (ID_SKLADNIKA, ID_UMOWY, NAZWA, KWOTA, DODATKOWY) VALUES (@P0, @P1, 'Podstawa wynagrodzenia', 5000, 'N'), (@P2, @P1, 'Premia', 500, 'N')", SkladnikPodstawa, UmowaSpec, SkladnikPremia);
+			string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+			Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, 'PL#SPECYFIKACJE#ZATWIERDZANIE', 'T', 'T')", uzytkownik, Firma);
+			foreach (var opcja in new[] { "ZLECENIA_LICZBA_GODZIN", "METODA_KSIEGOW_SPEC", "SPEC_BLOKADA_NAZWY_POZYCJI", "SPEC_SPRAWDZ_PRZED_AKCEPT",
+				"SPEC_MEN_SPRAWDZ_PRZED_AKCEPT", "SPEC_SKLAD_DOD_SLOWNIK" })
+				Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 			specyfikacjeZalozone = true;
 		}
 	}
@@ -322,6 +327,7 @@ public class ListyPlacTests {
 
 	static Guid DodajSpecyfikacje(string numer) {
 		ZalozSpecyfikacje();
+		Sql("DELETE s, k FROM SPECYFIKACJE s LEFT JOIN SPECYFIKACJE_SKLADNIKI k ON k.ID_SPECYFIKACJI = s.ID_SPECYFIKACJI WHERE s.NUMER LIKE CONCAT(@P0, '%')", numer);
 		var id = Guid.NewGuid();
 		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "INSERT", "@P_ID_FIRMY", new Guid(Firma), "@P_ID_OKRESU_PLACOWEGO", new Guid(Okres),
 			"@P_ID_PRACOWNIKA", new Guid(Pracownik), "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_ID_STAWKI", new Guid(Stawka), "@P_NUMER", numer,
@@ -427,5 +433,221 @@ public class ListyPlacTests {
 		Assert.Equal(2, wydruk.Rows.Count);
 		Assert.Contains(wydruk.Rows.Cast<DataRow>(), r => (string)r["NAZWA"] == "Podstawa wynagrodzenia" && (decimal)r["WARTOSC"] == 5000m);
 		Assert.Equal("FV/5/2026", wydruk.Rows[0]["NUMER"]);
+	}
+
+	/// <summary>The page's form as a browser posts it (text fields, text areas, checked boxes, chosen options), then the given pairs.</summary>
+	static string[] Formularz(string strona, params string[] pola) {
+		var dane = new System.Collections.Generic.Dictionary<string, string>();
+		foreach (Match m in Regex.Matches(strona, "<input ([^>]*)>")) {
+			string a = m.Groups[1].Value, typ = Regex.Match(a, "type=\"([^\"]*)\"").Groups[1].Value, nazwa = Regex.Match(a, "name=\"([^\"]*)\"").Groups[1].Value;
+			if (nazwa == "" || a.Contains("disabled=")) continue;
+			if (typ == "text" || typ == "hidden") dane[WebUtility.HtmlDecode(nazwa)] = WebUtility.HtmlDecode(Regex.Match(a, "value=\"([^\"]*)\"").Groups[1].Value);
+			else if (typ == "checkbox" && a.Contains("checked=")) dane[WebUtility.HtmlDecode(nazwa)] = "on";
+		}
+		foreach (Match m in Regex.Matches(strona, "<textarea ([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
+			if (!m.Groups[1].Value.Contains("disabled="))
+				dane[Regex.Match(m.Groups[1].Value, "name=\"([^\"]*)\"").Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+		foreach (Match m in Regex.Matches(strona, "<select ([^>]*)>(.*?)</select>", RegexOptions.Singleline)) {
+			if (m.Groups[1].Value.Contains("disabled=")) continue;
+			var w = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+			if (!w.Success) w = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
+			dane[Regex.Match(m.Groups[1].Value, "name=\"([^\"]*)\"").Groups[1].Value] = WebUtility.HtmlDecode(w.Groups[1].Value);
+		}
+		dane.Remove("__EVENTTARGET");
+		for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
+		return dane.SelectMany(p => new[] { p.Key, p.Value }).ToArray();
+	}
+
+	/// <summary>The page's error: the server's exception or the page's message.</summary>
+	static string Blad(Przegladarka p) {
+		int i = p.Strona.IndexOf("Application Exception");
+		if (i < 0) return p.Tekst("lblError");
+		string t = Regex.Replace(p.Strona.Substring(i), "<[^>]*>", " ");
+		return t.Substring(0, Math.Min(1500, t.Length));
+	}
+
+	/// <summary>The list of March 2026 and the row's command (Edytuj, Usuń, Korekta, Wydruk) of the specification with that number.</summary>
+	static void Wiersz(Przegladarka p, string numer, string polecenie) {
+		p.Otworz("KOLKaP/Specyfikacje.aspx");
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "tbRok", "2026", "ddlMiesiac", "3", "btnOdswiez", "Odśwież"));
+		int i = p.Strona.IndexOf(">" + numer + "<");
+		Assert.True(i > 0, "brak specyfikacji " + numer);
+		var m = Regex.Match(p.Strona.Substring(i), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">" + polecenie + "<");
+		Assert.True(m.Success, polecenie);
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "__EVENTTARGET", m.Groups[1].Value));
+		Assert.Equal(302, p.Kod);
+	}
+
+	[Fact]
+	public void SpecyfikacjeZMenuListaIFiltry() {
+		DodajSpecyfikacje("FV/L1/2026");
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("href=\"Specyfikacje.aspx\"", p.Strona);
+		p.Otworz("KOLKaP/Specyfikacje.aspx");
+		Assert.Equal(200, p.Kod);
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "tbRok", "2026", "ddlMiesiac", "3", "btnOdswiez", "Odśwież"));
+		Assert.True(p.Strona.Contains("FV/L1/2026"), p.Tekst("lblError"));
+		Assert.Contains("Płacowy Karol", p.Strona);
+		Assert.Contains("Wprowadzona", p.Strona);
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "tbRok", "2026", "ddlMiesiac", "3", "ddlEtap", "ZATWIERDZONA", "btnOdswiez", "Odśwież"));
+		Assert.DoesNotContain("FV/L1/2026", p.Strona);
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "tbRok", "2026", "ddlMiesiac", "3", "ddlEtap", "", "tbNazwisko", "Nowak", "btnOdswiez", "Odśwież"));
+		Assert.DoesNotContain("FV/L1/2026", p.Strona);
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "tbRok", "abc", "btnOdswiez", "Odśwież"));
+		Assert.Contains("Niepoprawny rok.", p.Strona);
+	}
+
+	[Fact]
+	public void SpecyfikacjaOtwartaZListy() {
+		DodajSpecyfikacje("FV/L2/2026");
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/L2/2026", "Edytuj");
+		Assert.Contains("SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.True(p.Strona.Contains("value=\"FV/L2/2026\""), p.Tekst("lblError"));
+		Assert.Contains("Dział Płac", p.Strona);
+		Assert.Contains("Wprowadzona", p.Strona);
+	}
+
+	[Fact]
+	public void SpecyfikacjaDodanaZListy() {
+		ZalozSpecyfikacje();
+		Sql("DELETE s, k FROM SPECYFIKACJE s LEFT JOIN SPECYFIKACJE_SKLADNIKI k ON k.ID_SPECYFIKACJI = s.ID_SPECYFIKACJI WHERE s.NUMER = 'FV/D/2026'");
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/Specyfikacje.aspx");
+		p.Odeslij("KOLKaP/Specyfikacje.aspx", Formularz(p.Strona, "btnDodaj", "Dodaj"));
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("SpecyfikacjeSzczegoly.aspx?AKCJA=DODAJ", p.Przekierowanie);
+		const string s = "KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=DODAJ";
+		p.Otworz(s);
+		Assert.True(200 == p.Kod, Blad(p));
+		p.Odeslij(s, Formularz(p.Strona, "ddlOkresPlacowy", Okres, "__EVENTTARGET", "ddlOkresPlacowy"));
+		Assert.True(200 == p.Kod, Blad(p));
+		p.Odeslij(s, Formularz(p.Strona, "ddlPracownik", Pracownik, "__EVENTTARGET", "ddlPracownik"));
+		Assert.True(200 == p.Kod, Blad(p));
+		p.Odeslij(s, Formularz(p.Strona, "ddlUmowa", UmowaSpec, "__EVENTTARGET", "ddlUmowa"));
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("Dział Płac", p.Strona);
+		var pola = Formularz(p.Strona, "tbNumer", "", "tbDataWystawienia", "2026-03-31", "tbDataSprzedazy", "2026-03-31", "tbDataPlatnosci", "2026-04-14",
+			"tbDataWplyniecia", "2026-04-01", "__EVENTTARGET", "btnZapisz");
+		p.Odeslij(s, pola);
+		Assert.Contains("Brak numeru faktury/rachunku.", WebUtility.HtmlDecode(p.Strona));
+		p.Odeslij(s, Formularz(p.Strona, "tbNumer", "FV/D/2026", "tbDataWystawienia", "2026-03-31", "tbDataSprzedazy", "2026-03-31", "tbDataPlatnosci", "2026-04-14",
+			"tbDataWplyniecia", "2026-04-01", "__EVENTTARGET", "btnZapisz"));
+		Assert.True(302 == p.Kod, Blad(p));
+		Assert.Contains("AKCJA=EDYTUJ", p.Przekierowanie);
+		Assert.Equal(Mpz, Wartosc("SELECT ID_MPZ FROM SPECYFIKACJE WHERE NUMER = 'FV/D/2026'").ToString());
+		Assert.Equal(UmowaSpec, Wartosc("SELECT ID_UMOWY FROM SPECYFIKACJE WHERE NUMER = 'FV/D/2026'").ToString());
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("value=\"FV/D/2026\"", p.Strona);
+	}
+
+	/// <summary>A link button of the details page pressed (the page's form posted with the given pairs); back to the details as it redirects.</summary>
+	static void Przycisk(Przegladarka p, string akcja, string przycisk, params string[] pola) {
+		var lista = new System.Collections.Generic.List<string>(pola) { "__EVENTTARGET", przycisk };
+		p.Odeslij("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=" + akcja, Formularz(p.Strona, lista.ToArray()));
+		Assert.True(302 == p.Kod, przycisk + ": " + Blad(p));
+		p.Otworz(p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/")));
+		Assert.True(200 == p.Kod, Blad(p));
+	}
+
+	[Fact]
+	public void SpecyfikacjaZapisanaZamknietaSprawdzonaZaakceptowanaIZatwierdzona() {
+		var id = DodajSpecyfikacje("FV/W/2026");
+		Skladnik("INSERT", id, Guid.NewGuid(), 1000m, "Usługa");
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/W/2026", "Edytuj");
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
+		Przycisk(p, "EDYTUJ", "btnZapisz", "tbNumer", "FV/W/2026/1", "tbUwagi", "Faktura za marzec");
+		Assert.Equal("FV/W/2026/1", Wartosc("SELECT NUMER FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		Assert.Equal("Faktura za marzec", Wartosc("SELECT UWAGI FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		Przycisk(p, "EDYTUJ", "btnZamknijAsp");
+		Assert.Contains("Wysłana do akceptacji", p.Strona);
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_ZAMKNIECIA FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		Przycisk(p, "EDYTUJ", "btnSprawdzone");
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_SPRAWDZENIA FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		Przycisk(p, "EDYTUJ", "btnAkceptuj");
+		Assert.Contains("Zaakceptowana", p.Strona);
+		Przycisk(p, "EDYTUJ", "btnZatwierdz");
+		Assert.Contains("Sprawdzona formalnie", p.Strona);
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_ZATWIERDZENIA FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		// approved: opened from the list only to view, and not changed any more
+		Wiersz(p, "FV/W/2026/1", "Edytuj");
+		Assert.Contains("AKCJA=PRZEGLADAJ", p.Przekierowanie);
+		Assert.Contains("Specyfikacja jest zatwierdzona.", Assert.Throws<SqlException>(() => Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id,
+			"@P_OPERACJA", "UPDATE", "@P_ID_FIRMY", new Guid(Firma), "@P_NUMER", "X")).Message);
+	}
+
+	[Fact]
+	public void SpecyfikacjaOdeslanaDoPoprawyZUwagami() {
+		var id = DodajSpecyfikacje("FV/P/2026");
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/P/2026", "Edytuj");
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
+		Przycisk(p, "EDYTUJ", "btnZamknijAsp");
+		p.Odeslij("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ", Formularz(p.Strona, "tbOpiniaOdrzuc", "Brak podpisu na fakturze", "btnOpiniaOdrzucZapisz", "Do poprawy"));
+		Assert.True(302 == p.Kod, Blad(p));
+		Assert.Equal("Brak podpisu na fakturze", Wartosc("SELECT UWAGI FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		Assert.Equal(DBNull.Value, Wartosc("SELECT DATA_ZAMKNIECIA FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_ODRZUCENIA_SPR FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString()));
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.Contains("Brak podpisu na fakturze", p.Strona);
+	}
+
+	[Fact]
+	public void SkladnikiSpecyfikacjiZUmowyIDodane() {
+		var id = DodajSpecyfikacje("FV/S/2026");
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/S/2026", "Edytuj");
+		const string s = "KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Otworz(s);
+		p.Odeslij(s, Formularz(p.Strona, "__EVENTTARGET", "btnOdswiezSkladniki"));
+		Assert.True(p.Kod == 200 || p.Kod == 302, Blad(p));
+		Assert.Equal(5500m, Convert.ToDecimal(Wartosc("SELECT SUM(KWOTA) FROM SPECYFIKACJE_SKLADNIKI WHERE ID_SPECYFIKACJI = @P0", id.ToString())));
+		p.Otworz(s);
+		Assert.Contains("Podstawa wynagrodzenia", p.Strona);
+		p.Odeslij(s, Formularz(p.Strona, "__EVENTTARGET", "btnDodaj"));
+		Assert.True(200 == p.Kod, Blad(p));
+		p.Odeslij(s, Formularz(p.Strona, "tbKwota", "-5", "tbOpis", "Dojazdy", "__EVENTTARGET", "btnDodajSkladnikiSzczegoly"));
+		Assert.True(WebUtility.HtmlDecode(p.Strona).Contains("Kwota składnika musi być większa od zera."), Blad(p));
+		p.Odeslij(s, Formularz(p.Strona, "tbKwota", "250", "tbOpis", "Dojazdy", "__EVENTTARGET", "btnDodajSkladnikiSzczegoly"));
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Equal(5750m, Convert.ToDecimal(Wartosc("SELECT SUM(KWOTA) FROM SPECYFIKACJE_SKLADNIKI WHERE ID_SPECYFIKACJI = @P0", id.ToString())));
+		// the components' page of the chosen specification
+		p.Otworz("KOLKaP/SpecyfikacjeSkladniki.aspx?ID_SPECYFIKACJI=" + id);
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("Dojazdy", p.Strona);
+		Assert.Contains("Premia", p.Strona);
+	}
+
+	[Fact]
+	public void SpecyfikacjaWydrukowanaZListy() {
+		var id = DodajSpecyfikacje("FV/R/2026");
+		Wywolaj("SPECYFIKACJE_SKLADNIKI_Z_UMOWY", "@P_ID_UMOWY", new Guid(UmowaSpec), "@P_ID_SPECYFIKACJI", id);
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/R/2026", "Wydruk");
+		Assert.Contains("SpecyfikacjeWydrukNew.aspx", p.Przekierowanie);
+		p.Otworz("KOLKaP/SpecyfikacjeWydrukNew.aspx");
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("FV/R/2026", p.Strona);
+		Assert.Contains("Podstawa wynagrodzenia", p.Strona);
+		Assert.Contains("5000", Bez(p.Strona));
+	}
+
+	[Fact]
+	public void SpecyfikacjaUsunietaZListy() {
+		var id = DodajSpecyfikacje("FV/U/2026");
+		Skladnik("INSERT", id, Guid.NewGuid(), 100m, "Usługa");
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/U/2026", "Usuń");
+		Assert.Contains("AKCJA=USUN", p.Przekierowanie);
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=USUN");
+		p.Odeslij("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=USUN", Formularz(p.Strona, "__EVENTTARGET", "btnZapisz"));
+		Assert.True(302 == p.Kod, Blad(p));
+		Assert.Contains("Specyfikacje.aspx", p.Przekierowanie);
+		Assert.Equal(0, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString())));
 	}
 }

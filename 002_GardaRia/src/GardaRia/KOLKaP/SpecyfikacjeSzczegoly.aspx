@@ -78,11 +78,11 @@
                     <asp:ControlParameter Name="P_ID_SPECYFIKACJI" ControlID="tbIdSpecyfikacji" PropertyName="Text" />
                 </SelectParameters>
             </asp:SqlDataSource>
-            <div id="divSkladnikiSzczegly" runat="server">
+            <div id="divSkladnikiSzczegly" runat="server" style="display: none">
                 <div id="divSkladnikiSzczeglyRodzajSkladnika" runat="server">Składnik:
                     <asp:DropDownList ID="ddlSkladnik" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSkladnik_SelectedIndexChanged"
                         DataSource='<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_LIST.DefaultView %>' DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /></div>
-                <div id="divSkladnikiSzczeglyRodzajSkladnikaDod" runat="server">Składnik dodatkowy:
+                <div id="divSkladnikiSzczeglyRodzajSkladnikaDod" runat="server" style="display: none">Składnik dodatkowy:
                     <asp:DropDownList ID="ddlSkladnikiDod" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSkladnikiDod_SelectedIndexChanged"
                         DataSource='<%# dsSpecyfikacje.S_SKLADNIKOW_FAKTURY_DOD_UMOWA_LIST.DefaultView %>' DataTextField="NAZWA" DataValueField="ID_SKLADNIKA" /></div>
                 Kwota: <asp:TextBox ID="tbKwota" runat="server" />

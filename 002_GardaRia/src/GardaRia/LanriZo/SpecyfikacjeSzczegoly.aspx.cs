@@ -409,6 +409,7 @@ namespace GardaRia.KOLKaP
 			}
 			else
 			{
+				dsSpecyfikacje.SPECYFIKACJE_LIST.Merge(currentDataView.Table.Clone());
 				for (int i = 0; i < currentDataView.Count; i++)
 				{
 					if ((Guid)currentDataView[i]["ID_SPECYFIKACJI"] == currentSPP.ID_SPECYFIKACJI)
