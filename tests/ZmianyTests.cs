@@ -48,7 +48,8 @@ public class ZmianyTests {
 		Sql("DELETE FROM MPZ_STANOWISKA_PRZELOZONYCH WHERE ID_MPZ = @P0", Mpz);
 		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", KthAlt);
-		Sql("DELETE FROM AK_ZMIANY_PRAW_APLIKACJE WHERE ID_ZMIANY LIKE '48a00000-%'");
+		Sql("DELETE FROM AK_ZMIANY_PRAW_APLIKACJE WHERE ID_ZMIANY LIKE '48a00000-%' OR ID_ZMIANY IN (SELECT z.ID_ZMIANY FROM AK_ZMIANY_PRAW z WHERE z.ID_UMOWY = '48a00000-0000-4000-8000-000000000020')");
+		Sql("DELETE FROM AK_ZMIANY_PRAW_MPZ WHERE ID_ZMIANY IN (SELECT z.ID_ZMIANY FROM AK_ZMIANY_PRAW z WHERE z.ID_UMOWY = '48a00000-0000-4000-8000-000000000020')");
 		Sql("DELETE FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
 		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local'");
 		Sql("UPDATE PRACOWNICY SET WWW_LOGIN = @P1, EMAIL = 'zenon.zmienny@hr.local' WHERE ID_PRACOWNIKA = @P0", Pracownik, LoginStary);
@@ -462,6 +463,48 @@ public class ZmianyTests {
 		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0 AND ID_KTH_ALT = @P1", Firma, Zewnetrzny));
 	}
 
+	/// <summary>The employee's contract chosen on AdmWspUmowy (another area's page), which a list's Dodaj leads to:
+	/// the path of the new request's details it redirects to.</summary>
+	static string WybierzUmowe(Przegladarka p, string zrodlo) {
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmWspUmowy.aspx?ZRODLO=" + zrodlo, p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmWspUmowy.aspx?ZRODLO=" + zrodlo);
+		Assert.Contains("Zmienny", p.Strona);
+		var wiersz = System.Text.RegularExpressions.Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*)&#39;[^<]*</a></td><td[^>]*>48a00000-0000-4000-8000-000000000020</td>");
+		Assert.True(wiersz.Success, p.Strona);
+		p.Odeslij("KOLKaP/AdmWspUmowy.aspx?ZRODLO=" + zrodlo, "__EVENTTARGET", wiersz.Groups[1].Value);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		int i = p.Przekierowanie.IndexOf("AKCJA=DODAJ&ID_UMOWY=48a00000-0000-4000-8000-000000000020");
+		Assert.True(i >= 0, p.Przekierowanie);
+		return "KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/', i) + 1);
+	}
+
+	[Fact]
+	public void WniosekOZmianePrawDodanyDlaWybranejUmowy() {
+		Sql("INSERT IGNORE INTO STANOWISKA_APLIKACJE (ID_STANOWISKA, ID_APLIKACJI) VALUES (@P0, @P1)", Stanowisko, AplikacjaA);
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
+		p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmZmianaPrawLista.aspx");
+		p.Odeslij("KOLKaP/AdmZmianaPrawLista.aspx", "btnDodaj", "Dodaj");
+		var szczegoly = WybierzUmowe(p, "ZMIANA_PRAW");
+		Assert.StartsWith("KOLKaP/AdmZmianaPrawSzczegoly.aspx?", szczegoly);
+		// the new request shows the contract's unit and position and today as the day of the change
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		Assert.True(!p.Tekst("lblError").Contains("BŁĄD"), p.Tekst("lblError"));
+		Assert.Contains("value=\"Dział Zmian\"", p.Strona);
+		Assert.Contains("value=\"Specjalista\"", p.Strona);
+		Assert.Contains("value=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "\"", p.Strona);
+		// the position's application A comes ticked; B ticked besides it and the request saved
+		Assert.Contains("name=\"" + NowePrawo(p.Strona, AplikacjaA) + "\" checked=\"checked\"", p.Strona);
+		p.Odeslij(szczegoly, ZZaznaczonymi(p.Strona, NowePrawo(p.Strona, AplikacjaB), "on", "btnZapisz", "Zapisz"));
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmZmianaPrawLista.aspx", p.Przekierowanie);
+		Assert.Equal("WPR", Wartosc("SELECT STATUS_KOD FROM AK_ZMIANY_PRAW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'"));
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_PRAW_APLIKACJE a JOIN AK_ZMIANY_PRAW z ON z.ID_ZMIANY = a.ID_ZMIANY WHERE z.ID_UMOWY = '48a00000-0000-4000-8000-000000000020' AND a.RODZAJ = 'N' AND a.ID_APLIKACJI IN (@P0, @P1)", AplikacjaA, AplikacjaB)));
+	}
+
 	/// <summary>The postback target of a link button on the last page.</summary>
 	static string Cel(string strona, string id) {
 		var m = System.Text.RegularExpressions.Regex.Match(strona, "__doPostBack\\(&#39;([^&]*" + id + ")&#39;");
@@ -504,6 +547,32 @@ public class ZmianyTests {
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'"));
 		Assert.Equal(180m, Convert.ToDecimal(Wartosc("SELECT TELEFON FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = '48a00000-0000-4000-8000-000000000071'")));
+	}
+
+	[Fact]
+	public void WniosekOZmianeLimitowDodanyDlaWybranejUmowy() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU");
+		p.Odeslij("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU", "__EVENTTARGET", Cel(p.Strona, "btnDodaj"));
+		var szczegoly = WybierzUmowe(p, "ZMIANA_LIMITOW");
+		Assert.StartsWith("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?", szczegoly);
+		// the new request shows the contract's position and today as the day of the change
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("BŁĄD", p.Strona);
+		Assert.Contains("value=\"Specjalista\"", p.Strona);
+		Assert.Contains("value=\"" + DateTime.Today.ToString("yyyy-MM-dd") + "\"", p.Strona);
+		// a wrong amount is refused, then the limits within the position's are saved
+		p.Odeslij(szczegoly, Pole(p.Strona, "tbTelefon"), "sto", Pole(p.Strona, "tbKilometry"), "800", Pole(p.Strona, "tbUzasadnienie"), "Praca w terenie", Pole(p.Strona, "btnZapisz"), "Zapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Niepoprawy format limitu rozmów telefonicznych", p.Strona);
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'")));
+		p.Odeslij(szczegoly, Pole(p.Strona, "tbTelefon"), "150", Pole(p.Strona, "tbKilometry"), "800", Pole(p.Strona, "tbUzasadnienie"), "Praca w terenie", Pole(p.Strona, "btnZapisz"), "Zapisz");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'"));
+		Assert.Equal(150m, Convert.ToDecimal(Wartosc("SELECT TELEFON FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'")));
+		Assert.Equal(800L, Convert.ToInt64(Wartosc("SELECT KILOMETRY FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'")));
+		Assert.Equal("Praca w terenie", Wartosc("SELECT UZASADNIENIE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'"));
 	}
 
 	[Fact]

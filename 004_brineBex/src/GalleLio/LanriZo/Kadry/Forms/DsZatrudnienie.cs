@@ -2650,6 +2650,7 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public MPZ_NADRZEDNY_DOMYSLNE_LISTDataTable()
             {
                 TableName = "MPZ_NADRZEDNY_DOMYSLNE_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_MPZ", typeof(System.Guid)));
                 InitVars();
             }
 
@@ -2697,6 +2698,7 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public STANOWISKA_APLIKACJE_DOMYSLNE_LISTDataTable()
             {
                 TableName = "STANOWISKA_APLIKACJE_DOMYSLNE_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_PROGRAMU", typeof(System.Guid)));
                 InitVars();
             }
 
