@@ -287,7 +287,7 @@ public class HarmonogramTests {
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
 		p.Otworz("KOLKaP/HarmRealizuj.aspx?ROK=2030&MIESIAC=3");
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
-		// the collective export without employees chosen (their picker is in no part)
+		// the collective export without employees chosen on its picker
 		p.Otworz("KOLKaP/HarmRealizujZbiorczo.aspx?ROK=2030&MIESIAC=3");
 		Assert.Contains("Brak pracownika.", p.Tekst("lblError"));
 		p.Otworz("KOLKaP/HarmKartaEwidencjiZbiorczoWydruk2.aspx?ROK=2030&MIESIAC=3");
@@ -818,6 +818,121 @@ public class HarmonogramTests {
 			Assert.EndsWith("HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
 			p.Otworz("KOLKaP/HarmAbsencjeSzczegoly.aspx?AKCJA=EDYTUJ");
 			Assert.Contains("1 dzień", p.Tekst("lblPrzedzialy"));
+		}
+	}
+
+	/// <summary>The rows of a statement (a procedure's result set), a row a line with its columns joined by '|'.</summary>
+	static string Wiersze(string sql, params object[] wartosci) {
+		using (var db = new MySqlConnection(Kadry + ";Allow User Variables=true")) {
+			db.Open();
+			var cmd = new MySqlCommand(sql, db);
+			for (int i = 0; i < wartosci.Length; i++) cmd.Parameters.AddWithValue("@P" + i, wartosci[i]);
+			var w = new System.Text.StringBuilder();
+			using (var r = cmd.ExecuteReader())
+				while (r.Read()) {
+					for (int k = 0; k < r.FieldCount; k++) w.Append(k == 0 ? "" : "|").Append(r.IsDBNull(k) ? "" : Convert.ToString(r.GetValue(k), System.Globalization.CultureInfo.InvariantCulture));
+					w.Append('\n');
+				}
+			return w.ToString();
+		}
+	}
+
+	static readonly DateTime Pon = new DateTime(2031, 3, 3), Wt = new DateTime(2031, 3, 4), Sr = new DateTime(2031, 3, 5);
+
+	/// <summary>A schedule of 8 hours on Monday to Wednesday of March 2031.</summary>
+	static void HarmonogramMarzec2031() {
+		BezHarmonogramu();
+		SlownikiIHarmonogram();
+		Sql("DELETE FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		foreach (var d in new[] { Pon, Wt, Sr })
+			Sql("INSERT INTO HARMONOGRAMY_PRACOWNIKOW (ID_POZYCJI, ID_PRACOWNIKA, DZIEN, GODZINA_ROZPOCZECIA, GODZINA_ZAKONCZENIA) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, d, d.AddHours(8), d.AddHours(16));
+	}
+
+	/// <summary>The month's work time: nominal 8 h a working day; planned the schedule's days; worked the planned days less the
+	/// days of absence, with the hours worked; the hours to settle are the worked hours.</summary>
+	[Fact]
+	public void WymiarPracy_NominalnyPlanowanyPrzepracowany() {
+		lock (Zalozone) {
+			HarmonogramMarzec2031();
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P2)", Pracownik, Urlop, Wt);
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, Sr.AddHours(16), Sr.AddHours(18));
+			// ROK|MIESIAC|DNI_NOM|GODZINY_NOM|DNI_PLAN|GODZINY_PLAN|DNI_PRAC|GODZINY_PRAC|GODZINY_ROZLICZONE|GODZINY_DO_ROZLICZENIA
+			Assert.StartsWith("2031|3|21|168.00|3|24.00|2|18.00|0.00|2.00|", Wiersze("CALL HARM_WYMIAR_PRACY(@P0, 2031, 3, 'N')", Pracownik));
+		}
+	}
+
+	/// <summary>The checks before saving: a schedule over 13 hours a day and hours overlapping the day's hours are warnings
+	/// (OSTRZ, may be saved despite); an absence ending before it starts blocks; an absence on a working day without a schedule
+	/// is a warning.</summary>
+	[Fact]
+	public void Sprawdzenia_13Godzin_NakladajaceSieGodziny_Absencje() {
+		lock (Zalozone) {
+			HarmonogramMarzec2031();
+			Assert.Contains("|HG_13H|OSTRZ", Wiersze("CALL HARM_HARMONOGRAM_SPRAWDZ(NULL, @P0, @P1, @P1, @P2, @P3, 'N', 'N', NULL)",
+				Pracownik, new DateTime(2031, 3, 10), new DateTime(2031, 3, 10, 6, 0, 0), new DateTime(2031, 3, 10, 20, 0, 0)));
+			Assert.Equal("", Wiersze("CALL HARM_HARMONOGRAM_SPRAWDZ(NULL, @P0, @P1, @P1, @P2, @P3, 'N', 'N', NULL)",
+				Pracownik, new DateTime(2031, 3, 10), new DateTime(2031, 3, 10, 6, 0, 0), new DateTime(2031, 3, 10, 19, 0, 0)));
+
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, Pon.AddHours(16), Pon.AddHours(18));
+			Assert.Matches("ma już godziny 16:00-18:00\\.\\|[^|]*\\|HG_GISTN\\|OSTRZ", Wiersze("CALL HARM_GODZINY_SPRAWDZ(NULL, @P0, @P1, NULL, NULL, @P2, @P3, NULL)",
+				Nadgodziny, Pracownik, Pon.AddHours(17), Pon.AddHours(19)));
+			Assert.Equal("", Wiersze("CALL HARM_GODZINY_SPRAWDZ(NULL, @P0, @P1, NULL, NULL, @P2, @P3, NULL)", Nadgodziny, Pracownik, Pon.AddHours(18), Pon.AddHours(19)));
+
+			Assert.Contains("|HA_KON|BLOK", Wiersze("CALL HARM_ABSENCJE_SPRAWDZ(NULL, @P0, @P1, @P2, @P3, NULL)", Urlop, Pracownik, Wt, Pon));
+			string bezHarmonogramu = Wiersze("CALL HARM_ABSENCJE_SPRAWDZ(NULL, @P0, @P1, @P2, @P3, NULL)", Urlop, Pracownik, Sr, new DateTime(2031, 3, 6));
+			Assert.Matches("Dzień 2031-03-06 nie ma harmonogramu\\.\\|[^|]*\\|HA_HARM\\|OSTRZ", bezHarmonogramu);
+			Assert.DoesNotContain("2031-03-05 nie ma", bezHarmonogramu);
+		}
+	}
+
+	/// <summary>The realisation's errors: an absence on a free day of the schedule and hours on a day of absence; the remote work
+	/// days of the attendance list copied to the records (not when only shown).</summary>
+	[Fact]
+	public void Realizacja_AbsencjaWDniuWolnym_GodzinyWDniuAbsencji_ZdalnePrzepisane() {
+		lock (Zalozone) {
+			HarmonogramMarzec2031();
+			Sql("UPDATE HARMONOGRAMY_PRACOWNIKOW SET DZIEN_WOLNY = 'T' WHERE ID_PRACOWNIKA = @P0 AND DZIEN = @P1", Pracownik, Pon);
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)", Pracownik, Urlop, Pon, Wt);
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, Wt.AddHours(16), Wt.AddHours(18));
+			var od = new DateTime(2031, 3, 1);
+			var koniec = new DateTime(2031, 3, 31);
+			Assert.Equal("N|Wyeksportowano absencje: 1.\nT|Absencja UW w dniu wolnym 2031-03-03.\n", Wiersze("CALL HARM_ABSENCJE_REALIZUJ(@P0, @P1, @P2)", Pracownik, od, koniec));
+			Assert.Equal("N|Wyeksportowano godziny: 1.\nT|Godziny N50 w dniu absencji 2031-03-04.\n", Wiersze("CALL HARM_GODZINY_REALIZUJ(@P0, @P1, @P2)", Pracownik, od, koniec));
+			Assert.Equal("T", Wartosc("SELECT ZREALIZOWANA FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik));
+
+			Sql("DELETE FROM LISTA_OBECNOSCI WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("DELETE FROM PRACA_ZDALNA_DNI WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO LISTA_OBECNOSCI (ID_OBECNOSCI, ID_PRACOWNIKA, DZIEN, RODZAJ_PRACY) VALUES (UUID(), @P0, @P1, 'ZO')", Pracownik, Sr);
+			Sql("INSERT INTO LISTA_OBECNOSCI (ID_OBECNOSCI, ID_PRACOWNIKA, DZIEN, RODZAJ_PRACY) VALUES (UUID(), @P0, @P1, 'S')", Pracownik, new DateTime(2031, 3, 6));
+			Wiersze("CALL LISTA_OBECNOSCI_PRZEPISZ_ZDALNE(@P0, @P1, @P2, 'T', @P3, @k)", Firma, od, koniec, Pracownik);
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM PRACA_ZDALNA_DNI WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+			Wiersze("CALL LISTA_OBECNOSCI_PRZEPISZ_ZDALNE(@P0, @P1, @P2, 'N', @P3, @k)", Firma, od, koniec, Pracownik);
+			Assert.Equal("2031-03-05|ZO\n", Wiersze("SELECT DATE_FORMAT(DZIEN, '%Y-%m-%d'), RODZAJ_PRACY FROM PRACA_ZDALNA_DNI WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			Sql("DELETE FROM LISTA_OBECNOSCI WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		}
+	}
+
+	/// <summary>The waiting period (marked on the collective export): an employee whose first contract began less than 30 days
+	/// before the month's end is named by the check; one employed for years is not named.</summary>
+	[Fact]
+	public void OkresWyczekiwania30Dni() {
+		lock (Zalozone) {
+			const string Nowy = "46c00000-0000-4000-8000-000000000013";
+			Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL, NR_KARTOTEKI) VALUES (@P0, @P1, 'Jan', 'Nowozatrudniony', '90010112345', 'H-4')", Nowy, Firma);
+			Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA = @P0", Nowy);
+			Sql("INSERT INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ) VALUES (UUID(), @P0, 'PRACA', '2031-03-10', @P1)", Nowy, Jednostka);
+			try {
+				string xml = "<Pracownicy><ID_PRACOWNIKA>" + Nowy + "</ID_PRACOWNIKA><ID_PRACOWNIKA>" + Pracownik + "</ID_PRACOWNIKA></Pracownicy>";
+				Assert.Equal(Nowy + "\n", Wiersze("CALL OKRES_WYCZEKIWANIA_SPRAWDZ(@P0, @P1, 2031, 3)", xml, Firma));
+				Assert.Equal("", Wiersze("CALL OKRES_WYCZEKIWANIA_SPRAWDZ(@P0, @P1, 2031, 4)", xml, Firma));
+			} finally {
+				Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA = @P0", Nowy);
+				Sql("DELETE FROM PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Nowy);
+			}
 		}
 	}
 }
