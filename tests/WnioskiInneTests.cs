@@ -221,6 +221,138 @@ public class WnioskiInneTests {
 		}
 	}
 
+	/// <summary>A list filtered by the status: whether a request is shown.</summary>
+	static bool NaLiscie(Przegladarka p, string lista, string status) {
+		p.Otworz("KOLKaP/" + lista);
+		p.Odeslij("KOLKaP/" + lista, "ddlStatus", status, "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, Tekst(p.Strona, "lblError"));
+		return p.Strona.Contains("lbOtworzGrid");
+	}
+
+	/// <summary>The statement's number field on its details page ("tb" and the field's id: the dictionary's until its
+	/// values are saved, then the employee's).</summary>
+	static string PoleLiczby(Przegladarka p) {
+		var m = Regex.Match(p.Strona, "name=\"(tb[0-9a-f]{8}-[0-9a-f-]{27})\"");
+		Assert.True(m.Success, "brak pola oświadczenia: " + Tekst(p.Strona, "lblError"));
+		return m.Groups[1].Value;
+	}
+
+	/// <summary>The company's option of the opinion step of the requests (WNIOSKI_O_URLOP_OPINIUJACY).</summary>
+	static void Opiniujacy(string wartosc) {
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WNIOSKI_O_URLOP_OPINIUJACY', @P1)", Firma, wartosc);
+	}
+
+	[Fact]
+	public void PracaZdalnaZapisanaWyslanaIOdrzuconaZPowodem() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_PRACE_ZDALNA WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			var p = Przegladarka.Zalogowany();
+			p.Dodaj("WnioskiOPraceZdalna.aspx", "WnioskiOPraceZdalnaSzczegoly.aspx");
+			// 'Tak' (entitled) posts back and opens the kinds of entitlement
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(PracaZdalna("CALKOWITA", "2030-04-01", "2030-04-30"), "Uprawniona", "rbUprawniona", "__EVENTTARGET", "rbUprawniona"));
+			var pola = Z(PracaZdalna("CALKOWITA", "2030-04-01", "2030-04-30"), "Uprawniona", "rbUprawniona", "ddlRodzajeUprawnien", "DZIECKO4");
+			// 'Zapisz': entered, not sent
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(pola, "__EVENTTARGET", "btnZapisz"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("WPR", Status("WNIOSKI_O_PRACE_ZDALNA"));
+			Assert.True(NaLiscie(p, "WnioskiOPraceZdalna.aspx", "WPR"));
+			Assert.False(NaLiscie(p, "WnioskiOPraceZdalna.aspx", "ZAT"));
+			p.OtworzPierwszy("WnioskiOPraceZdalna.aspx", "WnioskiOPraceZdalnaSzczegoly.aspx");
+			Assert.Contains("2030-04-30", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(pola, "__EVENTTARGET", "btnDoOpinii"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("DO_PRZE", Status("WNIOSKI_O_PRACE_ZDALNA"));
+			// the manager's rejection of an entitled employee's request needs a reason
+			p.OtworzPierwszy("WnioskiOPraceZdalna.aspx", "WnioskiOPraceZdalnaSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(pola, "ddlPowodOdrzucenia", "", "__EVENTTARGET", "btnOdrzucForm"));
+			Assert.Contains("Brak powodu odrzucenia.", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiOPraceZdalnaSzczegoly.aspx", Z(pola, "ddlPowodOdrzucenia", "8a0e2f34-5d1b-4c7e-9f60-1b2c3d4e5f01", "__EVENTTARGET", "btnOdrzucForm"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("ODR", Status("WNIOSKI_O_PRACE_ZDALNA"));
+			Assert.Equal("Niemożliwa ze względu na organizację pracy", Wartosc("SELECT POWOD_ODRZUCENIA FROM WNIOSKI_O_PRACE_ZDALNA WHERE ID_PRACOWNIKA = @P0", Pracownik));
+			Assert.True(NaLiscie(p, "WnioskiOPraceZdalna.aspx", "ODR"));
+		}
+	}
+
+	[Fact]
+	public void WyjscieZaopiniowaneIZatwierdzone() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_WYJSCIA_PRYWATNE WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Opiniujacy("T");
+			try {
+				var p = Przegladarka.Zalogowany();
+				p.Dodaj("WnioskiWyjsciaPrywatne.aspx", "WnioskiWyjsciaPrywatneSzczegoly.aspx");
+				string dzien = DateTime.Now.ToString("yyyy-MM-dd");
+				p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "tbDataOd", dzien, "tbGodzinaOd", "13:00", "tbGodzinaDo", "14:00", "__EVENTTARGET", "btnDoOpinii");
+				Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+				Assert.Equal("DO_OPN", Status("WNIOSKI_WYJSCIA_PRYWATNE"));
+				p.OtworzPierwszy("WnioskiWyjsciaPrywatne.aspx", "WnioskiWyjsciaPrywatneSzczegoly.aspx");
+				p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "__EVENTTARGET", "btnDoAkceptacji");
+				Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+				Assert.Equal("DO_AKC", Status("WNIOSKI_WYJSCIA_PRYWATNE"));
+				p.OtworzPierwszy("WnioskiWyjsciaPrywatne.aspx", "WnioskiWyjsciaPrywatneSzczegoly.aspx");
+				p.Odeslij("KOLKaP/WnioskiWyjsciaPrywatneSzczegoly.aspx", "__EVENTTARGET", "btnZatwierdz");
+				Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+				Assert.Equal("ZAT", Status("WNIOSKI_WYJSCIA_PRYWATNE"));
+				Assert.True(NaLiscie(p, "WnioskiWyjsciaPrywatne.aspx", "ZAT"));
+				Assert.False(NaLiscie(p, "WnioskiWyjsciaPrywatne.aspx", "ODR"));
+			} finally {
+				Opiniujacy("N");
+			}
+		}
+	}
+
+	[Fact]
+	public void ZzsuWyslanyDoOpiniiIOdrzuconyPrzezOpiniujacegoZPowodem() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_ZZSU WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Opiniujacy("T");
+			try {
+				var p = Przegladarka.Zalogowany();
+				p.Dodaj("WnioskiOZZSU.aspx", "WnioskiOZZSUSzczegoly.aspx");
+				p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbDataOd", "2030-05-06", "tbDataDo", "2030-05-07", "__EVENTTARGET", "btnDoOpinii");
+				Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+				Assert.Equal("DO_OPN", Status("WNIOSKI_O_ZZSU"));
+				p.OtworzPierwszy("WnioskiOZZSU.aspx", "WnioskiOZZSUSzczegoly.aspx");
+				p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbPowodOdrzuceniaOpn", "", "__EVENTTARGET", "btnOdrzucOpnForm");
+				Assert.Contains("Nie podano powodu podczas odrzucania wniosku przez opiniującego.", p.Strona);
+				p.Odeslij("KOLKaP/WnioskiOZZSUSzczegoly.aspx", "tbPowodOdrzuceniaOpn", "Inwentaryzacja", "__EVENTTARGET", "btnOdrzucOpnForm");
+				Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+				Assert.Equal("ODR", Status("WNIOSKI_O_ZZSU"));
+				Assert.Equal("Inwentaryzacja", Wartosc("SELECT POWOD_ODRZUCENIA_OPN FROM WNIOSKI_O_ZZSU WHERE ID_PRACOWNIKA = @P0", Pracownik));
+				Assert.True(NaLiscie(p, "WnioskiOZZSU.aspx", "ODR"));
+				Assert.False(NaLiscie(p, "WnioskiOZZSU.aspx", "ZAT"));
+			} finally {
+				Opiniujacy("N");
+			}
+		}
+	}
+
+	[Fact]
+	public void SwiadczenieSocjalneZapisaneIUsuniete() {
+		lock (Zalozone) {
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_OSWIADCZENIA_PRACOWNIKA IN (SELECT op.ID_OSWIADCZENIA_PRACOWNIKA FROM OSWIADCZENIA_PRACOWNICY op WHERE op.ID_PRACOWNIKA = @P0)", Pracownik);
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO OSWIADCZENIA_PRACOWNICY (ID_OSWIADCZENIA_PRACOWNIKA, ID_OSWIADCZENIA, ID_PRACOWNIKA, STATUS) VALUES (UUID(), @P0, @P1, 'NOWE')", Swiadczenie, Pracownik);
+			var p = Przegladarka.Zalogowany();
+			Assert.True(NaLiscie(p, "WnioskiOSwiadczeniaSocjalne.aspx", "NRO"));
+			Assert.False(NaLiscie(p, "WnioskiOSwiadczeniaSocjalne.aspx", "ZATW"));
+			// 'Zapisz': the value kept by brineBex, the statement still to fill
+			p.OtworzPierwszy("WnioskiOSwiadczeniaSocjalne.aspx", "WnioskiOSwiadczeniaSocjalneSzczegoly.aspx");
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", PoleLiczby(p), "980", "__EVENTTARGET", "btnZapisz");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal("NOWE", Status("OSWIADCZENIA_PRACOWNICY"));
+			p.OtworzPierwszy("WnioskiOSwiadczeniaSocjalne.aspx", "WnioskiOSwiadczeniaSocjalneSzczegoly.aspx");
+			Assert.Equal("980", Wartosc("SELECT pp.WARTOSC FROM OSWIADCZENIA_PRACOWNICY_POLA pp JOIN OSWIADCZENIA_PRACOWNICY op ON op.ID_OSWIADCZENIA_PRACOWNIKA = pp.ID_OSWIADCZENIA_PRACOWNIKA " +
+				"WHERE op.ID_PRACOWNIKA = @P0 AND pp.ID_POLA_SLOWNIK = @P1", Pracownik, PoleDochodu));
+			// 'Usuń'
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", PoleLiczby(p), "980", "__EVENTTARGET", "btnAnuluj");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0 AND STATUS = 'NOWE'", Pracownik)));
+			Assert.False(NaLiscie(p, "WnioskiOSwiadczeniaSocjalne.aspx", "NRO"));
+		}
+	}
+
 	[Fact]
 	public void PracaZdalnaBezRodzajuIZBlednaDataNieZapisana() {
 		lock (Zalozone) {
@@ -319,10 +451,10 @@ public class WnioskiInneTests {
 			Assert.True(p.Strona.Contains("dochód na osobę w rodzinie"), Tekst(p.Strona, "lblError"));
 			Assert.DoesNotContain("btnDrukuj", p.Strona);      // printed once sent
 			// 'Wyślij': a number is checked, then the statement is checked and approved by brineBex
-			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", "tb" + PoleDochodu, "dużo", "__EVENTTARGET", "btnZatwierdz");
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", PoleLiczby(p), "dużo", "__EVENTTARGET", "btnZatwierdz");
 			Assert.Contains("Pole liczbowe nie zawiera prawidłowej wartości.", p.Strona);
 			Assert.Equal("NOWE", Status("OSWIADCZENIA_PRACOWNICY"));
-			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", "tb" + PoleDochodu, "1250", "__EVENTTARGET", "btnZatwierdz");
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", PoleLiczby(p), "1250", "__EVENTTARGET", "btnZatwierdz");
 			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
 			Assert.Equal("ZATW", Status("OSWIADCZENIA_PRACOWNICY"));
 			// 'Drukuj': the statement's PDF made by brineBex's OswiadczeniePracownikaPobierzPdf
@@ -389,6 +521,33 @@ public class WnioskiInneTests {
 			Assert.Equal(6000m, Convert.ToDecimal(Wartosc("SELECT WYNAGRODZENIE_OD FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma)));
 			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Wniosek o rekrutację zaakceptowany' " +
 				"AND DATA >= NOW() - INTERVAL 5 MINUTE")) > 0, "mail do wprowadzającego");
+		}
+	}
+
+	[Fact]
+	public void RekrutacjaZapisanaIUsunieta() {
+		lock (Zalozone) {
+			Sql("DELETE FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma);
+			Funkcje("PAK", "KJ");
+			var p = Przegladarka.Zalogowany();
+			p.Dodaj("WnioskiORekrutacje.aspx", "WnioskiORekrutacjeSzczegoly.aspx");
+			p.Otworz("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx?AKCJA=ODSWIEZ&ID=21a00000-0000-4000-8000-000000000030&NAZWA=Specjalista");
+			p.Otworz("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx?AKCJA=ODSWIEZ&ID_MPZ=21a00000-0000-4000-8000-000000000020&NAZWA=Dzia%C5%82%20Wniosk%C3%B3w");
+			// 'Zapisz': entered, not sent
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", Rekrutacja("6000", "8000", "", "__EVENTTARGET", "btnZapisz"));
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma)));
+			Assert.NotEqual("DO_KJ", Wartosc("SELECT STATUS FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma));
+			// the list shows the unit manager's stage first: filtered to the entered ones, opened and 'Usuń'
+			Assert.False(NaLiscie(p, "WnioskiORekrutacje.aspx", "DO_KJ"));
+			Assert.True(NaLiscie(p, "WnioskiORekrutacje.aspx", "WPR"));
+			p.Odeslij("KOLKaP/WnioskiORekrutacje.aspx", "ddlStatus", "WPR", "__EVENTTARGET", Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*lbOtworzGrid)&#39;").Groups[1].Value);
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			p.Otworz("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx");
+			Assert.Contains("Specjalista", p.Strona);
+			p.Odeslij("KOLKaP/WnioskiORekrutacjeSzczegoly.aspx", "__EVENTTARGET", "btnUsun");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WNIOSKI_O_REKRUTACJE WHERE ID_FIRMY = @P0", Firma)));
 		}
 	}
 
