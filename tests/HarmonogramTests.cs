@@ -752,6 +752,12 @@ public class HarmonogramTests {
 				Inny, teraz.Year, teraz.Month));
 			Assert.Equal("T", Wartosc("SELECT ZREALIZOWANY FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Inny));
 			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARM_BLEDY WHERE ID_PRACOWNIKA = @P0 AND OPIS LIKE 'Brak harmonogramu w dniu roboczym%'", Inny)) > 0);
+			// the errors kept for the chosen employees printed together
+			p.Otworz("KOLKaP/HarmBledyZbiorczoWydruk.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month);
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Contains("Brak harmonogramu w dniu roboczym", p.Strona);
+			Assert.Contains("Zmianowa", p.Strona);
+			Assert.Contains("Grafikowy", p.Strona);
 		}
 	}
 
@@ -933,6 +939,30 @@ public class HarmonogramTests {
 				Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA = @P0", Nowy);
 				Sql("DELETE FROM PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Nowy);
 			}
+		}
+	}
+
+	/// <summary>A substitute chosen for a new substitution: the substitution's details lead to the picker, the employee ticked
+	/// there comes back in the substitution's list of substitutes.</summary>
+	[Fact]
+	public void ZastepcaWybranyDlaZastepstwa() {
+		lock (Zalozone) {
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=DODAJ");
+			Assert.True(p.Kod == 200, p.Strona);
+			p.Odeslij("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=DODAJ", "__EVENTTARGET", "btnPracownicy");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("HarmRealizujZbiorczoPracownicyWybierz.aspx?ZRODLO=ZastepstwaSzczegoly.aspx", p.Przekierowanie);
+			string strona = "KOLKaP/HarmRealizujZbiorczoPracownicyWybierz.aspx?ZRODLO=ZastepstwaSzczegoly.aspx";
+			p.Otworz(strona);
+			var w = Regex.Match(p.Strona, "name=\"(dgPracownicy\\$ctl\\d+\\$cbWybrany)\"(?:(?!</tr>).)*<td>Zmianowa</td>", RegexOptions.Singleline);
+			Assert.True(w.Success, p.Strona);
+			p.Odeslij(strona, w.Groups[1].Value, "on", "btnWybierz", "Dalej");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.EndsWith("ZastepstwaSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+			p.Otworz("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=ODSWIEZ");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Matches("<option value=\"" + Inny + "\">Zmianowa Ewa</option>", p.Strona);
 		}
 	}
 }
