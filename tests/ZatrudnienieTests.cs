@@ -418,6 +418,64 @@ public class ZatrudnienieTests {
 		Assert.Equal("ODR", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(86)));
 	}
 
+	/// <summary>The page a picker sent the browser back to, opened.</summary>
+	static void Wroc(GardaRiaPrzegladarka p) {
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		p.Otworz("KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_JednostkaStanowiskoIEtatZWyboruDoZapisu() {
+		var p = Zalogowany();
+		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'");
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnDodaj");
+		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=DODAJ");
+		Assert.Contains("AdmZatrudnienieJednostki.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx", p.Strona);
+
+		// the unit picker: the tree of the company's units, only the user's own unit may be chosen
+		p.Otworz("KOLKaP/AdmZatrudnienieJednostki.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx&AKCJA=ODSWIEZ");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("Dział Obcy", p.Strona);
+		var linki = Regex.Matches(p.Strona, "\"(AdmZatrudnienieSzczegoly\\.aspx\\?ID_MPZ=[^\"]*)\"");
+		Assert.Equal(1, linki.Count);
+		string jednostka = Regex.Unescape(linki[0].Groups[1].Value);
+		Assert.Contains("ID_MPZ=" + Id(1), jednostka);
+		p.Otworz("KOLKaP/" + jednostka);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("value=\"Dział Kadr\"", p.Strona);
+
+		// the position picker: a position chosen from its grid comes back with its code
+		string stanowiska = "KOLKaP/AdmZatrudnienieStanowiskaNew.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx";
+		p.Otworz(stanowiska);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij(stanowiska, "__EVENTTARGET", Cel(p.Strona, "Kadrowy"));
+		string powrot = p.Przekierowanie;
+		Wroc(p);
+		Assert.True(p.Strona.Contains("Kadrowy"), powrot + p.Tekst("lblError"));
+
+		// the posts' picker: a half post (shown once the kind of contract is one of employment)
+		string etaty = "KOLKaP/AdmZatrudnienieEtaty.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx";
+		p.Otworz(etaty);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij(etaty, "__EVENTTARGET", Cel(p.Strona, ">1/2<"));
+		Wroc(p);
+
+		// saved: the request holds the unit, the position and the post chosen
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "tbImie", "Jan", "tbNazwisko", "Wybierany", "tbDataZatrudnienia", "2024-08-01", "__EVENTTARGET", "btnZapisz"));
+		if (p.Kod == 200 && p.Strona.Contains("btnCzyPrawaTak"))
+			p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "btnCzyPrawaNie", "CzyPrawaNie"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal(Id(1), Wartosc("SELECT ID_MPZ FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
+		Assert.Equal(Id(3), Wartosc("SELECT ID_STANOWISKA FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
+		Assert.Equal("e7a70000-0000-4000-8000-000000000002", Wartosc("SELECT ID_ETATU FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
+	}
+
 	[Fact]
 	public void WnioskiOZatrudnienie_BezAkcjiPustaRamka() {
 		var p = Zalogowany();

@@ -64,9 +64,9 @@
         <asp:DropDownList ID="ddlOkresy" runat="server" DataTextField="NAZWA" DataValueField="ID_OKRESU" OnSelectedIndexChanged="ddlOkresy_SelectedIndexChanged" AutoPostBack="true" />
         <asp:TextBox ID="tbDataDo" runat="server" />
         <asp:TextBox ID="tbJednoskta" runat="server" />
-        <asp:Button ID="btnJednostka" runat="server" Text="Jednostka" />
+        <asp:Button ID="btnJednostka" runat="server" Text="Jednostka" OnClientClick="location.href='AdmZatrudnienieJednostki.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx&AKCJA=ODSWIEZ'; return false;" />
         <asp:TextBox ID="tbStanowisko" runat="server" />
-        <asp:Button ID="btnStanowisko" runat="server" Text="Stanowisko" />
+        <asp:Button ID="btnStanowisko" runat="server" Text="Stanowisko" OnClientClick="location.href='AdmZatrudnienieStanowiskaNew.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx'; return false;" />
         <asp:Label ID="lblDataZatrudnienia" runat="server" />
         <asp:TextBox ID="tbDataZatrudnienia" runat="server" OnTextChanged="tbDataZatrudnienia_TextChanged" AutoPostBack="true" />
         <asp:TextBox ID="tbMiejscePrzechow" runat="server" />
@@ -95,7 +95,7 @@
         <asp:TextBox ID="tbDataRozpoczeciaDzialanosci" runat="server" />
         <asp:Label ID="lblEtat" runat="server" />
         <asp:TextBox ID="tbEtat" runat="server" />
-        <asp:Button ID="btnEtat" runat="server" Text="Etat" />
+        <asp:Button ID="btnEtat" runat="server" Text="Etat" OnClientClick="location.href='AdmZatrudnienieEtaty.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx'; return false;" />
         <asp:Label ID="lblZakresPrac" runat="server" />
         <asp:TextBox ID="tbZakresPrac" runat="server" />
         <asp:Button ID="btnZakresPrac" runat="server" Text="ZakresPrac" />
