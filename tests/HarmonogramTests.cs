@@ -752,7 +752,10 @@ public class HarmonogramTests {
 				Inny, teraz.Year, teraz.Month));
 			Assert.Equal("T", Wartosc("SELECT ZREALIZOWANY FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Inny));
 			Assert.True(Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARM_BLEDY WHERE ID_PRACOWNIKA = @P0 AND OPIS LIKE 'Brak harmonogramu w dniu roboczym%'", Inny)) > 0);
-			// the errors kept for the chosen employees printed together
+			// the errors kept for the chosen employees printed together: as PDF through brineBex ('Drukuj błędy'), and on screen
+			p.Odeslij("KOLKaP/HarmRealizujZbiorczo.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month, "btnDrukuj", "Drukuj błędy");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.StartsWith("%PDF", p.Strona);
 			p.Otworz("KOLKaP/HarmBledyZbiorczoWydruk.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month);
 			Assert.True(p.Kod == 200, p.Strona);
 			Assert.Contains("Brak harmonogramu w dniu roboczym", p.Strona);

@@ -23,7 +23,7 @@
         </div>
         <div>
             <asp:Button ID="btnPowrot" runat="server" Text="Powrót" OnClick="btnPowrot_Click" />
-            <asp:Button ID="btnDrukuj" runat="server" Text="Drukuj błędy" />
+            <asp:Button ID="btnDrukuj" runat="server" Text="Drukuj błędy" OnClick="btnDrukuj_Click" />
             <asp:Button ID="btnRealizuj" runat="server" Text="Eksportuj" OnClick="btnRealizuj_Click" />
         </div>
         <asp:Label ID="lblWynik" runat="server" />
