@@ -239,6 +239,32 @@ public class WykonajWydrukiTests {
 	}
 
 	[Fact]
+	public void FakturyPobierzFAxml_EFakturaFA3() {
+		string spec = Id(71);
+		Sql("UPDATE PRACOWNICY SET NIP = '555-123-45-67', ULICA = 'Długa', NR_DOMU = '5', KOD_POCZTOWY = '30-001', MIEJSCOWOSC = 'Kraków' WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		Sql("REPLACE INTO S_STAWEK_VAT (ID_STAWKI, ID_FIRMY, KOD, NAZWA, STAWKA) VALUES (@P0, @P1, '23%', 'Podstawowa', 23)", Id(70), Firma);
+		Sql("INSERT INTO SPECYFIKACJE (ID_SPECYFIKACJI, ID_FIRMY, ID_UMOWY, NUMER, DATA_WYSTAWIENIA, DATA_SPRZEDAZY, ID_STAWKI) VALUES (@P0, @P1, @P2, 'FV/FA/2024', '2024-09-02', '2024-08-31', @P3)", spec, Firma, Umowa, Id(70));
+		Sql("INSERT INTO SPECYFIKACJE_SKLADNIKI (ID_SPECYFIKACJI, SEKWENCJA, NAZWA, ILOSC, CENA, WARTOSC) VALUES (@P0, 1, 'Skład tekstu', 10, 120.5, 1205), (@P0, 2, 'Korekta', 2, 80, 160)", spec);
+		var fa = System.Xml.Linq.XDocument.Parse(Dobrze("FakturyPobierzFAxml", Xml("FakturyParametry", "IdSpecyfikacji", spec)));
+		System.Xml.Linq.XNamespace ns = "http://crd.gov.pl/wzor/2025/06/25/13775/";
+		Func<string, string> pole = n => fa.Descendants(ns + n).First().Value;
+		Assert.Equal(ns + "Faktura", fa.Root.Name);
+		Assert.Equal("FA (3)", fa.Root.Element(ns + "Naglowek").Element(ns + "KodFormularza").Attribute("kodSystemowy").Value);
+		Assert.Equal("FV/FA/2024", pole("P_2"));
+		Assert.Equal("2024-09-02", pole("P_1"));
+		Assert.Equal("5551234567", fa.Root.Element(ns + "Podmiot1").Descendants(ns + "NIP").First().Value);
+		Assert.Equal("Zenon Wydrukowski", fa.Root.Element(ns + "Podmiot1").Descendants(ns + "Nazwa").First().Value);
+		Assert.Equal("6760000000", fa.Root.Element(ns + "Podmiot2").Descendants(ns + "NIP").First().Value);
+		Assert.Equal("1365.00", pole("P_13_1"));
+		Assert.Equal("313.95", pole("P_14_1"));
+		Assert.Equal("1678.95", pole("P_15"));
+		Assert.Equal(new[] { "Skład tekstu", "Korekta" }, fa.Descendants(ns + "FaWiersz").Select(w => w.Element(ns + "P_7").Value));
+		Assert.Equal("120.50", fa.Descendants(ns + "FaWiersz").First().Element(ns + "P_9A").Value);
+		Assert.Contains("Nie zwrócono żadnych danych", Zle("FakturyPobierzFAxml", Xml("FakturyParametry", "IdSpecyfikacji", Id(72))));
+		Assert.Contains("Nie podano parametryProceduryXml", Zle("FakturyPobierzFAxml", null));
+	}
+
+	[Fact]
 	public void WykorzystanieUrlopowPobierzPdf_IXlsx() {
 		Sql("INSERT INTO URLOPY_STANY (ID_PRACOWNIKA, ROK, DNI_BIEZACY, DNI_ZALEGLY, DNI_WYK) VALUES (@P0, 2024, 26, 4, 11)", Pracownik);
 		string parametry = Xml("WykorzystanieUrlopowParametry", "RokOd", "2024", "RokDo", "2024", "IdPracownika", Pracownik, "PokazWykorzystany", "true", "NazwaFirmy", "Firma Wydruków");

@@ -806,6 +806,7 @@ namespace brineBex
             }
             else if (this.nazwaMetody == NazwaMetody.BadaniaLekarskiePobierzPdf
                 || this.nazwaMetody == NazwaMetody.FakturyPobierzPdf
+                || this.nazwaMetody == NazwaMetody.FakturyPobierzFAxml
                 || this.nazwaMetody == NazwaMetody.SpecyfikacjePobierzPdf
                 || this.nazwaMetody == NazwaMetody.GrupyMailowePracownikaPobierzPdf
                 || this.nazwaMetody == NazwaMetody.GrupyMailowePracownikaPobierzXlsx

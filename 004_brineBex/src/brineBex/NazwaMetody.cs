@@ -98,6 +98,9 @@ namespace brineBex
 
         FakturyPobierzPdf,
 
+        /// <summary>Faktura specyfikacji jako e-faktura FA(3) (tekst XML).</summary>
+        FakturyPobierzFAxml,
+
         SpecyfikacjePobierzPdf,
 
         /// <summary>

@@ -435,6 +435,19 @@ namespace brineBex
                 return idSesji;
             }
 
+            if (parametryMetody.NazwaMetody == NazwaMetody.FakturyPobierzFAxml)
+            {
+                if (!UzytkSesje.Sprawdz(connString, parametryMetody.LoginUzytkownika, parametryMetody.PoleSprawdzajace, parametryMetody.IdSesji.ToString()))
+                {
+                    throw new Exception("Podany identyfikator sesji nie jest aktualny, zaloguj się ponownie, sprawdż czy nie jesteś zalogowany w innym oknie");
+                }
+
+                string xml = null;
+                new Faktury().PobierzFAxml(connString, parametryMetody.IdFirmyZENDERIO, parametryMetody.ParametryProceduryXml, ref xml);
+
+                return xml;
+            }
+
             if (parametryMetody.NazwaMetody == NazwaMetody.BadaniaLekarskiePobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.FakturyPobierzPdf ||
                 parametryMetody.NazwaMetody == NazwaMetody.SpecyfikacjePobierzPdf ||
