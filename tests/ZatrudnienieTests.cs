@@ -97,6 +97,8 @@ public class ZatrudnienieTests {
 		Sql(adres, Id(85), Id(84));
 		Sql(pelny, Id(86), Firma, "Irena", "Zwrocona", "02070803628", Id(1), Id(3), Id(81), "DO_KJ", Id(191), Id(100), Id(101), Id(102), "izwrocona", "i.zwrocona@hr.local");
 		Sql(adres, Id(87), Id(86));
+		Sql("REPLACE INTO S_URZEDOW_SKARBOWYCH (ID_URZEDU_SKARBOWEGO, KOD, NAZWA, MIASTO) VALUES (@P0, '1471', 'Urząd Skarbowy Warszawa-Mokotów', 'Warszawa')", Id(104));
+		Sql("REPLACE INTO S_MIEJSC_PRZECHOWYWANIA_UMOW (ID_MIEJSCA_PRZECHOW, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Archiwum kadr')", Id(105), Firma);
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -426,7 +428,7 @@ public class ZatrudnienieTests {
 	}
 
 	[Fact]
-	public void WniosekOZatrudnienie_JednostkaStanowiskoIEtatZWyboruDoZapisu() {
+	public void WniosekOZatrudnienie_WybranePrzezPomocniczeStronyDoZapisu() {
 		var p = Zalogowany();
 		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'");
 		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
@@ -466,7 +468,21 @@ public class ZatrudnienieTests {
 		p.Odeslij(etaty, "__EVENTTARGET", Cel(p.Strona, ">1/2<"));
 		Wroc(p);
 
-		// saved: the request holds the unit, the position and the post chosen
+		// the tax office (found by its city) and the place the contract is kept in
+		string urzedy = "KOLKaP/AdmZatrudnienieUrzedySkarbowe.aspx";
+		p.Otworz(urzedy);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij(urzedy, "tbMiasto", "Warsz", "btnOdswiez", "Odśwież");
+		p.Odeslij(urzedy, "__EVENTTARGET", Cel(p.Strona, "Mokotów"));
+		Wroc(p);
+		Assert.Contains("value=\"Urząd Skarbowy Warszawa-Mokotów\"", p.Strona);
+		string miejsca = "KOLKaP/AdmZatrudnienieMiejscaPrzechow.aspx";
+		p.Otworz(miejsca);
+		p.Odeslij(miejsca, "__EVENTTARGET", Cel(p.Strona, "Archiwum kadr"));
+		Wroc(p);
+		Assert.Contains("value=\"Archiwum kadr\"", p.Strona);
+
+		// saved: the request holds the unit, the position, the post, the office and the place chosen
 		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "tbImie", "Jan", "tbNazwisko", "Wybierany", "tbDataZatrudnienia", "2024-08-01", "__EVENTTARGET", "btnZapisz"));
 		if (p.Kod == 200 && p.Strona.Contains("btnCzyPrawaTak"))
 			p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "btnCzyPrawaNie", "CzyPrawaNie"));
@@ -474,6 +490,8 @@ public class ZatrudnienieTests {
 		Assert.Equal(Id(1), Wartosc("SELECT ID_MPZ FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 		Assert.Equal(Id(3), Wartosc("SELECT ID_STANOWISKA FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 		Assert.Equal("e7a70000-0000-4000-8000-000000000002", Wartosc("SELECT ID_ETATU FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
+		Assert.Equal(Id(104), Wartosc("SELECT ID_URZEDU_SKARBOWEGO FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
+		Assert.Equal(Id(105), Wartosc("SELECT ID_MIEJSCA_PRZECHOW FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 	}
 
 	[Fact]

@@ -45,7 +45,7 @@
         <asp:DropDownList ID="ddlPlec" runat="server" />
         <asp:Label ID="lblUrzadSkarbowy" runat="server" />
         <asp:TextBox ID="tbUrzadSkarbowy" runat="server" />
-        <asp:Button ID="btnUrzadSkarbowy" runat="server" Text="UrzadSkarbowy" />
+        <asp:Button ID="btnUrzadSkarbowy" runat="server" Text="UrzadSkarbowy" OnClientClick="location.href='AdmZatrudnienieUrzedySkarbowe.aspx'; return false;" />
         <asp:Label ID="lblRachunek" runat="server" />
         <asp:Label ID="lblRachunekIstnieje" runat="server" />
         <asp:TextBox ID="tbRachunek" runat="server" />
@@ -70,7 +70,7 @@
         <asp:Label ID="lblDataZatrudnienia" runat="server" />
         <asp:TextBox ID="tbDataZatrudnienia" runat="server" OnTextChanged="tbDataZatrudnienia_TextChanged" AutoPostBack="true" />
         <asp:TextBox ID="tbMiejscePrzechow" runat="server" />
-        <asp:Button ID="btnMiejscePrzechow" runat="server" Text="MiejscePrzechow" />
+        <asp:Button ID="btnMiejscePrzechow" runat="server" Text="MiejscePrzechow" OnClientClick="location.href='AdmZatrudnienieMiejscaPrzechow.aspx'; return false;" />
         <asp:Label ID="lblWynagrodzenie" runat="server" />
         <asp:TextBox ID="tbWynagrodzenie" runat="server" />
         <asp:Label ID="lblDataPodpisania" runat="server" />
