@@ -495,6 +495,19 @@ public class ZatrudnienieTests {
 	}
 
 	[Fact]
+	public void WyborOkresuUmowy_CzasyUmowyRodzajuIPowrot() {
+		var p = Zalogowany();
+		string okresy = "KOLKaP/AdmZatrudnienieOkresy.aspx?STRONA=AdmWspSzczegoly.aspx&ID=" + Id(81);
+		p.Otworz(okresy);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("Na czas nieokreślony", p.Strona);
+		Assert.Contains("( 1 )", p.Strona);
+		p.Odeslij(okresy, "btnPowrot", "Powrót");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("AdmWspSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+	}
+
+	[Fact]
 	public void WnioskiOZatrudnienie_BezAkcjiPustaRamka() {
 		var p = Zalogowany();
 		p.Otworz("KOLKaP/AdmZatrudnienie.aspx");
