@@ -650,4 +650,22 @@ public class ListyPlacTests {
 		Assert.Contains("Specyfikacje.aspx", p.Przekierowanie);
 		Assert.Equal(0, Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM SPECYFIKACJE WHERE ID_SPECYFIKACJI = @P0", id.ToString())));
 	}
+
+	[Fact]
+	public void ZamknietaSpecyfikacjaKorygowanaZListy() {
+		var id = DodajSpecyfikacje("FV/K/2026");
+		Sql("DELETE s, k FROM SPECYFIKACJE s LEFT JOIN SPECYFIKACJE_SKLADNIKI k ON k.ID_SPECYFIKACJI = s.ID_SPECYFIKACJI WHERE s.NUMER = 'KOR/K/2026'");
+		Skladnik("INSERT", id, Guid.NewGuid(), 700m, "Usługa");
+		Wywolaj("SPECYFIKACJE_BATCH", "@P_ID_SPECYFIKACJI", id, "@P_OPERACJA", "ZAMKNIJ", "@P_ID_FIRMY", new Guid(Firma), "@P_DATA_ZAMKNIECIA", DateTime.Now);
+		var p = Przegladarka.Zalogowany();
+		Wiersz(p, "FV/K/2026", "Korekta");
+		Assert.Contains("AKCJA=KOREKTA", p.Przekierowanie);
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=KOREKTA");
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("Specyfikacja (korekta)", p.Strona);
+		p.Odeslij("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=KOREKTA", Formularz(p.Strona, "tbNumer", "KOR/K/2026", "__EVENTTARGET", "btnZapisz"));
+		Assert.True(302 == p.Kod, Blad(p));
+		Assert.Equal(id.ToString(), Wartosc("SELECT ID_SPECYFIKACJI_KORYGOWANEJ FROM SPECYFIKACJE WHERE NUMER = 'KOR/K/2026'").ToString());
+		Assert.Equal(700m, Convert.ToDecimal(Wartosc("SELECT SUM(k.KWOTA) FROM SPECYFIKACJE s JOIN SPECYFIKACJE_SKLADNIKI k ON k.ID_SPECYFIKACJI = s.ID_SPECYFIKACJI WHERE s.NUMER = 'KOR/K/2026'")));
+	}
 }
