@@ -42,7 +42,12 @@ public class ZmianyTests {
 		Assert.True(Admin().DodajPracownika(Kontrahent, LoginStary, "Zenon", "Zmienny", "zenon.zmienny@hr.local", "Stary.Haslo1", false, "", "", ref k), k);
 		Sql("DELETE FROM AK_ZMIANY_LOGINU WHERE ID_PRACOWNIKA = @P0", Pracownik);
 		Sql("DELETE FROM AK_ZMIANY_STRUKTURY WHERE ID_FIRMY = @P0", Firma);
-		Sql("DELETE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'");
+		Sql("DELETE FROM AK_LIMITY_WYDRUKI_ANEKSOW WHERE ID_WNIOSKU LIKE '48a00000-%' OR ID_WNIOSKU IN (SELECT z.ID_WNIOSKU FROM AK_ZMIANY_LIMITOW z WHERE z.ID_UMOWY IN ('48a00000-0000-4000-8000-000000000020', @P0))", UmowaB2B);
+		Sql("DELETE FROM AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE WHERE ID_WYDRUKU NOT IN (SELECT w.ID_WYDRUKU FROM AK_LIMITY_WYDRUKI_ANEKSOW w)");
+		Sql("DELETE FROM AK_LIMITY_SEKCJE_WYBRANE WHERE ID_WNIOSKU IN (SELECT z.ID_WNIOSKU FROM AK_ZMIANY_LIMITOW z WHERE z.ID_UMOWY IN ('48a00000-0000-4000-8000-000000000020', @P0))", UmowaB2B);
+		Sql("DELETE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY IN ('48a00000-0000-4000-8000-000000000020', @P0)", UmowaB2B);
+		Sql("UPDATE OPCJE SET WARTOSC = 'N' WHERE ID_FIRMY = @P0 AND NAZWA = 'ANEKS_DO_LIMITU'", Firma);
+		Sql("UPDATE UZYTKOWNICY SET ADMINISTRATORZY = 'N' WHERE ID_UZYTKOWNIKA = @P0", Uzytkownik);
 		Sql("DELETE FROM AK_ZMIANY_PRAW_INNE WHERE ID_FIRMY = @P0", Firma);
 		Sql("DELETE FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE WHERE ID_ZMIANY LIKE '48a00000-%'");
 		Sql("DELETE FROM MPZ_STANOWISKA_PRZELOZONYCH WHERE ID_MPZ = @P0", Mpz);
@@ -465,16 +470,16 @@ public class ZmianyTests {
 
 	/// <summary>The employee's contract chosen on AdmWspUmowy (another area's page), which a list's Dodaj leads to:
 	/// the path of the new request's details it redirects to.</summary>
-	static string WybierzUmowe(Przegladarka p, string zrodlo) {
+	static string WybierzUmowe(Przegladarka p, string zrodlo, string umowa = "48a00000-0000-4000-8000-000000000020") {
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Contains("AdmWspUmowy.aspx?ZRODLO=" + zrodlo, p.Przekierowanie);
 		p.Otworz("KOLKaP/AdmWspUmowy.aspx?ZRODLO=" + zrodlo);
 		Assert.Contains("Zmienny", p.Strona);
-		var wiersz = System.Text.RegularExpressions.Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*)&#39;[^<]*</a></td><td[^>]*>48a00000-0000-4000-8000-000000000020</td>");
+		var wiersz = System.Text.RegularExpressions.Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*)&#39;[^<]*</a></td><td[^>]*>" + umowa + "</td>");
 		Assert.True(wiersz.Success, p.Strona);
 		p.Odeslij("KOLKaP/AdmWspUmowy.aspx?ZRODLO=" + zrodlo, "__EVENTTARGET", wiersz.Groups[1].Value);
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
-		int i = p.Przekierowanie.IndexOf("AKCJA=DODAJ&ID_UMOWY=48a00000-0000-4000-8000-000000000020");
+		int i = p.Przekierowanie.IndexOf("AKCJA=DODAJ&ID_UMOWY=" + umowa);
 		Assert.True(i >= 0, p.Przekierowanie);
 		return "KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/', i) + 1);
 	}
@@ -573,6 +578,77 @@ public class ZmianyTests {
 		Assert.Equal(150m, Convert.ToDecimal(Wartosc("SELECT TELEFON FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'")));
 		Assert.Equal(800L, Convert.ToInt64(Wartosc("SELECT KILOMETRY FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'")));
 		Assert.Equal("Praca w terenie", Wartosc("SELECT UZASADNIENIE FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = '48a00000-0000-4000-8000-000000000020'"));
+	}
+
+	const string UmowaB2B = "48a00000-0000-4000-8000-000000000021";
+	const string WzorAneksu = "48a00000-0000-4000-8000-000000000091";
+	const string SekcjaTelefon = "48a00000-0000-4000-8000-000000000092";
+
+	/// <summary>The employee's invoiced contract on the position whose limits name an annex template of two sections
+	/// (the phone limit's and the kilometres'), with the company's option ANEKS_DO_LIMITU on.</summary>
+	static void AneksDoLimitow() {
+		Sql("INSERT IGNORE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, FAKTURA) VALUES ('48a00000-0000-4000-8000-000000000090', @P0, 'B2B_ZM', 'Kontrakt', 'T')", Firma);
+		Sql("INSERT IGNORE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ, ID_STANOWISKA, KWOTA) VALUES (@P0, @P1, 'B2B_ZM', '2021-01-01', @P2, @P3, 12000)", UmowaB2B, Pracownik, Mpz, Stanowisko);
+		Sql("INSERT IGNORE INTO S_WZOROW_ANEKSOW_LIMITOW (ID_WZORU, ID_FIRMY, NAZWA, NAZWA_NA_WYDRUKU) VALUES (@P0, @P1, 'Aneks limitów', 'ANEKS DO UMOWY')", WzorAneksu, Firma);
+		Sql("INSERT IGNORE INTO S_WZOROW_ANEKSOW_LIMITOW_SEKCJE (ID_SEKCJI, ID_WZORU, SEKWENCJA, NAZWA, TRESC, PARAGRAF, TELEFON, KILOMETRY) VALUES " +
+			"(@P0, @P1, 1, 'Limit telefonu', 'Limit rozmów telefonicznych wynosi [TELEFON] zł miesięcznie.', 'T', 'T', 'N'), " +
+			"('48a00000-0000-4000-8000-000000000093', @P1, 2, 'Limit kilometrów', 'Limit kilometrów wynosi [KILOMETRY] km miesięcznie.', 'T', 'N', 'T')", SekcjaTelefon, WzorAneksu);
+		Sql("UPDATE STANOWISKA_LIMITY SET ID_WZORU_ANEKSU = @P0 WHERE ID_STANOWISKA = @P1", WzorAneksu, Stanowisko);
+		Sql("UPDATE OPCJE SET WARTOSC = 'T' WHERE ID_FIRMY = @P0 AND NAZWA = 'ANEKS_DO_LIMITU'", Firma);
+	}
+
+	[Fact]
+	public void WniosekOZmianeLimitowZSekcjamiAneksuDodany() {
+		AneksDoLimitow();
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU");
+		p.Odeslij("KOLKaP/AdmZmianaLimitowLista.aspx?AKCJA=MENU", "__EVENTTARGET", Cel(p.Strona, "btnDodaj"));
+		var szczegoly = WybierzUmowe(p, "ZMIANA_LIMITOW", UmowaB2B);
+		// the invoiced contract's position offers the annex's sections
+		p.Otworz(szczegoly);
+		Assert.DoesNotContain("BŁĄD", p.Strona);
+		Assert.Contains("Limit telefonu", p.Strona);
+		Assert.Contains("Limit kilometrów", p.Strona);
+		var sekcja = System.Text.RegularExpressions.Regex.Match(p.Strona, "name=\"([^\"]*cbSekcja)\"[^>]*/>\\s*<span[^>]*>Limit telefonu<");
+		Assert.True(sekcja.Success, p.Strona);
+		// the phone section chosen needs the phone limit
+		p.Odeslij(szczegoly, sekcja.Groups[1].Value, "on", Pole(p.Strona, "tbTelefon"), "", Pole(p.Strona, "tbUzasadnienie"), "Aneks", Pole(p.Strona, "btnZapisz"), "Zapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Limit na rozmowy telefoniczne nie może być pusty", p.Strona);
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_LIMITOW WHERE ID_UMOWY = @P0", UmowaB2B)));
+		p.Odeslij(szczegoly, sekcja.Groups[1].Value, "on", Pole(p.Strona, "tbTelefon"), "150", Pole(p.Strona, "tbUzasadnienie"), "Aneks", Pole(p.Strona, "btnZapisz"), "Zapisz");
+		Assert.True(p.Kod == 302, p.Strona);
+		Assert.Equal(SekcjaTelefon, "" + Wartosc("SELECT s.ID_SEKCJI FROM AK_LIMITY_SEKCJE_WYBRANE s JOIN AK_ZMIANY_LIMITOW z ON z.ID_WNIOSKU = s.ID_WNIOSKU WHERE z.ID_UMOWY = @P0", UmowaB2B));
+	}
+
+	[Fact]
+	public void AneksDoWnioskuOZmianeLimitowGenerowanyPrzyAkceptacjiIPonownie() {
+		AneksDoLimitow();
+		const string Wniosek = "48a00000-0000-4000-8000-000000000073";
+		Sql("INSERT INTO AK_ZMIANY_LIMITOW (ID_WNIOSKU, ID_UMOWY, DATA_ZMIANY, TELEFON, STATUS, UZASADNIENIE, DATA_WYPELNIENIA) VALUES (@P0, @P1, CURDATE(), 150, 'DO_KJ', 'Nowe obowiązki w terenie', NOW())", Wniosek, UmowaB2B);
+		Sql("INSERT INTO AK_LIMITY_SEKCJE_WYBRANE (ID_WNIOSKU, ID_SEKCJI) VALUES (@P0, @P1)", Wniosek, SekcjaTelefon);
+		// the rights administrators' group may generate an annex again
+		Sql("UPDATE UZYTKOWNICY SET ADMINISTRATORZY = 'S' WHERE ID_UZYTKOWNIKA = @P0", Uzytkownik);
+		var p = Przegladarka.Zalogowany();
+		// accepted by the unit's manager within the position's limits: the annex of the chosen section is generated
+		OtworzWniosekOZmianeLimitow(p, "DO_KJ");
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "tbTelefon"), "150", Pole(p.Strona, "btnAkceptujKJ"), "Akceptuj (KJ)");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
+		var wydruk = Wartosc("SELECT ID_WYDRUKU FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek);
+		Assert.Equal("Limit rozmów telefonicznych wynosi [TELEFON] zł miesięcznie.", Wartosc("SELECT s.TRESC FROM AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE s WHERE s.ID_WYDRUKU = @P0", wydruk));
+		Assert.Equal("ANEKS DO UMOWY", Wartosc("SELECT w.NAZWA_NA_WYDRUKU FROM AK_LIMITY_WYDRUKI_ANEKSOW w WHERE w.ID_WYDRUKU = @P0", wydruk));
+		// to print: generated again under a new print
+		OtworzWniosekOZmianeLimitow(p, "DO_WYD");
+		Assert.Contains("btnWydruk", p.Strona);
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnGneruj"), "Generuj");
+		Assert.Contains("Dokument został ponownie wygenerowany.", p.Strona);
+		Assert.NotEqual(wydruk, Wartosc("SELECT ID_WYDRUKU FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_LIMITY_WYDRUKI_ANEKSOW WHERE ID_WNIOSKU = @P0", Wniosek)));
+		// without a chosen section there is nothing to generate
+		Sql("DELETE FROM AK_LIMITY_SEKCJE_WYBRANE WHERE ID_WNIOSKU = @P0", Wniosek);
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnGneruj"), "Generuj");
+		Assert.Contains("Nie wybrano sekcji aneksu.", p.Strona);
 	}
 
 	[Fact]

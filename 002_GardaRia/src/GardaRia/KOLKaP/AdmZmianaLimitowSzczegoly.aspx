@@ -15,9 +15,13 @@
     Status: <asp:Label ID="lblStatus" runat="server" /><br />
     <asp:Label ID="lblAdresaciZA" runat="server" Text="Do zarządu:" /> <asp:CheckBoxList ID="cblZarz" runat="server" />
     <asp:Label ID="lblSekcje" runat="server" Text="Sekcje aneksu" />
-    <asp:DataList ID="dlSekcje" runat="server" DataKeyField="ID_SEKCJI">
+    <asp:DataList ID="dlSekcje" runat="server" DataKeyField="ID_SEKCJI" DataSource='<%# dsZmianaLimitow.AK_LIMITY_SEKCJE_WYBRANE_LIST %>'>
         <ItemTemplate>
-            <asp:CheckBox ID="cbSekcja" runat="server" Text='<%# DataBinder.Eval(Container.DataItem, "NAZWA") %>' />
+            <asp:CheckBox ID="cbSekcja" runat="server" Checked='<%# DataBinder.Eval(Container.DataItem, "WYBRANA").ToString() == "T" %>' />
+            <asp:Label ID="lblNazwa" runat="server" Text='<%# DataBinder.Eval(Container.DataItem, "NAZWA") %>' />
+            <asp:Label ID="lblTelefon" runat="server" Visible="false" Text='<%# DataBinder.Eval(Container.DataItem, "TELEFON") %>' />
+            <asp:Label ID="lblTelefonModem" runat="server" Visible="false" Text='<%# DataBinder.Eval(Container.DataItem, "TELEFON_MODEM") %>' />
+            <asp:Label ID="lblKilometry" runat="server" Visible="false" Text='<%# DataBinder.Eval(Container.DataItem, "KILOMETRY") %>' />
         </ItemTemplate>
     </asp:DataList>
     Imię <asp:TextBox ID="tbImie" runat="server" Enabled="false" /> Nazwisko <asp:TextBox ID="tbNazwisko" runat="server" Enabled="false" />

@@ -49,6 +49,8 @@ namespace GardaRia.KOLKaP
 			public AK_LIMITY_SEKCJE_WYBRANE_LISTDataTable()
 			{
 				TableName = "AK_LIMITY_SEKCJE_WYBRANE_LIST";
+				// the sections' keys are read back as Guid (the chosen sections' XML)
+				Columns.Add("ID_SEKCJI", typeof(Guid));
 			}
 
 			public DataRow this[int index] { get { return Rows[index]; } }
