@@ -755,7 +755,7 @@ public class HarmonogramTests {
 			// the errors kept for the chosen employees printed together: as PDF through brineBex ('Drukuj błędy'), and on screen
 			p.Odeslij("KOLKaP/HarmRealizujZbiorczo.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month, "btnDrukuj", "Drukuj błędy");
 			Assert.True(p.Kod == 200, p.Strona);
-			Assert.StartsWith("%PDF", p.Strona);
+			Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
 			p.Otworz("KOLKaP/HarmBledyZbiorczoWydruk.aspx?ROK=" + teraz.Year + "&MIESIAC=" + teraz.Month);
 			Assert.True(p.Kod == 200, p.Strona);
 			Assert.Contains("Brak harmonogramu w dniu roboczym", p.Strona);
@@ -966,6 +966,66 @@ public class HarmonogramTests {
 			p.Otworz("KOLKaP/ZastepstwaSzczegoly.aspx?AKCJA=ODSWIEZ");
 			Assert.True(p.Kod == 200, p.Strona);
 			Assert.Matches("<option value=\"" + Inny + "\">Zmianowa Ewa</option>", p.Strona);
+		}
+	}
+
+	/// <summary>The schedule of the days chosen on the calendar deleted: 'Usuń harmonogram' asks to confirm with the days' hours
+	/// (the hidden confirm button pressed by the page's script), the confirmation deletes them; a realised day is kept.</summary>
+	[Fact]
+	public void HarmonogramUsunietyZWybranychDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+			var p = KalendarzPracownika();
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", "tKal" + teraz.Year + "_" + mies + "ctl10", "btnUsunHarmonigram", "Usuń harmonogram");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.True(p.Strona.Contains("<span id=\"lblError\"></span>"), p.Tekst("lblError"));
+			Assert.Contains("usunConfirmClick('btnUsunHarmonogramConfirm')", p.Strona);
+			Assert.Contains("function usunConfirmClick(", p.Strona);
+			Assert.Matches("10 08:00 - [0-9-]+ 16:00", p.Strona);
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "btnUsunHarmonogramConfirm", "Usuń");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM HARMONOGRAMY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0 AND DAY(DZIEN) = 10", Pracownik)));
+			// a day the month's realisation passed on is not deleted
+			Sql("UPDATE HARMONOGRAMY_PRACOWNIKOW SET ZREALIZOWANY = 'T' WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", "tKal" + teraz.Year + "_" + mies + "ctl11", "btnUsunHarmonigram", "Usuń harmonogram");
+			Assert.Contains("Brak harmonogramów do usunięcia. (Miesiąc może być wyeksportowany)", p.Tekst("lblError"));
+			Assert.DoesNotContain("usunConfirmClick('btnUsunHarmonogramConfirm')", p.Strona);
+		}
+	}
+
+	/// <summary>The absences and the hours of the days chosen on the calendar deleted after the confirmation; a realised absence
+	/// is kept.</summary>
+	[Fact]
+	public void AbsencjeIGodzinyUsunieteZWybranychDni() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var teraz = DateTime.Now;
+			string mies = (teraz.Month < 10 ? "0" : "") + teraz.Month;
+			Sql("INSERT INTO ABSENCJE_PRACOWNIKOW (ID_ABSENCJI, ID_PRACOWNIKA, ID_ABSENCJI_SLOWNIK, DATA_OD, DATA_DO, ZREALIZOWANA) VALUES (UUID(), @P0, @P1, @P2, @P2, 'T')",
+				Pracownik, Urlop, new DateTime(teraz.Year, teraz.Month, 10));
+			Sql("INSERT INTO GODZINY_PRACOWNIKOW (ID_GODZINY, ID_PRACOWNIKA, ID_GODZINY_SLOWNIK, DATA_OD, DATA_DO) VALUES (UUID(), @P0, @P1, @P2, @P3)",
+				Pracownik, Nadgodziny, new DateTime(teraz.Year, teraz.Month, 10, 16, 0, 0), new DateTime(teraz.Year, teraz.Month, 10, 18, 0, 0));
+			string dni = "tKal" + teraz.Year + "_" + mies + "ctl10|tKal" + teraz.Year + "_" + mies + "ctl11";
+			var p = KalendarzPracownika();
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", dni, "btnUsunAbsencje", "Usuń absencje");
+			Assert.Contains("absencji do usunięcia. (Miesiąc może być wyeksportowany)", p.Tekst("lblError"));
+			Sql("UPDATE ABSENCJE_PRACOWNIKOW SET ZREALIZOWANA = 'N' WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", dni, "btnUsunAbsencje", "Usuń absencje");
+			Assert.Contains("usunConfirmClick('btnUsunAbsencjeConfirm')", p.Strona);
+			Assert.Contains("Urlop wypoczynkowy", p.Strona);
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "btnUsunAbsencjeConfirm", "Usuń");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM ABSENCJE_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "__WYBRANE", dni, "btnUsunGodziny", "Usuń godziny");
+			Assert.Contains("usunConfirmClick('btnUsunGodzinyConfirm')", p.Strona);
+			p.Odeslij("KOLKaP/HarmHarmonogram.aspx", "btnUsunGodzinyConfirm", "Usuń");
+			Assert.True(p.Kod == 200, p.Strona);
+			Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM GODZINY_PRACOWNIKOW WHERE ID_PRACOWNIKA = @P0", Pracownik)));
 		}
 	}
 }

@@ -24,6 +24,8 @@
         function poprzedniNastepny(n) { document.getElementById('__NASTEPNY').value = n; }
         function Tip(t) { window.status = t; }
         function UnTip() { window.status = ''; }
+        // a deletion's hidden confirm button (its OnClick asks the question) pressed by the page's startup script
+        function usunConfirmClick(id) { var b = document.getElementById(id); if (b) b.click(); }
     </script>
 </head>
 <body>
