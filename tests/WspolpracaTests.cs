@@ -518,6 +518,65 @@ public class WspolpracaTests {
 		Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZARZ FROM AK_KARY_NAGRODY WHERE ID_KARY_NAGRODY = @P0", Id(65)));
 	}
 
+	/// <summary>A change of terms added from the choice of a contract (AdmWspSzczegoly?AKCJA=DODAJ): the employee's present
+	/// rights read from SYNORIX, saved with the request (old and new, AK_ZMIANA_WARUNKOW_APLIKACJE_/MPZ_BATCH), then sent
+	/// and accepted along the WOZW path: by the unit manager, the personnel administrator to the board, the board.</summary>
+	[Fact]
+	public void ZmianaWarunkowDodanaWyslanaIZaakceptowana() {
+		const string SynorixFirma = "fa500000-0000-4000-8000-0000000000a1";
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), (@P0, 'SYNORIX_ID_FIRMY', @P1), " +
+			"(@P0, 'SYNORIX_ID_PROGRAMU', 'fa500000-0000-4000-8000-0000000000a2'), (@P0, 'AK_ZMIANA_WARUNKOW_EDYCJA_DATY', 'T')", Firma, SynorixFirma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL, ID_KTH_ALT) VALUES (@P0, @P1, 'Ewa', 'Zmieniana', 'ewa.zmieniana@hr.local', @P2)", Id(44), Firma, Id(46));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'PRACA', '2022-01-01', @P2, @P3, 5000)", Id(55), Id(44), Id(33), Id(30));
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_UMOWY = @P0", Id(55));
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'NIEOKR', 'Na czas nieokreślony', 'N')", Id(36), Id(31));
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Ewa', 'Zmieniana')", Id(46));
+		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", Id(46));
+		Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC) VALUES (@P0, @P1, 'APLIKACJA', '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13'), (@P0, @P1, 'MPZ', @P2)",
+			Id(46), SynorixFirma, Id(30));
+		var p = Zalogowany();
+		string dodaj = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=DODAJ&ID_UMOWY=" + Id(55) + "&NAZWISKO=Zmieniana&IMIE=Ewa&ID_UMOWY_SLOWNIK=" + Id(31) + "&ID_MPZ=" + Id(30);
+		p.Otworz(dodaj);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Zmieniana", p.Strona);
+		Assert.Contains("5000", p.Strona);
+		Assert.DoesNotContain("Błąd", p.Strona);
+		p.Odeslij(dodaj, "tbKwotaNew", "5600", "tbDataZmiany", "01.03.2026", "tbUzasadnienie", "Nowe obowiązki", "__EVENTTARGET", "btnZapisz");
+		// asked whether to go to the rights first (not every unit's right is given): no, saved as it is
+		if (p.Kod == 200 && p.Strona.Contains("PytajOPrawa();"))
+			p.Odeslij(dodaj, "tbKwotaNew", "5600", "tbDataZmiany", "01.03.2026", "tbUzasadnienie", "Nowe obowiązki", "btnCzyPrawaNie", "Nie");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		string zmiana = Wartosc("SELECT ID_ZMIANY FROM AK_ZMIANA_WARUNKOW WHERE ID_UMOWY = @P0", Id(55)).ToString();
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		Assert.Equal(5600m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana)));
+		// the application the employee had a right to, kept as old and, unchanged, as new
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_WSP_PRAWA_APLIKACJE WHERE ID_WNIOSKU = @P0 AND ID_APLIKACJI = '3c9e5a71-8b2d-4f60-a1d4-7e2b9c0f5a13'", zmiana)));
+		Assert.Equal(Id(33), Wartosc("SELECT ID_STANOWISKA_APLIKACJI FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana).ToString());
+
+		// sent on and accepted stage by stage through the list's Edytuj, the board member picked mailed
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local'");
+		foreach (var status in new[] { "DO_KJ", "DO_AP", "DO_ZA", "DO_WYD" }) {
+			string szczegoly = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=EDYTUJ";
+			p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA");
+			p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA", "tbNazwisko", "Zmieniana", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+			p.Otworz("KOLKaP/AdmWspLista.aspx");
+			if (p.Kod == 302) p.Otworz("KOLKaP/AdmWspLista.aspx");
+			p.Odeslij("KOLKaP/AdmWspLista.aspx", "__EVENTTARGET", "btnEdytuj");
+			Assert.Contains("AdmWspSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+			p.Otworz(szczegoly);
+			Assert.Equal(200, p.Kod);
+			var pola = new System.Collections.Generic.List<string> { "tbKwotaNew", "5600", "tbDataZmiany", "01.03.2026", "tbUzasadnienie", "Nowe obowiązki", "tbOpinia", "Opinia pozytywna", "__EVENTTARGET", "btnAkceptuj" };
+			string zarzad = Regex.Match(p.Strona, "name=\"(cblZarz\\$\\d+)\"[^>]*value=\"" + Id(5) + "\"").Groups[1].Value;
+			if (zarzad != "") { pola.Add(zarzad); pola.Add(Id(5)); }
+			p.Odeslij(szczegoly, pola.ToArray());
+			Assert.True(p.Kod == 302, status + ": " + p.Tekst("lblError"));
+			Assert.Equal(status, Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		}
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local' AND TEMAT LIKE 'Wniosek o zmianę warunków%'")));
+		Assert.Equal("Opinia pozytywna", Wartosc("SELECT OPINIA_ZP FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		Assert.Equal(5600m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana)));
+	}
+
 	/// <summary>The rules of the steps: only an entered request is deleted, a request not at the board is not
 	/// refused, an amount must be above zero.</summary>
 	[Fact]

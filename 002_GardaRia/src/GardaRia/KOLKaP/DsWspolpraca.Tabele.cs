@@ -49,6 +49,11 @@ namespace GardaRia.KOLKaP
             public AK_STARE_WARUNKI_LISTDataTable()
             {
                 TableName = "AK_STARE_WARUNKI_LIST";
+                foreach (string id in new string[] { "ID_MPZ", "ID_STANOWISKA", "ID_ETATU", "ID_OKRESU", "ID_KTH_ALT", "ID_UMOWY_SLOWNIK" })
+                    Columns.Add(id, typeof(Guid));
+                Columns.Add("KWOTA", typeof(decimal));
+                Columns.Add("ULAMEK_ETAT", typeof(decimal));
+                Columns.Add("ANEKS_OD_DATA", typeof(DateTime));
             }
 
             protected override DataTable CreateInstance() { return new AK_STARE_WARUNKI_LISTDataTable(); }
