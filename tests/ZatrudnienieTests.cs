@@ -484,7 +484,7 @@ public class ZatrudnienieTests {
 
 		// saved: the request holds the unit, the position, the post, the office and the place chosen
 		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "tbImie", "Jan", "tbNazwisko", "Wybierany", "tbDataZatrudnienia", "2024-08-01", "__EVENTTARGET", "btnZapisz"));
-		if (p.Kod == 200 && p.Strona.Contains("btnCzyPrawaTak"))
+		if (p.Kod == 200 && p.Strona.Contains("PytajOPrawa()"))
 			p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "btnCzyPrawaNie", "CzyPrawaNie"));
 		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Equal(Id(1), Wartosc("SELECT ID_MPZ FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
@@ -505,6 +505,43 @@ public class ZatrudnienieTests {
 		p.Odeslij(okresy, "btnPowrot", "Powrót");
 		Assert.Equal(302, p.Kod);
 		Assert.EndsWith("AdmWspSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_PrawaDoJednostekPrzedZapisem() {
+		var p = Zalogowany();
+		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Uprawniony'");
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnDodaj");
+		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=DODAJ");
+		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?ID_MPZ=" + Id(1) + "&NAZWA=Dzia%C5%82+Kadr&AKCJA=ODSWIEZ");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+
+		// the rights' tab: the chosen unit's default right, ticked
+		Assert.Contains("location.href=&#39;AdmZatrudnieniePrawa.aspx&#39;", p.Strona);
+		string prawa = "KOLKaP/AdmZatrudnieniePrawa.aspx";
+		p.Otworz(prawa);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("Dział Kadr", p.Strona);
+		var pole = Regex.Match(p.Strona, "<input id=\"[^\"]*\" type=\"checkbox\" name=\"(dgJednostki[^\"]*cbPrawo)\" checked=\"checked\"");
+		Assert.True(pole.Success, p.Strona);
+
+		// the right unticked, back to the request: its save asks about the rights, 'no' saves it without them
+		var pola = new System.Collections.Generic.List<string>(Formularz(p.Strona, "btnPowrot", "Wniosek"));
+		int k = pola.IndexOf(pole.Groups[1].Value);
+		pola.RemoveRange(k, 2);
+		p.Odeslij(prawa, pola.ToArray());
+		Wroc(p);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "tbImie", "Karol", "tbNazwisko", "Uprawniony", "__EVENTTARGET", "btnZapisz"));
+		Assert.True(p.Kod == 200 && p.Strona.Contains("PytajOPrawa()"), p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "btnCzyPrawaNie", "CzyPrawaNie"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal(Id(1), Wartosc("SELECT ID_MPZ_PRAW FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Uprawniony'").ToString());
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_WSP_PRAWA_MPZ w JOIN AK_ZATRUDNIENIE z ON z.ID_WNIOSKU = w.ID_WNIOSKU WHERE z.NAZWISKO = 'Uprawniony' AND w.RODZAJ = 'N'")));
 	}
 
 	[Fact]

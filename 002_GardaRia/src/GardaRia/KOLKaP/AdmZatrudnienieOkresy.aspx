@@ -6,7 +6,7 @@
     <title>Wybór okresu umowy</title>
 </head>
 <body>
-    <form id="form1" runat="server">
+    <form id="Form1" runat="server">
         Wybór okresu umowy<br />
         <asp:Label ID="lblError" runat="server" EnableViewState="false" /><br />
         <asp:Label ID="lblKomunikat" runat="server" EnableViewState="false" />

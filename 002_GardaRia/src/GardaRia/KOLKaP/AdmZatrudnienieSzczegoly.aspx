@@ -9,7 +9,7 @@
     <form id="Form1" runat="server">
         <input type="hidden" id="PRACA" runat="server" />
         <asp:Button ID="Button1" runat="server" Text="Button1" />
-        <asp:Button ID="btnPrawa" runat="server" Text="Prawa" />
+        <asp:Button ID="btnPrawa" runat="server" Text="Prawa" OnClientClick="location.href='AdmZatrudnieniePrawa.aspx'; return false;" />
         <asp:Button ID="btnZalaczniki" runat="server" Text="Zalaczniki" />
         <asp:CheckBox ID="cbNieZmieniajPraw" runat="server" OnCheckedChanged="cbNieZmieniajPraw_CheckedChanged" AutoPostBack="true" />
         <div id="textAreaPopUp" runat="server"></div>

@@ -2368,6 +2368,9 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public AK_ZATRUDNIENIE_APLIKACJE_LISTDataTable()
             {
                 TableName = "AK_ZATRUDNIENIE_APLIKACJE_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_APLIKACJI", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("PRAWO_NOWE", typeof(bool)));
                 InitVars();
             }
 
@@ -2407,6 +2410,12 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             {
                 tableAK_ZATRUDNIENIE_APLIKACJE_LIST = (AK_ZATRUDNIENIE_APLIKACJE_LISTDataTable)Table;
             }
+
+            public System.Guid ID_APLIKACJI { get { return (System.Guid)this["ID_APLIKACJI"]; } set { this["ID_APLIKACJI"] = value; } }
+
+            public string NAZWA { get { return (string)this["NAZWA"]; } set { this["NAZWA"] = value; } }
+
+            public bool PRAWO_NOWE { get { return (bool)this["PRAWO_NOWE"]; } set { this["PRAWO_NOWE"] = value; } }
         }
 
         public partial class AK_ZATRUDNIENIE_MPZ_LISTDataTable : System.Data.TypedTableBase<AK_ZATRUDNIENIE_MPZ_LISTRow>
@@ -2415,6 +2424,12 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public AK_ZATRUDNIENIE_MPZ_LISTDataTable()
             {
                 TableName = "AK_ZATRUDNIENIE_MPZ_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_MPZ", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("KOD_FK", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("KOD_UZYJ", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
+                Columns.Add(new System.Data.DataColumn("PRAWO_NOWE", typeof(bool)));
+                Columns.Add(new System.Data.DataColumn("PRAWO_NOWE_ENABLED", typeof(bool)));
                 InitVars();
             }
 
@@ -2454,6 +2469,18 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             {
                 tableAK_ZATRUDNIENIE_MPZ_LIST = (AK_ZATRUDNIENIE_MPZ_LISTDataTable)Table;
             }
+
+            public System.Guid ID_MPZ { get { return (System.Guid)this["ID_MPZ"]; } set { this["ID_MPZ"] = value; } }
+
+            public string KOD_FK { get { return (string)this["KOD_FK"]; } set { this["KOD_FK"] = value; } }
+
+            public string KOD_UZYJ { get { return (string)this["KOD_UZYJ"]; } set { this["KOD_UZYJ"] = value; } }
+
+            public string NAZWA { get { return (string)this["NAZWA"]; } set { this["NAZWA"] = value; } }
+
+            public bool PRAWO_NOWE { get { return (bool)this["PRAWO_NOWE"]; } set { this["PRAWO_NOWE"] = value; } }
+
+            public bool PRAWO_NOWE_ENABLED { get { return (bool)this["PRAWO_NOWE_ENABLED"]; } set { this["PRAWO_NOWE_ENABLED"] = value; } }
         }
 
         public partial class STANOWISKA_SCHEMATY_UPRAWNIEN_LISTDataTable : System.Data.TypedTableBase<STANOWISKA_SCHEMATY_UPRAWNIEN_LISTRow>
@@ -2462,6 +2489,9 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             public STANOWISKA_SCHEMATY_UPRAWNIEN_LISTDataTable()
             {
                 TableName = "STANOWISKA_SCHEMATY_UPRAWNIEN_LIST";
+                Columns.Add(new System.Data.DataColumn("ID_SCHEMATU", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("ID_STANOWISKA", typeof(System.Guid)));
+                Columns.Add(new System.Data.DataColumn("NAZWA", typeof(string)));
                 InitVars();
             }
 
@@ -2501,6 +2531,12 @@ namespace GalleLio.KOLKaP.Kadry.Forms
             {
                 tableSTANOWISKA_SCHEMATY_UPRAWNIEN_LIST = (STANOWISKA_SCHEMATY_UPRAWNIEN_LISTDataTable)Table;
             }
+
+            public System.Guid ID_SCHEMATU { get { return (System.Guid)this["ID_SCHEMATU"]; } set { this["ID_SCHEMATU"] = value; } }
+
+            public System.Guid ID_STANOWISKA { get { return (System.Guid)this["ID_STANOWISKA"]; } set { this["ID_STANOWISKA"] = value; } }
+
+            public string NAZWA { get { return (string)this["NAZWA"]; } set { this["NAZWA"] = value; } }
         }
 
         public partial class STANOWISKA_APLIKACJE_WYBRANE_LISTDataTable : System.Data.TypedTableBase<STANOWISKA_APLIKACJE_WYBRANE_LISTRow>
