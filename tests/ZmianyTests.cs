@@ -590,9 +590,9 @@ public class ZmianyTests {
 		Sql("INSERT IGNORE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, FAKTURA) VALUES ('48a00000-0000-4000-8000-000000000090', @P0, 'B2B_ZM', 'Kontrakt', 'T')", Firma);
 		Sql("INSERT IGNORE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_MPZ, ID_STANOWISKA, KWOTA) VALUES (@P0, @P1, 'B2B_ZM', '2021-01-01', @P2, @P3, 12000)", UmowaB2B, Pracownik, Mpz, Stanowisko);
 		Sql("INSERT IGNORE INTO S_WZOROW_ANEKSOW_LIMITOW (ID_WZORU, ID_FIRMY, NAZWA, NAZWA_NA_WYDRUKU) VALUES (@P0, @P1, 'Aneks limitów', 'ANEKS DO UMOWY')", WzorAneksu, Firma);
-		Sql("INSERT IGNORE INTO S_WZOROW_ANEKSOW_LIMITOW_SEKCJE (ID_SEKCJI, ID_WZORU, SEKWENCJA, NAZWA, TRESC, PARAGRAF, TELEFON, KILOMETRY) VALUES " +
-			"(@P0, @P1, 1, 'Limit telefonu', 'Limit rozmów telefonicznych wynosi [TELEFON] zł miesięcznie.', 'T', 'T', 'N'), " +
-			"('48a00000-0000-4000-8000-000000000093', @P1, 2, 'Limit kilometrów', 'Limit kilometrów wynosi [KILOMETRY] km miesięcznie.', 'T', 'N', 'T')", SekcjaTelefon, WzorAneksu);
+		Sql("REPLACE INTO S_WZOROW_ANEKSOW_LIMITOW_SEKCJE (ID_SEKCJI, ID_WZORU, SEKWENCJA, NAZWA, TRESC, PARAGRAF, TELEFON, KILOMETRY) VALUES " +
+			"(@P0, @P1, 1, 'Limit telefonu', 'Limit rozmów telefonicznych wynosi #TELEFON# zł miesięcznie.', 'T', 'T', 'N'), " +
+			"('48a00000-0000-4000-8000-000000000093', @P1, 2, 'Limit kilometrów', 'Limit kilometrów wynosi #KILOMETRY# km miesięcznie.', 'T', 'N', 'T')", SekcjaTelefon, WzorAneksu);
 		Sql("UPDATE STANOWISKA_LIMITY SET ID_WZORU_ANEKSU = @P0 WHERE ID_STANOWISKA = @P1", WzorAneksu, Stanowisko);
 		Sql("UPDATE OPCJE SET WARTOSC = 'T' WHERE ID_FIRMY = @P0 AND NAZWA = 'ANEKS_DO_LIMITU'", Firma);
 	}
@@ -636,7 +636,7 @@ public class ZmianyTests {
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
 		var wydruk = Wartosc("SELECT ID_WYDRUKU FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek);
-		Assert.Equal("Limit rozmów telefonicznych wynosi [TELEFON] zł miesięcznie.", Wartosc("SELECT s.TRESC FROM AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE s WHERE s.ID_WYDRUKU = @P0", wydruk));
+		Assert.Equal("Limit rozmów telefonicznych wynosi #TELEFON# zł miesięcznie.", Wartosc("SELECT s.TRESC FROM AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE s WHERE s.ID_WYDRUKU = @P0", wydruk));
 		Assert.Equal("ANEKS DO UMOWY", Wartosc("SELECT w.NAZWA_NA_WYDRUKU FROM AK_LIMITY_WYDRUKI_ANEKSOW w WHERE w.ID_WYDRUKU = @P0", wydruk));
 		// to print: generated again under a new print
 		OtworzWniosekOZmianeLimitow(p, "DO_WYD");
