@@ -95,6 +95,20 @@ public class WydrukiZatrudnieniaTests {
 		Sql(sekcja, Id(55), Id(53), 2, "§ 2\nUmowa obowiązuje od dnia [U52_DATA_OD].");
 		Sql(sekcja, Id(54), Id(53), 1, "§ 1\n1.#$#Zleceniobiorca [U52_NAZWA] wykona usługi.\n2.#$#Wynagrodzenie wynosi [U52_KWOTA] zł (słownie: [U52_SLOWNIE]).");
 		Sql("REPLACE INTO S_WYDRUKOW_UMOW_KONFIG (SYMBOL, POLE) VALUES ('[U52_DATA_OD]', 'DATA_OD'), ('[U52_NAZWA]', 'ZLECENIOBIORCA_NAZWA_PELNA'), ('[U52_KWOTA]', 'KWOTA'), ('[U52_SLOWNIE]', 'KWOTA_SLOWNIE')");
+		// a contract for a specific work and a contract of employment with a pay derivative, each from its request
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'POCHODNE_PLACY_NA_UMOWIE', 'WYNAGRODZENIE')", Firma);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DZIELO) VALUES (@P0, @P1, 'DZIELO52', 'Umowa o dzieło', 'T')", Id(62), Firma);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, PRACA) VALUES (@P0, @P1, 'PRACA52', 'Umowa o pracę', 'T')", Id(63), Firma);
+		Sql(pracownik, Id(56), Firma, "Edward", "90010100006");
+		Sql("UPDATE PRACOWNICY SET NAZWISKO = 'Dzielny', ULICA = 'Leśna', NR_DOMU = '3', MIEJSCOWOSC = 'Gdańsk', RODZAJ_DT = 'dowód osobisty', NUMER_DT = 'ABC123456' WHERE ID_PRACOWNIKA = @P0", Id(56));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'DZIELO', 'o dzieło', '2024-04-01', '2024-04-30', @P2, 5000)", Id(57), Id(56), Id(30));
+		Sql(wniosek, Id(58), Firma, "Edward", "Dzielny", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(62), Id(57), "Projekt strony internetowej", DBNull.Value);
+		Sql(pracownik, Id(64), Firma, "Felicja", "90010100007");
+		Sql("UPDATE PRACOWNICY SET NAZWISKO = 'Etatowa' WHERE ID_PRACOWNIKA = @P0", Id(64));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_MPZ, KWOTA, ETAT) VALUES (@P0, @P1, 'PRACA', 'Umowa o pracę na okres próbny', '2024-05-01', '2024-07-31', @P2, 6200, '1/1')", Id(65), Id(64), Id(30));
+		Sql(wniosek, Id(66), Firma, "Felicja", "Etatowa", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(63), Id(65), DBNull.Value, DBNull.Value);
+		Sql("REPLACE INTO S_POCHODNYCH_PLACY (ID_POCHODNEJ, KOD, NAZWA) VALUES (@P0, 'DOD52', 'Dodatek funkcyjny')", Id(67));
+		Sql("REPLACE INTO AK_ZATRUDNIENIE_POCHODNE (ID_POCHODNEJ, ID_WNIOSKU, ID_POCHODNEJ_SLOWNIK, WARTOSC) VALUES (@P0, @P1, @P2, 450)", Id(68), Id(66), Id(67));
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -398,5 +412,50 @@ public class WydrukiZatrudnieniaTests {
 		} finally {
 			Sql("UPDATE WYDRUKI_UMOW_SEKCJE SET TRESC = @P1 WHERE ID_SEKCJI = @P0", Id(55), "§ 2\nUmowa obowiązuje od dnia [U52_DATA_OD].");
 		}
+	}
+
+	[Fact]
+	public void UmowaZWniosku_ZlecenieIBlednaDataWyplaty() {
+		var p = WniosekWybrany("Drukowana", Id(50));
+		string strona = "KOLKaP/AdmZatrudnienieWydruk.aspx";
+		p.Otworz(strona);
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("Zleceniobiorca zobowiązuje się do wykonywania", p.Strona);
+		Assert.Contains("Obsługa recepcji", p.Strona);
+		Assert.Contains("2400,0000 zł", p.Strona);
+		Assert.Contains("dwa tysiące czterysta złotych", p.Strona);
+		Assert.Contains("91 dni", p.Strona);
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(50)));
+
+		// a wrong day of payment refused
+		p.Odeslij(strona, "cbDrukujUmowe", "on", "tbDataWyplaty", "2024-13-45", "__EVENTTARGET", "tbDataWyplaty");
+		Assert.Contains("Niepoprawna data wypłaty", p.Strona);
+	}
+
+	[Fact]
+	public void UmowaZWniosku_DzieloIUmowaOPraceZPochodnaSlownie() {
+		var p = WniosekWybrany("Dzielny", Id(58));
+		p.Otworz("KOLKaP/AdmZatrudnienieWydruk.aspx");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("UMOWA O DZIEŁO", p.Strona);
+		Assert.Contains("Edward Dzielny", p.Strona);
+		Assert.Contains("Projekt strony internetowej", p.Strona);
+		Assert.Contains("5000", p.Strona);
+		Assert.Contains("pięć tysięcy", p.Strona);
+		Assert.Contains("2024-04-30", p.Strona);
+		Assert.Contains("30 dni", p.Strona);
+		Assert.Contains("numer ABC123456", p.Strona);
+
+		p = WniosekWybrany("Etatowa", Id(66));
+		p.Otworz("KOLKaP/AdmZatrudnienieWydruk.aspx");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("UMOWA O PRACĘ", p.Strona);
+		Assert.Contains("Felicja Etatowa", p.Strona);
+		Assert.Contains("zł brutto miesięcznie", p.Strona);
+		Assert.Contains("sześć tysięcy dwieście", p.Strona);
+		Assert.Contains("Dodatek funkcyjny: 450", p.Strona);
+		Assert.Contains("czterysta pięćdziesiąt", p.Strona);
+		Assert.DoesNotContain("#$KS", p.Strona);
+		Assert.Contains("2024-07-31", p.Strona);
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using DevExpress.XtraReports.UI;
 using GalleLio.KOLKaP.Kadry.Forms;
-using GalleLio.KOLKaP.Kadry.DataAccess;
 using GardaRia.DataMod;
 using System.Data;
 using GardaRia.KOLKaP.Class;

@@ -17,7 +17,7 @@ namespace GalleLio.KOLKaP.Kadry.Forms
 		}
 
 		/// <summary>
-		/// Kolumny umowy zlecenia, które wydruk umowy (AdmZatrudnienieUmowaZlecenieWydruk2) czyta jako kwotę i daty; reszta
+		/// Kolumny umowy zlecenia, które wydruki umowy (AdmZatrudnienieUmowaZlecenieWydruk2, rptUmowaZlecenie) czytają jako kwoty i daty; reszta
 		/// przychodzi z procedury. Dodawane, gdy tabela dostaje nazwę (w konstruktorze), zanim GetTable utworzy brakujące.
 		/// </summary>
 		public partial class RAP_UMOWA_ZLECENIEDataTable
@@ -28,6 +28,8 @@ namespace GalleLio.KOLKaP.Kadry.Forms
 				if (pcevent.PropertyName == "TableName" && Columns.Count == 0)
 				{
 					Columns.Add("KWOTA_UMOWA", typeof(decimal));
+					Columns.Add("KWOTA", typeof(decimal));
+					Columns.Add("DO_WYPLATY", typeof(decimal));
 					Columns.Add("DATA_PODPISANIA", typeof(DateTime));
 					Columns.Add("DATA_OD", typeof(DateTime));
 					Columns.Add("DATA_ZAKONCZENIA", typeof(DateTime));
@@ -84,6 +86,55 @@ namespace GalleLio.KOLKaP.Kadry.Forms
 					Columns.Add("PRZESUNIECIE", typeof(string));
 					Columns.Add("PUNKT", typeof(string));
 				}
+			}
+		}
+
+		/// <summary>
+		/// Umowa o pracę do wydruku (AdmZatrudnienieWydruk, rptUmowaOPrace): płaca słownie tylko z kwoty, daty umowy.
+		/// </summary>
+		public partial class RAP_UMOWA_O_PRACEDataTable
+		{
+			protected override void OnPropertyChanging(PropertyChangedEventArgs pcevent)
+			{
+				base.OnPropertyChanging(pcevent);
+				if (pcevent.PropertyName == "TableName" && Columns.Count == 0)
+				{
+					Columns.Add("PLACA_ZASADNICZA", typeof(decimal));
+					Columns.Add("DATA_PODPISANIA", typeof(DateTime));
+					Columns.Add("DATA_OD", typeof(DateTime));
+					Columns.Add("DATA_DO", typeof(DateTime));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Umowa o dzieło z rachunkiem do wydruku (AdmZatrudnienieWydruk, rptUmowaODzielo): kwoty słownie, daty umowy.
+		/// </summary>
+		public partial class RAP_UMOWA_O_DZIELODataTable
+		{
+			protected override void OnPropertyChanging(PropertyChangedEventArgs pcevent)
+			{
+				base.OnPropertyChanging(pcevent);
+				if (pcevent.PropertyName == "TableName" && Columns.Count == 0)
+				{
+					Columns.Add("KWOTA", typeof(decimal));
+					Columns.Add("DO_WYPLATY", typeof(decimal));
+					Columns.Add("DATA_PODPISANIA", typeof(DateTime));
+					Columns.Add("DATA_OD", typeof(DateTime));
+					Columns.Add("DATA_ZAKONCZENIA", typeof(DateTime));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Pochodna płacy umowy z tekstem na wydruk; znaczniki kwot "#$KS...KS$#" raport zamienia na kwotę słownie.
+		/// </summary>
+		public partial class UMOWA_POCHODNE_PLACY_LISTRow
+		{
+			public string NAZWA_WYDRUK
+			{
+				get { return Convert.ToString(this["NAZWA_WYDRUK"]); }
+				set { this["NAZWA_WYDRUK"] = value; }
 			}
 		}
 	}
