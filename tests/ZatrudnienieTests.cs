@@ -97,6 +97,14 @@ public class ZatrudnienieTests {
 		Sql(adres, Id(85), Id(84));
 		Sql(pelny, Id(86), Firma, "Irena", "Zwrocona", "02070803628", Id(1), Id(3), Id(81), "DO_KJ", Id(191), Id(100), Id(101), Id(102), "izwrocona", "i.zwrocona@hr.local");
 		Sql(adres, Id(87), Id(86));
+		// a kind of contract whose unit manager's acceptance hands the employee over to SYNORIX and gives the contract
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, PRACA) VALUES (@P0, @P1, 'PRACA_SYN', 'Umowa o pracę (SYNORIX)', 'T')", Id(88), Firma);
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA) VALUES (@P0, @P1, 'NIEOKR', 'Na czas nieokreślony')", Id(106), Id(88));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA) VALUES (@P0, @P1, 'Bezterminowo')", Id(107), Id(106));
+		Sql("REPLACE INTO AK_SCIEZKI_ETAPY (ID_ETAPU, ID_WNIOSKU, ID_UMOWY_SLOWNIK, ID_ETAPU_SLOWNIK, KOD, SEKWENCJA, STATUS, DODANIE_PRACOWNIKA, DODANIE_UMOWY) VALUES (@P0, '69d3ea95-f523-4661-ae9a-77c34535f800', @P1, @P2, 'ZAT_KJ', 1, 'DO_KJ', 'T', 'T')", Id(96), Id(88), Id(196));
+		Sql("REPLACE INTO AK_SCIEZKI_ETAPY (ID_ETAPU, ID_WNIOSKU, ID_UMOWY_SLOWNIK, ID_ETAPU_SLOWNIK, KOD, SEKWENCJA, STATUS) VALUES (@P0, '69d3ea95-f523-4661-ae9a-77c34535f800', @P1, @P2, 'REALIZACJA', 2, 'ZA')", Id(97), Id(88), Id(197));
+		Sql(pelny, Id(89), Firma, "Lech", "Zwiazany", "85030512345", Id(1), Id(3), Id(88), "DO_KJ", Id(196), Id(106), Id(107), Id(102), "lprzekazany", "l.przekazany@hr.local");
+		Sql(adres, Id(108), Id(89));
 		Sql("REPLACE INTO S_URZEDOW_SKARBOWYCH (ID_URZEDU_SKARBOWEGO, KOD, NAZWA, MIASTO) VALUES (@P0, '1471', 'Urząd Skarbowy Warszawa-Mokotów', 'Warszawa')", Id(104));
 		Sql("REPLACE INTO S_MIEJSC_PRZECHOWYWANIA_UMOW (ID_MIEJSCA_PRZECHOW, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Archiwum kadr')", Id(105), Firma);
 	}
@@ -542,6 +550,26 @@ public class ZatrudnienieTests {
 		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Equal(Id(1), Wartosc("SELECT ID_MPZ_PRAW FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Uprawniony'").ToString());
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_WSP_PRAWA_MPZ w JOIN AK_ZATRUDNIENIE z ON z.ID_WNIOSKU = w.ID_WNIOSKU WHERE z.NAZWISKO = 'Uprawniony' AND w.RODZAJ = 'N'")));
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_ZaakceptowanyPrzekazanyDoSYNORIXZUmowa() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'DO_KJ', ID_ETAPU = @P1, ID_PRACOWNIKA = NULL, ID_KTH_ALT = NULL, ID_UMOWY = NULL, ID_ETATU = 'e7a70000-0000-4000-8000-000000000001' WHERE ID_WNIOSKU = @P0", Id(89), Id(196));
+		Sql("DELETE FROM SYNORIX_PRACOWNICY WHERE PESEL = '85030512345'");
+		Sql("DELETE u FROM UMOWY u JOIN PRACOWNICY p ON p.ID_PRACOWNIKA = u.ID_PRACOWNIKA WHERE p.PESEL = '85030512345'");
+		Sql("DELETE FROM PRACOWNICY WHERE PESEL = '85030512345'");
+
+		// the unit manager accepts: the employee is added to SYNORIX and to the company's employees, the contract given
+		OtworzWniosek(p, "DO_KJ", "Zwiazany");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError") + p.Tekst("lblInfo2"));
+		Assert.Equal("ZA", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(89)));
+		string iu = Wartosc("SELECT IU_PRACOWNIKA FROM SYNORIX_PRACOWNICY WHERE PESEL = '85030512345'").ToString();
+		Assert.Equal(iu, Wartosc("SELECT ID_KTH_ALT FROM PRACOWNICY WHERE PESEL = '85030512345'").ToString());
+		Assert.Equal(iu, Wartosc("SELECT ID_KTH_ALT FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(89)).ToString());
+		Assert.Equal("Umowa o pracę (SYNORIX)", Wartosc("SELECT u.NAZWA_UMOWY FROM UMOWY u JOIN AK_ZATRUDNIENIE z ON z.ID_UMOWY = u.ID_UMOWY AND z.ID_PRACOWNIKA = u.ID_PRACOWNIKA WHERE z.ID_WNIOSKU = @P0", Id(89)));
+		Assert.Equal("1/1", Wartosc("SELECT u.ETAT FROM UMOWY u JOIN AK_ZATRUDNIENIE z ON z.ID_UMOWY = u.ID_UMOWY WHERE z.ID_WNIOSKU = @P0", Id(89)));
 	}
 
 	[Fact]
