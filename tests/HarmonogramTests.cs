@@ -377,6 +377,23 @@ public class HarmonogramTests {
 		}
 	}
 
+	/// <summary>With ZENDERIO_URL set the calendar's card opens PdfViewer, whose frame loads the month's card as a PDF
+	/// made by brineBex (PobierzPlik.aspx).</summary>
+	[Fact]
+	public void KartaEwidencjiCzasuPracyPdf() {
+		lock (Zalozone) {
+			BezHarmonogramu();
+			SlownikiIHarmonogram();
+			var p = KalendarzPracownika();
+			Assert.Contains("PdfViewer.aspx?file=PobierzPlik.aspx", p.Strona);
+			p.Otworz("KOLKaP/PdfViewer.aspx?file=PobierzPlik.aspx&ZAPISANA=N");
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("src=\"PobierzPlik.aspx\"", p.Strona);
+			p.Otworz("KOLKaP/PobierzPlik.aspx");
+			Assert.True(p.Strona.StartsWith("%PDF"), p.Strona);
+		}
+	}
+
 	/// <summary>The menu's attendance list of last month: all employees for a user with the right, his own only when
 	/// chosen; a day confirmed as worked at the workplace, then it is no longer offered.</summary>
 	[Fact]

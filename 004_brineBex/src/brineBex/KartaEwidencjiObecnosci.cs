@@ -21,6 +21,10 @@ namespace brineBex
         public string NazwaFirmy { get; set; }
         public bool Zapisana { get; set; }
         public Guid IdKarty { get; set; }
+        /// <summary>The employee and month of the calendar's card, sent by GardaRia when it has no card id.</summary>
+        public Guid? IdPracownika { get; set; }
+        public int? Rok { get; set; }
+        public int? Miesiac { get; set; }
         /// <summary>
         /// base64string z lookup
         /// </summary>
@@ -92,6 +96,38 @@ namespace brineBex
                 catch (Exception slo_blad)
                 {
                     throw new Exception("Bład wczytywania dataset: " + slo_blad.ToString());
+                }
+            }
+            else if (urnaDane.IdKarty == Guid.Empty && urnaDane.IdPracownika.HasValue)
+            {
+                // the calendar's card of the employee's month: as realised (PRZELICZONE) or from the schedule
+                try
+                {
+                    SqlCommand command = new SqlCommand("dbo.[RAP_KARTA_OBECNOSCI_LIST]", new SqlConnection(connString)) { CommandType = CommandType.StoredProcedure };
+                    command.Parameters.AddWithValue("@P_PARAMETRY_XML", "");
+                    command.Parameters.AddWithValue("@P_ID_PRACOWNIKA", urnaDane.IdPracownika.Value);
+                    command.Parameters.AddWithValue("@P_ROK", urnaDane.Rok);
+                    command.Parameters.AddWithValue("@P_MIESIAC", urnaDane.Miesiac);
+                    GalleLio.Data.GetTable(command, dataSet.RAP_KARTA_OBECNOSCI_LIST);
+                    bool przeliczone = dataSet.RAP_KARTA_OBECNOSCI_LIST.Rows.Count > 0 && dataSet.RAP_KARTA_OBECNOSCI_LIST.Rows[0]["PRZELICZONE"].ToString().ToUpper() == "T";
+                    command.CommandText = przeliczone ? "dbo.[RAP_KARTA_OBECNOSCI_MIESIAC_LIST]" : "dbo.[RAP_KARTA_OBECNOSCI_MIESIAC_HARM_LIST]";
+                    command.Parameters.AddWithValue("@P_ID_FIRMY", idFirmy);
+                    command.Parameters.AddWithValue("@P_GODZINA_ROZP_ZAK", "T");
+                    if (przeliczone)
+                    {
+                        GalleLio.Data.GetTable(command, dataSet.RAP_KARTA_OBECNOSCI_MIESIAC_LIST);
+                        command.CommandText = "dbo.[RAP_KARTA_OBECNOSCI_ABSENCJE_LIST]";
+                        command.Parameters.RemoveAt("@P_PARAMETRY_XML");
+                        command.Parameters.RemoveAt("@P_ID_FIRMY");
+                        command.Parameters.RemoveAt("@P_GODZINA_ROZP_ZAK");
+                        GalleLio.Data.GetTable(command, dataSet.RAP_KARTA_OBECNOSCI_ABSENCJE_LIST);
+                    }
+                    else
+                        GalleLio.Data.GetTables(command, new List<DataTable> { dataSet.RAP_KARTA_OBECNOSCI_MIESIAC_LIST, dataSet.RAP_KARTA_OBECNOSCI_ABSENCJE_LIST });
+                }
+                catch (Exception blad)
+                {
+                    throw new Exception("Błąd podczas pobierania danych: " + blad.Message.ToString());
                 }
             }
             else
