@@ -520,7 +520,8 @@ public class WspolpracaTests {
 
 	/// <summary>A change of terms added from the choice of a contract (AdmWspSzczegoly?AKCJA=DODAJ): the employee's present
 	/// rights read from SYNORIX, saved with the request (old and new, AK_ZMIANA_WARUNKOW_APLIKACJE_/MPZ_BATCH), then sent
-	/// and accepted along the WOZW path: by the unit manager, the personnel administrator to the board, the board.</summary>
+	/// and accepted along the WOZW path: by the unit manager, the personnel administrator to the board, the board, whose
+	/// acceptance makes the contract with the new terms; its annex printed on screen (AdmWspAneksUOPWydruk) marks it printed.</summary>
 	[Fact]
 	public void ZmianaWarunkowDodanaWyslanaIZaakceptowana() {
 		const string SynorixFirma = "fa500000-0000-4000-8000-0000000000a1";
@@ -529,6 +530,7 @@ public class WspolpracaTests {
 		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL, ID_KTH_ALT) VALUES (@P0, @P1, 'Ewa', 'Zmieniana', 'ewa.zmieniana@hr.local', @P2)", Id(44), Firma, Id(46));
 		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'PRACA', '2022-01-01', @P2, @P3, 5000)", Id(55), Id(44), Id(33), Id(30));
 		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_UMOWY = @P0", Id(55));
+		Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA = @P0 AND ID_UMOWY <> @P1", Id(44), Id(55));
 		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'NIEOKR', 'Na czas nieokreślony', 'N')", Id(36), Id(31));
 		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Ewa', 'Zmieniana')", Id(46));
 		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", Id(46));
@@ -555,15 +557,18 @@ public class WspolpracaTests {
 
 		// sent on and accepted stage by stage through the list's Edytuj, the board member picked mailed
 		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local'");
-		foreach (var status in new[] { "DO_KJ", "DO_AP", "DO_ZA", "DO_WYD" }) {
-			string szczegoly = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=EDYTUJ";
+		string szczegoly = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=EDYTUJ";
+		Action<string> otworz = akcja => {
 			p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA");
 			p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA", "tbNazwisko", "Zmieniana", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
 			p.Otworz("KOLKaP/AdmWspLista.aspx");
 			if (p.Kod == 302) p.Otworz("KOLKaP/AdmWspLista.aspx");
 			p.Odeslij("KOLKaP/AdmWspLista.aspx", "__EVENTTARGET", "btnEdytuj");
-			Assert.Contains("AdmWspSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
-			p.Otworz(szczegoly);
+			Assert.True(p.Przekierowanie != null && p.Przekierowanie.EndsWith("AKCJA=" + akcja), p.Przekierowanie + p.Tekst("lblError"));
+			p.Otworz("KOLKaP/AdmWspSzczegoly.aspx?AKCJA=" + akcja);
+		};
+		foreach (var status in new[] { "DO_KJ", "DO_AP", "DO_ZA", "DO_WYD" }) {
+			otworz("EDYTUJ");
 			Assert.Equal(200, p.Kod);
 			var pola = new System.Collections.Generic.List<string> { "tbKwotaNew", "5600", "tbDataZmiany", "01.03.2026", "tbUzasadnienie", "Nowe obowiązki", "tbOpinia", "Opinia pozytywna", "__EVENTTARGET", "btnAkceptuj" };
 			string zarzad = Regex.Match(p.Strona, "name=\"(cblZarz\\$\\d+)\"[^>]*value=\"" + Id(5) + "\"").Groups[1].Value;
@@ -575,6 +580,18 @@ public class WspolpracaTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local' AND TEMAT LIKE 'Wniosek o zmianę warunków%'")));
 		Assert.Equal("Opinia pozytywna", Wartosc("SELECT OPINIA_ZP FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 		Assert.Equal(5600m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana)));
+		// accepted by the board: the contract with the new amount from the day of the change, whose annex is printed
+		string nowa = Wartosc("SELECT ID_UMOWY_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana).ToString();
+		Assert.Equal(5600m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY WHERE ID_UMOWY = @P0 AND ID_PRACOWNIKA = @P1 AND DATA_OD = '2026-03-01'", nowa, Id(44))));
+		// opened to be printed (viewed at the stage of printing)
+		otworz("PRZEGLADAJ");
+		p.Otworz("KOLKaP/AdmWspAneksUOPWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Aneks do umowy o pracę", p.Strona);
+		Assert.Contains("Zmieniana", p.Strona);
+		Assert.Contains("Handlowiec", p.Strona);
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		Assert.Equal("DO_POD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 	}
 
 	/// <summary>The rules of the steps: only an entered request is deleted, a request not at the board is not
