@@ -19,12 +19,24 @@ namespace GardaRia.KOLKaP
                 stare.Columns.Add(id, typeof(Guid));
             stare.Columns.Add("KWOTA", typeof(decimal));
             stare.Columns.Add("ANEKS_OD_DATA", typeof(DateTime));
+            stare.Columns.Add("OPINIA_AP_PRZED_ZA_ZWZCP", typeof(string));
+            stare.Columns.Add("OPINIA_PRAWNIKA_ZWZCP", typeof(string));
             Tables.Add(stare);
             Tables.Add(PolaWydruku("RAP_UMOWA_CP_ANEKS_NEW"));
             Tables.Add(PolaWydruku("WYDRUKI_ROZWIAZAN_SEKCJE_POLA_LIST"));
             Tables.Add(new WYDRUKI_ROZWIAZAN_SEKCJEDataTable());
-            foreach (string tabela in new string[] { "S_WYDRUKOW_ANEKSOW_KONFIG_LIST", "S_WYDRUKOW_ROZWIAZAN_KONFIG_LIST", "AK_ZMIANA_WARUNKOW_CP_SEKCJE_WYBRANE_LIST",
-                "AK_ROZWIAZANIA_UMOWY_CP_LIST", "AK_ROZWIAZANIE_UMOWY_CP_OBIEGOWKA_WYBRANE_LIST", "S_SPOSOBOW_ROZWIAZAN_UMOWY_CP_LIST" })
+            DataTable sekcje = new DataTable("AK_ZMIANA_WARUNKOW_CP_SEKCJE_WYBRANE_LIST");
+            sekcje.Columns.Add("ID_SEKCJI", typeof(Guid));
+            Tables.Add(sekcje);
+            DataTable rozwiazania = new DataTable("AK_ROZWIAZANIA_UMOWY_CP_LIST");
+            foreach (string data in new string[] { "DATA_OD", "DATA_DO", "DATA_ROZWIAZANIA", "DATA_ZLOZENIA_WYPOWIEDZENIA", "BLOKADA_EMAIL_DATA", "BLOKADA_APLIKACJI_DATA",
+                "DATA_WPROWADZENIA", "DATA_WYPELNIENIA", "DATA_AKCEPTACJI_KJ", "DATA_AKCEPTACJI_PRW", "DATA_WYDRUKOWANIA_OBIEGOWKI", "DATA_ZATWIERDZENIA_OBIEGOWKI",
+                "DATA_PODPISANIA", "DATA_ANULOWANIA", "DATA_WYDRUKOWANIA", "DATA_REALIZACJI", "PRZEKIEROWANIE_EMAIL_DATA_DO", "AUTOODPOWIEDZ_DATA",
+                "DATA_AKCEPTACJI_ZA", "DATA_ODRZUCENIA_ZA", "DATA_GENEROWANIA_OBIEGOWKI", "DATA_ALERTU_O_OBIEGOWCE" })
+                rozwiazania.Columns.Add(data, typeof(DateTime));
+            Tables.Add(rozwiazania);
+            foreach (string tabela in new string[] { "S_WYDRUKOW_ANEKSOW_KONFIG_LIST", "S_WYDRUKOW_ROZWIAZAN_KONFIG_LIST",
+                "AK_ROZWIAZANIE_UMOWY_CP_OBIEGOWKA_WYBRANE_LIST", "S_SPOSOBOW_ROZWIAZAN_UMOWY_CP_LIST" })
                 Tables.Add(new DataTable(tabela));
         }
 
