@@ -109,6 +109,10 @@ public class WydrukiZatrudnieniaTests {
 		Sql(wniosek, Id(66), Firma, "Felicja", "Etatowa", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(63), Id(65), DBNull.Value, DBNull.Value);
 		Sql("REPLACE INTO S_POCHODNYCH_PLACY (ID_POCHODNEJ, KOD, NAZWA) VALUES (@P0, 'DOD52', 'Dodatek funkcyjny')", Id(67));
 		Sql("REPLACE INTO AK_ZATRUDNIENIE_POCHODNE (ID_POCHODNEJ, ID_WNIOSKU, ID_POCHODNEJ_SLOWNIK, WARTOSC) VALUES (@P0, @P1, @P2, 450)", Id(68), Id(66), Id(67));
+		// the scope of duties of the contract of mandate and the company's amounts to print
+		Sql("DELETE FROM UMOWY_ZAKRESY_OBOWIAZKOW WHERE ID_UMOWY = @P0", Id(37));
+		Sql("INSERT INTO UMOWY_ZAKRESY_OBOWIAZKOW (ID_UMOWY, SEKWENCJA, NAZWA_ZAKRESU, TRESC) VALUES (@P0, 1, 'Zakres obowiązków recepcji', @P1)", Id(37), "1.#$#Przyjmowanie gości\n2.#$#Odbieranie telefonów");
+		Sql("REPLACE INTO S_WYNAGRODZEN_SLOWNIE (ID_WYNAGRODZENIA, ID_FIRMY, NAZWA, KWOTA) VALUES (@P0, @P1, 'Premia kwartalna', 'premia kwartalna według regulaminu')", Id(69), Firma);
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -457,5 +461,46 @@ public class WydrukiZatrudnieniaTests {
 		Assert.Contains("czterysta pięćdziesiąt", p.Strona);
 		Assert.DoesNotContain("#$KS", p.Strona);
 		Assert.Contains("2024-07-31", p.Strona);
+	}
+
+	[Fact]
+	public void WydrukiZWniosku_StazNormaZakresObowiazkowRejestrGodzinIKwalifikacje() {
+		var p = WniosekWybrany("Drukowana", Id(50));
+		p.Otworz("KOLKaP/AdmZatrudnienieOswiadczenieStazWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Celina Drukowana PESEL 90010100003", p.Strona);
+		Assert.Contains("Firma Wzorow", p.Strona);
+
+		p.Otworz("KOLKaP/AdmZatrudnienieNormaCzasuPracyWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Celina Drukowana", p.Strona);
+		Assert.Contains("8 godzin", p.Strona);
+
+		p.Otworz("KOLKaP/AdmZakresObowiazkowWydruk3.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Przyjmowanie gości", p.Strona);
+		Assert.Contains("Odbieranie telefon", p.Strona);
+		Assert.DoesNotContain("#$#", p.Strona);
+
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieRejestrWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Drukowana Celina", p.Strona);
+		p = WniosekWybrany("Etatowa", Id(66));
+		p.Otworz("KOLKaP/AdmZatrudnienieUOPKWydruk.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Umowa o podnoszeniu kwalifikacji zawodowych", p.Strona);
+		Assert.Contains("Etatowa", p.Strona);
+	}
+
+	[Fact]
+	public void KwotyDoWydruku_WybranaKwotaWracaDoWniosku() {
+		var p = WniosekWybrany("Drukowana", Id(50));
+		string strona = "KOLKaP/AdmZatrudnienieKwotyWydruk.aspx";
+		p.Otworz(strona);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("premia kwartalna według regulaminu", p.Strona);
+		p.Odeslij(strona, "__EVENTTARGET", Wiersz(p.Strona, "Premia kwartalna"));
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
 	}
 }
