@@ -57,6 +57,7 @@ public class ZatrudnienieTests {
 			"ZLECENIA_MIN_WYN_INFO", "ZLECENIA_RACHUNEK_BEZ_POTWIERDZEN", "ZLECENIA_REJESTR_GODZIN", "OBSLUGA_LDAP", "AD_OBSLUGA" })
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 		Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_WERSJA', '1')", Firma);
+		Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'LDAP_LOGIN_PREFIX', ''), (@P0, 'LDAP_LOGIN_POSTFIX', ''), (@P0, 'LDAP_MAIL_PREFIX', ''), (@P0, 'LDAP_MAIL_POSTFIX', '')", Firma);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), (@P0, 'SYNORIX_ID_FIRMY', '47b00000-0000-4000-8000-000000000002'), (@P0, 'SYNORIX_ID_PROGRAMU', '47b00000-0000-4000-8000-000000000003')", Firma);
 
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Kadr', 'T')", Id(1), Firma);
@@ -105,6 +106,9 @@ public class ZatrudnienieTests {
 		Sql("REPLACE INTO AK_SCIEZKI_ETAPY (ID_ETAPU, ID_WNIOSKU, ID_UMOWY_SLOWNIK, ID_ETAPU_SLOWNIK, KOD, SEKWENCJA, STATUS) VALUES (@P0, '69d3ea95-f523-4661-ae9a-77c34535f800', @P1, @P2, 'REALIZACJA', 2, 'ZA')", Id(97), Id(88), Id(197));
 		Sql(pelny, Id(89), Firma, "Lech", "Zwiazany", "85030512345", Id(1), Id(3), Id(88), "DO_KJ", Id(196), Id(106), Id(107), Id(102), "lprzekazany", "l.przekazany@hr.local");
 		Sql(adres, Id(108), Id(89));
+		// a request for a person SYNORIX already holds under another id (the same PESEL)
+		Sql(pelny, Id(111), Firma, "Marek", "Zznany", "77070711118", Id(1), Id(3), Id(81), "WPR", Id(190), Id(100), Id(101), Id(102), "mzznany", "m.zznany@hr.local");
+		Sql(adres, Id(112), Id(111));
 		Sql("REPLACE INTO S_URZEDOW_SKARBOWYCH (ID_URZEDU_SKARBOWEGO, KOD, NAZWA, MIASTO) VALUES (@P0, '1471', 'Urząd Skarbowy Warszawa-Mokotów', 'Warszawa')", Id(104));
 		Sql("REPLACE INTO S_MIEJSC_PRZECHOWYWANIA_UMOW (ID_MIEJSCA_PRZECHOW, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Archiwum kadr')", Id(105), Firma);
 	}
@@ -429,10 +433,17 @@ public class ZatrudnienieTests {
 	}
 
 	/// <summary>The page a picker sent the browser back to, opened.</summary>
+	/// <summary>The error a failed page shows (its exception's text).</summary>
+	static string Blad(GardaRiaPrzegladarka p) {
+		string tekst = Regex.Replace(p.Strona, "<[^>]*>|\\s+", " ");
+		int i = tekst.IndexOf("Application Exception");
+		return i < 0 ? "" : tekst.Substring(i, Math.Min(1500, tekst.Length - i));
+	}
+
 	static void Wroc(GardaRiaPrzegladarka p) {
-		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError") + Blad(p));
 		p.Otworz("KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1));
-		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError") + Blad(p));
 	}
 
 	[Fact]
@@ -570,6 +581,35 @@ public class ZatrudnienieTests {
 		Assert.Equal(iu, Wartosc("SELECT ID_KTH_ALT FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(89)).ToString());
 		Assert.Equal("Umowa o pracę (SYNORIX)", Wartosc("SELECT u.NAZWA_UMOWY FROM UMOWY u JOIN AK_ZATRUDNIENIE z ON z.ID_UMOWY = u.ID_UMOWY AND z.ID_PRACOWNIKA = u.ID_PRACOWNIKA WHERE z.ID_WNIOSKU = @P0", Id(89)));
 		Assert.Equal("1/1", Wartosc("SELECT u.ETAT FROM UMOWY u JOIN AK_ZATRUDNIENIE z ON z.ID_UMOWY = u.ID_UMOWY WHERE z.ID_WNIOSKU = @P0", Id(89)));
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_OsobaZSYNORIXWybranaPrzedWyslaniem() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR', ID_ETAPU = @P1, ID_KTH_ALT = NULL WHERE ID_WNIOSKU = @P0", Id(111), Id(190));
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, PESEL, LOGIN, EMAIL, CZY_AKTYWNY) VALUES (@P0, '4711', 'Marek', 'Zznany', '77070711118', 'mzznany', 'm.zznany@hr.local', 'T')", Id(110));
+
+		// sent on: SYNORIX holds a person with the request's PESEL under another id, so it is refused and stays entered
+		OtworzWniosek(p, "WPR", "Zznany");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Istnieje już kontrahent o takich danych: Marek Zznany", p.Tekst("lblError"));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(111)));
+
+		// the check in SYNORIX lists the person; chosen, the request takes the person's id and is sent on to the unit manager
+		Assert.Contains("AdmZatrudnienieSprawdzSYNORIX.aspx", p.Strona);
+		string sprawdz = "KOLKaP/AdmZatrudnienieSprawdzSYNORIX.aspx";
+		p.Otworz(sprawdz);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("W SYNORIX odnaleziono 1 pracowników", p.Strona);
+		var wybierz = Regex.Match(p.Strona, "<input type=\"submit\" name=\"(dg\\$[^\"]+)\" value=\"Wybierz\"");
+		Assert.True(wybierz.Success);
+		p.Odeslij(sprawdz, wybierz.Groups[1].Value, "Wybierz");
+		Wroc(p);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(111)));
+		Assert.Equal(Id(110), Wartosc("SELECT ID_KTH_ALT FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(111)).ToString());
 	}
 
 	[Fact]

@@ -22,7 +22,7 @@
         <asp:LinkButton ID="btnPodpisana" runat="server" Text="Podpisana" OnClick="btnPodpisana_Click" />
         <asp:LinkButton ID="btnAnulowana" runat="server" Text="Anulowana" OnClick="btnAnulowana_Click" />
         <asp:LinkButton ID="btnWarunkiUmowy" runat="server" Text="WarunkiUmowy" OnClick="btnWarunkiUmowy_Click" />
-        <asp:LinkButton ID="btnSprawdzSYNORIX" runat="server" Text="SprawdzSYNORIX" />
+        <asp:LinkButton ID="btnSprawdzSYNORIX" runat="server" Text="SprawdzSYNORIX" OnClientClick="location.href='AdmZatrudnienieSprawdzSYNORIX.aspx'; return false;" />
         <asp:Button ID="btnOdrzucOstatecznie" runat="server" Text="OdrzucOstatecznie" OnClick="btnOdrzucOstatecznie_Click" />
         <asp:LinkButton ID="btnPowrot" runat="server" Text="Powrot" OnClick="btnPowrot_Click" />
         <asp:LinkButton ID="btnZapisz" runat="server" Text="Zapisz" OnClick="btnZapisz_Click" />
