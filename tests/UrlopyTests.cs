@@ -20,7 +20,7 @@ public class UrlopyTests {
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "20c00000-0000-4000-8000-000000000001";
-	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
+	const string KthAltFirmy = "7A3E1C20-5B4D-4E6F-9A80-1B2C3D4E5F02";   // brineBex's second company key: no class picks its company by it
 	const string Pracownik = "20c00000-0000-4000-8000-000000000010";
 	const string Zastepca = "20c00000-0000-4000-8000-000000000011";
 	const string Jednostka = "20c00000-0000-4000-8000-000000000020";
@@ -131,12 +131,25 @@ public class UrlopyTests {
 		zadanie.ContentType = "application/x-www-form-urlencoded";
 		var bajty = Encoding.UTF8.GetBytes(tresc);
 		using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
-		using (var odpowiedz = (HttpWebResponse)zadanie.GetResponse())
+		HttpWebResponse odpowiedz;
+		try {
+			odpowiedz = (HttpWebResponse)zadanie.GetResponse();
+		} catch (WebException e) when (e.Response != null) {
+			odpowiedz = (HttpWebResponse)e.Response;
+		}
+		using (odpowiedz)
 		using (var wynik = new MemoryStream()) {
 			odpowiedz.GetResponseStream().CopyTo(wynik);
 			typ = odpowiedz.ContentType;
 			return wynik.ToArray();
 		}
+	}
+
+	/// <summary>The page's error when a file was expected.</summary>
+	static string Blad(byte[] strona) {
+		string tekst = Encoding.UTF8.GetString(strona);
+		int i = tekst.IndexOf("id=\"lblError\"");
+		return i < 0 ? "" : Regex.Replace(tekst.Substring(i, Math.Min(800, tekst.Length - i)), "<[^>]*>", " ");
 	}
 
 	static void BezOdbiorow() {
@@ -491,6 +504,104 @@ public class UrlopyTests {
 			Assert.Contains("Data do musi być większa od daty od", p.Strona);
 		}
 	}
+	/// <summary>A list filtered by the status: whether a request is shown.</summary>
+	static bool NaLiscie(GardaRiaPrzegladarka p, string lista, string status) {
+		p.Otworz("KOLKaP/" + lista);
+		p.Odeslij("KOLKaP/" + lista, "ddlStatus", status, "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, p.Tekst("lblError"));
+		return p.Strona.Contains("lbOtworzGrid");
+	}
+
+	/// <summary>The postback name of a grid's row link (the n-th one of the name).</summary>
+	static string Link(GardaRiaPrzegladarka p, string nazwa, int n) {
+		var m = Regex.Matches(p.Strona, "__doPostBack\\(&#39;([^&]*" + nazwa + ")&#39;");
+		Assert.True(m.Count > n, "brak " + nazwa + ": " + p.Tekst("lblError"));
+		return m[n].Groups[1].Value;
+	}
+
+	[Fact]
+	public void PolecenieNadgodzinGodzinyZmienioneUsunieteIZapisane() {
+		lock (Zalozone) {
+			BezOdbiorow();
+			PolecenieWBazie("WPR", "2030-02-04 16:00", "2030-02-04 17:00", "DO_ODB", "2030-02-05 16:00", "2030-02-05 18:00", "NAD");
+			var p = Zalogowany();
+			Assert.True(NaLiscie(p, "WnioskiPolecenieNadgodzin.aspx", "WPR"));
+			Assert.False(NaLiscie(p, "WnioskiPolecenieNadgodzin.aspx", "ZAT"));
+			OtworzPierwszy(p, "WnioskiPolecenieNadgodzin.aspx", "WnioskiPolecenieNadgodzinSzczegoly.aspx");
+			const string Strona = "KOLKaP/WnioskiPolecenieNadgodzinSzczegoly.aspx";
+			// 'Edytuj' of an hour fills its fields; changed and saved
+			p.Odeslij(Strona, "__EVENTTARGET", Link(p, "lbEdytujGrid", 0));
+			string dzien = Regex.Match(p.Strona, "value=\"([^\"]*)\" name=\"tbDzien\"").Groups[1].Value;
+			Assert.True(dzien == "2030-02-04" || dzien == "2030-02-05", p.Tekst("lblError"));
+			string rodzaj = dzien == "2030-02-04" ? "DO_ODB" : "NAD";
+			p.Odeslij(Strona, "ddlRodzaj", rodzaj, "tbDzien", dzien, "tbGodzinaOd", "16:00", "tbGodzinaDo", "20:00", "tbUzasadnienie", "Awaria sieci", "__EVENTTARGET", "btnGodzinyZapisz");
+			Assert.Contains("Awaria sieci", p.Strona);
+			// 'Usuń' of the other one, then 'Zapisz'
+			var inny = Regex.Match(p.Strona, "<tr(?:(?!</tr>).)*?__doPostBack\\(&#39;([^&]*lbUsunGrid)&#39;(?:(?!</tr>).)*?</tr>", RegexOptions.Singleline);
+			while (inny.Success && inny.Value.Contains("Awaria sieci")) inny = inny.NextMatch();
+			Assert.True(inny.Success, "brak drugiej godziny");
+			p.Odeslij(Strona, "__EVENTTARGET", inny.Groups[1].Value);
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			p.Odeslij(Strona, "__EVENTTARGET", "btnZapisz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("WPR", Status("WNIOSKI_POLECENIE_NADGODZIN", Polecenie));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU = @P0", Polecenie)));
+			Assert.Equal("Awaria sieci", Wartosc("SELECT UZASADNIENIE FROM WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU = @P0", Polecenie));
+			Assert.Equal(240L, Convert.ToInt64(Wartosc("SELECT MINUTY FROM WNIOSKI_POLECENIE_NADGODZIN_GODZINY WHERE ID_WNIOSKU = @P0", Polecenie)));
+		}
+	}
+
+	[Fact]
+	public void OdbiorNadgodzinZapisanyIOdrzuconyPrzezOpiniujacegoZPowodem() {
+		lock (Zalozone) {
+			BezOdbiorow();
+			PolecenieWBazie("ZAT", "2030-01-08 16:00", "2030-01-08 19:00", "DO_ODB");
+			var p = Zalogowany();
+			p.Otworz("KOLKaP/WnioskiOOdbiorNadgodzin.aspx");
+			p.Odeslij("KOLKaP/WnioskiOOdbiorNadgodzin.aspx", "__EVENTTARGET", "btnDodaj");
+			const string Strona = "KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx";
+			p.Otworz(Strona);
+			p.Odeslij(Strona, "__EVENTTARGET", "btnDodaj");
+			const string Wybor = "KOLKaP/NadgodzinyDoOdbioru.aspx?AKCJA=WYBIERZ&STRONA=WnioskiOOdbiorNadgodzinSzczegoly.aspx";
+			p.Otworz(Wybor);
+			p.Odeslij(Wybor, Regex.Match(p.Strona, "name=\"(gvListy[^\"]*cbWybierz)\"").Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz(Strona);
+			p.Odeslij(Strona, "tbDzien", "2030-01-15", "tbGodzinaOd", "08:00", "tbGodzinaDo", "09:00", "__EVENTTARGET", "btnGodzinyDodaj");
+			Assert.Contains("2030-01-15 08:00", p.Strona);
+			// 'Usuń' of the hour; the overtime chosen again for another one
+			p.Odeslij(Strona, "__EVENTTARGET", Link(p, "lbUsunGrid", 0));
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.DoesNotContain("2030-01-15 08:00", p.Strona);
+			p.Odeslij(Strona, "__EVENTTARGET", "btnDodaj");
+			p.Otworz(Wybor);
+			p.Odeslij(Wybor, Regex.Match(p.Strona, "name=\"(gvListy[^\"]*cbWybierz)\"").Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
+			p.Otworz(Strona);
+			p.Odeslij(Strona, "tbDzien", "2030-01-16", "tbGodzinaOd", "08:00", "tbGodzinaDo", "10:00", "__EVENTTARGET", "btnGodzinyDodaj");
+			Assert.Contains("2030-01-16 08:00", p.Strona);
+			// 'Zapisz': entered, not sent
+			p.Odeslij(Strona, "__EVENTTARGET", "btnZapisz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			string wniosek = Wartosc("SELECT ID_WNIOSKU FROM WNIOSKI_O_ODBIOR_NADGODZIN WHERE ID_PRACOWNIKA = @P0", Pracownik).ToString();
+			Assert.Equal("WPR", Status("WNIOSKI_O_ODBIOR_NADGODZIN", wniosek));
+			Assert.Equal(120L, Convert.ToInt64(Wartosc("SELECT SUM(MINUTY) FROM WNIOSKI_O_ODBIOR_NADGODZIN_GODZINY WHERE ID_WNIOSKU = @P0", wniosek)));
+			Assert.True(NaLiscie(p, "WnioskiOOdbiorNadgodzin.aspx", "WPR"));
+			OtworzPierwszy(p, "WnioskiOOdbiorNadgodzin.aspx", "WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			p.Odeslij(Strona, "__EVENTTARGET", "btnDoOpinii");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("DO_OPN", Status("WNIOSKI_O_ODBIOR_NADGODZIN", wniosek));
+			// the opinion's rejection needs its reason
+			OtworzPierwszy(p, "WnioskiOOdbiorNadgodzin.aspx", "WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			p.Odeslij(Strona, "tbPowodOdrzuceniaOpn", "", "__EVENTTARGET", "btnOdrzucOpnForm");
+			Assert.Contains("Brak powodu odrzucenia", p.Strona);
+			p.Odeslij(Strona, "tbPowodOdrzuceniaOpn", "Zbyt wielu nieobecnych", "__EVENTTARGET", "btnOdrzucOpnForm");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("ODR", Status("WNIOSKI_O_ODBIOR_NADGODZIN", wniosek));
+			Assert.Equal("Zbyt wielu nieobecnych", Wartosc("SELECT OPINIA_OPINIUJACEGO FROM WNIOSKI_O_ODBIOR_NADGODZIN WHERE ID_WNIOSKU = @P0", wniosek));
+			Assert.False(NaLiscie(p, "WnioskiOOdbiorNadgodzin.aspx", "ZAT"));
+		}
+	}
+
 	[Fact]
 	public void RozliczenieNadgodzinFiltryIWydruk() {
 		lock (Zalozone) {
@@ -503,8 +614,8 @@ public class UrlopyTests {
 			Assert.Contains("Referent", p.Strona);
 			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", "__EVENTTARGET", "btnWybierz");
 			Assert.Contains("Nie zaznaczono żadnej jednostki", p.Strona);
-			var jednostka = Regex.Match(p.Strona, "name=\"(gvJednostki[^\"]*cbZaznacz)\"");
-			var stanowisko = Regex.Match(p.Strona, "name=\"(gvStanowiska[^\"]*cbZaznacz)\"");
+			var jednostka = Regex.Match(p.Strona, "name=\"(gvJednostki[^\"]*cbZaznacz)\"[^<]*(?:<(?!/tr)[^<]*)*Dzia(?:ł|&#322;) Urlop");
+			var stanowisko = Regex.Match(p.Strona, "name=\"(gvStanowiska[^\"]*cbZaznacz)\"[^<]*(?:<(?!/tr)[^<]*)*Referent");
 			Assert.True(jednostka.Success && stanowisko.Success, "brak jednostek lub stanowisk do zaznaczenia");
 			p.Odeslij("KOLKaP/RozliczenieNadgodzinFiltry.aspx", "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
 			Assert.Contains("Nie zaznaczono żadnego stanowiska", p.Strona);
@@ -513,7 +624,7 @@ public class UrlopyTests {
 			string typ;
 			byte[] pdf = Plik(p, "KOLKaP/RozliczenieNadgodzinFiltry.aspx", out typ, "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on",
 				stanowisko.Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
-			Assert.True(typ == "application/pdf", typ + " " + Encoding.UTF8.GetString(pdf));
+			Assert.True(typ == "application/pdf", typ + " " + Blad(pdf));
 			string tekst;
 			using (var d = UglyToad.PdfPig.PdfDocument.Open(pdf))
 				tekst = string.Join(" ", d.GetPages().Select(s => s.Text));
@@ -523,7 +634,7 @@ public class UrlopyTests {
 			Assert.Contains("NADGODZINY_DO_ODBIORU: 3.00", tekst.Replace(",", "."));
 			byte[] xlsx = Plik(p, "KOLKaP/RozliczenieNadgodzinFiltry.aspx", out typ, "ddlRok", "2030", "ddlMiesiac", "1", jednostka.Groups[1].Value, "on",
 				stanowisko.Groups[1].Value, "on", "__EVENTTARGET", "btnEksportExcel");
-			Assert.True(xlsx.Length > 2 && xlsx[0] == 'P' && xlsx[1] == 'K', typ + " " + Encoding.UTF8.GetString(xlsx));
+			Assert.True(xlsx.Length > 2 && xlsx[0] == 'P' && xlsx[1] == 'K', typ + " " + Blad(xlsx));
 			using (var zip = new ZipArchive(new MemoryStream(xlsx)))
 			using (var r = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open())) {
 				string arkusz = r.ReadToEnd();
