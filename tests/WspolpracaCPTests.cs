@@ -242,4 +242,64 @@ public class WspolpracaCPTests {
 		Assert.Contains("ROZWIĄZANIE UMOWY ZLECENIA", p.Strona);
 		Assert.Contains("Umowa UZ/2/2024 z Rozwiązywana ulega rozwiązaniu z dniem 2026-05-01", p.Strona);
 	}
+
+	/// <summary>A new change for the commission contract chosen on AdmWspUmowyCP: the contract's amount shown, saved with its
+	/// amount section ticked as entered (the question about the rights answered 'Nie' when it is asked).</summary>
+	[Fact]
+	public void ZmianaCPDodana() {
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0", Firma);
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmWspUmowyCP.aspx?ZRODLO=ZMIANA_CP");
+		string wybierz = Regex.Match(p.Strona, "name=\"(dgUmowy\\$ctl\\d+\\$ctl00)\" value=\"Wybierz\"(?:(?!dgUmowy).)*" + Id(51), RegexOptions.Singleline).Groups[1].Value;
+		p.Odeslij("KOLKaP/AdmWspUmowyCP.aspx?ZRODLO=ZMIANA_CP", wybierz, "Wybierz");
+		Assert.Equal(302, p.Kod);
+		string dodaj = p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/"));
+		Assert.Contains("AKCJA=DODAJ&ID_UMOWY=", dodaj);
+		p.Otworz(dodaj);
+		Strona200(p);
+		Assert.Contains("3000,00", p.Strona);
+		string[] pola = { "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3900", "tbDataZmiany", "2026-06-01", "tbUzasadnienie", "Nowy zakres", "__EVENTTARGET", "btnZapisz" };
+		p.Odeslij(dodaj, pola);
+		if (p.Kod == 200 && p.Strona.Contains("PytajOPrawa")) p.Odeslij(dodaj, "btnCzyPrawaNie", "Nie");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal(3900m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0 AND ID_UMOWY = @P1", Firma, Id(51))));
+		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0", Firma));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANA_WARUNKOW_CP_SEKCJE w JOIN AK_ZMIANA_WARUNKOW_CP z ON z.ID_ZMIANY = w.ID_ZMIANY WHERE z.ID_FIRMY = @P0", Firma)));
+	}
+
+	/// <summary>A new termination for the commission contract chosen on AdmWspUmowyCP: its way picked on
+	/// AdmWypowiedzenieSposobyRozwiazania, saved with its dates as entered.</summary>
+	[Fact]
+	public void RozwiazanieCPDodaneZeSposobem() {
+		Sql("DELETE FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_FIRMY = @P0", Firma);
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmWspUmowyCP.aspx?ZRODLO=ROZWIAZANIE_CP");
+		Assert.Contains(Id(52), p.Strona);
+		string wybierz = Regex.Match(p.Strona, "name=\"(dgUmowy\\$ctl\\d+\\$ctl00)\" value=\"Wybierz\"(?:(?!dgUmowy).)*" + Id(52), RegexOptions.Singleline).Groups[1].Value;
+		p.Odeslij("KOLKaP/AdmWspUmowyCP.aspx?ZRODLO=ROZWIAZANIE_CP", wybierz, "Wybierz");
+		Assert.Equal(302, p.Kod);
+		string dodaj = p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/"));
+		Assert.Contains("AdmWypowiedzenieRozwiazanieCPSzczegoly.aspx?AKCJA=DODAJ&ID_UMOWY=" + Id(52), dodaj);
+		p.Otworz(dodaj);
+		Strona200(p);
+		p.Odeslij(dodaj, "__EVENTTARGET", "btnStronaWypowiadajaca");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		string sposoby = p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/"));
+		Assert.Contains("AdmWypowiedzenieSposobyRozwiazania.aspx", sposoby);
+		p.Otworz(sposoby);
+		Strona200(p);
+		Assert.Contains("Za porozumieniem stron", p.Strona);
+		string porozumienie = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgSposoby\\$ctl\\d+\\$ctl00)&#39;(?:(?!dgSposoby).)*Za porozumieniem", RegexOptions.Singleline).Groups[1].Value;
+		p.Odeslij(sposoby, "__EVENTTARGET", porozumienie);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		string powrot = p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/"));
+		Assert.Contains("AKCJA=ODSWIEZ&ID=a53e0000-0000-4000-8000-000000000001", powrot);
+		p.Otworz(powrot);
+		Strona200(p);
+		Assert.Contains("Za porozumieniem stron", p.Strona);
+		string dzis = DateTime.Today.ToString("yyyy-MM-dd"), koniec = DateTime.Today.AddDays(14).ToString("yyyy-MM-dd");
+		p.Odeslij(powrot, "tbUzasadnienie", "Koniec projektu", "tbDataZmiany", dzis, "tbDataRozwiazania", koniec, "tbDataBlokProgram", koniec, "__EVENTTARGET", "btnZapisz");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("a53e0000-0000-4000-8000-000000000001", Wartosc("SELECT ID_SPOSOBU_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_FIRMY = @P0 AND ID_UMOWY = @P1", Firma, Id(52)).ToString());
+	}
 }
