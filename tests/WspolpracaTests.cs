@@ -543,6 +543,26 @@ public class WspolpracaTests {
 		Assert.Contains("Zmieniana", p.Strona);
 		Assert.Contains("5000", p.Strona);
 		Assert.DoesNotContain("Błąd", p.Strona);
+		// the rights' page (AdmWspPrawa): the application she has ticked as old and new; the unit's right given, back to the request
+		p.Odeslij(dodaj, "tbKwotaNew", "5600", "tbDataZmiany", "01.03.2026", "tbUzasadnienie", "Nowe obowiązki", "btnPrawa", "Prawa");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("AdmWspPrawa.aspx?AKCJA=DODAJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmWspPrawa.aspx?AKCJA=DODAJ");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Dział Nagród", p.Strona);
+		var prawa = new System.Collections.Generic.List<string> { "btnPowrot", "Dane ogólne" };
+		foreach (Match m in Regex.Matches(p.Strona, "name=\"(dgAplikacje\\$\\w+\\$cePrawoAplikacja)\"[^>]*checked"))
+			prawa.AddRange(new[] { m.Groups[1].Value, "on" });
+		Assert.Equal(4, prawa.Count);
+		foreach (Match m in Regex.Matches(p.Strona, "name=\"(dgJednostki\\$\\w+\\$cbPrawoJednostka)\""))
+			prawa.AddRange(new[] { m.Groups[1].Value, "on" });
+		Assert.Equal(6, prawa.Count);
+		p.Odeslij("KOLKaP/AdmWspPrawa.aspx?AKCJA=DODAJ", prawa.ToArray());
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("AdmWspSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+		dodaj = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=ODSWIEZ";
+		p.Otworz(dodaj);
+		Assert.Contains("Zmieniana", p.Strona);
 		p.Odeslij(dodaj, "tbKwotaNew", "5600", "tbDataZmiany", "01.03.2026", "tbUzasadnienie", "Nowe obowiązki", "__EVENTTARGET", "btnZapisz");
 		// asked whether to go to the rights first (not every unit's right is given): no, saved as it is
 		if (p.Kod == 200 && p.Strona.Contains("PytajOPrawa();"))
@@ -554,6 +574,7 @@ public class WspolpracaTests {
 		// the application the employee had a right to, kept as old and, unchanged, as new
 		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_WSP_PRAWA_APLIKACJE WHERE ID_WNIOSKU = @P0 AND ID_APLIKACJI = '3c9e5a71-8b2d-4f60-a1d4-7e2b9c0f5a13'", zmiana)));
 		Assert.Equal(Id(33), Wartosc("SELECT ID_STANOWISKA_APLIKACJI FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana).ToString());
+		Assert.Equal(Id(30), Wartosc("SELECT ID_MPZ FROM AK_WSP_PRAWA_MPZ WHERE ID_WNIOSKU = @P0 AND RODZAJ = 'N'", zmiana).ToString());
 
 		// sent on and accepted stage by stage through the list's Edytuj, the board member picked mailed
 		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.wsp@hr.local'");

@@ -8,7 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.ZmianaPraw;
+using static GardaRia.KOLKaP.Class.ZmianaPraw;
 using GardaRia.KOLKaP.Class.Wspolpraca;
 using GardaRia.DataMod;
 using System.Data.SqlClient;

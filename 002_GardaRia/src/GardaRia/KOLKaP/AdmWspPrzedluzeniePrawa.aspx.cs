@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
-using GardaRia.KOLKaP.Class.ZmianaPraw;
+using static GardaRia.KOLKaP.Class.ZmianaPraw;
 using GardaRia.KOLKaP.Class.Wspolpraca;
 
 namespace GardaRia.KOLKaP

@@ -1,0 +1,49 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="GardaRia.KOLKaP.AdmWspPrawa" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>Prawa do aplikacji i jednostek</title>
+</head>
+<body>
+    <form id="Form1" runat="server">
+        <asp:Button ID="btnPowrot" runat="server" Text="Dane ogólne" OnClick="btnPowrot_Click" />
+        <asp:Button ID="Button1" runat="server" Text="Prawa" /><br />
+        <asp:Label ID="lblError" runat="server" EnableViewState="false" />
+        <div id="textAreaPopUp" runat="server"></div>
+        <asp:Label ID="Label2" runat="server" Text="Schemat uprawnień:" />
+        <asp:DropDownList ID="ddlSchematyUprawnien" runat="server" DataSource="<%# dsWspolpraca %>" DataMember="STANOWISKA_SCHEMATY_UPRAWNIEN_LIST"
+            DataTextField="NAZWA" DataValueField="ID_SCHEMATU" onchange="PokazOpisSchematu();" />
+        <span id="lblSchematOpis"></span>
+        <br />
+        <asp:Label ID="Label1" runat="server" Text="Aplikacje:" />
+        <asp:DataGrid ID="dgAplikacje" runat="server" AutoGenerateColumns="false" DataSource="<%# dsWspolpraca %>" DataMember="AK_ZMIANA_WARUNKOW_APLIKACJE_LIST">
+            <Columns>
+                <asp:BoundColumn DataField="ID_APLIKACJI" HeaderText="Id" />
+                <asp:TemplateColumn HeaderText="Nowe">
+                    <ItemTemplate> <asp:CheckBox ID="cePrawoAplikacja" runat="server" Checked='<%# Eval("PRAWO_NOWE") is bool && (bool)Eval("PRAWO_NOWE") %>' /> </ItemTemplate>
+                </asp:TemplateColumn>
+                <asp:TemplateColumn HeaderText="Stare">
+                    <ItemTemplate> <asp:CheckBox ID="cePrawoAplikacjaStare" runat="server" Enabled="false" Checked='<%# Eval("PRAWO_STARE") is bool && (bool)Eval("PRAWO_STARE") %>' /> </ItemTemplate>
+                </asp:TemplateColumn>
+                <asp:BoundColumn DataField="NAZWA" HeaderText="Aplikacja" />
+            </Columns>
+        </asp:DataGrid>
+        <asp:DataGrid ID="dgJednostki" runat="server" AutoGenerateColumns="false" DataSource="<%# dsWspolpraca %>" DataMember="AK_ZMIANA_WARUNKOW_MPZ_LIST">
+            <Columns>
+                <asp:BoundColumn DataField="ID_MPZ" HeaderText="Id" />
+                <asp:TemplateColumn HeaderText="Nowe">
+                    <ItemTemplate> <asp:CheckBox ID="cbPrawoJednostka" runat="server" Checked='<%# Eval("PRAWO_NOWE") is bool && (bool)Eval("PRAWO_NOWE") %>'
+                        Enabled='<%# !(Eval("PRAWO_NOWE_ENABLED") is bool) || (bool)Eval("PRAWO_NOWE_ENABLED") %>' /> </ItemTemplate>
+                </asp:TemplateColumn>
+                <asp:TemplateColumn HeaderText="Stare">
+                    <ItemTemplate> <asp:CheckBox ID="cbPrawoJednostkaStare" runat="server" Enabled="false" Checked='<%# Eval("PRAWO_STARE") is bool && (bool)Eval("PRAWO_STARE") %>' /> </ItemTemplate>
+                </asp:TemplateColumn>
+                <asp:BoundColumn DataField="KOD_UZYJ" HeaderText="Kod" />
+                <asp:BoundColumn DataField="NAZWA" HeaderText="Jednostka" />
+            </Columns>
+        </asp:DataGrid>
+        <asp:Button ID="btnZatwierdz" runat="server" Text="Zatwierdź" />
+    </form>
+</body>
+</html>
