@@ -65,6 +65,9 @@ public class WnioskiInneTests {
 		Sql("INSERT INTO OSWIADCZENIA_POLA (ID_POLA_SLOWNIK, ID_OSWIADCZENIA, NAZWA, SEKWENCJA, RODZAJ_KONTROLKI, OPIS, LICZBA_LINII, WYMAGANE) VALUES " +
 			"(UUID(), @P0, 'Oświadczam, że dochód na osobę w rodzinie wynosi:', 1, 'LABEL', NULL, NULL, 'N'), (@P1, @P0, '', 2, 'NUMERICBOX', 'Dochód na osobę', 1, 'T')",
 			Swiadczenie, PoleDochodu);
+		// and the members of the family, a list the employee adds persons to
+		Sql("INSERT INTO OSWIADCZENIA_POLA (ID_POLA_SLOWNIK, ID_OSWIADCZENIA, NAZWA, SEKWENCJA, RODZAJ_KONTROLKI, GRUPA, GRUPA_ITEM_VALUE, OPIS, WYMAGANE) VALUES " +
+			"(UUID(), @P0, 'Dodaj osobę', 3, 'LISTBUTTON', '1', NULL, NULL, 'N'), (UUID(), @P0, '', 4, 'LISTCONTAINER', '1', '0', 'Członkowie rodziny', 'N')", Swiadczenie);
 		Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_OSWIADCZENIA_PRACOWNIKA IN (SELECT op.ID_OSWIADCZENIA_PRACOWNIKA FROM OSWIADCZENIA_PRACOWNICY op WHERE op.ID_PRACOWNIKA = @P0)", Pracownik);
 		foreach (var opcja in new[] { "WNIOSKI_O_PRACE_ZDALNA", "WNIOSKI_O_ZZSU", "WNIOSKI_WYJSCIA_PRYWATNE", "WNIOSKI_O_SWIADCZENIA_SOCJALNE" })
 			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'T')", Firma, opcja);
@@ -439,6 +442,29 @@ public class WnioskiInneTests {
 			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik)));
 		}
 	}
+	[Fact]
+	public void SwiadczenieSocjalneOsobaDodanaIUsunieta() {
+		lock (Zalozone) {
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_OSWIADCZENIA_PRACOWNIKA IN (SELECT op.ID_OSWIADCZENIA_PRACOWNIKA FROM OSWIADCZENIA_PRACOWNICY op WHERE op.ID_PRACOWNIKA = @P0)", Pracownik);
+			Sql("DELETE FROM OSWIADCZENIA_PRACOWNICY WHERE ID_PRACOWNIKA = @P0", Pracownik);
+			Sql("INSERT INTO OSWIADCZENIA_PRACOWNICY (ID_OSWIADCZENIA_PRACOWNIKA, ID_OSWIADCZENIA, ID_PRACOWNIKA, STATUS) VALUES (UUID(), @P0, @P1, 'NOWE')", Swiadczenie, Pracownik);
+			const string Osoby = "SELECT COUNT(*) FROM OSWIADCZENIA_PRACOWNICY_POLA pp JOIN OSWIADCZENIA_PRACOWNICY op ON op.ID_OSWIADCZENIA_PRACOWNIKA = pp.ID_OSWIADCZENIA_PRACOWNIKA " +
+				"WHERE op.ID_PRACOWNIKA = @P0 AND pp.WARTOSC = 'Ola Testowa'";
+			var p = Przegladarka.Zalogowany();
+			p.OtworzPierwszy("WnioskiOSwiadczeniaSocjalne.aspx", "WnioskiOSwiadczeniaSocjalneSzczegoly.aspx");
+			// 'Dodaj osobę': the person saved by brineBex as the list's first item
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", PoleLiczby(p), "700", "tbOsoba", "Ola Testowa", "__EVENTTARGET", "btnOsobaZapisz");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc(Osoby, Pracownik)));
+			p.Otworz("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx");
+			Assert.Contains("1. Ola Testowa", p.Strona);
+			// its remove link
+			p.Odeslij("KOLKaP/WnioskiOSwiadczeniaSocjalneSzczegoly.aspx", PoleLiczby(p), "700", "__EVENTTARGET", "btnUsunListItem1_1");
+			Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+			Assert.Equal(0L, Convert.ToInt64(Wartosc(Osoby, Pracownik)));
+		}
+	}
+
 	[Fact]
 	public void SwiadczenieSocjalneWypelnioneWyslaneIWydrukowaneZBrineBex() {
 		lock (Zalozone) {
