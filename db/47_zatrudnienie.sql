@@ -1100,3 +1100,22 @@ BEGIN
 END //
 
 DELIMITER ;
+
+-- the other terms a company puts into its contracts of mandate (AdmZatrudnienieInnePostanowienia: chosen ones make the
+-- request's INNE_POSTANOWIENIA)
+CREATE TABLE IF NOT EXISTS S_POSTANOWIEN (
+	ID_POSTANOWIENIA CHAR(36) NOT NULL PRIMARY KEY,
+	ID_FIRMY CHAR(36) NOT NULL,
+	NAZWA VARCHAR(200) NOT NULL,
+	TRESC VARCHAR(3000) NOT NULL
+);
+
+DELIMITER //
+
+-- cells 1 to 3 of the picker's grid (id, name, text) after its check box
+CREATE OR REPLACE PROCEDURE S_POSTANOWIEN_LIST(IN P_ID_FIRMY CHAR(36))
+BEGIN
+	SELECT p.ID_POSTANOWIENIA, p.NAZWA, p.TRESC FROM S_POSTANOWIEN p WHERE p.ID_FIRMY = P_ID_FIRMY ORDER BY p.NAZWA;
+END //
+
+DELIMITER ;

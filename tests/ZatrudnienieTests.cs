@@ -109,6 +109,12 @@ public class ZatrudnienieTests {
 		// a request for a person SYNORIX already holds under another id (the same PESEL)
 		Sql(pelny, Id(111), Firma, "Marek", "Zznany", "77070711118", Id(1), Id(3), Id(81), "WPR", Id(190), Id(100), Id(101), Id(102), "mzznany", "m.zznany@hr.local");
 		Sql(adres, Id(112), Id(111));
+		// a request for a contract of mandate, entered, and the company's other terms of such contracts
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, ZLECENIE) VALUES (@P0, @P1, 'ZLEC_T', 'Umowa zlecenia', 'T')", Id(114), Firma);
+		Sql(pelny, Id(113), Firma, "Olga", "Zlecana", "02070803628", Id(1), Id(3), Id(114), "WPR", Id(190), DBNull.Value, DBNull.Value, DBNull.Value, "ozlecana", "o.zlecana@hr.local");
+		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_OD = '2024-07-01', DATA_DO = '2024-12-31', ZAKRES_PRAC = 'Szkolenia' WHERE ID_WNIOSKU = @P0", Id(113));
+		Sql(adres, Id(115), Id(113));
+		Sql("REPLACE INTO S_POSTANOWIEN (ID_POSTANOWIENIA, ID_FIRMY, NAZWA, TRESC) VALUES (@P0, @P1, 'Poufność', 'Zleceniobiorca zachowa w tajemnicy dane firmy.')", Id(116), Firma);
 		Sql("REPLACE INTO S_URZEDOW_SKARBOWYCH (ID_URZEDU_SKARBOWEGO, KOD, NAZWA, MIASTO) VALUES (@P0, '1471', 'Urząd Skarbowy Warszawa-Mokotów', 'Warszawa')", Id(104));
 		Sql("REPLACE INTO S_MIEJSC_PRZECHOWYWANIA_UMOW (ID_MIEJSCA_PRZECHOW, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Archiwum kadr')", Id(105), Firma);
 	}
@@ -610,6 +616,31 @@ public class ZatrudnienieTests {
 		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(111)));
 		Assert.Equal(Id(110), Wartosc("SELECT ID_KTH_ALT FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(111)).ToString());
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_ZlecenieZInnymiPostanowieniamiWyslane() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET INNE_POSTANOWIENIA = NULL, STATUS = 'WPR', ID_ETAPU = @P1 WHERE ID_WNIOSKU = @P0", Id(113), Id(190));
+		OtworzWniosek(p, "WPR", "Zlecana");
+		Assert.Contains("AdmZatrudnienieInnePostanowienia.aspx", p.Strona);
+
+		// nothing ticked: the picker says so; the term ticked comes back into the request, whose terms of mandate are
+		// written as it is sent on
+		string postanowienia = "KOLKaP/AdmZatrudnienieInnePostanowienia.aspx";
+		p.Otworz(postanowienia);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij(postanowienia, "btnWybierz", "Wybierz");
+		Assert.Contains("Nie wybrano", p.Strona);
+		var pole = Regex.Match(p.Strona, "name=\"(dgInnePostanowienia[^\"]*cbWybrany)\"");
+		Assert.True(pole.Success);
+		p.Odeslij(postanowienia, pole.Groups[1].Value, "on", "btnWybierz", "Wybierz");
+		Wroc(p);
+		Assert.Contains("Zleceniobiorca zachowa w tajemnicy dane firmy.", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(113)));
+		Assert.Equal("Zleceniobiorca zachowa w tajemnicy dane firmy.", Wartosc("SELECT INNE_POSTANOWIENIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(113)));
 	}
 
 	[Fact]

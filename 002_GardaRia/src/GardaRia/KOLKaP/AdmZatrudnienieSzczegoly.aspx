@@ -101,7 +101,7 @@
         <asp:Button ID="btnZakresPrac" runat="server" Text="ZakresPrac" />
         <asp:Label ID="lblInnePostanowienia" runat="server" />
         <asp:TextBox ID="tbInnePostanowienia" runat="server" />
-        <asp:Button ID="btnInnePostanowienia" runat="server" Text="InnePostanowienia" />
+        <asp:Button ID="btnInnePostanowienia" runat="server" Text="InnePostanowienia" OnClientClick="location.href='AdmZatrudnienieInnePostanowienia.aspx'; return false;" />
         <asp:Label ID="lblInnePostanowieniaObowiazkowe" runat="server" />
         <asp:TextBox ID="tbInnePostanowieniaObowiazkowe" runat="server" />
         <asp:Label ID="lblKwotaWydruk" runat="server" />
