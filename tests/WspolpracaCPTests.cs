@@ -59,6 +59,8 @@ public class WspolpracaCPTests {
 			Sql("INSERT IGNORE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, 'N')", Firma, opcja);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'WERSJA_OBIEGOWKI', '1')", Firma);
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'PRACOWNICY_AGENCYJNI', 'N')", Firma);
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), " +
+			"(@P0, 'SYNORIX_ID_FIRMY', 'fa530000-0000-4000-8000-0000000000a1'), (@P0, 'SYNORIX_ID_PROGRAMU', 'fa530000-0000-4000-8000-0000000000a2')", Firma);
 
 		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Zleceń', 'T')", Id(30), Firma);
 		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, ZLECENIE) VALUES (@P0, @P1, 'ZLECENIE', 'Umowa zlecenie', 'N', 'T')", Id(32), Firma);
@@ -70,6 +72,9 @@ public class WspolpracaCPTests {
 		Sql(umowa, Id(51), Id(41), "UZ/1/2024", Id(33), Id(30));
 		Sql(pracownik, Id(42), Firma, "Rozalia", "Rozwiązywana", "rozalia.r@hr.local");
 		Sql(umowa, Id(52), Id(42), "UZ/2/2024", Id(33), Id(30));
+		// the person as SYNORIX knows her, whose rights to applications end with the termination
+		Sql("UPDATE PRACOWNICY SET ID_KTH_ALT = @P0 WHERE ID_PRACOWNIKA = @P1", Id(142), Id(42));
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Rozalia', 'Rozwiązywana')", Id(142));
 		// the annex's sections: the amount, and an ending one
 		Sql("REPLACE INTO S_SEKCJI_ANEKSOW_CP (ID_SEKCJI, ID_FIRMY, NAZWA, NAZWA_NA_WYDRUKU, PARAGRAF, TRESC, SEKWENCJA, KWOTA) VALUES " +
 			"(@P0, @P1, 'Wynagrodzenie', 'ANEKS DO UMOWY ZLECENIA', '1', 'Od dnia #DATA_ZMIANY# wynagrodzenie wynosi #KWOTA# zł.', 1, 'T'), " +
@@ -301,5 +306,42 @@ public class WspolpracaCPTests {
 		p.Odeslij(powrot, "tbUzasadnienie", "Koniec projektu", "tbDataZmiany", dzis, "tbDataRozwiazania", koniec, "tbDataBlokProgram", koniec, "__EVENTTARGET", "btnZapisz");
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("a53e0000-0000-4000-8000-000000000001", Wartosc("SELECT ID_SPOSOBU_ROZWIAZANIA FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_FIRMY = @P0 AND ID_UMOWY = @P1", Firma, Id(52)).ToString());
+	}
+
+	/// <summary>The termination opened again from the list (its row as the list reads it).</summary>
+	static void ZListy(GardaRiaPrzegladarka p) {
+		p.Otworz(ListaRozwiazan);
+		string edytuj = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*btnEdytuj)&#39;").Groups[1].Value;
+		p.Odeslij(ListaRozwiazan, "__EVENTTARGET", edytuj);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz(SzczegolyRozwiazania);
+		Strona200(p);
+	}
+
+	static string StatusRozwiazania(int n) { return (string)Wartosc("SELECT STATUS FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(n)); }
+
+	/// <summary>A termination sent to the unit manager, accepted by him (to the lawyer), by the lawyer with his opinion (to
+	/// the printout) and marked signed.</summary>
+	[Fact]
+	public void RozwiazanieCPWyslaneZaakceptowaneIPodpisane() {
+		var p = OtworzRozwiazanie(88);
+		ZListy(p);
+		string dzis = DateTime.Today.ToString("yyyy-MM-dd"), koniec = DateTime.Today.AddDays(30).ToString("yyyy-MM-dd");
+		p.Odeslij(SzczegolyRozwiazania, "tbUzasadnienie", "Zmiana pracy", "tbDataZmiany", dzis, "tbDataRozwiazania", koniec, "tbDataBlokProgram", koniec, "__EVENTTARGET", "btnDoAkceptacjiKJ");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_KJ", StatusRozwiazania(88));
+		ZListy(p);
+		p.Odeslij(SzczegolyRozwiazania, "tbUzasadnienie", "Zmiana pracy", "tbDataZmiany", dzis, "tbDataRozwiazania", koniec, "tbDataBlokProgram", koniec, "__EVENTTARGET", "btnAkceptujKJ");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_PRW", StatusRozwiazania(88));
+		ZListy(p);
+		p.Odeslij(SzczegolyRozwiazania, "tbOpiniaPrawnika", "Bez zastrzeżeń", "__EVENTTARGET", "btnAkceptujPrawnik");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_WYD", StatusRozwiazania(88));
+		Assert.Equal("Bez zastrzeżeń", Wartosc("SELECT OPINIA_PRW FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(88)));
+		ZListy(p);
+		p.Odeslij(SzczegolyRozwiazania, "__EVENTTARGET", "btnPodpisano");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("PODP", StatusRozwiazania(88));
 	}
 }
