@@ -644,6 +644,21 @@ public class ZatrudnienieTests {
 	}
 
 	[Fact]
+	public void WyborOkresuWypowiedzenia_WracaDoWnioskuIZapisany() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET ID_ROZWIAZANIA = NULL, STATUS = 'WPR', ID_ETAPU = @P1 WHERE ID_WNIOSKU = @P0", Id(113), Id(190));
+		OtworzWniosek(p, "WPR", "Zlecana");
+		string okresy = "KOLKaP/AdmZatrudnienieRozwiazaniaCP.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx";
+		p.Otworz(okresy);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij(okresy, "__EVENTTARGET", Cel(p.Strona, "1 miesiąc"));
+		Wroc(p);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnZapisz"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal("e7a80000-0000-4000-8000-000000000002", Wartosc("SELECT ID_ROZWIAZANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(113)).ToString());
+	}
+
+	[Fact]
 	public void WnioskiOZatrudnienie_BezAkcjiPustaRamka() {
 		var p = Zalogowany();
 		p.Otworz("KOLKaP/AdmZatrudnienie.aspx");

@@ -90,7 +90,7 @@
         <asp:TextBox ID="tbRegon" runat="server" />
         <asp:Label ID="lblOkresWypowiedzenia" runat="server" />
         <asp:TextBox ID="tbOkresWypowiedzenia" runat="server" />
-        <asp:Button ID="btnOkresWypowiedzenia" runat="server" Text="OkresWypowiedzenia" />
+        <asp:Button ID="btnOkresWypowiedzenia" runat="server" Text="OkresWypowiedzenia" OnClientClick="location.href='AdmZatrudnienieRozwiazaniaCP.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx'; return false;" />
         <asp:Label ID="lblDataRozpoczeciaDzialalnosci" runat="server" />
         <asp:TextBox ID="tbDataRozpoczeciaDzialanosci" runat="server" />
         <asp:Label ID="lblEtat" runat="server" />
