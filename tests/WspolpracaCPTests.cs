@@ -72,6 +72,8 @@ public class WspolpracaCPTests {
 		Sql(umowa, Id(51), Id(41), "UZ/1/2024", Id(33), Id(30));
 		Sql(pracownik, Id(42), Firma, "Rozalia", "Rozwiązywana", "rozalia.r@hr.local");
 		Sql(umowa, Id(52), Id(42), "UZ/2/2024", Id(33), Id(30));
+		Sql("UPDATE PRACOWNICY SET ID_KTH_ALT = @P0 WHERE ID_PRACOWNIKA = @P1", Id(141), Id(41));
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Zbigniew', 'Zleceniobiorca')", Id(141));
 		// the person as SYNORIX knows her, whose rights to applications end with the termination
 		Sql("UPDATE PRACOWNICY SET ID_KTH_ALT = @P0 WHERE ID_PRACOWNIKA = @P1", Id(142), Id(42));
 		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Rozalia', 'Rozwiązywana')", Id(142));
@@ -343,5 +345,52 @@ public class WspolpracaCPTests {
 		p.Odeslij(SzczegolyRozwiazania, "__EVENTTARGET", "btnPodpisano");
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("PODP", StatusRozwiazania(88));
+	}
+
+	/// <summary>The change opened again from the list.</summary>
+	static void ZmianaZListy(GardaRiaPrzegladarka p) {
+		p.Otworz(Lista);
+		p.Odeslij(Lista, "__EVENTTARGET", "btnEdytuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz("KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ");
+		Strona200(p);
+	}
+
+	/// <summary>A change at the personnel administrator's stage accepted by him and by the board, its annex marked printed,
+	/// the person mailed and the change signed.</summary>
+	[Fact]
+	public void ZmianaCPZaakceptowanaWydrukowanaIPodpisana() {
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zbigniew.zl@hr.local'");
+		var p = OtworzZmiane(83, "ZAT_AP");
+		string szczegoly = "KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "tbOpiniaAP", "Zgoda", "__EVENTTARGET", "btnAkceptuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_ZA", StatusZmiany(83));
+		Assert.Equal("Zgoda", Wartosc("SELECT OPINIA_AP FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_ZMIANY = @P0", Id(83)));
+		ZmianaZListy(p);
+		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "tbOpiniaZarzadu", "Akceptuję", "__EVENTTARGET", "btnAkceptuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_WYD", StatusZmiany(83));
+		ZmianaZListy(p);
+		p.Odeslij(szczegoly, "__EVENTTARGET", "btnWydrukowana");
+		Assert.True(p.Kod == 302 || p.Kod == 200, p.Tekst("lblError"));
+		Assert.Equal("DO_POD", StatusZmiany(83));
+		ZmianaZListy(p);
+		p.Odeslij(szczegoly, "__EVENTTARGET", "btnMailDoPracownika");
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zbigniew.zl@hr.local'")));
+		ZmianaZListy(p);
+		p.Odeslij(szczegoly, "__EVENTTARGET", "btnPodpisana");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("PODP", StatusZmiany(83));
+	}
+
+	/// <summary>The board rejects a change waiting for it, with its opinion kept.</summary>
+	[Fact]
+	public void ZmianaCPOdrzuconaPrzezZarzad() {
+		var p = OtworzZmiane(84, "ZAT_ZA");
+		p.Odeslij("KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ", "tbOpiniaZarzadu", "Brak budżetu", "__EVENTTARGET", "btnOdrzucPZZA");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("ODRZ", StatusZmiany(84));
+		Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZA FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_ZMIANY = @P0", Id(84)));
 	}
 }
