@@ -615,6 +615,31 @@ public class WspolpracaTests {
 		Assert.Equal("DO_POD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 	}
 
+	/// <summary>The cooperation's employee picker (AdmWspPracownicy, which no page links to): the company's employees with a
+	/// contract in force found by the filters' surname; one chosen leads to the page asked for with the employee, 'Powrót' to
+	/// the page it came from.</summary>
+	[Fact]
+	public void WyborPracownika() {
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=KARA");
+		p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=KARA", "tbNazwisko", "Nagradz", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		string strona = "KOLKaP/AdmWspPracownicy.aspx?STRONA=AdmWspKaryNagrodySzczegoly.aspx&ZRODLO=AdmWspKaryNagrodyLista.aspx";
+		p.Otworz(strona);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nagradzany", p.Strona);
+		Assert.DoesNotContain("Dodawana", p.Strona);
+		string wybierz = Regex.Match(p.Strona, "__doPostBack\\(&#39;(dgPracownicy\\$[^&]+)&#39;").Groups[1].Value;
+		Assert.NotEqual("", wybierz);
+		p.Odeslij(strona, "__EVENTTARGET", wybierz);
+		Assert.Equal(302, p.Kod);
+		Assert.Contains("AdmWspKaryNagrodySzczegoly.aspx?AKCJA=DODAJ", p.Przekierowanie);
+		Assert.Contains("ID_PRACOWNIKA=" + Id(41), p.Przekierowanie);
+		p.Otworz(strona);
+		p.Odeslij(strona, "btnPowrot", "Powrót");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("AdmWspKaryNagrodyLista.aspx", p.Przekierowanie);
+	}
+
 	/// <summary>The rules of the steps: only an entered request is deleted, a request not at the board is not
 	/// refused, an amount must be above zero.</summary>
 	[Fact]

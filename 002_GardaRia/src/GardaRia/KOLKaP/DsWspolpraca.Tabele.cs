@@ -15,11 +15,14 @@ namespace GardaRia.KOLKaP
 
         public UMOWY_PRACOWNICY_LISTDataTable UMOWY_PRACOWNICY_LIST { get { return (UMOWY_PRACOWNICY_LISTDataTable)Tables["UMOWY_PRACOWNICY_LIST"]; } }
 
+        public PRACOWNICY_LISTDataTable PRACOWNICY_LIST { get { return (PRACOWNICY_LISTDataTable)Tables["PRACOWNICY_LIST"]; } }
+
         partial void DodajTabeleWspolpracy()
         {
             Tables.Add(new AK_KARY_NAGRODY_LISTDataTable());
             Tables.Add(new AK_STARE_WARUNKI_LISTDataTable());
             Tables.Add(new UMOWY_PRACOWNICY_LISTDataTable());
+            Tables.Add(new PRACOWNICY_LISTDataTable());
             Tables.Add(new AK_ZMIANA_WARUNKOW_LISTDataTable());
         }
 
@@ -70,6 +73,19 @@ namespace GardaRia.KOLKaP
             }
 
             protected override DataTable CreateInstance() { return new UMOWY_PRACOWNICY_LISTDataTable(); }
+        }
+
+        /// <summary>
+        /// Pracownicy firmy do wyboru (PRACOWNICY_LIST, AdmWspPracownicy).
+        /// </summary>
+        public class PRACOWNICY_LISTDataTable : DataTable
+        {
+            public PRACOWNICY_LISTDataTable()
+            {
+                TableName = "PRACOWNICY_LIST";
+            }
+
+            protected override DataTable CreateInstance() { return new PRACOWNICY_LISTDataTable(); }
         }
     }
 }
