@@ -118,6 +118,15 @@ public class UrlopyTests {
 	/// <summary>The last page's form posted back as GardaRiaPrzegladarka.Odeslij does, with the browser's cookies, the
 	/// answer read as bytes (a file the page writes).</summary>
 	static byte[] Plik(GardaRiaPrzegladarka p, string sciezka, out string typ, params string[] pola) {
+		return Plik(p, sciezka, true, out typ, pola);
+	}
+
+	/// <summary>A file the page gives to a plain request (GET), read as bytes.</summary>
+	static byte[] PlikGet(GardaRiaPrzegladarka p, string sciezka, out string typ) {
+		return Plik(p, sciezka, false, out typ);
+	}
+
+	static byte[] Plik(GardaRiaPrzegladarka p, string sciezka, bool post, out string typ, params string[] pola) {
 		var dane = new System.Collections.Generic.Dictionary<string, string>();
 		foreach (Match m in Regex.Matches(p.Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
 			dane[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
@@ -127,10 +136,12 @@ public class UrlopyTests {
 		zadanie.CookieContainer = (CookieContainer)typeof(GardaRiaPrzegladarka).GetField("ciasteczka", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p);
 		zadanie.AllowAutoRedirect = false;
 		zadanie.Timeout = 120000;
-		zadanie.Method = "POST";
-		zadanie.ContentType = "application/x-www-form-urlencoded";
-		var bajty = Encoding.UTF8.GetBytes(tresc);
-		using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+		if (post) {
+			zadanie.Method = "POST";
+			zadanie.ContentType = "application/x-www-form-urlencoded";
+			var bajty = Encoding.UTF8.GetBytes(tresc);
+			using (var s = zadanie.GetRequestStream()) s.Write(bajty, 0, bajty.Length);
+		}
 		HttpWebResponse odpowiedz;
 		try {
 			odpowiedz = (HttpWebResponse)zadanie.GetResponse();
@@ -203,7 +214,26 @@ public class UrlopyTests {
 				"ceWykorzystany", "on", "cePozostaly", "on", "ceAktualniPracownicy", "on", jednostka.Groups[1].Value, "on", umowa.Groups[1].Value, "on",
 				"__EVENTTARGET", "btnWybierz");
 			Assert.True(p.Kod == 200, p.Tekst("lblError"));
-			Assert.Contains("window.open", p.Strona);
+			// with ZENDERIO_URL set: the waiting window, then the file that brineBex's WykorzystanieUrlopowPobierzPdf makes
+			Assert.Contains("window.open('PobierzPlikOknoOczekiwania.aspx?rodzaj=WykorzystanieUrlopowPobierzPdf'", p.Strona);
+			string typ;
+			byte[] pdf = PlikGet(p, "KOLKaP/PobierzPlik.aspx?rodzaj=WykorzystanieUrlopowPobierzPdf", out typ);
+			Assert.True(typ == "application/pdf", typ + " " + Encoding.UTF8.GetString(pdf));
+			using (var d = UglyToad.PdfPig.PdfDocument.Open(pdf)) {
+				string tekst = string.Join(" ", d.GetPages().Select(s => s.Text));
+				Assert.Contains("Urlopowy", tekst);
+				Assert.Contains("Zastępcza", tekst);
+			}
+			p.Odeslij("KOLKaP/UrlopyWydrukFiltry.aspx?STRONA=UrlopyLista.aspx", "tbRok", "2030", "ceBiezacy", "on", "ceZalegly", "on",
+				"ceWykorzystany", "on", "cePozostaly", "on", "ceAktualniPracownicy", "on", jednostka.Groups[1].Value, "on", umowa.Groups[1].Value, "on",
+				"__EVENTTARGET", "btnPobierzXlsx");
+			Assert.Contains("rodzaj=WykorzystanieUrlopowPobierzXlsx", p.Strona);
+			byte[] xlsx = PlikGet(p, "KOLKaP/PobierzPlik.aspx?rodzaj=WykorzystanieUrlopowPobierzXlsx", out typ);
+			Assert.True(xlsx.Length > 2 && xlsx[0] == 'P' && xlsx[1] == 'K', typ + " " + Encoding.UTF8.GetString(xlsx));
+			using (var zip = new ZipArchive(new MemoryStream(xlsx)))
+			using (var r = new StreamReader(zip.GetEntry("xl/worksheets/sheet1.xml").Open()))
+				Assert.Contains("Urlopowy", r.ReadToEnd());
+			// on screen (the page taken when ZENDERIO_URL is not set)
 			p.Otworz("KOLKaP/UrlopyWydruk.aspx?tbRok=2030&ceWyswietlGodziny=True&ceBiezacy=True&ceZalegly=True&ceWykorzystany=True&ceEkwiwalent=False" +
 				"&cePozostaly=True&ceAktualniPracownicy=True&ceZdrowotny=False&ceOpiekaNadDzieckiem=False");
 			Assert.Equal(200, p.Kod);
@@ -426,6 +456,13 @@ public class UrlopyTests {
 			p.Otworz("KOLKaP/NadgodzinyDoOdbioru.aspx");
 			Assert.Contains("1:00", p.Strona);
 			OtworzPierwszy(p, "WnioskiOOdbiorNadgodzin.aspx", "WnioskiOOdbiorNadgodzinSzczegoly.aspx");
+			// 'Drukuj' with ZENDERIO_URL set: the PDF made by brineBex's OdbiorNadliczbowychPobierzPdf
+			string typ;
+			byte[] pdf = Plik(p, "KOLKaP/WnioskiOOdbiorNadgodzinSzczegoly.aspx", out typ, "__EVENTTARGET", "btnDrukuj");
+			Assert.True(typ == "application/pdf", typ + " " + Blad(pdf));
+			using (var d = UglyToad.PdfPig.PdfDocument.Open(pdf))
+				Assert.Contains("Urlopowy", string.Join(" ", d.GetPages().Select(s => s.Text)));
+			// on screen (the page taken when ZENDERIO_URL is not set)
 			p.Otworz("KOLKaP/WnioskiOOdbiorNadgodzinWydruk.aspx");
 			Assert.Equal(200, p.Kod);
 			Assert.Contains("Wniosek o odbi", p.Strona);
