@@ -574,6 +574,8 @@ public class ZatrudnienieTests {
 		var p = Zalogowany();
 		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'DO_KJ', ID_ETAPU = @P1, ID_PRACOWNIKA = NULL, ID_KTH_ALT = NULL, ID_UMOWY = NULL, ID_ETATU = 'e7a70000-0000-4000-8000-000000000001' WHERE ID_WNIOSKU = @P0", Id(89), Id(196));
 		Sql("DELETE FROM SYNORIX_PRACOWNICY WHERE PESEL = '85030512345'");
+		// the address's town must be one SYNORIX knows
+		Sql("REPLACE INTO SYNORIX_MIASTA (IU_MIASTA, NAZWA_MIASTA, KOD_POCZTOWY, NAZWA_POCZTY, IU_GMINY, NAZWA_GMINY, NAZWA_POWIATU, NAZWA_WOJEWODZTWA) VALUES (@P0, 'Warszawa', '00-001', 'Warszawa', @P1, 'Warszawa', 'Warszawa', 'mazowieckie')", Id(119), Id(120));
 		Sql("DELETE u FROM UMOWY u JOIN PRACOWNICY p ON p.ID_PRACOWNIKA = u.ID_PRACOWNIKA WHERE p.PESEL = '85030512345'");
 		Sql("DELETE FROM PRACOWNICY WHERE PESEL = '85030512345'");
 
@@ -656,6 +658,25 @@ public class ZatrudnienieTests {
 		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnZapisz"));
 		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Equal("e7a80000-0000-4000-8000-000000000002", Wartosc("SELECT ID_ROZWIAZANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(113)).ToString());
+	}
+
+	[Fact]
+	public void WyborMiejscowosci_AdresWnioskuZeSlownikaSYNORIX() {
+		var p = Zalogowany();
+		Sql("REPLACE INTO SYNORIX_MIASTA (IU_MIASTA, NAZWA_MIASTA, KOD_POCZTOWY, NAZWA_POCZTY, IU_GMINY, NAZWA_GMINY, NAZWA_POWIATU, NAZWA_WOJEWODZTWA) VALUES (@P0, 'Zakopane', '34-500', 'Zakopane', @P1, 'Zakopane', 'tatrzański', 'małopolskie')", Id(117), Id(118));
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR', ID_ETAPU = @P1 WHERE ID_WNIOSKU = @P0", Id(113), Id(190));
+		OtworzWniosek(p, "WPR", "Zlecana");
+		Assert.Contains("onclick=\"return WybierzMiasto(&#39;1&#39;", p.Strona);
+
+		// the town searched by the beginning of its name, chosen: the address takes its post code, district and province
+		string miasta = "KOLKaP/AdmZatrudnienieMiasta.aspx?ZRODLO=AdmZatrudnienieSzczegoly.aspx&ADRES=1&KOD=&MIASTO=Zakop&WOJEWODZTWO=";
+		p.Otworz(miasta);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		p.Odeslij(miasta, "__EVENTTARGET", Cel(p.Strona, "34-500"));
+		Wroc(p);
+		Assert.Contains("value=\"34-500\"", p.Strona);
+		Assert.Contains("value=\"tatrzański\"", p.Strona);
+		Assert.Contains("value=\"małopolskie\"", p.Strona);
 	}
 
 	[Fact]

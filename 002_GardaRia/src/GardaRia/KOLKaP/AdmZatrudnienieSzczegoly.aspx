@@ -4,6 +4,15 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wniosek o zatrudnienie</title>
+    <script type="text/javascript">
+        // the towns' picker for an address (ADRES: 1, 2 or DoDoreczen), searching by what its fields hold
+        function WybierzMiasto(adres, sufiks) {
+            var w = function (id) { var e = document.getElementById(id + sufiks); return encodeURIComponent(e ? e.value : ""); };
+            location.href = "AdmZatrudnienieMiasta.aspx?ZRODLO=AdmZatrudnienieSzczegoly.aspx&ADRES=" + adres + "&KOD=" + w("tbKodPocztowy")
+                + "&MIASTO=" + w("tbMiejscowosc") + "&WOJEWODZTWO=" + w("tbWojewodztwo");
+            return false;
+        }
+    </script>
 </head>
 <body id="body" runat="server">
     <form id="Form1" runat="server">
@@ -122,9 +131,9 @@
         <asp:TextBox ID="tbNrDomu" runat="server" />
         <asp:TextBox ID="tbNrLokalu" runat="server" />
         <asp:TextBox ID="tbKodPocztowy" runat="server" />
-        <asp:Button ID="btnKodPocztowy" runat="server" Text="KodPocztowy" />
+        <asp:Button ID="btnKodPocztowy" runat="server" Text="KodPocztowy" OnClientClick="return WybierzMiasto('1', '');" />
         <asp:TextBox ID="tbMiejscowosc" runat="server" />
-        <asp:Button ID="btnMiejscowosc" runat="server" Text="Miejscowosc" />
+        <asp:Button ID="btnMiejscowosc" runat="server" Text="Miejscowosc" OnClientClick="return WybierzMiasto('1', '');" />
         <asp:TextBox ID="tbPoczta" runat="server" />
         <asp:Button ID="btnPoczta" runat="server" Text="Poczta" />
         <asp:TextBox ID="tbSkrytkaPocztowa" runat="server" />
@@ -146,9 +155,9 @@
         <asp:TextBox ID="tbNrDomu2" runat="server" />
         <asp:TextBox ID="tbNrLokalu2" runat="server" />
         <asp:TextBox ID="tbKodPocztowy2" runat="server" />
-        <asp:Button ID="btnKodPocztowy2" runat="server" Text="KodPocztowy2" />
+        <asp:Button ID="btnKodPocztowy2" runat="server" Text="KodPocztowy2" OnClientClick="return WybierzMiasto('2', '2');" />
         <asp:TextBox ID="tbMiejscowosc2" runat="server" />
-        <asp:Button ID="btnMiejscowosc2" runat="server" Text="Miejscowosc2" />
+        <asp:Button ID="btnMiejscowosc2" runat="server" Text="Miejscowosc2" OnClientClick="return WybierzMiasto('2', '2');" />
         <asp:TextBox ID="tbPoczta2" runat="server" />
         <asp:Button ID="btnPoczta2" runat="server" Text="Poczta2" />
         <asp:TextBox ID="tbSkrytkaPocztowa2" runat="server" />
@@ -169,9 +178,9 @@
         <asp:TextBox ID="tbNrDomuDoDoreczen" runat="server" />
         <asp:TextBox ID="tbNrLokaluDoDoreczen" runat="server" />
         <asp:TextBox ID="tbKodPocztowyDoDoreczen" runat="server" />
-        <asp:Button ID="btnKodPocztowyDoDoreczen" runat="server" Text="KodPocztowyDoDoreczen" />
+        <asp:Button ID="btnKodPocztowyDoDoreczen" runat="server" Text="KodPocztowyDoDoreczen" OnClientClick="return WybierzMiasto('DoDoreczen', 'DoDoreczen');" />
         <asp:TextBox ID="tbMiejscowoscDoDoreczen" runat="server" />
-        <asp:Button ID="btnMiejscowoscDoDoreczen" runat="server" Text="MiejscowoscDoDoreczen" />
+        <asp:Button ID="btnMiejscowoscDoDoreczen" runat="server" Text="MiejscowoscDoDoreczen" OnClientClick="return WybierzMiasto('DoDoreczen', 'DoDoreczen');" />
         <asp:TextBox ID="tbPocztaDoDoreczen" runat="server" />
         <asp:Button ID="btnPocztaDoDoreczen" runat="server" Text="PocztaDoDoreczen" />
         <asp:TextBox ID="tbSkrytkaPocztowaDoDoreczen" runat="server" />
