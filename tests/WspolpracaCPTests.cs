@@ -62,7 +62,7 @@ public class WspolpracaCPTests {
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), " +
 			"(@P0, 'SYNORIX_ID_FIRMY', 'fa530000-0000-4000-8000-0000000000a1'), (@P0, 'SYNORIX_ID_PROGRAMU', 'fa530000-0000-4000-8000-0000000000a2')", Firma);
 
-		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Dział Zleceń', 'T')", Id(30), Firma);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE, KOSZTOWA) VALUES (@P0, @P1, 'Dział Zleceń', 'T', 'T')", Id(30), Firma);
 		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, DOMYSLNA, ZLECENIE) VALUES (@P0, @P1, 'ZLECENIE', 'Umowa zlecenie', 'N', 'T')", Id(32), Firma);
 		Sql("REPLACE INTO STANOWISKA (ID_STANOWISKA, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Konsultant')", Id(33), Firma);
 		string pracownik = "REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, @P2, @P3, @P4)";
@@ -95,7 +95,7 @@ public class WspolpracaCPTests {
 
 	/// <summary>The page came back (200); otherwise the message names the exception and where it was thrown.</summary>
 	static void Strona200(GardaRiaPrzegladarka p) {
-		Assert.True(p.Kod == 200, p.Kod + " " + Regex.Match(p.Strona, "\\[[\\w.]+Exception\\]: [^\\n]*").Value + " " + Regex.Match(p.Strona, "at (GardaRia|System.Web.UI.C)[^\\n]*").Value);
+		Assert.True(p.Kod == 200, p.Kod + " " + Regex.Match(p.Strona, "\\[[\\w.]+Exception\\]: [^\\n]*").Value + " " + Regex.Match(p.Strona, "at (GardaRia|System.Web.UI.C)[^\\n]*").Value + " " + Regex.Match(p.Strona, "error CS\\d+: [^<\\n]*").Value);
 	}
 
 	static string StatusZmiany(int n) { return (string)Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_ZMIANY = @P0", Id(n)); }
@@ -392,5 +392,29 @@ public class WspolpracaCPTests {
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("ODRZ", StatusZmiany(84));
 		Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZA FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_ZMIANY = @P0", Id(84)));
+	}
+
+	/// <summary>The change's rights from the details' 'Prawa': the applications and the company's units listed, a unit's new
+	/// right ticked, back on the details and saved with the change.</summary>
+	[Fact]
+	public void ZmianaCPPrawaJednostki() {
+		var p = OtworzZmiane(89, "WPR");
+		string szczegoly = "KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "", "btnPrawa", "Prawa");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmWspCPPrawa.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		string prawa = "KOLKaP/AdmWspCPPrawa.aspx?AKCJA=EDYTUJ";
+		p.Otworz(prawa);
+		Strona200(p);
+		Assert.Contains("GardaRia", p.Strona);
+		Assert.Contains("Dział Zleceń", p.Strona);
+		string jednostka = Regex.Match(p.Strona, "name=\"(dgJednostki\\$ctl\\d+\\$cbPrawoJednostka)\"").Groups[1].Value;
+		p.Odeslij(prawa, jednostka, "on", "btnPowrot", "Powrót");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		p.Otworz(p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/")));
+		Strona200(p);
+		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "btnZapisz");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANA_WARUNKOW_CP_MPZ WHERE ID_ZMIANY = @P0 AND RODZAJ = 'N' AND ID_MPZ = @P1", Id(89), Id(30))));
 	}
 }
