@@ -615,6 +615,56 @@ public class WspolpracaTests {
 		Assert.Equal("DO_POD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 	}
 
+	/// <summary>An extension added from the choice of a contract (AdmWspPrzedluzenieSzczegoly?AKCJA=DODAJ): its rights'
+	/// page (AdmWspPrzedluzeniePrawa) shows the application the employee has in SYNORIX and the company's unit, whose right
+	/// is given there; saved with the request (AK_PRZEDLUZENIE_UMOWY_APLIKACJE_/MPZ_BATCH).</summary>
+	[Fact]
+	public void PrzedluzenieZPrawami() {
+		const string SynorixFirma = "fa500000-0000-4000-8000-0000000000a1";
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), (@P0, 'SYNORIX_ID_FIRMY', @P1), " +
+			"(@P0, 'SYNORIX_ID_PROGRAMU', 'fa500000-0000-4000-8000-0000000000a2')", Firma, SynorixFirma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL, ID_KTH_ALT) VALUES (@P0, @P1, 'Igor', 'Przedłużany', 'igor@hr.local', @P2)", Id(47), Firma, Id(48));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'PRACA', '2024-01-01', '2026-12-31', @P2, @P3, 4000)", Id(57), Id(47), Id(33), Id(30));
+		Sql("DELETE FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_UMOWY = @P0", Id(57));
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'OKR', 'Na czas określony', 'N')", Id(34), Id(31));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Drugi okres', 'T')", Id(35), Id(34));
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Igor', 'Przedłużany')", Id(48));
+		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", Id(48));
+		Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC) VALUES (@P0, @P1, 'APLIKACJA', '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13')", Id(48), SynorixFirma);
+		var p = Zalogowany();
+		string dodaj = "KOLKaP/AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=DODAJ&ID_UMOWY=" + Id(57) + "&NAZWISKO=Przed%C5%82u%C5%BCany&IMIE=Igor&ID_UMOWY_SLOWNIK=" + Id(31) + "&ID_MPZ=" + Id(30);
+		p.Otworz(dodaj);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Przedłużany", p.Strona);
+		p.Odeslij(dodaj, "tbKwotaNew", "4300", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35), "btnPrawa", "Prawa");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith("AdmWspPrzedluzeniePrawa.aspx?AKCJA=DODAJ", p.Przekierowanie);
+		string prawaStrona = "KOLKaP/AdmWspPrzedluzeniePrawa.aspx?AKCJA=DODAJ";
+		p.Otworz(prawaStrona);
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Dział Nagród", p.Strona);
+		Assert.Contains("GardaRia", p.Strona);
+		var prawa = new System.Collections.Generic.List<string> { "btnPowrot", "Dane ogólne" };
+		foreach (Match m in Regex.Matches(p.Strona, "name=\"(dgAplikacje\\$\\w+\\$cePrawoAplikacja)\"[^>]*checked"))
+			prawa.AddRange(new[] { m.Groups[1].Value, "on" });
+		Assert.Equal(4, prawa.Count);
+		foreach (Match m in Regex.Matches(p.Strona, "name=\"(dgJednostki\\$\\w+\\$cbPrawoJednostka)\""))
+			prawa.AddRange(new[] { m.Groups[1].Value, "on" });
+		p.Odeslij(prawaStrona, prawa.ToArray());
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+		string szczegoly = "KOLKaP/AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=ODSWIEZ";
+		p.Otworz(szczegoly);
+		p.Odeslij(szczegoly, "tbKwotaNew", "4300", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35), "__EVENTTARGET", "btnZapisz");
+		if (p.Kod == 200 && p.Strona.Contains("PytajOPrawa();"))
+			p.Odeslij(szczegoly, "tbKwotaNew", "4300", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35), "btnCzyPrawaNie", "Nie");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		string przedluzenie = Wartosc("SELECT ID_PRZEDLUZENIA FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_UMOWY = @P0", Id(57)).ToString();
+		Assert.Equal(4300m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", przedluzenie)));
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_WSP_PRAWA_APLIKACJE WHERE ID_WNIOSKU = @P0 AND ID_APLIKACJI = '3c9e5a71-8b2d-4f60-a1d4-7e2b9c0f5a13'", przedluzenie)));
+		Assert.Equal(Id(30), Wartosc("SELECT ID_MPZ FROM AK_WSP_PRAWA_MPZ WHERE ID_WNIOSKU = @P0 AND RODZAJ = 'N'", przedluzenie).ToString());
+	}
+
 	/// <summary>The cooperation's employee picker (AdmWspPracownicy, which no page links to): the company's employees with a
 	/// contract in force found by the filters' surname; one chosen leads to the page asked for with the employee, 'Powrót' to
 	/// the page it came from.</summary>

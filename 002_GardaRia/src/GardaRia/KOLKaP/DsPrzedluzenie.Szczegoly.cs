@@ -25,6 +25,11 @@ namespace GardaRia.KOLKaP
             public AK_STARE_WARUNKI_LISTDataTable()
             {
                 TableName = "AK_STARE_WARUNKI_LIST";
+                foreach (string id in new string[] { "ID_MPZ", "ID_STANOWISKA", "ID_ETATU", "ID_KTH_ALT", "ID_UMOWY_SLOWNIK" })
+                    Columns.Add(id, typeof(Guid));
+                Columns.Add("KWOTA", typeof(decimal));
+                Columns.Add("ULAMEK_ETAT", typeof(decimal));
+                Columns.Add("DATA_ZAKONCZENIA", typeof(DateTime));
             }
 
             public AK_STARE_WARUNKI_LISTRow NewAK_STARE_WARUNKI_LISTRow() { return (AK_STARE_WARUNKI_LISTRow)NewRow(); }
