@@ -267,7 +267,11 @@ public class WspolpracaCPTests {
 		Assert.Contains("3000,00", p.Strona);
 		string[] pola = { "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3900", "tbDataZmiany", "2026-06-01", "tbUzasadnienie", "Nowy zakres", "__EVENTTARGET", "btnZapisz" };
 		p.Odeslij(dodaj, pola);
-		if (p.Kod == 200 && p.Strona.Contains("PytajOPrawa")) p.Odeslij(dodaj, "btnCzyPrawaNie", "Nie");
+		// the question about the rights answered 'Nie', the form posted with it as a browser does
+		Assert.Contains("PytajOPrawa", p.Strona);
+		pola[pola.Length - 2] = "btnCzyPrawaNie";
+		pola[pola.Length - 1] = "Nie";
+		p.Odeslij(dodaj, pola);
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal(3900m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0 AND ID_UMOWY = @P1", Firma, Id(51))));
 		Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_FIRMY = @P0", Firma));
