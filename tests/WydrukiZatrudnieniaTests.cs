@@ -419,7 +419,7 @@ public class WydrukiZatrudnieniaTests {
 	}
 
 	[Fact]
-	public void UmowaZWniosku_ZlecenieIBlednaDataWyplaty() {
+	public void UmowaZWniosku_ZlecenieZRachunkiemIBlednaDataWyplaty() {
 		var p = WniosekWybrany("Drukowana", Id(50));
 		string strona = "KOLKaP/AdmZatrudnienieWydruk.aspx";
 		p.Otworz(strona);
@@ -431,7 +431,11 @@ public class WydrukiZatrudnieniaTests {
 		Assert.Contains("91 dni", p.Strona);
 		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(50)));
 
-		// a wrong day of payment refused
+		// the bill added to the print, then a wrong day of payment refused
+		p.Odeslij(strona, "cbDrukujUmowe", "on", "cbDrukujRachunek", "on", "tbDataWyplaty", DateTime.Now.ToString("yyyy-MM-dd"), "__EVENTTARGET", "cbDrukujRachunek");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("RACHUNEK", p.Strona);
+		Assert.Contains("Kwota  brutto", p.Strona);
 		p.Odeslij(strona, "cbDrukujUmowe", "on", "tbDataWyplaty", "2024-13-45", "__EVENTTARGET", "tbDataWyplaty");
 		Assert.Contains("Niepoprawna data wypłaty", p.Strona);
 	}

@@ -369,6 +369,8 @@ namespace GardaRia.KOLKaP
                 report.UmowaVisible = umowa;
                 // The bill section is shown or hidden directly through the report's band.
                 report.drRachunku.Visible = rachunek;
+                report.drRachunku.DataSource = dsZatrudnienie;
+                report.drRachunku.DataMember = dsZatrudnienie.RAP_UMOWA_ZLECENIE.TableName;
                 dv.Report = report;
                 dv.Report.CreateDocument();
             }
