@@ -224,9 +224,13 @@ public class WspolpracaCPTests {
 		Assert.Contains("Rozwiązywana", p.Strona);
 		Assert.Contains("Wypowiedzenie przez zleceniobiorcę", p.Strona);
 		string dzis = DateTime.Today.ToString("yyyy-MM-dd"), koniec = DateTime.Today.AddDays(30).ToString("yyyy-MM-dd");
-		p.Odeslij(SzczegolyRozwiazania, "tbUzasadnienie", "Przejście do konkurencji", "tbDataZmiany", dzis, "tbDataRozwiazania", koniec, "tbDataBlokProgram", koniec, "__EVENTTARGET", "btnZapisz");
+		Assert.Contains("Zwrot laptopa", p.Strona);
+		p.Odeslij(SzczegolyRozwiazania, "tbUzasadnienie", "Przejście do konkurencji", "tbDataZmiany", dzis, "tbDataRozwiazania", koniec, "tbDataBlokProgram", koniec,
+			"dlPozycjeObiegowki$ctl00$cbPozycja", "on", "__EVENTTARGET", "btnZapisz");
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("Przejście do konkurencji", Wartosc("SELECT UZASADNIENIE FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(86)));
+		// the clearance card's position chosen
+		Assert.Equal("T", Wartosc("SELECT WYBRANA FROM AK_ROZWIAZANIA_UMOWY_CP_OBIEGOWKA WHERE ID_ROZWIAZANIA = @P0 AND ID_POZYCJI = @P1", Id(86), Id(70)));
 	}
 
 	/// <summary>The letter ending the contract: its terms generated from the section's template and printed with the
@@ -244,6 +248,9 @@ public class WspolpracaCPTests {
 		p.Odeslij(edycja, "__EVENTTARGET", "btnGeneruj");
 		Strona200(p);
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WYDRUKI_ROZWIAZAN WHERE ID_ROZWIAZANIA = @P0", Id(87))));
+		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieCPRozwiazaniePodglad2.aspx?WYDRUK=N");
+		Strona200(p);
+		Assert.Contains("ulega rozwiązaniu z dniem 2026-05-01", p.Strona);
 		p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieCPRozwiazanieWydruk2.aspx?WYDRUK=T");
 		Strona200(p);
 		Assert.Contains("ROZWIĄZANIE UMOWY ZLECENIA", p.Strona);
@@ -420,5 +427,34 @@ public class WspolpracaCPTests {
 		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "btnZapisz");
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANA_WARUNKOW_CP_MPZ WHERE ID_ZMIANY = @P0 AND RODZAJ = 'N' AND ID_MPZ = @P1", Id(89), Id(30))));
+	}
+
+	/// <summary>A change saved with no section of the annex ticked is refused with its message and not changed.</summary>
+	[Fact]
+	public void ZmianaCPBezSekcjiOdrzucona() {
+		var p = OtworzZmiane(90, "WPR");
+		p.Odeslij("KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ", "tbKwotaNew", "9999", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "btnZapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nie wybrano żadnej sekcji aneksu", p.Tekst("lblError"));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANA_WARUNKOW_CP_SEKCJE WHERE ID_ZMIANY = @P0", Id(90))));
+	}
+
+	/// <summary>A termination already sent to the unit manager cannot be deleted from the list's 'Usuń': the procedure's
+	/// message is shown and the termination stays.</summary>
+	[Fact]
+	public void RozwiazanieCPWyslaneNieDoUsuniecia() {
+		var p = OtworzRozwiazanie(91);
+		Sql("UPDATE AK_ROZWIAZANIA_UMOWY_CP SET STATUS = 'DO_KJ', DATA_WYPELNIENIA = NOW() WHERE ID_ROZWIAZANIA = @P0", Id(91));
+		p.Otworz(ListaRozwiazan);
+		string usun = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*btnUsun)&#39;").Groups[1].Value;
+		p.Odeslij(ListaRozwiazan, "__EVENTTARGET", usun);
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Contains("AdmWypowiedzenieRozwiazanieCPSzczegoly.aspx?AKCJA=USUN", p.Przekierowanie);
+		string szczegoly = "KOLKaP/AdmWypowiedzenieRozwiazanieCPSzczegoly.aspx?AKCJA=USUN";
+		p.Otworz(szczegoly);
+		Strona200(p);
+		p.Odeslij(szczegoly, "__EVENTTARGET", "btnZapisz");
+		Assert.Contains("Usunąć można tylko wprowadzane rozwiązanie", p.Strona);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(91))));
 	}
 }
