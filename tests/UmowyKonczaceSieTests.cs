@@ -250,6 +250,116 @@ public class UmowyKonczaceSieTests {
 		Assert.Contains("Login.aspx", p.Przekierowanie);
 	}
 
+	const string Dowod = "6b0f3c1e-2d4a-4b8e-9f10-000000000001";
+	const string Paszport = "6b0f3c1e-2d4a-4b8e-9f10-000000000002";
+
+	/// <summary>The list filtered by the surname, then the row's link (lbOtworzGrid: Edytuj, lbPodgladGrid: Podgląd)
+	/// followed to the details page.</summary>
+	static Przegladarka Szczegoly(string nazwisko, string link, string akcja) {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/PracownicyAgencyjniLista.aspx");
+		p.Odeslij("KOLKaP/PracownicyAgencyjniLista.aspx", "tbNazwisko", nazwisko, "cbAktywni", null, "__EVENTTARGET", "btnOdswiez");
+		Assert.Contains(nazwisko, p.Strona);
+		p.Odeslij("KOLKaP/PracownicyAgencyjniLista.aspx", "tbNazwisko", nazwisko, "cbAktywni", null, "__EVENTTARGET", p.Nazwa(link));
+		Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+		Assert.EndsWith("PracownicyAgencyjniSzczegoly.aspx?AKCJA=" + akcja, p.Przekierowanie);
+		p.Otworz("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=" + akcja);
+		Assert.True(p.Kod == 200, Tekst(p.Strona, "lblError"));
+		return p;
+	}
+
+	/// <summary>The list's 'Dodaj' followed to the empty details page.</summary>
+	static Przegladarka Dodawanie() {
+		var p = Przegladarka.Zalogowany();
+		p.Otworz("KOLKaP/PracownicyAgencyjniLista.aspx");
+		p.Odeslij("KOLKaP/PracownicyAgencyjniLista.aspx", "__EVENTTARGET", "btnDodaj");
+		Assert.EndsWith("PracownicyAgencyjniSzczegoly.aspx?AKCJA=DODAJ", p.Przekierowanie);
+		p.Otworz("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=DODAJ");
+		Assert.True(p.Kod == 200, Tekst(p.Strona, "lblError"));
+		return p;
+	}
+
+	[Fact]
+	public void PracownicyAgencyjniSzczegoly_DodanyZListy() {
+		Sql("DELETE FROM PRACOWNICY_AGENCYJNI WHERE ID_FIRMY = @P0 AND NAZWISKO = 'Dodawany'", Firma);
+		var p = Dodawanie();
+		Assert.Contains("Agencja Pracy Tymczasowej", p.Strona);
+		Assert.Contains("Paszport", p.Strona);
+		p.Odeslij("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=DODAJ", "tbNazwisko", "Dodawany", "tbImie", "Edward", "ddlTypIdentyfikatora", Paszport,
+			"tbNrDokTozsamosci", "PA1234567", "tbLogin", "edodawany", "tbEmail", "e.dodawany@hr.local", "ddlAgencja", Id(10), "ddlSchemat", Id(11),
+			"btnZapisz", "Zapisz");
+		Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+		Assert.EndsWith("PracownicyAgencyjniLista.aspx", p.Przekierowanie);
+
+		p.Otworz("KOLKaP/PracownicyAgencyjniLista.aspx");
+		Assert.Contains("Dodawany", p.Strona);
+		Assert.Contains("PA1234567", p.Strona);
+		Assert.Equal("Edward|" + Paszport + "|edodawany|e.dodawany@hr.local|T|" + uzytkownik,
+			Wartosc("SELECT CONCAT_WS('|', IMIE, ID_TYPU_IDENTYFIKATORA, LOGIN, EMAIL, AKTYWNY, ID_UTWORZYL) FROM PRACOWNICY_AGENCYJNI WHERE ID_FIRMY = @P0 AND NAZWISKO = 'Dodawany'", Firma));
+	}
+
+	[Fact]
+	public void PracownicyAgencyjniSzczegoly_EdycjaZapisana() {
+		Sql("REPLACE INTO PRACOWNICY_AGENCYJNI (ID_PRACOWNIKA, ID_FIRMY, ID_KTH_ALT, ID_KONTRAHENTA, NAZWISKO, IMIE, ID_TYPU_IDENTYFIKATORA, " +
+			"NR_DOK_TOZSAMOSCI, LOGIN, EMAIL, ID_AGENCJI, ID_SCHEMATU, AKTYWNY) VALUES (@P0, @P1, @P2, '9002', 'Edytowalny', 'Felicja', @P3, 'ABC100005', " +
+			"'fedytowalna', NULL, @P4, @P5, 'T')", Id(24), Firma, Id(25), Dowod, Id(10), Id(11));
+		Sql("REPLACE INTO AGENCJE_PRACY (ID_AGENCJI, ID_FIRMY, NAZWA, NIP) VALUES (@P0, @P1, 'Druga Agencja', '5250000002')", Id(12), Firma);
+		var p = Szczegoly("Edytowalny", "lbOtworzGrid", "EDYTUJ");
+		// the row's values in the fields, the agency's NIP beside it
+		Assert.Contains("value=\"Edytowalny\"", p.Strona);
+		Assert.Contains("value=\"fedytowalna\"", p.Strona);
+		Assert.Matches("selected=\"selected\" value=\"" + Id(10) + "\"", p.Strona);
+		Assert.Contains("5250000001", p.Strona);
+		Assert.Contains("id=\"btnZapisz\"", p.Strona);
+
+		p.Odeslij("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=EDYTUJ", "tbNazwisko", "Edytowalny", "tbImie", "Felicja", "ddlTypIdentyfikatora", Paszport,
+			"tbNrDokTozsamosci", "PA7654321", "tbLogin", "fedytowalna", "tbEmail", "f.edytowalna@hr.local", "ddlAgencja", Id(12), "ddlSchemat", Id(11),
+			"cbAktywny", null, "btnZapisz", "Zapisz");
+		Assert.True(p.Kod == 302, Tekst(p.Strona, "lblError"));
+		Assert.EndsWith("PracownicyAgencyjniLista.aspx", p.Przekierowanie);
+		// saved on the same worker, his SYNORIX id and who added him kept
+		Assert.Equal("PA7654321|" + Paszport + "|f.edytowalna@hr.local|" + Id(12) + "|N|9002|" + Id(25) + "|-",
+			Wartosc("SELECT CONCAT_WS('|', NR_DOK_TOZSAMOSCI, ID_TYPU_IDENTYFIKATORA, EMAIL, ID_AGENCJI, AKTYWNY, ID_KONTRAHENTA, ID_KTH_ALT, COALESCE(ID_UTWORZYL, '-')) FROM PRACOWNICY_AGENCYJNI WHERE ID_PRACOWNIKA = @P0", Id(24)));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM PRACOWNICY_AGENCYJNI WHERE NAZWISKO = 'Edytowalny'")));
+		p.Otworz("KOLKaP/PracownicyAgencyjniLista.aspx");
+		p.Odeslij("KOLKaP/PracownicyAgencyjniLista.aspx", "tbNazwisko", "Edytowalny", "cbAktywni", null, "__EVENTTARGET", "btnOdswiez");
+		Assert.Contains("Druga Agencja", p.Strona);
+	}
+
+	[Fact]
+	public void PracownicyAgencyjniSzczegoly_PodgladBezZapisu() {
+		var p = Szczegoly("Agencyjny", "lbPodgladGrid", "PRZEGLADAJ");
+		Assert.Contains("value=\"Agencyjny\"", p.Strona);
+		Assert.Contains("value=\"ABC100001\"", p.Strona);
+		Assert.Contains("5250000001", p.Strona);
+		Assert.Contains("disabled=\"disabled\"", Regex.Match(p.Strona, "<input[^>]*name=\"tbNazwisko\"[^>]*>").Value);
+		Assert.DoesNotContain("btnZapisz", p.Strona);
+		// back to the list
+		p.Odeslij("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=PRZEGLADAJ", "btnPowrot", "Powrót");
+		Assert.Equal(302, p.Kod);
+		Assert.EndsWith("PracownicyAgencyjniLista.aspx", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void PracownicyAgencyjniSzczegoly_PolaSprawdzane() {
+		var p = Dodawanie();
+		string pusta = p.Strona;
+		p.Odeslij("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=DODAJ", "tbNazwisko", " ", "tbImie", "Grzegorz", "ddlTypIdentyfikatora", Dowod,
+			"tbNrDokTozsamosci", "ABC100009", "ddlAgencja", Id(10), "ddlSchemat", Id(11), "btnZapisz", "Zapisz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("ui-state-error", p.Strona);
+		Assert.Contains("Nazwisko nie może być puste.", p.Strona);
+		p.Strona = pusta;
+		p.Odeslij("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=DODAJ", "tbNazwisko", "Sprawdzany", "tbImie", "Grzegorz", "ddlTypIdentyfikatora", Dowod,
+			"tbNrDokTozsamosci", "", "ddlAgencja", Id(10), "ddlSchemat", Id(11), "btnZapisz", "Zapisz");
+		Assert.Contains("Numer dokumentu tożsamości nie może być pusty.", p.Strona);
+		p.Strona = pusta;
+		p.Odeslij("KOLKaP/PracownicyAgencyjniSzczegoly.aspx?AKCJA=DODAJ", "tbNazwisko", "Sprawdzany", "tbImie", "Grzegorz", "ddlTypIdentyfikatora", Dowod,
+			"tbNrDokTozsamosci", "ABC100009", "ddlAgencja", "", "ddlSchemat", Id(11), "btnZapisz", "Zapisz");
+		Assert.Contains("Nie wybrano agencji.", p.Strona);
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM PRACOWNICY_AGENCYJNI WHERE ID_FIRMY = @P0 AND NR_DOK_TOZSAMOSCI = 'ABC100009'", Firma)));
+	}
+
 	/// <summary>The filter page as it opens, with its units and kinds of contract ticked as the page ticks them.</summary>
 	static Przegladarka Filtry() {
 		var p = Przegladarka.Zalogowany();

@@ -19,7 +19,7 @@
         <asp:LinkButton ID="btnDodaj" runat="server" Text="Dodaj pracownika agencyjnego" OnClick="btnDodaj_Click" Visible="false" />
         <div id="divLiczbaWierszy" runat="server" style="display: none">Liczba pracowników <asp:Label ID="lblLiczbaWierszy" runat="server" /></div>
         <asp:GridView ID="gvListy" runat="server" DataSourceID="sdsListy" EnableViewState="false" AutoGenerateColumns="false" AllowPaging="true" AllowSorting="true"
-            DataKeyNames="ID_KTH_ALT,ID_PRACOWNIKA,ID_KONTRAHENTA,NAZWISKO,IMIE,ID_TYPU_IDENTYFIKATORA,NR_DOK_TOZSAMOSCI,LOGIN,EMAIL,NAZWA_AGENCJI,NIP_AGENCJI,ID_SCHEMATU,SCHEMAT_UPRAWNIEN,ID_AGENCJI"
+            DataKeyNames="ID_KTH_ALT,ID_PRACOWNIKA,ID_KONTRAHENTA,NAZWISKO,IMIE,ID_TYPU_IDENTYFIKATORA,NR_DOK_TOZSAMOSCI,LOGIN,EMAIL,NAZWA_AGENCJI,NIP_AGENCJI,ID_SCHEMATU,SCHEMAT_UPRAWNIEN,ID_AGENCJI,AKTYWNY"
             OnRowCommand="gvListy_RowCommand" OnRowDataBound="gvListy_RowDataBound" EmptyDataText="Brak pracowników agencyjnych">
             <Columns>
                 <asp:TemplateField>

@@ -20,6 +20,7 @@ namespace GardaRia.KOLKaP.Class
         public Guid ID_SCHEMATU;
         public string SCHEMAT_UPRAWNIEN;
         public Guid ID_AGENCJI;
+        public string AKTYWNY;
         /// <summary>
         /// Every key read here must be listed in the grid's DataKeyNames. A missing key reads as
         /// null, so ToString throws NullReferenceException and the Guid casts throw. Guid columns
@@ -41,6 +42,7 @@ namespace GardaRia.KOLKaP.Class
             ID_SCHEMATU = (Guid)dataKey.Values["ID_SCHEMATU"];
             SCHEMAT_UPRAWNIEN = dataKey.Values["SCHEMAT_UPRAWNIEN"].ToString();
             ID_AGENCJI = (Guid)dataKey.Values["ID_AGENCJI"];
+            AKTYWNY = Convert.ToString(dataKey.Values["AKTYWNY"]);
         }
 
     }
