@@ -665,6 +665,52 @@ public class WspolpracaTests {
 		Assert.Equal(Id(30), Wartosc("SELECT ID_MPZ FROM AK_WSP_PRAWA_MPZ WHERE ID_WNIOSKU = @P0 AND RODZAJ = 'N'", przedluzenie).ToString());
 	}
 
+	/// <summary>An extension accepted by the board makes the contract continuing the extended one (to the new end, with the
+	/// new amount); the details' print menu's 'Umowę' prints it as PDF through brineBex's Wykonaj (UmowaOPracePdf) and marks
+	/// the extension printed.</summary>
+	[Fact]
+	public void WydrukUmowyPrzedluzenia() {
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Kamil', 'Wydłużony', 'kamil@hr.local')", Id(49), Firma);
+		Sql("DELETE FROM UMOWY WHERE ID_PRACOWNIKA = @P0", Id(49));
+		Sql("INSERT INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'PRACA', '2024-01-01', '2026-12-31', @P2, @P3, 4000)", Id(58), Id(49), Id(33), Id(30));
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'OKR', 'Na czas określony', 'N')", Id(34), Id(31));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Drugi okres', 'T')", Id(35), Id(34));
+		Sql("DELETE FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_UMOWY = @P0", Id(58));
+		Sql("INSERT INTO AK_PRZEDLUZENIE_UMOWY (ID_PRZEDLUZENIA, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, DATA_PRZEDLUZENIA, KWOTA, KWOTA_NEW, NAZWA_OKRESU, " +
+			"ID_OKRESU_UMOWY, ID_OKRESU, STATUS, ID_ETAPU, DATA_WYPELNIENIA) VALUES (@P0, @P1, @P2, @P3, @P4, '2027-12-31', 4000, 4400, 'Drugi okres', @P5, @P6, 'DO_ZA', " +
+			"'a50e0000-0000-4000-8000-000000000124', NOW())", Id(84), Firma, Id(58), Id(30), Id(33), Id(34), Id(35));
+		var p = Zalogowany();
+		string lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
+		string strona = "";
+		Action otworz = () => {
+			p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE");
+			p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE", "tbNazwisko", "Wydłużony", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+			p.Otworz(lista);
+			if (p.Kod == 302) p.Otworz(lista);
+			Assert.Contains("Wydłużony", p.Strona);
+			p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
+			Assert.True(p.Przekierowanie != null && p.Przekierowanie.Contains("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA="), p.Tekst("lblError"));
+			strona = "KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1);
+			p.Otworz(strona);
+			Assert.Equal(200, p.Kod);
+		};
+		// accepted by the board
+		otworz();
+		p.Odeslij(strona, "tbKwotaNew", "4400", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35),
+			"__EVENTTARGET", "btnAkceptuj");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+		string nowa = Wartosc("SELECT ID_UMOWY_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)).ToString();
+		Assert.Equal(4400m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY WHERE ID_UMOWY = @P0 AND DATA_OD = '2027-01-01' AND DATA_DO = '2027-12-31'", nowa)));
+		// the contract printed from the print menu
+		otworz();
+		string umowa = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*ID_umowa_o_prace)&#39;").Groups[1].Value;
+		Assert.NotEqual("", umowa);
+		p.Odeslij(strona, "__EVENTTARGET", umowa);
+		Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+	}
+
 	/// <summary>The cooperation's employee picker (AdmWspPracownicy, which no page links to): the company's employees with a
 	/// contract in force found by the filters' surname; one chosen leads to the page asked for with the employee, 'Powrót' to
 	/// the page it came from.</summary>
