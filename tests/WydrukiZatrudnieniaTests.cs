@@ -113,6 +113,8 @@ public class WydrukiZatrudnieniaTests {
 		Sql("DELETE FROM UMOWY_ZAKRESY_OBOWIAZKOW WHERE ID_UMOWY = @P0", Id(37));
 		Sql("INSERT INTO UMOWY_ZAKRESY_OBOWIAZKOW (ID_UMOWY, SEKWENCJA, NAZWA_ZAKRESU, TRESC) VALUES (@P0, 1, 'Zakres obowiązków recepcji', @P1)", Id(37), "1.#$#Przyjmowanie gości\n2.#$#Odbieranie telefonów");
 		Sql("REPLACE INTO S_WYNAGRODZEN_SLOWNIE (ID_WYNAGRODZENIA, ID_FIRMY, NAZWA, KWOTA) VALUES (@P0, @P1, 'Premia kwartalna', 'premia kwartalna według regulaminu')", Id(69), Firma);
+		// a request for a contract of mandate whose contract is not made yet
+		Sql(wniosek, Id(71), Firma, "Gabriela", "Bezumowna", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(60), DBNull.Value, DBNull.Value, DBNull.Value);
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -506,5 +508,20 @@ public class WydrukiZatrudnieniaTests {
 		p.Odeslij(strona, "__EVENTTARGET", Wiersz(p.Strona, "Premia kwartalna"));
 		Assert.Equal(302, p.Kod);
 		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
+	}
+
+	[Fact]
+	public void UmowaZlecenie_WniosekBezUmowyBrakDanychIUmowaCPTylkoDlaFirmy() {
+		var p = WniosekWybrany("Bezumowna", Id(71));
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieWydruk2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Brak danych do wydruku.", p.Strona);
+		Assert.DoesNotContain("UMOWA ", p.Strona);
+
+		// the print of a contract with a firm prints nothing for a request of another kind
+		p = WniosekWybrany("Drukowana", Id(50));
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaCPWydruk2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("tableUmowa", p.Strona);
 	}
 }
