@@ -255,6 +255,7 @@ public class WspolpracaCPTests {
 		Strona200(p);
 		Assert.Contains("ROZWIĄZANIE UMOWY ZLECENIA", p.Strona);
 		Assert.Contains("Umowa UZ/2/2024 z Rozwiązywana ulega rozwiązaniu z dniem 2026-05-01", p.Strona);
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(87)));
 	}
 
 	/// <summary>A new change for the commission contract chosen on AdmWspUmowyCP: the contract's amount shown, saved with its
