@@ -14,7 +14,8 @@ public class WspolpracaCPTests {
 	const string Login = "HR_TEST";
 	const string HasloLdap = "Ldap.Haslo1";
 	const string Firma = "fa530000-0000-4000-8000-000000000001";
-	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F53";
+	// brineBex's configured key (its Web.config), shared with the other companies of the tests
+	const string KthAltFirmy = "5D8B2C34-0A5E-4F3B-9C61-2E7A1B4D9F10";
 	const string Filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA_CP";
 	const string Lista = "KOLKaP/AdmWspCPLista.aspx";
 	static readonly object Zalozone = new object();
@@ -457,5 +458,16 @@ public class WspolpracaCPTests {
 		p.Odeslij(szczegoly, "__EVENTTARGET", "btnZapisz");
 		Assert.Contains("Usunąć można tylko wprowadzane rozwiązanie", p.Strona);
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(91))));
+	}
+
+	/// <summary>The clearance card of the termination as PDF from brineBex (KartaObiegowaPobierzPdf for a civil contract),
+	/// marked printed.</summary>
+	[Fact]
+	public void RozwiazanieCPObiegowkaPdf() {
+		var p = OtworzRozwiazanie(92);
+		ZListy(p);
+		p.Odeslij(SzczegolyRozwiazania, "__EVENTTARGET", "btnDrukujObiegowke");
+		Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA_OBIEGOWKI FROM AK_ROZWIAZANIA_UMOWY_CP WHERE ID_ROZWIAZANIA = @P0", Id(92)));
 	}
 }
