@@ -477,6 +477,19 @@ public class ZatrudnienieTests {
 		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		Assert.Contains("value=\"Dział Kadr\"", p.Strona);
 
+		// the kind of contract: the company's employment contract (chosen before the position, which it clears)
+		Assert.Contains("AdmZatrudnienieUmowy.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx", p.Strona);
+		string umowy = "KOLKaP/AdmZatrudnienieUmowy.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx";
+		p.Otworz(umowy);
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		string wiersz = "";
+		foreach (Match w in Regex.Matches(p.Strona, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline))
+			if (w.Value.Contains(">PRACA<")) wiersz = w.Value;
+		var przycisk = Regex.Match(wiersz, "name=\"(dgUmowy[^\"]+)\" value=\"Wybierz\"");
+		Assert.True(przycisk.Success, p.Strona);
+		p.Odeslij(umowy, przycisk.Groups[1].Value, "Wybierz");
+		Wroc(p);
+
 		// the position picker: a position chosen from its grid comes back with its code
 		string stanowiska = "KOLKaP/AdmZatrudnienieStanowiskaNew.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx";
 		p.Otworz(stanowiska);
@@ -515,6 +528,7 @@ public class ZatrudnienieTests {
 		Assert.Equal(Id(1), Wartosc("SELECT ID_MPZ FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 		Assert.Equal(Id(3), Wartosc("SELECT ID_STANOWISKA FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 		Assert.Equal("e7a70000-0000-4000-8000-000000000002", Wartosc("SELECT ID_ETATU FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
+		Assert.Equal(Id(81), Wartosc("SELECT ID_UMOWY_SLOWNIK FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 		Assert.Equal(Id(104), Wartosc("SELECT ID_URZEDU_SKARBOWEGO FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 		Assert.Equal(Id(105), Wartosc("SELECT ID_MIEJSCA_PRZECHOW FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Wybierany'").ToString());
 	}

@@ -65,7 +65,7 @@
         <asp:Label ID="lblTymczasoweHaslo" runat="server" />
         <asp:TextBox ID="tbTymczasoweHaslo" runat="server" />
         <asp:TextBox ID="tbUmowa" runat="server" />
-        <asp:Button ID="btnUmowa" runat="server" Text="Umowa" />
+        <asp:Button ID="btnUmowa" runat="server" Text="Umowa" OnClientClick="location.href='AdmZatrudnienieUmowy.aspx?STRONA=AdmZatrudnienieSzczegoly.aspx'; return false;" />
         <asp:Label ID="lblOkresUmowy" runat="server" />
         <asp:DropDownList ID="ddlOkresyUmow" runat="server" DataSource="<%# dsZatrudnienie %>" DataMember="AK_CZASY_UMOW_LIST" DataTextField="NAZWA" DataValueField="ID_OKRESU_UMOWY" OnSelectedIndexChanged="ddlOkresyUmow_SelectedIndexChanged" AutoPostBack="true" />
         <asp:TextBox ID="tbDataOd" runat="server" />
