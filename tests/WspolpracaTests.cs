@@ -667,7 +667,7 @@ public class WspolpracaTests {
 
 	/// <summary>An extension accepted by the board makes the contract continuing the extended one (to the new end, with the
 	/// new amount); the details' print menu's 'Umowę' prints it as PDF through brineBex's Wykonaj (UmowaOPracePdf) and marks
-	/// the extension printed.</summary>
+	/// the extension printed, and with the company's options its agreements on leave and on raising qualifications.</summary>
 	[Fact]
 	public void WydrukUmowyPrzedluzenia() {
 		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Kamil', 'Wydłużony', 'kamil@hr.local')", Id(49), Firma);
@@ -679,36 +679,50 @@ public class WspolpracaTests {
 		Sql("INSERT INTO AK_PRZEDLUZENIE_UMOWY (ID_PRZEDLUZENIA, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, DATA_PRZEDLUZENIA, KWOTA, KWOTA_NEW, NAZWA_OKRESU, " +
 			"ID_OKRESU_UMOWY, ID_OKRESU, STATUS, ID_ETAPU, DATA_WYPELNIENIA) VALUES (@P0, @P1, @P2, @P3, @P4, '2027-12-31', 4000, 4400, 'Drugi okres', @P5, @P6, 'DO_ZA', " +
 			"'a50e0000-0000-4000-8000-000000000124', NOW())", Id(84), Firma, Id(58), Id(30), Id(33), Id(34), Id(35));
+		Sql("UPDATE OPCJE SET WARTOSC = 'T' WHERE ID_FIRMY = @P0 AND NAZWA IN ('POROZUMIENIE_O_WYKORZYSTANIU_URLOPU', 'UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW')", Firma);
 		var p = Zalogowany();
-		string lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
-		string strona = "";
-		Action otworz = () => {
-			p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE");
-			p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE", "tbNazwisko", "Wydłużony", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
-			p.Otworz(lista);
-			if (p.Kod == 302) p.Otworz(lista);
-			Assert.Contains("Wydłużony", p.Strona);
-			p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
-			Assert.True(p.Przekierowanie != null && p.Przekierowanie.Contains("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA="), p.Tekst("lblError"));
-			strona = "KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1);
-			p.Otworz(strona);
-			Assert.Equal(200, p.Kod);
-		};
-		// accepted by the board
-		otworz();
-		p.Odeslij(strona, "tbKwotaNew", "4400", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35),
-			"__EVENTTARGET", "btnAkceptuj");
-		Assert.True(p.Kod == 302, p.Tekst("lblError"));
-		Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
-		string nowa = Wartosc("SELECT ID_UMOWY_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)).ToString();
-		Assert.Equal(4400m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY WHERE ID_UMOWY = @P0 AND DATA_OD = '2027-01-01' AND DATA_DO = '2027-12-31'", nowa)));
-		// the contract printed from the print menu
-		otworz();
-		string umowa = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*ID_umowa_o_prace)&#39;").Groups[1].Value;
-		Assert.NotEqual("", umowa);
-		p.Odeslij(strona, "__EVENTTARGET", umowa);
-		Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
-		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+		try {
+			string lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
+			string strona = "";
+			Action otworz = () => {
+				p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE");
+				p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE", "tbNazwisko", "Wydłużony", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+				p.Otworz(lista);
+				if (p.Kod == 302) p.Otworz(lista);
+				Assert.Contains("Wydłużony", p.Strona);
+				p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
+				Assert.True(p.Przekierowanie != null && p.Przekierowanie.Contains("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA="), p.Tekst("lblError"));
+				strona = "KOLKaP/" + p.Przekierowanie.Substring(p.Przekierowanie.LastIndexOf('/') + 1);
+				p.Otworz(strona);
+				Assert.Equal(200, p.Kod);
+			};
+			// accepted by the board
+			otworz();
+			p.Odeslij(strona, "tbKwotaNew", "4400", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35),
+				"__EVENTTARGET", "btnAkceptuj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("DO_WYD", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+			string nowa = Wartosc("SELECT ID_UMOWY_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)).ToString();
+			Assert.Equal(4400m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY WHERE ID_UMOWY = @P0 AND DATA_OD = '2027-01-01' AND DATA_DO = '2027-12-31'", nowa)));
+			// the contract printed from the print menu
+			otworz();
+			string umowa = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*ID_umowa_o_prace)&#39;").Groups[1].Value;
+			Assert.NotEqual("", umowa);
+			p.Odeslij(strona, "__EVENTTARGET", umowa);
+			Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+			// with the company's options (read once a session) the menu also prints the agreements on the use of leave and on raising
+			// qualifications
+			foreach (var dokument in new[] { "ID_porozumienie_praca", "ID_umowa_o_podnoszeniu_kwalifikacji" }) {
+				otworz();
+				string link = Regex.Match(p.Strona, "__doPostBack\\(&#39;([^&]*" + dokument + ")&#39;").Groups[1].Value;
+				Assert.NotEqual("", link);
+				p.Odeslij(strona, "__EVENTTARGET", link);
+				Assert.True(p.Strona.StartsWith("%PDF"), dokument + ": " + p.Tekst("lblError"));
+			}
+		} finally {
+			Sql("UPDATE OPCJE SET WARTOSC = 'N' WHERE ID_FIRMY = @P0 AND NAZWA IN ('POROZUMIENIE_O_WYKORZYSTANIU_URLOPU', 'UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW')", Firma);
+		}
 	}
 
 	/// <summary>The cooperation's employee picker (AdmWspPracownicy, which no page links to): the company's employees with a
