@@ -115,6 +115,9 @@ public class ZatrudnienieTests {
 		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_OD = '2024-07-01', DATA_DO = '2024-12-31', ZAKRES_PRAC = 'Szkolenia' WHERE ID_WNIOSKU = @P0", Id(113));
 		Sql(adres, Id(115), Id(113));
 		Sql("REPLACE INTO S_POSTANOWIEN (ID_POSTANOWIENIA, ID_FIRMY, NAZWA, TRESC) VALUES (@P0, @P1, 'Poufność', 'Zleceniobiorca zachowa w tajemnicy dane firmy.')", Id(116), Firma);
+		// an accepted request, its contract not printed yet
+		Sql(pelny, Id(121), Firma, "Piotr", "Zaakceptowany", "85030512352", Id(1), Id(3), Id(81), "ZA", Id(194), Id(100), Id(101), Id(102), "pzaakceptowany", "p.zaakceptowany@hr.local");
+		Sql(adres, Id(122), Id(121));
 		Sql("REPLACE INTO S_URZEDOW_SKARBOWYCH (ID_URZEDU_SKARBOWEGO, KOD, NAZWA, MIASTO) VALUES (@P0, '1471', 'Urząd Skarbowy Warszawa-Mokotów', 'Warszawa')", Id(104));
 		Sql("REPLACE INTO S_MIEJSC_PRZECHOWYWANIA_UMOW (ID_MIEJSCA_PRZECHOW, ID_FIRMY, NAZWA) VALUES (@P0, @P1, 'Archiwum kadr')", Id(105), Firma);
 	}
@@ -691,6 +694,23 @@ public class ZatrudnienieTests {
 		Assert.Contains("value=\"34-500\"", p.Strona);
 		Assert.Contains("value=\"tatrzański\"", p.Strona);
 		Assert.Contains("value=\"małopolskie\"", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_ZaakceptowanyWydrukowany() {
+		var p = Zalogowany();
+		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NULL, DATA_PODPISANIA = NULL WHERE ID_WNIOSKU = @P0", Id(121));
+
+		// the accepted request's contract marked printed: then it may be marked signed, no longer printed
+		OtworzWniosek(p, "ZA", "Zaakceptowany");
+		Assert.Contains("id=\"btnWydrukowana\"", p.Strona);
+		Assert.DoesNotContain("id=\"btnPodpisana\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnWydrukowana"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(121)));
+		OtworzWniosek(p, "ZA", "Zaakceptowany");
+		Assert.DoesNotContain("id=\"btnWydrukowana\"", p.Strona);
+		Assert.Contains("id=\"btnPodpisana\"", p.Strona);
 	}
 
 	[Fact]
