@@ -612,7 +612,16 @@ public class WspolpracaTests {
 		Assert.Contains("Zmieniana", p.Strona);
 		Assert.Contains("Handlowiec", p.Strona);
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
-		Assert.Equal("DO_POD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		Assert.Equal("WYD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		// signed: the rights the request gives written to SYNORIX (the application she kept, the unit given)
+		Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ'", Id(46));
+		otworz("PRZEGLADAJ");
+		Assert.Contains("id=\"btnPodpisana\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmWspSzczegoly.aspx?AKCJA=PRZEGLADAJ", "__EVENTTARGET", "btnPodpisana");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.Equal("PODP", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ' AND UPPER(WARTOSC) = UPPER(@P1)", Id(46), Id(30))));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND UPPER(WARTOSC) = '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13'", Id(46))));
 	}
 
 	/// <summary>An extension added from the choice of a contract (AdmWspPrzedluzenieSzczegoly?AKCJA=DODAJ): its rights'
