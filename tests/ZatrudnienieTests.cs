@@ -115,6 +115,10 @@ public class ZatrudnienieTests {
 		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_OD = '2024-07-01', DATA_DO = '2024-12-31', ZAKRES_PRAC = 'Szkolenia' WHERE ID_WNIOSKU = @P0", Id(113));
 		Sql(adres, Id(115), Id(113));
 		Sql("REPLACE INTO S_POSTANOWIEN (ID_POSTANOWIENIA, ID_FIRMY, NAZWA, TRESC) VALUES (@P0, @P1, 'Poufność', 'Zleceniobiorca zachowa w tajemnicy dane firmy.')", Id(116), Firma);
+		// the company's rules of the passwords the directory accounts of signed employees get
+		foreach (var opcja in new[] { "HASLO_MIN_DLUGOSC=10", "HASLO_LICZBA_CYFR=2", "HASLO_LICZBA_DUZYCH_LITER=1", "HASLO_LICZBA_MALYCH_LITER=2",
+			"HASLO_LICZBA_ZNAKOW_SPEC=1", "HASLO_ZNAKI_SPEC_GENERUJ=!#", "HASLO_ZNAKI_ZABRONIONE=" })
+			Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, @P1, @P2)", Firma, opcja.Split('=')[0], opcja.Split('=')[1]);
 		// an accepted request, its contract not printed yet
 		Sql(pelny, Id(121), Firma, "Piotr", "Zaakceptowany", "85030512352", Id(1), Id(3), Id(81), "ZA", Id(194), Id(100), Id(101), Id(102), "pzaakceptowany", "p.zaakceptowany@hr.local");
 		Sql(adres, Id(122), Id(121));
@@ -711,6 +715,31 @@ public class ZatrudnienieTests {
 		OtworzWniosek(p, "ZA", "Zaakceptowany");
 		Assert.DoesNotContain("id=\"btnWydrukowana\"", p.Strona);
 		Assert.Contains("id=\"btnPodpisana\"", p.Strona);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_PodpisanyZKontemWKatalogu() {
+		var p = Zalogowany();
+		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, PESEL, LOGIN, EMAIL, CZY_AKTYWNY) VALUES (@P0, '4713', 'Piotr', 'Zaakceptowany', '85030512352', '', '', 'T')", Id(123));
+		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NOW(), DATA_PODPISANIA = NULL, ID_KTH_ALT = @P1, ID_KONTRAHENTA = '4713' WHERE ID_WNIOSKU = @P0", Id(121), Id(123));
+		Sql("DELETE FROM KONTRAHENCI_HASLA_LDAP WHERE ID_KONTRAHENTA = '4713'");
+		Sql("UPDATE AK_ZATRUDNIENIE SET LOGIN = 'pzaakceptowany', EMAIL = 'p.zaakceptowany@hr.local' WHERE ID_WNIOSKU = @P0", Id(121));
+		// the account a former run made is removed from the directory
+		using (var konto = new System.DirectoryServices.DirectoryEntry("LDAP://127.0.0.1/ou=users,dc=hr,dc=local", "cn=admin,dc=hr,dc=local", "hr-admin", System.DirectoryServices.AuthenticationTypes.None)) {
+			foreach (System.DirectoryServices.DirectoryEntry e in konto.Children)
+				if (e.Name == "uid=piotr.zaakceptowany") { konto.Children.Remove(e); break; }
+		}
+
+		// signed: the employee gets a directory account under the request's login, its password kept and mailed
+		OtworzWniosek(p, "ZA", "Zaakceptowany");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnPodpisana"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_PODPISANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(121)));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM KONTRAHENCI_HASLA_LDAP WHERE ID_KONTRAHENTA = '4713'")));
+		Assert.Contains("Login: piotr.zaakceptowany", Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Konto nowego pracownika' ORDER BY ID_MAILA DESC LIMIT 1").ToString());
+		string komunikat = "";
+		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
+		Assert.True(ldap.CzyIstniejeLogin("piotr.zaakceptowany", ref komunikat), komunikat);
 	}
 
 	[Fact]
