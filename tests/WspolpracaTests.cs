@@ -676,7 +676,8 @@ public class WspolpracaTests {
 
 	/// <summary>An extension accepted by the board makes the contract continuing the extended one (to the new end, with the
 	/// new amount); the details' print menu's 'Umowę' prints it as PDF through brineBex's Wykonaj (UmowaOPracePdf) and marks
-	/// the extension printed, and with the company's options its agreements on leave and on raising qualifications.</summary>
+	/// the extension printed, and with the company's options its agreements on leave and on raising qualifications; printed,
+	/// it is signed and the employee mailed.</summary>
 	[Fact]
 	public void WydrukUmowyPrzedluzenia() {
 		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Kamil', 'Wydłużony', 'kamil@hr.local')", Id(49), Firma);
@@ -729,6 +730,15 @@ public class WspolpracaTests {
 				p.Odeslij(strona, "__EVENTTARGET", link);
 				Assert.True(p.Strona.StartsWith("%PDF"), dokument + ": " + p.Tekst("lblError"));
 			}
+			// printed: signed, the employee mailed
+			Assert.Equal("WYD", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+			Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'kamil@hr.local'");
+			otworz();
+			Assert.Contains("id=\"btnPodpisana\"", p.Strona);
+			p.Odeslij(strona, "__EVENTTARGET", "btnPodpisana");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("PODP", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(84)));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'kamil@hr.local' AND TEMAT = 'Przedłużenie umowy'")));
 		} finally {
 			Sql("UPDATE OPCJE SET WARTOSC = 'N' WHERE ID_FIRMY = @P0 AND NAZWA IN ('POROZUMIENIE_O_WYKORZYSTANIU_URLOPU', 'UMOWA_PODNOSZENIE_KWALIFIKACJI_WWW')", Firma);
 		}
