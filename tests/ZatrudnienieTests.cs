@@ -701,9 +701,9 @@ public class ZatrudnienieTests {
 	}
 
 	[Fact]
-	public void WniosekOZatrudnienie_ZaakceptowanyWydrukowany() {
+	public void WniosekOZatrudnienie_ZaakceptowanyWydrukowanyIAnulowany() {
 		var p = Zalogowany();
-		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NULL, DATA_PODPISANIA = NULL WHERE ID_WNIOSKU = @P0", Id(121));
+		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NULL, DATA_PODPISANIA = NULL, DATA_ANULOWANIA = NULL WHERE ID_WNIOSKU = @P0", Id(121));
 
 		// the accepted request's contract marked printed: then it may be marked signed, no longer printed
 		OtworzWniosek(p, "ZA", "Zaakceptowany");
@@ -715,13 +715,20 @@ public class ZatrudnienieTests {
 		OtworzWniosek(p, "ZA", "Zaakceptowany");
 		Assert.DoesNotContain("id=\"btnWydrukowana\"", p.Strona);
 		Assert.Contains("id=\"btnPodpisana\"", p.Strona);
+
+		// cancelled before it is signed: neither offered any more
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAnulowana"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.IsType<DateTime>(Wartosc("SELECT DATA_ANULOWANIA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(121)));
+		OtworzWniosek(p, "ZA", "Zaakceptowany");
+		Assert.DoesNotContain("id=\"btnAnulowana\"", p.Strona);
 	}
 
 	[Fact]
 	public void WniosekOZatrudnienie_PodpisanyZKontemWKatalogu() {
 		var p = Zalogowany();
 		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, PESEL, LOGIN, EMAIL, CZY_AKTYWNY) VALUES (@P0, '4713', 'Piotr', 'Zaakceptowany', '85030512352', '', '', 'T')", Id(123));
-		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NOW(), DATA_PODPISANIA = NULL, ID_KTH_ALT = @P1, ID_KONTRAHENTA = '4713' WHERE ID_WNIOSKU = @P0", Id(121), Id(123));
+		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NOW(), DATA_PODPISANIA = NULL, DATA_ANULOWANIA = NULL, ID_KTH_ALT = @P1, ID_KONTRAHENTA = '4713' WHERE ID_WNIOSKU = @P0", Id(121), Id(123));
 		Sql("DELETE FROM KONTRAHENCI_HASLA_LDAP WHERE ID_KONTRAHENTA = '4713'");
 		Sql("UPDATE AK_ZATRUDNIENIE SET LOGIN = 'pzaakceptowany', EMAIL = 'p.zaakceptowany@hr.local' WHERE ID_WNIOSKU = @P0", Id(121));
 		// the account a former run made is removed from the directory
