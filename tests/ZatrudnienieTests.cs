@@ -750,6 +750,29 @@ public class ZatrudnienieTests {
 	}
 
 	[Fact]
+	public void WniosekOZatrudnienie_WprowadzonyUsuniety() {
+		var p = Zalogowany();
+		Sql("REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, ID_MPZ, ID_UMOWY_SLOWNIK, STATUS, ID_ETAPU, DATA_WPROWADZENIA) VALUES (@P0, @P1, 'Rafał', 'Zusuwany', @P2, @P3, 'WPR', @P4, '2024-05-20')", Id(124), Firma, Id(1), Id(81), Id(190));
+		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "ddlStatus", "WPR", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Otworz("KOLKaP/AdmZatrudnienieLista.aspx");
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", Cel(p.Strona, "Zusuwany"));
+
+		// an entered request deleted from the list's 'Usuń' through its details
+		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnUsun");
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("AdmZatrudnienieSzczegoly.aspx?AKCJA=USUN", p.Przekierowanie);
+		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=USUN");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("id=\"btnUsun\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=USUN", Formularz(p.Strona, "__EVENTTARGET", "btnUsun"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(124))));
+	}
+
+	[Fact]
 	public void WnioskiOZatrudnienie_BezAkcjiPustaRamka() {
 		var p = Zalogowany();
 		p.Otworz("KOLKaP/AdmZatrudnienie.aspx");
