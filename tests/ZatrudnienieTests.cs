@@ -730,6 +730,7 @@ public class ZatrudnienieTests {
 		Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, ID_KONTRAHENTA, IMIE, NAZWISKO, PESEL, LOGIN, EMAIL, CZY_AKTYWNY) VALUES (@P0, '4713', 'Piotr', 'Zaakceptowany', '85030512352', '', '', 'T')", Id(123));
 		Sql("UPDATE AK_ZATRUDNIENIE SET DATA_WYDRUKOWANIA = NOW(), DATA_PODPISANIA = NULL, DATA_ANULOWANIA = NULL, ID_KTH_ALT = @P1, ID_KONTRAHENTA = '4713' WHERE ID_WNIOSKU = @P0", Id(121), Id(123));
 		Sql("DELETE FROM KONTRAHENCI_HASLA_LDAP WHERE ID_KONTRAHENTA = '4713'");
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'OBSLUGA_LDAP', 'T')", Firma);
 		Sql("UPDATE AK_ZATRUDNIENIE SET LOGIN = 'pzaakceptowany', EMAIL = 'p.zaakceptowany@hr.local' WHERE ID_WNIOSKU = @P0", Id(121));
 		// the account a former run made is removed from the directory
 		using (var konto = new System.DirectoryServices.DirectoryEntry("LDAP://127.0.0.1/ou=users,dc=hr,dc=local", "cn=admin,dc=hr,dc=local", "hr-admin", System.DirectoryServices.AuthenticationTypes.None)) {
