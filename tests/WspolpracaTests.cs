@@ -526,7 +526,8 @@ public class WspolpracaTests {
 	public void ZmianaWarunkowDodanaWyslanaIZaakceptowana() {
 		const string SynorixFirma = "fa500000-0000-4000-8000-0000000000a1";
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'SYNORIX_URL', 'http://127.0.0.1:8091/Uslugi.asmx'), (@P0, 'SYNORIX_ID_FIRMY', @P1), " +
-			"(@P0, 'SYNORIX_ID_PROGRAMU', 'fa500000-0000-4000-8000-0000000000a2'), (@P0, 'AK_ZMIANA_WARUNKOW_EDYCJA_DATY', 'T')", Firma, SynorixFirma);
+			"(@P0, 'SYNORIX_ID_PROGRAMU', 'fa500000-0000-4000-8000-0000000000a2'), (@P0, 'AK_ZMIANA_WARUNKOW_EDYCJA_DATY', 'T'), (@P0, 'ANEKS_NAGLOWEK', 'Aneks do umowy o pracę'), " +
+			"(@P0, 'ANEKS_DODATKOWA_INFORMACJA', 'N'), (@P0, 'ANEKS_JEDNOSTKA_W_NAGLOWKU', 'T')", Firma, SynorixFirma);
 		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL, ID_KTH_ALT) VALUES (@P0, @P1, 'Ewa', 'Zmieniana', 'ewa.zmieniana@hr.local', @P2)", Id(44), Firma, Id(46));
 		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, ID_STANOWISKA, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'PRACA', '2022-01-01', @P2, @P3, 5000)", Id(55), Id(44), Id(33), Id(30));
 		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_UMOWY = @P0", Id(55));
@@ -604,8 +605,12 @@ public class WspolpracaTests {
 		// accepted by the board: the contract with the new amount from the day of the change, whose annex is printed
 		string nowa = Wartosc("SELECT ID_UMOWY_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana).ToString();
 		Assert.Equal(5600m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY WHERE ID_UMOWY = @P0 AND ID_PRACOWNIKA = @P1 AND DATA_OD = '2026-03-01'", nowa, Id(44))));
-		// opened to be printed (viewed at the stage of printing)
+		// opened to be printed (viewed at the stage of printing): the annex from the print menu as PDF through brineBex's Wykonaj
+		// (ZmianaWarunkowPobierzPdf, the changed terms from UMOWY_ZMIANY), which marks it printed; and on screen
 		otworz("PRZEGLADAJ");
+		p.Odeslij("KOLKaP/AdmWspSzczegoly.aspx?AKCJA=PRZEGLADAJ", "__EVENTTARGET", "btnAneksUOP");
+		Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
+		Assert.Equal("WYD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 		p.Otworz("KOLKaP/AdmWspAneksUOPWydruk.aspx");
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("Aneks do umowy o pracę", p.Strona);

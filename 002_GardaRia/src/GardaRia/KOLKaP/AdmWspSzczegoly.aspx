@@ -33,7 +33,7 @@
         <asp:LinkButton ID="btnPowrot" runat="server" Text="Powrót" OnClick="btnPowrot_Click" />
         <div id="menupraca" style="display: none">
             <table id="tableMenuPraca1" runat="server">
-                <tr><td id="menuPracaZakres1" runat="server"><asp:LinkButton ID="btnAneksUOP" runat="server" Text="Aneks do umowy o pracę" /></td></tr>
+                <tr><td id="menuPracaZakres1" runat="server"><asp:LinkButton ID="btnAneksUOP" runat="server" Text="Aneks do umowy o pracę" OnClick="btnAneksUOP_Click" /></td></tr>
                 <tr><td id="menuPracaZakres2" runat="server"></td></tr>
             </table>
         </div>
