@@ -629,6 +629,31 @@ public class WspolpracaTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND UPPER(WARTOSC) = '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13'", Id(46))));
 	}
 
+	/// <summary>A change of terms at the board's stage rejected on its details with the reason given in the rejection's
+	/// window: rejected (ODRZ), the reason kept as the board's opinion.</summary>
+	[Fact]
+	public void OdrzucenieZmianyPrzezZarzad() {
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW WHERE ID_UMOWY = @P0", Id(53));
+		Sql("INSERT INTO AK_ZMIANA_WARUNKOW (ID_ZMIANY, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, KWOTA, KWOTA_NEW, DATA_ZMIANY, UZASADNIENIE, OPINIA_ZP, " +
+			"STATUS, ID_ETAPU, DATA_WPROWADZENIA) VALUES (@P0, @P1, @P2, @P3, @P4, 4000, 6000, '2026-04-01', 'Awans', 'Za wysoko', 'DO_ZA', " +
+			"'a50e0000-0000-4000-8000-000000000114', NOW())", Id(74), Firma, Id(53), Id(30), Id(33));
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA");
+		p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=ZMIANA", "tbNazwisko", "Usuwany", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz("KOLKaP/AdmWspLista.aspx");
+		if (p.Kod == 302) p.Otworz("KOLKaP/AdmWspLista.aspx");
+		p.Odeslij("KOLKaP/AdmWspLista.aspx", "__EVENTTARGET", "btnEdytuj");
+		Assert.Contains("AdmWspSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		string szczegoly = "KOLKaP/AdmWspSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		p.Odeslij(szczegoly, "tbKwotaNew", "6000", "tbDataZmiany", "01.04.2026", "tbUzasadnienie", "Awans", "tbOpiniaOdrzuc", "Brak budżetu", "btnOpiniaOdrzucZapisz", "Odrzuć");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith("AdmWspLista.aspx", p.Przekierowanie);
+		Assert.Equal("ODRZ", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", Id(74)));
+		Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZA FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", Id(74)));
+	}
+
 	/// <summary>An extension added from the choice of a contract (AdmWspPrzedluzenieSzczegoly?AKCJA=DODAJ): its rights'
 	/// page (AdmWspPrzedluzeniePrawa) shows the application the employee has in SYNORIX and the company's unit, whose right
 	/// is given there; saved with the request (AK_PRZEDLUZENIE_UMOWY_APLIKACJE_/MPZ_BATCH).</summary>
