@@ -222,6 +222,52 @@ public class RozwiazaniaTests {
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 	}
 
+	/// <summary>An employer's notice of an employment contract sent by the unit manager to the lawyer (DO_PRW) from the
+	/// details' "Do prawnika"; the lawyer (PRW), who finds it on the list, sends it on to printing.</summary>
+	[Fact]
+	public void WypowiedzeniePracodawcyDoPrawnikaIDoWydruku() {
+		string umowa = UmowaOPrace(3, "Wypowiadany");
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'PRW')", uzytkownik, Firma);
+		try {
+			var p = Zalogowany();
+			p.Otworz(SzczegolyUop + "?AKCJA=DODAJ&ID_UMOWY=" + umowa + "&IMIE=Daniel&NAZWISKO=Wypowiadany");
+			Assert.Equal(200, p.Kod);
+			string[] pola = { "ddlStronaWypowiadajaca", "PRACODAWCA", "tbDataZmiany", "2030-04-30", "tbDataRozwiazania", "2030-05-31", "tbDataBlokProgram", "2030-06-01",
+				"tbPowod", "Likwidacja stanowiska", "tbPrzyczyna", "Reorganizacja", "ddlBlokadaemail", "BLOKADA", "tbDataBlokEMail", "2030-06-01", "__EVENTTARGET", "btnZapisz" };
+			p.Odeslij(SzczegolyUop, pola);
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal("PRACODAWCA", Wartosc("SELECT SPOSOB FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+			string lista = "KOLKaP/AdmWypowiedzenieRozwiazanieLista2.aspx";
+			Action<string, string> wybierz = (status, akcja) => {
+				p.Otworz(lista);
+				p.Odeslij(lista, "ctl00$tbNazwisko", "Wypowiadany", "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
+				Assert.Contains("Wypowiadany", p.Strona);
+				p.Odeslij(lista, "ctl00$tbNazwisko", "Wypowiadany", "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphNaglowek$btnEdytuj");
+				Assert.True(p.Kod == 302, p.Tekst("ctl00_cphPodstrona_lblError"));
+				Assert.EndsWith("AKCJA=" + akcja, p.Przekierowanie);
+				p.Otworz(SzczegolyUop + "?AKCJA=" + akcja);
+				Assert.Equal(200, p.Kod);
+			};
+			// to the lawyer
+			wybierz("WPR", "EDYTUJ");
+			Assert.Contains("id=\"btnDoPrawnika\"", p.Strona);
+			pola[pola.Length - 1] = "btnDoPrawnika";
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYSLANIA_DO_PRW FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+			// the lawyer sends it on to printing
+			wybierz("0", "EDYTUJ");
+			Assert.Contains("id=\"btnDoWydruku\"", p.Strona);
+			pola[pola.Length - 1] = "btnDoWydruku";
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_AKCEPTACJI_PRW FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+		} finally {
+			Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KOD = 'PRW'", uzytkownik, Firma);
+		}
+	}
+
 	const string ListaZlecen = "KOLKaP/AdmWypowiedzenieRozwiazanieZlecenieLista.aspx";
 
 	/// <summary>The commission contracts' list filtered on the surname and status, its first row chosen and a button pressed.</summary>
