@@ -223,7 +223,8 @@ public class RozwiazaniaTests {
 	}
 
 	/// <summary>An employer's notice of an employment contract sent by the unit manager to the lawyer (DO_PRW) from the
-	/// details' "Do prawnika"; the lawyer (PRW), who finds it on the list, sends it on to printing.</summary>
+	/// details' "Do prawnika"; the lawyer (PRW), who finds it on the list, sends it on to printing; its letter printed, it is
+	/// signed and the employee mailed.</summary>
 	[Fact]
 	public void WypowiedzeniePracodawcyDoPrawnikaIDoWydruku() {
 		string umowa = UmowaOPrace(3, "Wypowiadany");
@@ -263,6 +264,24 @@ public class RozwiazaniaTests {
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
 			Assert.IsType<DateTime>(Wartosc("SELECT DATA_AKCEPTACJI_PRW FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+			// the letter printed, then signed: the employee mailed the day the contract ends
+			const string iu = "49b00000-0000-4000-8000-000000000603";
+			Sql("UPDATE PRACOWNICY SET EMAIL = 'wypowiadany@hr.local', ID_KTH_ALT = @P0 WHERE ID_PRACOWNIKA = '49b00000-0000-4000-8000-000000000303'", iu);
+			Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Daniel', 'Wypowiadany')", iu);
+			Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'");
+			wybierz("0", "EDYTUJ");
+			pola[pola.Length - 1] = "btnWydruk";
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
+			Assert.Contains("AdmWypowiedzenieRozwiazanieWydruk2.aspx", p.Strona);
+			p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieWydruk2.aspx");
+			Assert.Contains("Daniel Wypowiadany", p.Strona);
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+			wybierz("0", "EDYTUJ");
+			Assert.Contains("id=\"btnPodpisano\"", p.Strona);
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", "__EVENTTARGET", "btnPodpisano");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_PODPISANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+			Assert.Contains("2030-05-31", Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'").ToString());
 		} finally {
 			Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KOD = 'PRW'", uzytkownik, Firma);
 		}
