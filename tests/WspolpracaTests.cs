@@ -629,6 +629,36 @@ public class WspolpracaTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND UPPER(WARTOSC) = '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13'", Id(46))));
 	}
 
+	/// <summary>An extension at the board's stage rejected from its details with the board's opinion: rejected (ODRZ),
+	/// the opinion kept, no contract made.</summary>
+	[Fact]
+	public void OdrzuceniePrzedluzeniaPrzezZarzad() {
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA, PROBNY) VALUES (@P0, @P1, 'OKR', 'Na czas określony', 'N')", Id(34), Id(31));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA, AKTYWNE) VALUES (@P0, @P1, 'Drugi okres', 'T')", Id(35), Id(34));
+		Sql("DELETE FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_UMOWY = @P0", Id(53));
+		Sql("INSERT INTO AK_PRZEDLUZENIE_UMOWY (ID_PRZEDLUZENIA, ID_FIRMY, ID_UMOWY, ID_MPZ_NEW, ID_STANOWISKA_NEW, DATA_PRZEDLUZENIA, KWOTA, KWOTA_NEW, NAZWA_OKRESU, " +
+			"ID_OKRESU_UMOWY, ID_OKRESU, STATUS, ID_ETAPU, DATA_WYPELNIENIA) VALUES (@P0, @P1, @P2, @P3, @P4, '2027-12-31', 4000, 4100, 'Drugi okres', @P5, @P6, 'DO_ZA', " +
+			"'a50e0000-0000-4000-8000-000000000124', NOW())", Id(85), Firma, Id(53), Id(30), Id(33), Id(34), Id(35));
+		var p = Zalogowany();
+		string lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
+		p.Otworz("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE");
+		p.Odeslij("KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE", "tbNazwisko", "Usuwany", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz(lista);
+		if (p.Kod == 302) p.Otworz(lista);
+		p.Odeslij(lista, "__EVENTTARGET", "btnEdytuj");
+		Assert.Contains("AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+		string szczegoly = "KOLKaP/AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=EDYTUJ";
+		p.Otworz(szczegoly);
+		Assert.Equal(200, p.Kod);
+		p.Odeslij(szczegoly, "tbKwotaNew", "4100", "tbDataRozpoczecia", "31.12.2027", "ddlOkresyUmow", Id(34), "ddlOkresy", Id(35), "tbOpiniaZA", "Bez przedłużenia",
+			"__EVENTTARGET", "btnOdrzuc");
+		Assert.True(p.Kod == 302, p.Tekst("lblError"));
+		Assert.EndsWith("AdmWspPrzedluzenieLista.aspx", p.Przekierowanie);
+		Assert.Equal("ODRZ", Wartosc("SELECT STATUS FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(85)));
+		Assert.Equal("Bez przedłużenia", Wartosc("SELECT OPINIA_ZA FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(85)));
+		Assert.IsType<DBNull>(Wartosc("SELECT ID_UMOWY_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(85)));
+	}
+
 	/// <summary>A change of terms at the board's stage rejected on its details with the reason given in the rejection's
 	/// window: rejected (ODRZ), the reason kept as the board's opinion.</summary>
 	[Fact]
