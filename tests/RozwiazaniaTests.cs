@@ -269,6 +269,8 @@ public class RozwiazaniaTests {
 			Sql("UPDATE PRACOWNICY SET EMAIL = 'wypowiadany@hr.local', ID_KTH_ALT = @P0 WHERE ID_PRACOWNIKA = '49b00000-0000-4000-8000-000000000303'", iu);
 			Sql("REPLACE INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, IMIE, NAZWISKO) VALUES (@P0, 'Daniel', 'Wypowiadany')", iu);
 			Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'");
+			Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", iu);
+			Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC, DATA_OD, DATA_DO) VALUES (@P0, '49b00000-0000-4000-8000-000000000002', 'MPZ', 'MPZ-WYP', '2020-01-01 00:00:00', '')", iu);
 			wybierz("0", "EDYTUJ");
 			pola[pola.Length - 1] = "btnWydruk";
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
@@ -282,6 +284,8 @@ public class RozwiazaniaTests {
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
 			Assert.IsType<DateTime>(Wartosc("SELECT DATA_PODPISANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 			Assert.Contains("2030-05-31", Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'").ToString());
+			// the unit's right that SYNORIX holds without an end is cut to the day of the blocking
+			Assert.NotEqual("", Wartosc("SELECT IFNULL(DATA_DO, '') FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ' AND WARTOSC = 'MPZ-WYP'", iu).ToString());
 		} finally {
 			Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KOD = 'PRW'", uzytkownik, Firma);
 		}

@@ -247,8 +247,8 @@ namespace Synorix
 		// element that holds the value.
 		class RodzajListy { public string Korzen, Pozycja, Rodzaj, Pole; public bool Daty, Dostep; }
 		static readonly RodzajListy ListaAplikacji = new RodzajListy { Korzen = "ListaPrawDoAplikacji", Pozycja = "PrawoDoAplikacji", Rodzaj = "APLIKACJA", Pole = "IuAplikacji", Daty = true };
-		static readonly RodzajListy ListaMpz = new RodzajListy { Korzen = "ListaPrawMpz", Pozycja = "PojedynczaPozycja", Rodzaj = "MPZ", Pole = "Mpz", Daty = true };
-		static readonly RodzajListy ListaGrup = new RodzajListy { Korzen = "ListaGrupUprawnienPracownika", Pozycja = "PojedynczaPozycja", Rodzaj = "GRUPA", Pole = "IuGrupyUprawnien", Daty = true };
+		static readonly RodzajListy ListaMpz = new RodzajListy { Korzen = "ListaPrawMpz", Pozycja = "PrawoMpz", Rodzaj = "MPZ", Pole = "Mpz", Daty = true };
+		static readonly RodzajListy ListaGrup = new RodzajListy { Korzen = "ListaGrupUprawnienPracownika", Pozycja = "GrupaUprawnienPracownika", Rodzaj = "GRUPA", Pole = "IuGrupyUprawnien", Daty = true };
 		static readonly RodzajListy ListaPrawa = new RodzajListy { Korzen = "PrawaPracownika", Pozycja = "Prawo", Rodzaj = "PROGRAM", Pole = "IuProgramu", Dostep = true };
 
 		static XElement PrawaPobierz(MySqlConnection db, RodzajListy l, string iuPracownika, string iuFirmy)
