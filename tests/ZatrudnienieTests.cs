@@ -750,6 +750,58 @@ public class ZatrudnienieTests {
 		Assert.True(ldap.CzyIstniejeLogin("piotr.zaakceptowany", ref komunikat), komunikat);
 	}
 
+	/// <summary>A kind of contract whose unit manager's stage chooses the board's addressees (MAILE_ZA_WYSWIETL), a
+	/// board member with an address, and a complete request of that kind waiting for the unit manager.</summary>
+	static void ZalozWniosekDoZarzadu() {
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, PRACA) VALUES (@P0, @P1, 'PRACA_ZA', 'Umowa o pracę (zarząd)', 'T')", Id(130), Firma);
+		Sql("REPLACE INTO S_CZASOW_UMOW (ID_OKRESU_UMOWY, ID_UMOWY_SLOWNIK, KOD, NAZWA) VALUES (@P0, @P1, 'NIEOKR', 'Na czas nieokreślony')", Id(137), Id(130));
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA) VALUES (@P0, @P1, 'Bezterminowo')", Id(138), Id(137));
+		string etap = "REPLACE INTO AK_SCIEZKI_ETAPY (ID_ETAPU, ID_WNIOSKU, ID_UMOWY_SLOWNIK, ID_ETAPU_SLOWNIK, KOD, SEKWENCJA, STATUS, MAILE_ZA_WYSWIETL) VALUES (@P0, '69d3ea95-f523-4661-ae9a-77c34535f800', @P1, @P2, @P3, @P4, @P5, @P6)";
+		Sql(etap, Id(131), Id(130), Id(231), "ZAT_KJ", 1, "DO_KJ", "T");
+		Sql(etap, Id(132), Id(130), Id(232), "ZAT_ZA", 2, "DO_ZA", "N");
+		Sql(etap, Id(133), Id(130), Id(233), "REALIZACJA", 3, "ZA", "N");
+		Sql("REPLACE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, 'ZARZAD_ZATR', 'Zenon', 'Zarządca', 'zarzad.zatrudnienie@hr.local')", Id(134));
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'ZA')", Id(134), Firma);
+		Sql("REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, PESEL, ID_MPZ, ID_STANOWISKA, ID_UMOWY_SLOWNIK, STATUS, ID_ETAPU, DATA_WPROWADZENIA, DATA_ZATRUDNIENIA, WYNAGRODZENIE, PLEC, OBYWATELSTWO, TYP_OBYWATELSTWA, ID_OKRESU_UMOWY, ID_OKRESU, ID_ETATU, DATA_PODPISANIA_UMOWA, LOGIN, EMAIL) VALUES (@P0, @P1, 'Zofia', 'Zarzadowa', '02070803628', @P2, @P3, @P4, 'DO_KJ', @P5, '2024-05-12', '2024-07-01', 6000, 'K', 'polskie', 'PL', @P6, @P7, @P8, '2024-06-20', 'zzarzadowa', 'z.zarzadowa@hr.local')",
+			Id(135), Firma, Id(1), Id(3), Id(130), Id(231), Id(137), Id(138), Id(102));
+		Sql("REPLACE INTO AK_ZATRUDNIENIE_ADRESY (ID_ADRESU, ID_WNIOSKU, ID_TYPU_ADRESU_PERSONEL, KRAJ, WOJEWODZTWO, POWIAT, GMINA, MIEJSCOWOSC, KOD_POCZTOWY, POCZTA, ULICA, NR_DOMU) VALUES (@P0, @P1, '9c414c7d-c5c9-4b9c-aa00-f8fe88cfa3c3', 'Polska', 'mazowieckie', 'Warszawa', 'Warszawa', 'Warszawa', '00-001', 'Warszawa', 'Krótka', '7')", Id(136), Id(135));
+		Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.zatrudnienie@hr.local'");
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_WyslanyDoZarzaduZMailemDoWybranego() {
+		var p = Zalogowany();
+		ZalozWniosekDoZarzadu();
+
+		// the unit manager sees the board's addressees, the only one chosen, and sends the request on: the mail is queued
+		OtworzWniosek(p, "DO_KJ", "Zarzadowa");
+		Assert.Contains("zarzad.zatrudnienie@hr.local", p.Strona);
+		Assert.Contains("Do akceptacji zarządu", p.Strona);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError") + p.Tekst("lblInfo2"));
+		Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(135)));
+		Assert.Equal("Wniosek o zatrudnienie dla Zofia Zarzadowa czeka na Państwa decyzję.",
+			Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.zatrudnienie@hr.local' AND TEMAT = 'Wniosek o zatrudnienie do akceptacji'"));
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_DoZarzaduBezAdresataKomunikat() {
+		var p = Zalogowany();
+		ZalozWniosekDoZarzadu();
+
+		// the addressee unticked: the page names the missing addressee, the request stays and nothing is queued
+		OtworzWniosek(p, "DO_KJ", "Zarzadowa");
+		var pola = new System.Collections.Generic.List<string>(Formularz(p.Strona, "__EVENTTARGET", "btnAkceptuj"));
+		int i = pola.IndexOf("cblZarz$0");
+		Assert.True(i >= 0, "adresat nie zaznaczony");
+		pola.RemoveRange(i, 2);
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", pola.ToArray());
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nie zidentyfikowano adresata (PZ/ZA).", p.Tekst("lblError"));
+		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(135)));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.zatrudnienie@hr.local'")));
+	}
+
 	[Fact]
 	public void WniosekOZatrudnienie_WprowadzonyUsuniety() {
 		var p = Zalogowany();

@@ -102,6 +102,18 @@ namespace GardaRia.KOLKaP
                     UstawDoPrzegladaj();
                 }
             }
+
+            // Adresaci (PZ lub zarząd), do których wniosek idzie po akceptacji etapu, do wyboru.
+            if (btnAkceptuj.Enabled)
+            {
+                bool mailePZ = false, maileZA = false;
+                CzyMailePzZa(etap, row, ref mailePZ, ref maileZA);
+                lblAdresaciPZ.Visible = mailePZ;
+                lblAdresaciZA.Visible = maileZA;
+                if (mailePZ) OdswiezMailePZ();
+                if (maileZA) OdswiezMaileZarz();
+                ZaznaczPZZAJesliJeden();
+            }
         }
 
         private void WyczyscSesjeIWroc()
