@@ -115,6 +115,20 @@ public class WydrukiZatrudnieniaTests {
 		Sql("REPLACE INTO S_WYNAGRODZEN_SLOWNIE (ID_WYNAGRODZENIA, ID_FIRMY, NAZWA, KWOTA) VALUES (@P0, @P1, 'Premia kwartalna', 'premia kwartalna według regulaminu')", Id(69), Firma);
 		// a request for a contract of mandate whose contract is not made yet
 		Sql(wniosek, Id(71), Firma, "Gabriela", "Bezumowna", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(60), DBNull.Value, DBNull.Value, DBNull.Value);
+		// a request for a contract with a firm whose print is generated from the template of its kind of contract (a section
+		// that may be changed and one that may not), and one of a kind with no template; both being entered (WPR)
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, FAKTURA) VALUES (@P0, @P1, 'CP52W', 'Umowa wzorcowa', 'T')", Id(81), Firma);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, FAKTURA) VALUES (@P0, @P1, 'CP52N', 'Umowa bez wzorca', 'T')", Id(82), Firma);
+		Sql("REPLACE INTO S_SEKCJI_UMOW (ID_SEKCJI_SLOWNIK, ID_UMOWY_SLOWNIK, NAZWA, NAZWA_NA_WYDRUKU, SEKWENCJA, TRESC, EDYCJA) VALUES (@P0, @P1, 'Przedmiot', 'UMOWA WZORCOWA', 1, @P2, 'T')",
+			Id(86), Id(81), "§ 1\nZleceniobiorca [U52_NAZWA] wykona usługi za [U52_KWOTA] zł.");
+		Sql("REPLACE INTO S_SEKCJI_UMOW (ID_SEKCJI_SLOWNIK, ID_UMOWY_SLOWNIK, NAZWA, SEKWENCJA, TRESC, EDYCJA) VALUES (@P0, @P1, 'Końcowe', 2, @P2, 'N')",
+			Id(87), Id(81), "§ 2\nSpory rozstrzyga sąd właściwy.");
+		Sql(pracownik, Id(83), Firma, "Henryk", "90010100008");
+		Sql("UPDATE PRACOWNICY SET NAZWISKO = 'Wzorcowy' WHERE ID_PRACOWNIKA = @P0", Id(83));
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_MPZ, KWOTA) VALUES (@P0, @P1, 'CP', 'wzorcowa', '2024-06-01', '2024-12-31', @P2, 9000)", Id(84), Id(83), Id(30));
+		Sql(wniosek, Id(85), Firma, "Henryk", "Wzorcowy", "Wzorcowe Usługi Sp. z o.o.", "5250001010", DBNull.Value, Id(30), Id(81), Id(84), DBNull.Value, DBNull.Value);
+		Sql(wniosek, Id(88), Firma, "Irena", "Bezwzorcowa", "Bez Wzoru Sp. z o.o.", DBNull.Value, DBNull.Value, Id(30), Id(82), DBNull.Value, DBNull.Value, DBNull.Value);
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR' WHERE ID_WNIOSKU IN (@P0, @P1)", Id(85), Id(88));
 	}
 
 	static GardaRiaPrzegladarka Zalogowany() {
@@ -523,5 +537,57 @@ public class WydrukiZatrudnieniaTests {
 		p.Otworz("KOLKaP/AdmZatrudnienieUmowaCPWydruk2.aspx");
 		Assert.Equal(200, p.Kod);
 		Assert.DoesNotContain("tableUmowa", p.Strona);
+	}
+
+	const string Edycja = "KOLKaP/AdmZatrudnienieWydrukEdycja.aspx";
+
+	[Fact]
+	public void WarunkiUmowy_GenerowanieZWzorcaEdycjaZapisIWydruk() {
+		var p = WniosekWybrany("Wzorcowy", Id(85));
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR' WHERE ID_WNIOSKU = @P0", Id(85));
+		p.Otworz(Edycja);
+		Assert.Equal(200, p.Kod);
+		p.Odeslij(Edycja, "__EVENTTARGET", "btnGeneruj");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("UMOWA WZORCOWA", p.Strona);
+		Assert.Contains("Zleceniobiorca Wzorcowe Usługi Sp. z o.o. wykona usługi za 9000,00 zł.", p.Strona);
+		Assert.Contains("Spory rozstrzyga sąd właściwy.", p.Strona);
+		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM WYDRUKI_UMOW_SEKCJE s JOIN WYDRUKI_UMOW w ON w.ID_WYDRUKU = s.ID_WYDRUKU WHERE w.ID_WNIOSKU = @P0", Id(85))));
+
+		var pola = Regex.Matches(p.Strona, "<textarea[^>]*name=\"([^\"]+)\"");
+		Assert.Equal(2, pola.Count);
+		p.Odeslij(Edycja, pola[0].Groups[1].Value, "§ 1\nZleceniobiorca wykona usługi w siedzibie.", pola[1].Groups[1].Value, "zmiana pominięta", "__EVENTTARGET", "btnZapisz");
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("AdmZatrudnienieWydrukEdycja.aspx", p.Przekierowanie);
+
+		p.Otworz("KOLKaP/AdmZatrudnienieUmowaCPWydruk2.aspx");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("UMOWA WZORCOWA", p.Strona);
+		Assert.Contains("Zleceniobiorca wykona usługi w siedzibie.", p.Strona);
+		Assert.Contains("Spory rozstrzyga sąd właściwy.", p.Strona);
+		Assert.DoesNotContain("zmiana pominięta", p.Strona);
+		Assert.True(p.Strona.IndexOf("w siedzibie") < p.Strona.IndexOf("Spory"), "sekcje w kolejności wzorca");
+	}
+
+	[Fact]
+	public void WarunkiUmowy_BezWzorcaKomunikatIWniosekPozaEtapemTylkoDoPrzegladania() {
+		var p = WniosekWybrany("Bezwzorcowa", Id(88));
+		p.Otworz(Edycja);
+		p.Odeslij(Edycja, "__EVENTTARGET", "btnGeneruj");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Brak wzorca wydruku dla rodzaju umowy wniosku.", p.Strona);
+
+		// a request past the entering (ZA) for a user who is only KJ, without the right to generate: nothing to change
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'ZA' WHERE ID_WNIOSKU = @P0", Id(85));
+		try {
+			var q = WniosekWybrany("Wzorcowy", Id(85));
+			q.Otworz(Edycja);
+			Assert.Equal(200, q.Kod);
+			Assert.Contains("id=\"btnGeneruj\" class=\"aspNetDisabled\"", q.Strona);
+			Assert.Contains("id=\"btnZapisz\" class=\"aspNetDisabled\"", q.Strona);
+			Assert.Matches("<textarea[^>]*disabled", q.Strona);
+		} finally {
+			Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR' WHERE ID_WNIOSKU = @P0", Id(85));
+		}
 	}
 }
