@@ -802,6 +802,82 @@ public class ZatrudnienieTests {
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.zatrudnienie@hr.local'")));
 	}
 
+	/// <summary>The last page's form (its hidden fields and the given pairs) posted as multipart/form-data with a file,
+	/// as the browser sends a FileUpload's form; the answer becomes the last page.</summary>
+	static void OdeslijPlik(GardaRiaPrzegladarka p, string sciezka, string pole, string nazwa, byte[] plik, params string[] pola) {
+		var dane = new System.Collections.Generic.Dictionary<string, string>();
+		foreach (Match m in Regex.Matches(p.Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+			dane[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(m.Groups[2].Value);
+		for (int i = 0; i + 1 < pola.Length; i += 2) dane[pola[i]] = pola[i + 1];
+		string granica = "----granica47";
+		var tresc = new System.IO.MemoryStream();
+		var utf8 = System.Text.Encoding.UTF8;
+		foreach (var d in dane) {
+			var b = utf8.GetBytes("--" + granica + "\r\nContent-Disposition: form-data; name=\"" + d.Key + "\"\r\n\r\n" + d.Value + "\r\n");
+			tresc.Write(b, 0, b.Length);
+		}
+		var n = utf8.GetBytes("--" + granica + "\r\nContent-Disposition: form-data; name=\"" + pole + "\"; filename=\"" + nazwa + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+		tresc.Write(n, 0, n.Length);
+		tresc.Write(plik, 0, plik.Length);
+		var k = utf8.GetBytes("\r\n--" + granica + "--\r\n");
+		tresc.Write(k, 0, k.Length);
+		var zadanie = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(GardaRiaPrzegladarka.Adres + sciezka);
+		zadanie.CookieContainer = (System.Net.CookieContainer)typeof(GardaRiaPrzegladarka).GetField("ciasteczka", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p);
+		zadanie.AllowAutoRedirect = false;
+		zadanie.Method = "POST";
+		zadanie.ContentType = "multipart/form-data; boundary=" + granica;
+		using (var s = zadanie.GetRequestStream()) tresc.WriteTo(s);
+		System.Net.HttpWebResponse odpowiedz;
+		try { odpowiedz = (System.Net.HttpWebResponse)zadanie.GetResponse(); }
+		catch (System.Net.WebException e) when (e.Response != null) { odpowiedz = (System.Net.HttpWebResponse)e.Response; }
+		using (odpowiedz)
+		using (var r = new System.IO.StreamReader(odpowiedz.GetResponseStream(), utf8)) {
+			p.Kod = (int)odpowiedz.StatusCode;
+			p.Strona = r.ReadToEnd();
+		}
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_ZalacznikiDodanePobraneIUsuniete() {
+		var p = Zalogowany();
+		Sql("REPLACE INTO AK_ZATRUDNIENIE (ID_WNIOSKU, ID_FIRMY, IMIE, NAZWISKO, ID_MPZ, ID_UMOWY_SLOWNIK, STATUS, ID_ETAPU, DATA_WPROWADZENIA) VALUES (@P0, @P1, 'Zuzanna', 'Zalacznikowa', @P2, @P3, 'WPR', @P4, '2024-05-21')", Id(140), Firma, Id(1), Id(81), Id(190));
+		Sql("DELETE FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_WNIOSKU = @P0", Id(140));
+		Sql("INSERT INTO AK_ZATRUDNIENIE_ZALACZNIKI (ID_ZALACZNIKA, ID_WNIOSKU, ZALACZNIK, ZALACZNIK_NAZWA, DATA_DODANIA) VALUES (@P0, @P1, 'CV kandydatki', 'cv.txt', '2024-05-21 10:00')", Id(141), Id(140));
+		Sql("INSERT INTO AK_ZATRUDNIENIE_ZALACZNIKI (ID_ZALACZNIKA, ID_WNIOSKU, ZALACZNIK, ZALACZNIK_NAZWA, DATA_DODANIA, ID_PLIKU_SYNORIX) VALUES (@P0, @P1, 'Skan', 'dyplom.pdf', '2024-05-21 11:00', @P2)", Id(142), Id(140), Id(143));
+
+		// the request's details lead to its attachments: both listed, the one already in SYNORIX not to be deleted
+		OtworzWniosek(p, "WPR", "Zalacznikowa");
+		Assert.Contains("location.href=&#39;AdmZatrudnienieZalaczniki.aspx&#39;", p.Strona.Replace("'", "&#39;"));
+		p.Otworz("KOLKaP/AdmZatrudnienieZalaczniki.aspx");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError") + Blad(p));
+		Assert.Contains("cv.txt", p.Strona);
+		Assert.Contains("dyplom.pdf", p.Strona);
+		Assert.Matches("name=\"gvAkZatrudnienieZalaczniki\\$ctl03\\$ibUsunZalacznik\"[^>]*disabled", p.Strona);
+
+		// a file added: without the configured limit of its size (OGR_ZALACZNIK, absent from Web.config) any file with
+		// content is too big; an empty one is added and listed
+		p.Odeslij("KOLKaP/AdmZatrudnienieZalaczniki.aspx", "__EVENTTARGET", "btnDodajZalacznik");
+		Assert.Contains("fuKlucz", p.Strona);
+		OdeslijPlik(p, "KOLKaP/AdmZatrudnienieZalaczniki.aspx", "fuKlucz", "umowa.txt", System.Text.Encoding.UTF8.GetBytes("treść"), "__EVENTTARGET", "btnDodajZalacznikOk");
+		Assert.True(p.Kod == 200, p.Kod + Blad(p));
+		Assert.Contains("Plik może mieć maksymalnie 0 bajtów", p.Tekst("lblError"));
+		Assert.DoesNotContain("umowa.txt", p.Strona);
+		OdeslijPlik(p, "KOLKaP/AdmZatrudnienieZalaczniki.aspx", "fuKlucz", "pusty.txt", new byte[0], "__EVENTTARGET", "btnDodajZalacznikOk");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError") + Blad(p));
+		Assert.Contains("pusty.txt", p.Strona);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_WNIOSKU = @P0 AND ZALACZNIK_NAZWA = 'pusty.txt'", Id(140))));
+
+		// the first one fetched with its content, then deleted from the list
+		p.Odeslij("KOLKaP/AdmZatrudnienieZalaczniki.aspx", "gvAkZatrudnienieZalaczniki$ctl02$ibPodgladZalacznik.x", "3", "gvAkZatrudnienieZalaczniki$ctl02$ibPodgladZalacznik.y", "3");
+		Assert.Equal("CV kandydatki", p.Strona);
+		p.Otworz("KOLKaP/AdmZatrudnienieZalaczniki.aspx");
+		p.Odeslij("KOLKaP/AdmZatrudnienieZalaczniki.aspx", "gvAkZatrudnienieZalaczniki$ctl02$ibUsunZalacznik.x", "3", "gvAkZatrudnienieZalaczniki$ctl02$ibUsunZalacznik.y", "3");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError") + Blad(p));
+		Assert.DoesNotContain("cv.txt", p.Strona);
+		Assert.Contains("dyplom.pdf", p.Strona);
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_ZALACZNIKA = @P0", Id(141))));
+	}
+
 	[Fact]
 	public void WniosekOZatrudnienie_WprowadzonyUsuniety() {
 		var p = Zalogowany();

@@ -19,7 +19,7 @@
         <input type="hidden" id="PRACA" runat="server" />
         <asp:Button ID="Button1" runat="server" Text="Button1" />
         <asp:Button ID="btnPrawa" runat="server" Text="Prawa" OnClientClick="location.href='AdmZatrudnieniePrawa.aspx'; return false;" />
-        <asp:Button ID="btnZalaczniki" runat="server" Text="Zalaczniki" />
+        <asp:Button ID="btnZalaczniki" runat="server" Text="Zalaczniki" OnClientClick="location.href='AdmZatrudnienieZalaczniki.aspx'; return false;" />
         <asp:CheckBox ID="cbNieZmieniajPraw" runat="server" OnCheckedChanged="cbNieZmieniajPraw_CheckedChanged" AutoPostBack="true" />
         <div id="textAreaPopUp" runat="server"></div>
         <asp:LinkButton ID="btnAkceptuj" runat="server" Text="Akceptuj" OnClick="btnAkceptuj_Click" />

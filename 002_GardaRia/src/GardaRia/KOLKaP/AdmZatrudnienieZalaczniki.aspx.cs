@@ -57,6 +57,7 @@ namespace GardaRia.KOLKaP
             // in the session its visibility stays as declared in markup.
             if (Session["ZATRUDNIENIE_ROW"] != null)
             {
+                sdsAkZatrudnienieZalaczniki.SelectParameters["P_ID_WNIOSKU"].DefaultValue = ((Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"]).ID_WNIOSKU.ToString();
                 if (((Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"]).NIE_ZMIENIAJ_PRAW.ToUpper() == "T")
                 {
                     btnPrawa.Visible = false;
