@@ -590,4 +590,40 @@ public class WydrukiZatrudnieniaTests {
 			Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'WPR' WHERE ID_WNIOSKU = @P0", Id(85));
 		}
 	}
+
+	/// <summary>An extension of a contract of employment chosen on the extensions' list (it puts WSP_PU_ROW in the session, as
+	/// AdmWspPrzedluzenieSzczegoly's print menu has it): the new contract printed (AdmZatrudnienieWydruk?AKCJA=PRZEDLUZENIE)
+	/// and the extension marked printed; without the extension's row in the session the print shows nothing.</summary>
+	[Fact]
+	public void Przedluzenie_UmowaNowaWydrukowanaZListyPrzedluzen() {
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		foreach (var klucz in new[] { "KA#ADMINISTRACJA_KADROWA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA", "KA#ADMINISTRACJA_KADROWA#WSPOLPRACA#PRZEDLUZENIE" })
+			Sql("REPLACE INTO UZYTK_PRAWA (ID_UZYTKOWNIKA, ID_FIRMY, KLUCZ, ODCZYT, WYKONANIE) VALUES (@P0, @P1, @P2, 'T', 'T')", uzytkownik, Firma, klucz);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, PRACA) VALUES (@P0, @P1, 'PRACA', 'Umowa o pracę', 'T')", Id(90), Firma);
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, PESEL) VALUES (@P0, @P1, 'Jan', 'Przedłużony', '90010100009')", Id(91), Firma);
+		string umowa = "REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, NAZWA_UMOWY, DATA_OD, DATA_DO, ID_MPZ, KWOTA, ETAT) VALUES (@P0, @P1, 'PRACA', @P2, @P3, @P4, @P5, @P6, '1/1')";
+		Sql(umowa, Id(92), Id(91), "Umowa o pracę na okres próbny", "2026-01-01", "2026-03-31", Id(30), 5000m);
+		Sql(umowa, Id(93), Id(91), "Umowa o pracę na czas określony", "2026-04-01", "2027-03-31", Id(30), 5600m);
+		Sql("REPLACE INTO AK_PRZEDLUZENIE_UMOWY (ID_PRZEDLUZENIA, ID_FIRMY, ID_UMOWY, ID_UMOWY_NEW, ID_MPZ_NEW, DATA_PRZEDLUZENIA, KWOTA, KWOTA_NEW, STATUS, DATA_WYPELNIENIA) " +
+			"VALUES (@P0, @P1, @P2, @P3, @P4, '2027-03-31', 5000, 5600, 'DO_WYD', NOW())", Id(94), Firma, Id(92), Id(93), Id(30));
+
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmZatrudnienieWydruk.aspx?AKCJA=PRZEDLUZENIE");
+		Assert.DoesNotContain("Przedłużony", p.Strona);
+
+		string filtry = "KOLKaP/AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE", lista = "KOLKaP/AdmWspPrzedluzenieLista.aspx";
+		p.Otworz(filtry);
+		p.Odeslij(filtry, "tbNazwisko", "Przedłużony", "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
+		p.Otworz(lista);
+		if (p.Kod == 302) p.Otworz(lista);
+		Assert.Contains("Przedłużony", p.Strona);
+
+		p.Otworz("KOLKaP/AdmZatrudnienieWydruk.aspx?AKCJA=PRZEDLUZENIE");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("UMOWA O PRACĘ", p.Strona);
+		Assert.Contains("Jan Przedłużony", p.Strona);
+		Assert.Contains("pięć tysięcy sześćset", p.Strona);
+		Assert.Contains("2027-03-31", p.Strona);
+		Assert.NotEqual(DBNull.Value, Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", Id(94)));
+	}
 }
