@@ -782,6 +782,14 @@ public class ZatrudnienieTests {
 		Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(135)));
 		Assert.Equal("Wniosek o zatrudnienie dla Zofia Zarzadowa czeka na Państwa decyzję.",
 			Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.zatrudnienie@hr.local' AND TEMAT = 'Wniosek o zatrudnienie do akceptacji'"));
+		UsunWniosek(Id(135));
+	}
+
+	/// <summary>A request this class made for one test taken away, so the lists of the other tests keep their rows.</summary>
+	static void UsunWniosek(string id) {
+		Sql("DELETE FROM AK_ZATRUDNIENIE_ADRESY WHERE ID_WNIOSKU = @P0", id);
+		Sql("DELETE FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_WNIOSKU = @P0", id);
+		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", id);
 	}
 
 	[Fact]
@@ -800,6 +808,7 @@ public class ZatrudnienieTests {
 		Assert.Contains("Nie zidentyfikowano adresata (PZ/ZA).", p.Tekst("lblError"));
 		Assert.Equal("DO_KJ", Wartosc("SELECT STATUS FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(135)));
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'zarzad.zatrudnienie@hr.local'")));
+		UsunWniosek(Id(135));
 	}
 
 	/// <summary>The last page's form (its hidden fields and the given pairs) posted as multipart/form-data with a file,
@@ -876,6 +885,7 @@ public class ZatrudnienieTests {
 		Assert.DoesNotContain("cv.txt", p.Strona);
 		Assert.Contains("dyplom.pdf", p.Strona);
 		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_ZALACZNIKA = @P0", Id(141))));
+		UsunWniosek(Id(140));
 	}
 
 	[Fact]
