@@ -31,7 +31,14 @@ public class GardaRiaPrzegladarka {
 		return Wyslij(sciezka, tresc.ToString());
 	}
 
+	/// <summary>Sends once more when Mono's runtime fails the request with its own thread-abort fault (a page that
+	/// neither ends nor redirects answers 500 'Unable to reset abort'), which is not the program's.</summary>
 	string Wyslij(string sciezka, string tresc) {
+		string strona = WyslijRaz(sciezka, tresc);
+		return Kod == 500 && strona.Contains("Unable to reset abort because no abort was requested") ? WyslijRaz(sciezka, tresc) : strona;
+	}
+
+	string WyslijRaz(string sciezka, string tresc) {
 		var zadanie = (HttpWebRequest)WebRequest.Create(Adres + sciezka);
 		zadanie.CookieContainer = ciasteczka;
 		zadanie.AllowAutoRedirect = false;
