@@ -867,14 +867,15 @@ public class ZatrudnienieTests {
 		// content is too big; an empty one is added and listed
 		p.Odeslij("KOLKaP/AdmZatrudnienieZalaczniki.aspx", "__EVENTTARGET", "btnDodajZalacznik");
 		Assert.Contains("fuKlucz", p.Strona);
-		OdeslijPlik(p, "KOLKaP/AdmZatrudnienieZalaczniki.aspx", "fuKlucz", "umowa.txt", System.Text.Encoding.UTF8.GetBytes("treść"), "__EVENTTARGET", "btnDodajZalacznikOk");
+		// over the limit of Web.config's OGR_ZALACZNIK refused, a file within it added
+		OdeslijPlik(p, "KOLKaP/AdmZatrudnienieZalaczniki.aspx", "fuKlucz", "duzy.txt", new byte[2097153], "__EVENTTARGET", "btnDodajZalacznikOk");
 		Assert.True(p.Kod == 200, p.Kod + Blad(p));
-		Assert.Contains("Plik może mieć maksymalnie 0 bajtów", p.Tekst("lblError"));
-		Assert.DoesNotContain("umowa.txt", p.Strona);
-		OdeslijPlik(p, "KOLKaP/AdmZatrudnienieZalaczniki.aspx", "fuKlucz", "pusty.txt", new byte[0], "__EVENTTARGET", "btnDodajZalacznikOk");
+		Assert.Contains("Plik może mieć maksymalnie 2097152 bajtów", p.Tekst("lblError"));
+		Assert.DoesNotContain("duzy.txt", p.Strona);
+		OdeslijPlik(p, "KOLKaP/AdmZatrudnienieZalaczniki.aspx", "fuKlucz", "umowa.txt", System.Text.Encoding.UTF8.GetBytes("treść"), "__EVENTTARGET", "btnDodajZalacznikOk");
 		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError") + Blad(p));
-		Assert.Contains("pusty.txt", p.Strona);
-		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_WNIOSKU = @P0 AND ZALACZNIK_NAZWA = 'pusty.txt'", Id(140))));
+		Assert.Contains("umowa.txt", p.Strona);
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZATRUDNIENIE_ZALACZNIKI WHERE ID_WNIOSKU = @P0 AND ZALACZNIK_NAZWA = 'umowa.txt'", Id(140))));
 
 		// the first one fetched with its content, then deleted from the list
 		p.Odeslij("KOLKaP/AdmZatrudnienieZalaczniki.aspx", "gvAkZatrudnienieZalaczniki$ctl02$ibPodgladZalacznik.x", "3", "gvAkZatrudnienieZalaczniki$ctl02$ibPodgladZalacznik.y", "3");
