@@ -577,7 +577,9 @@ public class WydrukiZatrudnieniaTests {
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("Brak wzorca wydruku dla rodzaju umowy wniosku.", p.Strona);
 
-		// a request past the entering (ZA) for a user who is only KJ, without the right to generate: nothing to change
+		// a request past the entering (ZA), its print generated, for a user who is only KJ, without the right to generate:
+		// nothing to change
+		Sql("CALL WYDRUKI_UMOW_GENERUJ(UUID(), @P0)", Id(85));
 		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'ZA' WHERE ID_WNIOSKU = @P0", Id(85));
 		try {
 			var q = WniosekWybrany("Wzorcowy", Id(85));
