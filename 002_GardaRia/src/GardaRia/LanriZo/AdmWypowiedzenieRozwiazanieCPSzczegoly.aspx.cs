@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawMpz;
 using SYNORIX.Klient.WebService.ObiektyXml.ListaPrawDoAplikacji;
-using SYNORIX.Klient.WebService.ObiektyXml.ListaBlokad;
 using GardaRia.DataMod;
 using GardaRia.KOLKaP.Class;
 
