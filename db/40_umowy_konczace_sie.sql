@@ -170,26 +170,6 @@ BEGIN
 	SELECT s.ID_SCHEMATU, s.NAZWA FROM SCHEMATY_UPRAWNIEN s WHERE s.ID_FIRMY = P_ID_FIRMY ORDER BY s.NAZWA;
 END //
 
--- the kinds of contract of the company; each flag given narrows the list to the kinds with that value (NULL: any);
--- SELECTED 'T': the kind is chosen at first (DOMYSLNA)
-CREATE OR REPLACE PROCEDURE S_UMOW_LIST(IN P_ID_FIRMY CHAR(36), IN P_DOMYSLNA VARCHAR(1), IN P_FAKTURA VARCHAR(1),
-	IN P_ZUS VARCHAR(1), IN P_PRACA VARCHAR(1), IN P_ZLECENIE VARCHAR(1), IN P_DZIELO VARCHAR(1))
-BEGIN
-	IF P_ID_FIRMY IS NULL THEN
-		SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Nie wskazano firmy.';
-	END IF;
-	SELECT su.ID_UMOWY, su.KOD, su.NAZWA, su.PRACA, su.DOMYSLNA AS SELECTED
-	FROM S_UMOW su
-	WHERE su.ID_FIRMY = P_ID_FIRMY
-		AND (P_DOMYSLNA IS NULL OR su.DOMYSLNA = P_DOMYSLNA)
-		AND (P_FAKTURA IS NULL OR su.FAKTURA = P_FAKTURA)
-		AND (P_ZUS IS NULL OR su.ZUS = P_ZUS)
-		AND (P_PRACA IS NULL OR su.PRACA = P_PRACA)
-		AND (P_ZLECENIE IS NULL OR su.ZLECENIE = P_ZLECENIE)
-		AND (P_DZIELO IS NULL OR su.DZIELO = P_DZIELO)
-	ORDER BY su.NAZWA;
-END //
-
 -- the printouts' rows by P_RODZAJ. UMOWY: the contracts of the company's employees ending (DATA_DO) between
 -- P_DATA_OD and P_DATA_DO (either may be NULL), of the units in P_MPZ_XML (<Ds><MPZ><ID_MPZ>..) and the kinds in
 -- P_UMOWY_XML (<Ds><S_UMOW><ID_UMOWY>..; NULL: no narrowing); P_UWZGLEDNIAJ_Z_AKTUALNYMI 'N' leaves out employees
