@@ -103,27 +103,30 @@ namespace brineBex
                 // the calendar's card of the employee's month: as realised (PRZELICZONE) or from the schedule
                 try
                 {
-                    SqlCommand command = new SqlCommand("dbo.[RAP_KARTA_OBECNOSCI_LIST]", new SqlConnection(connString)) { CommandType = CommandType.StoredProcedure };
-                    command.Parameters.AddWithValue("@P_PARAMETRY_XML", "");
-                    command.Parameters.AddWithValue("@P_ID_PRACOWNIKA", urnaDane.IdPracownika.Value);
-                    command.Parameters.AddWithValue("@P_ROK", urnaDane.Rok);
-                    command.Parameters.AddWithValue("@P_MIESIAC", urnaDane.Miesiac);
-                    GalleLio.Data.GetTable(command, dataSet.RAP_KARTA_OBECNOSCI_LIST);
+                    // each procedure takes the employee and the month; the month's days also the company and the rows' XML
+                    Func<string, SqlCommand> polecenie = procedura =>
+                    {
+                        SqlCommand c = new SqlCommand("dbo.[" + procedura + "]", new SqlConnection(connString)) { CommandType = CommandType.StoredProcedure };
+                        c.Parameters.AddWithValue("@P_ID_PRACOWNIKA", urnaDane.IdPracownika.Value);
+                        c.Parameters.AddWithValue("@P_ROK", urnaDane.Rok);
+                        c.Parameters.AddWithValue("@P_MIESIAC", urnaDane.Miesiac);
+                        return c;
+                    };
+                    SqlCommand karta = polecenie("RAP_KARTA_OBECNOSCI_LIST");
+                    karta.Parameters.AddWithValue("@P_PARAMETRY_XML", "");
+                    GalleLio.Data.GetTable(karta, dataSet.RAP_KARTA_OBECNOSCI_LIST);
                     bool przeliczone = dataSet.RAP_KARTA_OBECNOSCI_LIST.Rows.Count > 0 && dataSet.RAP_KARTA_OBECNOSCI_LIST.Rows[0]["PRZELICZONE"].ToString().ToUpper() == "T";
-                    command.CommandText = przeliczone ? "dbo.[RAP_KARTA_OBECNOSCI_MIESIAC_LIST]" : "dbo.[RAP_KARTA_OBECNOSCI_MIESIAC_HARM_LIST]";
-                    command.Parameters.AddWithValue("@P_ID_FIRMY", idFirmy);
-                    command.Parameters.AddWithValue("@P_GODZINA_ROZP_ZAK", "T");
+                    SqlCommand dni = polecenie(przeliczone ? "RAP_KARTA_OBECNOSCI_MIESIAC_LIST" : "RAP_KARTA_OBECNOSCI_MIESIAC_HARM_LIST");
+                    dni.Parameters.AddWithValue("@P_ID_FIRMY", idFirmy);
+                    dni.Parameters.AddWithValue("@P_PARAMETRY_XML", "");
+                    dni.Parameters.AddWithValue("@P_GODZINA_ROZP_ZAK", "T");
                     if (przeliczone)
                     {
-                        GalleLio.Data.GetTable(command, dataSet.RAP_KARTA_OBECNOSCI_MIESIAC_LIST);
-                        command.CommandText = "dbo.[RAP_KARTA_OBECNOSCI_ABSENCJE_LIST]";
-                        command.Parameters.RemoveAt("@P_PARAMETRY_XML");
-                        command.Parameters.RemoveAt("@P_ID_FIRMY");
-                        command.Parameters.RemoveAt("@P_GODZINA_ROZP_ZAK");
-                        GalleLio.Data.GetTable(command, dataSet.RAP_KARTA_OBECNOSCI_ABSENCJE_LIST);
+                        GalleLio.Data.GetTable(dni, dataSet.RAP_KARTA_OBECNOSCI_MIESIAC_LIST);
+                        GalleLio.Data.GetTable(polecenie("RAP_KARTA_OBECNOSCI_ABSENCJE_LIST"), dataSet.RAP_KARTA_OBECNOSCI_ABSENCJE_LIST);
                     }
                     else
-                        GalleLio.Data.GetTables(command, new List<DataTable> { dataSet.RAP_KARTA_OBECNOSCI_MIESIAC_LIST, dataSet.RAP_KARTA_OBECNOSCI_ABSENCJE_LIST });
+                        GalleLio.Data.GetTables(dni, new List<DataTable> { dataSet.RAP_KARTA_OBECNOSCI_MIESIAC_LIST, dataSet.RAP_KARTA_OBECNOSCI_ABSENCJE_LIST });
                 }
                 catch (Exception blad)
                 {
