@@ -40,12 +40,7 @@ public class GardaRiaTests {
 	/// <summary>The LDAP entry (admin bind), the user's rows in his company, his rights, the company's options,
 	/// a user he may substitute and his SYNORIX login.</summary>
 	static void ZalozUzytkownika() {
-		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
-		string komunikat = "";
-		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
-			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
-		else
-			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+		Baza.KontoLdap(Login, HasloLdap);
 
 		Sql("INSERT IGNORE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Testowa GardaRia')", Firma, FirmaKthAlt);
 		Sql("INSERT INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Tomasz', 'Testowy', 'hr.test@hr.local') " +

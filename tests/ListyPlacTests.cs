@@ -39,12 +39,7 @@ public class ListyPlacTests {
 	/// <summary>The LDAP entry and CBU account of HR_TEST, the company with its options (eDok's address, the password
 	/// field shown), his right and function, an employee with a unit, and three lists of one payslip each.</summary>
 	static void ZalozDane() {
-		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
-		string komunikat = "";
-		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
-			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
-		else
-			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+		Baza.KontoLdap(Login, HasloLdap);
 		if (Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRACOWNICY WHERE LOGIN = @P0 AND HASLO = SHA2(@P1, 256)", Login, HasloSynorix)) == 0)
 			Sql("INSERT INTO SYNORIX_PRACOWNICY (IU_PRACOWNIKA, LOGIN, IMIE, NAZWISKO, CZY_AKTYWNY, HASLO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy', 'T', SHA2(@P1, 256))", Login, HasloSynorix);
 

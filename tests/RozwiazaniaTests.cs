@@ -29,12 +29,7 @@ public class RozwiazaniaTests {
 	/// <summary>The LDAP entry of HR_TEST; the company with its options; HR_TEST as its unit manager (KJ); the unit and
 	/// the position of the contracts.</summary>
 	static void ZalozDane() {
-		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
-		string komunikat = "";
-		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
-			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
-		else
-			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+		Baza.KontoLdap(Login, HasloLdap);
 
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
 		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();

@@ -33,12 +33,7 @@ public class StanowiskaTests {
 
 	/// <summary>The LDAP entry of HR_TEST, the company with its right and functions, a unit and a pay grade.</summary>
 	static void ZalozDane() {
-		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
-		string komunikat = "";
-		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
-			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
-		else
-			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+		Baza.KontoLdap(Login, HasloLdap);
 
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
 		Sql("UPDATE UZYTKOWNICY SET EMAIL = 'hr.test@hr.local' WHERE LOGIN = @P0 AND IFNULL(EMAIL, '') = ''", Login);

@@ -40,12 +40,7 @@ public class UrlopyTests {
 	/// his unit) with his contract and leave balance, a colleague, an application to hand over, and the right to print
 	/// leave use.</summary>
 	static void ZalozDane() {
-		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
-		string komunikat = "";
-		if (ldap.CzyIstniejeLogin(Login, ref komunikat))
-			Assert.True(ldap.ZmienHaslo(Login, HasloLdap, ref komunikat), komunikat);
-		else
-			Assert.True(ldap.DodajPracownika("0000901", Login, "Tomasz", "Testowy", "hr.test@hr.local", HasloLdap, false, "", "", ref komunikat), komunikat);
+		Baza.KontoLdap(Login, HasloLdap);
 
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
 		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
