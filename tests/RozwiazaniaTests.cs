@@ -150,6 +150,8 @@ public class RozwiazaniaTests {
 		Assert.Contains("Karta obiegowa wsp", p.Strona);
 		Assert.Contains("Drukowana", p.Strona);
 		Assert.Contains("Magazyn zleceń", p.Strona);
+		// the day the termination ends the contract, not the contract's own end
+		Assert.Contains("DATA_ROZWIAZANIA: 30.06.2030", p.Strona);
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA_OBIEGOWKI FROM AK_ROZWIAZANIA_UMOWY_ZLECENIE WHERE ID_UMOWY = @P0", umowa));
 	}
 

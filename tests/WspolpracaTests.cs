@@ -600,8 +600,12 @@ public class WspolpracaTests {
 		// accepted by the board: the contract with the new amount from the day of the change, whose annex is printed
 		string nowa = Wartosc("SELECT ID_UMOWY_NEW FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana).ToString();
 		Assert.Equal(5600m, Convert.ToDecimal(Wartosc("SELECT KWOTA FROM UMOWY WHERE ID_UMOWY = @P0 AND ID_PRACOWNIKA = @P1 AND DATA_OD = '2026-03-01'", nowa, Id(44))));
+		// with a pay derivative the annex prints (RAP_ANGAZ_POCHODNE)
+		Sql("REPLACE INTO S_POCHODNYCH_PLACY (ID_POCHODNEJ, KOD, NAZWA, WARTOSC, POKAZ_WWW) VALUES (@P0, 'DS', 'Dodatek stażowy', 0, 'N')", Id(39));
+		Sql("REPLACE INTO AK_ZMIANA_WARUNKOW_POCHODNE (ID_POCHODNEJ, ID_ZMIANY, ID_POCHODNEJ_SLOWNIK, WARTOSC) VALUES (@P0, @P1, @P2, 250)", Id(45), zmiana, Id(39));
 		// opened to be printed (viewed at the stage of printing): the annex from the print menu as PDF through brineBex's Wykonaj
-		// (ZmianaWarunkowPobierzPdf, the changed terms from UMOWY_ZMIANY), which marks it printed; and on screen
+		// (ZmianaWarunkowPobierzPdf, the new contract's terms from RAP_ANGAZ, which of them changed from UMOWY_ZMIANY), which
+		// marks it printed; and on screen with the new amount and the pay derivative
 		otworz("PRZEGLADAJ");
 		p.Odeslij("KOLKaP/AdmWspSzczegoly.aspx?AKCJA=PRZEGLADAJ", "__EVENTTARGET", "btnAneksUOP");
 		Assert.True(p.Strona.StartsWith("%PDF"), p.Tekst("lblError"));
@@ -611,6 +615,8 @@ public class WspolpracaTests {
 		Assert.Contains("Aneks do umowy o pracę", p.Strona);
 		Assert.Contains("Zmieniana", p.Strona);
 		Assert.Contains("Handlowiec", p.Strona);
+		Assert.Contains("KWOTA: 5600,0000", p.Strona);
+		Assert.Contains("NAZWA: Dodatek stażowy; WARTOSC: 250,0000", p.Strona);
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 		Assert.Equal("WYD", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 		// signed: the rights the request gives written to SYNORIX (the application she kept, the unit given)
@@ -727,6 +733,20 @@ public class WspolpracaTests {
 		Assert.Equal(4300m, Convert.ToDecimal(Wartosc("SELECT KWOTA_NEW FROM AK_PRZEDLUZENIE_UMOWY WHERE ID_PRZEDLUZENIA = @P0", przedluzenie)));
 		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_WSP_PRAWA_APLIKACJE WHERE ID_WNIOSKU = @P0 AND ID_APLIKACJI = '3c9e5a71-8b2d-4f60-a1d4-7e2b9c0f5a13'", przedluzenie)));
 		Assert.Equal(Id(30), Wartosc("SELECT ID_MPZ FROM AK_WSP_PRAWA_MPZ WHERE ID_WNIOSKU = @P0 AND RODZAJ = 'N'", przedluzenie).ToString());
+	}
+
+	/// <summary>A new extension (AdmWspPrzedluzenieSzczegoly?AKCJA=DODAJ) opens with the period following the one of the
+	/// contract (AK_OKRESY_UMOW's SEKWENCJA, UMOWY.ID_OKRESU_AK) chosen.</summary>
+	[Fact]
+	public void PrzedluzenieZNastepnymOkresem() {
+		Sql("REPLACE INTO S_OKRESOW_UMOW (ID_OKRESU, ID_OKRESU_UMOWY, NAZWA, SEKWENCJA) VALUES (@P0, @P2, 'Pierwszy okres', 1), (@P1, @P2, 'Kolejny okres', 2)", Id(37), Id(38), Id(34));
+		Sql("REPLACE INTO PRACOWNICY (ID_PRACOWNIKA, ID_FIRMY, IMIE, NAZWISKO, EMAIL) VALUES (@P0, @P1, 'Olga', 'Okresowa', 'olga@hr.local')", Id(56), Firma);
+		Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, DATA_DO, ID_STANOWISKA, ID_MPZ, KWOTA, ID_OKRESU_AK) VALUES (@P0, @P1, 'PRACA', '2024-01-01', '2026-12-31', @P2, @P3, 4000, @P4)", Id(59), Id(56), Id(33), Id(30), Id(37));
+		var p = Zalogowany();
+		p.Otworz("KOLKaP/AdmWspPrzedluzenieSzczegoly.aspx?AKCJA=DODAJ&ID_UMOWY=" + Id(59) + "&NAZWISKO=Okresowa&IMIE=Olga");
+		Assert.Equal(200, p.Kod);
+		Assert.DoesNotContain("aktualnego okresu", p.Strona);
+		Assert.Matches("<option selected=\"selected\" value=\"" + Id(38) + "\">Kolejny okres</option>", p.Strona);
 	}
 
 	/// <summary>An extension accepted by the board makes the contract continuing the extended one (to the new end, with the

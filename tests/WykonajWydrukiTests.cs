@@ -355,6 +355,8 @@ public class WykonajWydrukiTests {
 		Assert.Contains("Wydrukowski", tekst);
 		Assert.Contains("Drukarz", tekst);
 		Assert.Contains("2030-12-31", tekst);
+		// the header's dates as GardaRia's culture writes them
+		Assert.Contains("od 01.12.2030 do 31.12.2030", tekst);
 	}
 
 	[Fact]
