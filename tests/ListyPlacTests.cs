@@ -538,6 +538,14 @@ public class ListyPlacTests {
 		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
 		Assert.True(200 == p.Kod, Blad(p));
 		Assert.Contains("value=\"FV/D/2026\"", p.Strona);
+		// worked on straight away: a component added on the same details
+		p.Otworz("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ");
+		Assert.True(200 == p.Kod, Blad(p));
+		p.Odeslij("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ", Formularz(p.Strona, "__EVENTTARGET", "btnDodaj"));
+		p.Odeslij("KOLKaP/SpecyfikacjeSzczegoly.aspx?AKCJA=EDYTUJ", Formularz(p.Strona, "tbKwota", "250", "tbOpis", "Dojazdy", "__EVENTTARGET", "btnDodajSkladnikiSzczegoly"));
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("Dojazdy", p.Strona);
+		Assert.Equal(250m, Convert.ToDecimal(Wartosc("SELECT SUM(k.KWOTA) FROM SPECYFIKACJE s JOIN SPECYFIKACJE_SKLADNIKI k ON k.ID_SPECYFIKACJI = s.ID_SPECYFIKACJI WHERE s.NUMER = 'FV/D/2026'")));
 	}
 
 	/// <summary>A link button of the details page pressed (the page's form posted with the given pairs); back to the details as it redirects.</summary>

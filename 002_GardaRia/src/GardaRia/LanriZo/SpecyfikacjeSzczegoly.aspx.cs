@@ -406,6 +406,12 @@ namespace GardaRia.KOLKaP
 						}
 					}
 				}
+
+				// specyfikacja dodana (lub korekta) dołączona do widoku listy, z którego czytają następne odsłony
+				if (dsSpecyfikacje.SPECYFIKACJE_LIST.Rows.Count > 0 && currentDataView.Table.Rows.Find(currentSPP.ID_SPECYFIKACJI) == null)
+				{
+					currentDataView.Table.LoadDataRow(dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0].ItemArray, true);
+				}
 			}
 			else
 			{
