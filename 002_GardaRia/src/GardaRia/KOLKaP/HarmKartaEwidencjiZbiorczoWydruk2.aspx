@@ -4,6 +4,7 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Karty ewidencji czasu pracy - wydruk zbiorczy</title>
+    <link rel="stylesheet" href="HarmKartaEwidencjiZbiorczoWydruk2.css" />
 </head>
 <body>
     <form id="form1" runat="server">
