@@ -341,11 +341,19 @@ public class GardaRiaTests {
 		Assert.EndsWith("KOLKaP/Ustawienia.aspx", p.Przekierowanie);
 		p.Otworz("KOLKaP/Ustawienia.aspx");
 		Assert.Contains("value=\"10\" name=\"tbIloscLinii\"", p.Strona);
-		p.Odeslij("KOLKaP/Ustawienia.aspx", "tbIloscLinii", "25", "btnOK", "OK");
+		p.Odeslij("KOLKaP/Ustawienia.aspx", "tbIloscLinii", "1", "btnOK", "OK");
 		Assert.Contains("window.open('Default2.aspx', '_top'", p.Strona);
-		// kept in the cookie LanriZoUstawienia, which the lists read their page size from
+		// kept in the cookie KOLKaPUstawienia, which the lists read their page size from
 		p.Otworz("KOLKaP/Ustawienia.aspx");
-		Assert.Contains("value=\"25\" name=\"tbIloscLinii\"", p.Strona);
+		Assert.Contains("value=\"1\" name=\"tbIloscLinii\"", p.Strona);
+		Sql("DELETE FROM WNIOSKI_WYJSCIA_PRYWATNE WHERE ID_PRACOWNIKA = @P0", Pracownik);
+		for (int i = 1; i <= 2; i++)
+			Sql("INSERT INTO WNIOSKI_WYJSCIA_PRYWATNE (ID_WNIOSKU, ID_PRACOWNIKA, STATUS, DATA_OD, DATA_DO) VALUES (UUID(), @P0, 'WPR', @P1, @P1)", Pracownik, new DateTime(2030, 1, i, 10, 0, 0));
+		// the list of private exits shows one of the two on its page
+		p.Otworz("KOLKaP/WnioskiWyjsciaPrywatne.aspx");
+		Assert.Equal(1, Regex.Matches(p.Strona, "id=\"gvListy_ctl\\d+_lbOtworzGrid_").Count);
+		Assert.Contains("Page$2", p.Strona);
+		Sql("DELETE FROM WNIOSKI_WYJSCIA_PRYWATNE WHERE ID_PRACOWNIKA = @P0", Pracownik);
 	}
 
 	[Fact]

@@ -207,6 +207,15 @@ public class GrupyMailoweTests {
 	[Fact]
 	public void AdresEmail_ZakladkiKontaZDanymiZKatalogu() {
 		var p = Przegladarka.Zalogowany();
+		// the menu's 'Adres e-mail': the employee chosen from the company's list opens his account's page
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("<a id=\"hlAdresEmail\" href=\"AdmPracownicyWybierz.aspx?STRONA=DaneLdap.aspx\"", p.Strona);
+		p.Otworz("KOLKaP/AdmPracownicyWybierz.aspx?STRONA=DaneLdap.aspx");
+		p.Odeslij("KOLKaP/AdmPracownicyWybierz.aspx?STRONA=DaneLdap.aspx", "tbNazwisko", "Mailowy", "__EVENTTARGET", "btnOdswiez");
+		Assert.Contains("<td>Mailowy</td>", p.Strona);
+		string wybierz = Regex.Match(p.Strona, "(dgPracownicy\\$ctl\\d+\\$ctl00)&#39;,&#39;&#39;\\)\">Wybierz<").Groups[1].Value;
+		p.Odeslij("KOLKaP/AdmPracownicyWybierz.aspx?STRONA=DaneLdap.aspx", "__EVENTTARGET", wybierz);
+		Assert.Contains("DaneLdap.aspx?STRONA=AdmPracownicyWybierz.aspx&ID_PRACOWNIKA=" + Pracownik, p.Przekierowanie);
 		p.Otworz("KOLKaP/DaneLdap.aspx?STRONA=AdmPracownicyWybierz.aspx&NAZWISKO=Mailowy&IMIE=Gerard&" + Osoba);
 		Assert.Contains("<span id=\"lblNazwisko\">Mailowy</span>", p.Strona);
 		Assert.Contains("src=\"LdapStatusKonta.aspx?ID_PRACOWNIKA=" + Pracownik, p.Strona);
@@ -311,6 +320,10 @@ public class GrupyMailoweTests {
 		p.Odeslij("KOLKaP/PracownicyEmaile.aspx", "tbData", DateTime.Now.ToString("yyyy-MM-dd"), "__EVENTTARGET", "btnOdswiez");
 		Assert.True(p.Kod == 200, p.Strona);
 		Assert.Contains("<td>" + Login + "</td><td>gerard.mailowy@hr.local</td>", p.Strona);
+		// a wrong date: the page's own message, no list
+		p.Odeslij("KOLKaP/PracownicyEmaile.aspx", "tbData", "2031-13-45", "__EVENTTARGET", "btnOdswiez");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("Błąd podczas tworzenia xml z parametrami", p.Tekst("lblError"));
 	}
 
 	[Fact]

@@ -129,21 +129,26 @@ public class WspolpracaTests {
 		Assert.Equal(200, p.Kod);
 	}
 
-	/// <summary>The menu's cooperation links by the user's rights: rewards and extensions to their lists, the changes
-	/// of terms (no right) disabled.</summary>
+	/// <summary>The menu's cooperation links by the user's rights: rewards and extensions to the filters of their kind
+	/// (which frame its list), the changes of terms (no right) disabled; the rewards' link shows the company's request
+	/// waiting for the user.</summary>
 	[Fact]
 	public void MenuWspolpracy() {
+		Nagroda(68, 52, "ZAT_ZA", 700m);
 		var p = Zalogowany();
 		p.Otworz("KOLKaP/Menu2.aspx");
 		Assert.Equal(200, p.Kod);
-		Assert.Contains("<a id=\"hlAdmKaraNagroda\" href=\"AdmWspKaryNagrodyLista.aspx\" target=\"KOLKaP\">", p.Strona);
-		Assert.Contains("<a id=\"hlAdmPrzedluzenie\" href=\"AdmWspPrzedluzenieLista.aspx\" target=\"KOLKaP\">", p.Strona);
+		Assert.Contains("<a id=\"hlAdmKaraNagroda\" href=\"AdmWspFiltry.aspx?WNIOSEK=KARA\" target=\"KOLKaP\">", p.Strona);
+		Assert.Contains("<a id=\"hlAdmPrzedluzenie\" href=\"AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE\" target=\"KOLKaP\">", p.Strona);
 		Assert.Contains("<a id=\"hlAdmZmianaWarunkow\" class=\"aspNetDisabled\">", p.Strona);
 		Assert.Contains("<a id=\"hlAdmZmianaWarunkowCP\" class=\"aspNetDisabled\">", p.Strona);
-		// the link opens the list (empty until the filters are used), with Dodaj for a unit manager
-		p.Otworz("KOLKaP/AdmWspKaryNagrodyLista.aspx");
-		Assert.Equal(200, p.Kod);
+		p.Otworz(Filtry);
+		Assert.Matches("<iframe[^>]*AdmWspKaryNagrodyLista.aspx", p.Strona);
+		p.Otworz(Lista);
+		if (p.Kod == 302) p.Otworz(Lista);
+		Assert.Contains("Dodawana", p.Strona);
 		Assert.Contains("id=\"btnDodaj\" href", p.Strona);
+		Sql("DELETE FROM AK_KARY_NAGRODY WHERE ID_KARY_NAGRODY = @P0", Id(68));
 	}
 
 	/// <summary>From the filters (as the employment page opens them) to the list of rewards in their frame: the

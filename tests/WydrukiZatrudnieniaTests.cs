@@ -172,6 +172,9 @@ public class WydrukiZatrudnieniaTests {
 	public void PlikiDoPobrania_GrupyIPlikiPobranie() {
 		Pliki();
 		var p = Zalogowany();
+		// the templates' submenu's 'Pliki do pobrania' opens the page of the company's files
+		p.Otworz("KOLKaP/Menu2.aspx");
+		Assert.Contains("<a id=\"hlPlikiDoPobrania\" href=\"WzoryDokumentowDoPobrania.aspx\"", p.Strona);
 		p.Otworz(Strona);
 		Assert.True(p.Kod == 200, p.Tekst("lblError"));
 		Assert.Contains("Wnioski kadrowe", p.Strona);
@@ -182,6 +185,17 @@ public class WydrukiZatrudnieniaTests {
 		p.Odeslij(Strona, "__EVENTTARGET", "btnPokazPlik" + Id(20));
 		Assert.Equal(200, p.Kod);
 		Assert.Equal("tresc wniosku urlopowego", p.Strona);
+	}
+
+	[Fact]
+	public void PlikiDoPobrania_PlikPonadOgraniczenieOdrzucony() {
+		Pliki();
+		var p = Zalogowany();
+		p.Otworz(Strona);
+		ZatrudnienieTests.OdeslijPlik(p, Strona, "fuPlik", "duzy.txt", new byte[4194305], "tbPlikDodajIdGrupy", Id(11), "tbPlikNazwaDoWyswietlenia", "Duży", "btnPlikZapisz", "Zapisz");
+		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		Assert.Contains("Plik może mieć maksymalnie 4194304 bajtów", p.Tekst("lblError"));
+		Assert.Equal(0L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM S_WZOROW_DOKUMENTOW_PLIKI WHERE ID_GRUPY = @P0", Id(11))));
 	}
 
 	[Fact]

@@ -808,7 +808,7 @@ public class ZatrudnienieTests {
 
 	/// <summary>The last page's form (its hidden fields and the given pairs) posted as multipart/form-data with a file,
 	/// as the browser sends a FileUpload's form; the answer becomes the last page.</summary>
-	static void OdeslijPlik(GardaRiaPrzegladarka p, string sciezka, string pole, string nazwa, byte[] plik, params string[] pola) {
+	internal static void OdeslijPlik(GardaRiaPrzegladarka p, string sciezka, string pole, string nazwa, byte[] plik, params string[] pola) {
 		var dane = new System.Collections.Generic.Dictionary<string, string>();
 		foreach (Match m in Regex.Matches(p.Strona, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
 			dane[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(m.Groups[2].Value);

@@ -251,7 +251,9 @@ public class ZmianyTests {
 		Sql("INSERT INTO AK_ZMIANY_PRAW (ID_ZMIANY, ID_UMOWY, STATUS_KOD, DATA_ZMIANY) VALUES ('48a00000-0000-4000-8000-000000000040', '48a00000-0000-4000-8000-000000000020', 'DO_ZP', CURDATE())");
 		var p = Przegladarka.Zalogowany();
 		p.Otworz("KOLKaP/Menu2.aspx");
-		Assert.Contains("href=\"AdmZmianaPrawLista.aspx\"", p.Strona);
+		// the menu's entries open the filters, which frame their lists (the structure's: OtworzWniosekStruktury)
+		Assert.Contains("href=\"AdmZmianaPrawFiltry.aspx\"", p.Strona);
+		Assert.Contains("href=\"AdmZmianaStrukturyFiltry.aspx\"", p.Strona);
 		// the rights administrator's (ZP) filters start on the requests waiting for him and show the list in their frame
 		p.Otworz("KOLKaP/AdmZmianaPrawFiltry.aspx");
 		Assert.Contains("src=\"AdmZmianaPrawLista.aspx\"", p.Strona);

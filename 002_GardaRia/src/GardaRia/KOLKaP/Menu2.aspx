@@ -53,16 +53,16 @@
                     </div>
                     <div id="divWspolpraca" runat="server" class="menuNaglowek">Współpraca</div>
                     <div id="divWspolpracaPodmenu" runat="server" class="menuPodmenu">
-                        <div id="divWspolpracaZmianaWarunkow" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaWarunkow" runat="server" NavigateUrl="AdmWspLista.aspx" Target="KOLKaP" Text="Zmiana warunków" /></div>
-                        <div id="divWspolpracaZmianaWarunkowCP" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaWarunkowCP" runat="server" NavigateUrl="AdmWspCPLista.aspx" Target="KOLKaP" Text="Zmiana warunków CP" /></div>
-                        <div id="divWspolpracaPrzedluzenie" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmPrzedluzenie" runat="server" NavigateUrl="AdmWspPrzedluzenieLista.aspx" Target="KOLKaP" Text="Przedłużenie umowy" /></div>
-                        <div id="divWspolpracaNagrody" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmKaraNagroda" runat="server" NavigateUrl="AdmWspKaryNagrodyLista.aspx" Target="KOLKaP" Text="Kary i nagrody" /></div>
-                        <div id="divWspolpracaZmianaPraw" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaPraw" runat="server" NavigateUrl="AdmZmianaPrawLista.aspx" Target="KOLKaP" Text="Zmiana praw (urlopy)" /></div>
+                        <div id="divWspolpracaZmianaWarunkow" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaWarunkow" runat="server" NavigateUrl="AdmWspFiltry.aspx?WNIOSEK=ZMIANA" Target="KOLKaP" Text="Zmiana warunków" /></div>
+                        <div id="divWspolpracaZmianaWarunkowCP" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaWarunkowCP" runat="server" NavigateUrl="AdmWspFiltry.aspx?WNIOSEK=ZMIANA_CP" Target="KOLKaP" Text="Zmiana warunków CP" /></div>
+                        <div id="divWspolpracaPrzedluzenie" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmPrzedluzenie" runat="server" NavigateUrl="AdmWspFiltry.aspx?WNIOSEK=PRZEDLUZENIE" Target="KOLKaP" Text="Przedłużenie umowy" /></div>
+                        <div id="divWspolpracaNagrody" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmKaraNagroda" runat="server" NavigateUrl="AdmWspFiltry.aspx?WNIOSEK=KARA" Target="KOLKaP" Text="Kary i nagrody" /></div>
+                        <div id="divWspolpracaZmianaPraw" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaPraw" runat="server" NavigateUrl="AdmZmianaPrawFiltry.aspx" Target="KOLKaP" Text="Zmiana praw (urlopy)" /></div>
                         <div id="divWspolpracaZmianaPrawInne" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaPrawInne" runat="server" NavigateUrl="AdmZmianaPrawInneLista.aspx" Target="KOLKaP" Text="Zmiana praw (inne)" /></div>
                         <div id="divWspolpracaZmianaLimitow" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaLimitow" runat="server" NavigateUrl="AdmZmianaLimitowLista.aspx" Target="KOLKaP" Text="Zmiana limitów" /></div>
                         <div id="divWspolpracaZmianaStanowiskPrzelozonych" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaStanowiskPrzelozonych" runat="server" NavigateUrl="AdmZmianaStanowiskPrzelozonychLista.aspx" Target="KOLKaP" Text="Zmiana stanowisk przełożonych" /></div>
                     </div>
-                    <div id="divZmianaStruktury" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaStruktury" runat="server" NavigateUrl="AdmZmianaStrukturyLista.aspx" Target="KOLKaP" Text="Zmiana struktury" /></div>
+                    <div id="divZmianaStruktury" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZmianaStruktury" runat="server" NavigateUrl="AdmZmianaStrukturyFiltry.aspx" Target="KOLKaP" Text="Zmiana struktury" /></div>
                     <div id="divZakonczenie" runat="server" class="menuNaglowek">Zakończenie współpracy</div>
                     <div id="divZakonczeniePodmenu" runat="server" class="menuPodmenu">
                         <div id="divZakonczenieUmowy" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdmZakonczenieUmowy" runat="server" NavigateUrl="AdmWypowiedzenieRozwiazanieLista2.aspx" Target="KOLKaP" Text="Zakończenie umowy" /></div>
@@ -123,7 +123,7 @@
             <div id="divNaglowekZarzadzEmailPodmenu" runat="server" class="menuPodmenu">
                 <div id="divGrupyMailowe" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlGrupyMailowe" runat="server" NavigateUrl="GrupyMailoweWFirmie.aspx" Target="KOLKaP" Text="Grupy mailowe" /></div>
                 <div id="divGrupyMailoweUzytkownika" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlGrupyMailoweUzytkownika" runat="server" NavigateUrl="GrupyMailoweUzytkownika.aspx" Target="KOLKaP" Text="Grupy mailowe użytkownika" /></div>
-                <div id="divAdresEmail" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdresEmail" runat="server" NavigateUrl="DaneLdap.aspx" Target="KOLKaP" Text="Adres e-mail" /></div>
+                <div id="divAdresEmail" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlAdresEmail" runat="server" NavigateUrl="AdmPracownicyWybierz.aspx?STRONA=DaneLdap.aspx" Target="KOLKaP" Text="Adres e-mail" /></div>
                 <div id="divPracownicyEmaile" runat="server" class="menuElementBlock"><asp:HyperLink ID="hlPracownicyEmaile" runat="server" NavigateUrl="PracownicyEmaile.aspx" Target="KOLKaP" Text="Adresy e-mail pracowników" /></div>
             </div>
             <div id="divNaglowekZmianaHasla" runat="server" class="menuNaglowek">Hasło</div>

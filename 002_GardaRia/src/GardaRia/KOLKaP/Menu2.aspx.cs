@@ -949,7 +949,7 @@ namespace GardaRia.KOLKaP
             divPlikiDoPobraniaElement.Attributes["class"] = "menuElement";
 
             HyperLink hl = new HyperLink();
-            hl.NavigateUrl = "PlikiDoPobrania.aspx";
+            hl.NavigateUrl = "WzoryDokumentowDoPobrania.aspx";
             hl.ID = "hlPlikiDoPobrania";
             hl.Text = "Pliki do pobrania";
             hl.Target = "KOLKaP";

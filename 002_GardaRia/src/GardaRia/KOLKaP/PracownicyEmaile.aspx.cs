@@ -60,9 +60,10 @@ namespace GardaRia.KOLKaP
             }
             catch (Exception ex)
             {
-                // On failure the method returns before blpString is assigned, so the input
-                // parameter is never set.
+                // On failure the select is cancelled, so brineBex is not called without its
+                // parameters and the page shows the message.
                 lblError.Text = Wspolne.FormatJQueryError("Błąd podczas tworzenia xml z parametrami: " + ex.Message.ToString());
+                e.Cancel = true;
                 return;
             }
             e.InputParameters["blpString"] = blpString;

@@ -23,9 +23,9 @@ namespace GardaRia.KOLKaP
 			{
 				// Falls back to 10 rows when the cookie or its GRID_PAGE_SIZE value is missing or
 				// empty.
-				if (Request.Cookies["LanriZoUstawienia"] != null && Request.Cookies["LanriZoUstawienia"].Values["GRID_PAGE_SIZE"] != null && Request.Cookies["LanriZoUstawienia"].Values["GRID_PAGE_SIZE"].ToString()!="")
+				if (Request.Cookies["KOLKaPUstawienia"] != null && Request.Cookies["KOLKaPUstawienia"].Values["GRID_PAGE_SIZE"] != null && Request.Cookies["KOLKaPUstawienia"].Values["GRID_PAGE_SIZE"].ToString()!="")
 				{
-					tbIloscLinii.Text = Request.Cookies["LanriZoUstawienia"].Values["GRID_PAGE_SIZE"].ToString();
+					tbIloscLinii.Text = Request.Cookies["KOLKaPUstawienia"].Values["GRID_PAGE_SIZE"].ToString();
 				}
 				else
 				{
@@ -64,12 +64,12 @@ namespace GardaRia.KOLKaP
 		{
 			// A new cookie replaces the whole old one, so ZALOGOWANY is copied across to keep it.
 			// The page size is saved as typed, without any check.
-			HttpCookie cLanriZoUstawienia = new HttpCookie("LanriZoUstawienia");
+			HttpCookie cLanriZoUstawienia = new HttpCookie("KOLKaPUstawienia");
 			cLanriZoUstawienia.Values.Add("GRID_PAGE_SIZE",tbIloscLinii.Text);
 
-			if (Request.Cookies["LanriZoUstawienia"] != null && Request.Cookies["LanriZoUstawienia"].Values["ZALOGOWANY"] != null && Request.Cookies["LanriZoUstawienia"].Values["ZALOGOWANY"].ToString()!="")
+			if (Request.Cookies["KOLKaPUstawienia"] != null && Request.Cookies["KOLKaPUstawienia"].Values["ZALOGOWANY"] != null && Request.Cookies["KOLKaPUstawienia"].Values["ZALOGOWANY"].ToString()!="")
 			{
-				cLanriZoUstawienia.Values.Add("ZALOGOWANY",Request.Cookies["LanriZoUstawienia"].Values["ZALOGOWANY"]);
+				cLanriZoUstawienia.Values.Add("ZALOGOWANY",Request.Cookies["KOLKaPUstawienia"].Values["ZALOGOWANY"]);
 			}
 
 			// DateTime.MaxValue makes the cookie persistent, with no practical expiry.

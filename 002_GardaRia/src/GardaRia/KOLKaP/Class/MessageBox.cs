@@ -17,10 +17,10 @@ namespace GardaRia.KOLKaP.Class
             this.tytul = title;
         }
 
-        /// <summary>Treść komunikatu; znaki nowej linii (także zapisane jako \r\n) przechodzą w podział wiersza.</summary>
+        /// <summary>Treść komunikatu; znaki nowej linii (także zapisane jako \r\n) i podane przez wołającego &lt;br /&gt; przechodzą w podział wiersza.</summary>
         public void SetMessage(string message)
         {
-            this.tresc = HttpUtility.HtmlEncode(message).Replace("\\r\\n", "<br />").Replace("\r\n", "<br />").Replace("\n", "<br />");
+            this.tresc = HttpUtility.HtmlEncode(message).Replace("&lt;br /&gt;", "<br />").Replace("\\r\\n", "<br />").Replace("\r\n", "<br />").Replace("\n", "<br />");
         }
 
         public void SetOKButton(string btnClass)
