@@ -645,17 +645,21 @@ public class ZmianyTests {
 		Assert.Contains("Dokument został ponownie wygenerowany.", p.Strona);
 		Assert.NotEqual(wydruk, Wartosc("SELECT ID_WYDRUKU FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
 		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_LIMITY_WYDRUKI_ANEKSOW WHERE ID_WNIOSKU = @P0", Wniosek)));
+		// without a chosen section there is nothing to generate
+		Sql("DELETE FROM AK_LIMITY_SEKCJE_WYBRANE WHERE ID_WNIOSKU = @P0", Wniosek);
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnGneruj"), "Generuj");
+		Assert.Contains("Nie wybrano sekcji aneksu.", p.Strona);
 		// the details' Wydruk opens the annex of the last print with the limit in its mark
 		Assert.Contains("window.open(&#39;AdmWspCPAneksWydruk2.aspx?WYDRUK=T&amp;STRONA=ZMIANA_LIMITOW&#39;", p.Strona);
 		p.Otworz("KOLKaP/AdmWspCPAneksWydruk2.aspx?WYDRUK=T&STRONA=ZMIANA_LIMITOW");
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("ANEKS DO UMOWY", p.Strona);
 		Assert.Contains("§1</div><div style='width:100%'>Limit rozmów telefonicznych wynosi 150,00 zł miesięcznie.", p.Strona);
-		OtworzWniosekOZmianeLimitow(p, "DO_WYD");
-		// without a chosen section there is nothing to generate
-		Sql("DELETE FROM AK_LIMITY_SEKCJE_WYBRANE WHERE ID_WNIOSKU = @P0", Wniosek);
-		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnGneruj"), "Generuj");
-		Assert.Contains("Nie wybrano sekcji aneksu.", p.Strona);
+		// the print recorded: the request printed, to be signed
+		Assert.Equal("WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
+		Assert.Equal(Login, Wartosc("SELECT WYDRUKOWAL FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
+		OtworzWniosekOZmianeLimitow(p, "WYD");
+		Assert.Contains("btnPodpisano", p.Strona);
 	}
 
 	[Fact]
