@@ -684,6 +684,35 @@ public class ZmianyTests {
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local' AND TEMAT = 'Wniosek o zmianę stanowisk przełożonych'")));
 	}
 
+	/// <summary>A superiors' change added for the unit chosen on the unit picker: the user's functions in the unit's company
+	/// offer its saving.</summary>
+	[Fact]
+	public void WniosekOZmianeStanowiskPrzelozonychDodanyDlaWybranejJednostki() {
+		Sql("INSERT INTO MPZ_STANOWISKA_PRZELOZONYCH (ID_MPZ, ID_STANOWISKA, ID_APLIKACJI) VALUES (@P0, @P1, @P2)", Mpz, Stanowisko, AplikacjaA);
+		Sql("INSERT IGNORE INTO UZYTKOWNICY_MPZ (ID_UZYTKOWNIKA, ID_MPZ) VALUES (@P0, @P1)", Uzytkownik, Mpz);
+		try {
+			var p = Przegladarka.Zalogowany();
+			p.Otworz("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx");
+			p.Odeslij("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx", "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz(p.Przekierowanie.TrimStart('/'));
+			var jednostka = System.Text.RegularExpressions.Regex.Match(p.Strona, "\"(AdmZmianaStanowiskPrzelozonychSzczegoly\\.aspx\\?ID_MPZ=[^\"]*)\"");
+			Assert.True(jednostka.Success, p.Strona);
+			string szczegoly = "KOLKaP/" + System.Text.RegularExpressions.Regex.Unescape(jednostka.Groups[1].Value);
+			p.Otworz(szczegoly);
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Dział Zmian", p.Strona);
+			Assert.Contains("Specjalista", p.Strona);
+			// saved with the unit's present applications and a board member as its addressee
+			p.Odeslij(szczegoly, ZZaznaczonymi(p.Strona, "cblZarz$0", Uzytkownik, "btnZapisz", "Zapisz"));
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_MPZ = @P0", Mpz));
+			Assert.Equal(AplikacjaA, "" + Wartosc("SELECT a.ID_APLIKACJI FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE a JOIN AK_ZMIANY_STANOWISK_PRZELOZONYCH z ON z.ID_ZMIANY = a.ID_ZMIANY WHERE z.ID_MPZ = @P0", Mpz));
+		} finally {
+			Sql("DELETE FROM UZYTKOWNICY_MPZ WHERE ID_UZYTKOWNIKA = @P0", Uzytkownik);
+		}
+	}
+
 	[Fact]
 	public void WniosekOZmianeLimitowPonadStanowiskoAkceptujeZarzad() {
 		Sql("INSERT INTO AK_ZMIANY_LIMITOW (ID_WNIOSKU, ID_UMOWY, DATA_ZMIANY, TELEFON, TELEFON_OLD, KILOMETRY, KILOMETRY_OLD, STATUS, UZASADNIENIE, DATA_AKCEPTACJI_KJ) VALUES ('48a00000-0000-4000-8000-000000000072', '48a00000-0000-4000-8000-000000000020', CURDATE(), 250, 100, 800, 500, 'DO_ZA', 'Nowe obowiązki w terenie', NOW())");
