@@ -37,7 +37,9 @@ ALTER TABLE UMOWY
 
 -- ------------------------------------------------------------------ tables of this area
 -- the kinds of contract of a company: KOD is UMOWY.RODZAJ_UMOWY; DOMYSLNA 'T': chosen on the printouts at first;
--- FAKTURA, ZUS, PRACA, ZLECENIE, DZIELO: what the kind is ('T'/'N'), by which the callers may narrow the list
+-- FAKTURA, ZUS, PRACA, ZLECENIE, DZIELO: what the kind is ('T'/'N'), by which the callers may narrow the list;
+-- DO_OPINII_PRAWNIKA_WWW, DO_OPINII_ZARZ_PO_KJ: whether a request for a contract of the kind goes for the lawyer's
+-- opinion, and to the board after the unit's manager and the lawyer ('T'/'N')
 CREATE TABLE IF NOT EXISTS S_UMOW (
 	ID_UMOWY CHAR(36) NOT NULL PRIMARY KEY,
 	ID_FIRMY CHAR(36) NOT NULL,
@@ -49,6 +51,8 @@ CREATE TABLE IF NOT EXISTS S_UMOW (
 	PRACA CHAR(1) NOT NULL DEFAULT 'N',
 	ZLECENIE CHAR(1) NOT NULL DEFAULT 'N',
 	DZIELO CHAR(1) NOT NULL DEFAULT 'N',
+	DO_OPINII_PRAWNIKA_WWW CHAR(1) NOT NULL DEFAULT 'N',
+	DO_OPINII_ZARZ_PO_KJ CHAR(1) NOT NULL DEFAULT 'N',
 	UNIQUE KEY UX_S_UMOW_KOD (ID_FIRMY, KOD)
 );
 

@@ -744,8 +744,7 @@ BEGIN
 END //
 
 -- the functions of the connected user (KJ, ZA, PRW, PAK, PZ of AK_FUNKCJE_UZYTKOWNIKA) a request in the unit is handled
--- by, and whether its kind of contract is settled by invoice; the opinions' settings no table holds come back NULL, which
--- leaves the request's own
+-- by, and of its kind of contract (S_UMOW) whether it is settled by invoice and goes for the lawyer's and the board's opinions
 CREATE OR REPLACE PROCEDURE AK_ZATRUDNIENIE_PRAWA_CHECK(IN P_ID_MPZ CHAR(36), IN P_ID_FIRMY CHAR(36), IN P_ID_UMOWY_SLOWNIK CHAR(36),
 	OUT P_ZARZAD CHAR(1), OUT P_KJ CHAR(1), OUT P_DO_OPINII_PRAWNIKA_WWW CHAR(1), OUT P_FAKTURA CHAR(1), OUT P_PRW CHAR(1),
 	OUT P_PAK CHAR(1), OUT P_PZ CHAR(1), OUT P_DO_OPINII_ZARZ_PO_KJ CHAR(1))
@@ -755,9 +754,8 @@ BEGIN
 	SET P_PRW = FN_WSP_FUNKCJA(P_ID_FIRMY, 'PRW');
 	SET P_PAK = FN_WSP_FUNKCJA(P_ID_FIRMY, 'PAK');
 	SET P_PZ = FN_WSP_FUNKCJA(P_ID_FIRMY, 'PZ');
-	SET P_FAKTURA = (SELECT COALESCE(su.FAKTURA, 'N') FROM S_UMOW su WHERE su.ID_UMOWY = P_ID_UMOWY_SLOWNIK);
-	SET P_DO_OPINII_PRAWNIKA_WWW = NULL;
-	SET P_DO_OPINII_ZARZ_PO_KJ = NULL;
+	SELECT su.FAKTURA, su.DO_OPINII_PRAWNIKA_WWW, su.DO_OPINII_ZARZ_PO_KJ INTO P_FAKTURA, P_DO_OPINII_PRAWNIKA_WWW, P_DO_OPINII_ZARZ_PO_KJ
+	FROM S_UMOW su WHERE su.ID_UMOWY = P_ID_UMOWY_SLOWNIK;
 END //
 
 -- the users of the company with the function (P_KOD_FUNKCJI PZ or ZA) a request is mailed to at its next stage

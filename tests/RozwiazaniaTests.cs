@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using MySqlConnector;
 using Xunit;
 using static Baza;
@@ -217,6 +218,19 @@ public class RozwiazaniaTests {
 		Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 	}
 
+	/// <summary>The employment contracts' list filtered on the surname and status, its first notice opened for editing.</summary>
+	static void WybierzWypowiedzenie(GardaRiaPrzegladarka p, string nazwisko, string status) {
+		string lista = "KOLKaP/AdmWypowiedzenieRozwiazanieLista2.aspx";
+		p.Otworz(lista);
+		p.Odeslij(lista, "ctl00$tbNazwisko", nazwisko, "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
+		Assert.Contains(nazwisko, p.Strona);
+		p.Odeslij(lista, "ctl00$tbNazwisko", nazwisko, "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphNaglowek$btnEdytuj");
+		Assert.True(p.Kod == 302, p.Tekst("ctl00_cphPodstrona_lblError"));
+		Assert.EndsWith("AKCJA=EDYTUJ", p.Przekierowanie);
+		p.Otworz(SzczegolyUop + "?AKCJA=EDYTUJ");
+		Assert.Equal(200, p.Kod);
+	}
+
 	/// <summary>An employer's notice of an employment contract sent by the unit manager to the lawyer (DO_PRW) from the
 	/// details' "Do prawnika"; the lawyer (PRW), who finds it on the list, sends it on to printing; its letter printed, it is
 	/// signed and the employee mailed.</summary>
@@ -234,26 +248,15 @@ public class RozwiazaniaTests {
 			p.Odeslij(SzczegolyUop, pola);
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
 			Assert.Equal("PRACODAWCA", Wartosc("SELECT SPOSOB FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
-			string lista = "KOLKaP/AdmWypowiedzenieRozwiazanieLista2.aspx";
-			Action<string, string> wybierz = (status, akcja) => {
-				p.Otworz(lista);
-				p.Odeslij(lista, "ctl00$tbNazwisko", "Wypowiadany", "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$btnOdswiez");
-				Assert.Contains("Wypowiadany", p.Strona);
-				p.Odeslij(lista, "ctl00$tbNazwisko", "Wypowiadany", "ctl00$ddlStatus", status, "ctl00$cbAktualneUmowy", "on", "__EVENTTARGET", "ctl00$cphNaglowek$btnEdytuj");
-				Assert.True(p.Kod == 302, p.Tekst("ctl00_cphPodstrona_lblError"));
-				Assert.EndsWith("AKCJA=" + akcja, p.Przekierowanie);
-				p.Otworz(SzczegolyUop + "?AKCJA=" + akcja);
-				Assert.Equal(200, p.Kod);
-			};
 			// to the lawyer
-			wybierz("WPR", "EDYTUJ");
+			WybierzWypowiedzenie(p, "Wypowiadany", "WPR");
 			Assert.Contains("id=\"btnDoPrawnika\"", p.Strona);
 			pola[pola.Length - 1] = "btnDoPrawnika";
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
 			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYSLANIA_DO_PRW FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 			// the lawyer sends it on to printing
-			wybierz("0", "EDYTUJ");
+			WybierzWypowiedzenie(p, "Wypowiadany", "0");
 			Assert.Contains("id=\"btnDoWydruku\"", p.Strona);
 			pola[pola.Length - 1] = "btnDoWydruku";
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
@@ -266,14 +269,14 @@ public class RozwiazaniaTests {
 			Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'");
 			Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", iu);
 			Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC, DATA_OD, DATA_DO) VALUES (@P0, '49b00000-0000-4000-8000-000000000002', 'MPZ', 'MPZ-WYP', '2020-01-01 00:00:00', '')", iu);
-			wybierz("0", "EDYTUJ");
+			WybierzWypowiedzenie(p, "Wypowiadany", "0");
 			pola[pola.Length - 1] = "btnWydruk";
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
 			Assert.Contains("AdmWypowiedzenieRozwiazanieWydruk2.aspx", p.Strona);
 			p.Otworz("KOLKaP/AdmWypowiedzenieRozwiazanieWydruk2.aspx");
 			Assert.Contains("Daniel Wypowiadany", p.Strona);
 			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYDRUKOWANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
-			wybierz("0", "EDYTUJ");
+			WybierzWypowiedzenie(p, "Wypowiadany", "0");
 			Assert.Contains("id=\"btnPodpisano\"", p.Strona);
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", "__EVENTTARGET", "btnPodpisano");
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
@@ -283,6 +286,43 @@ public class RozwiazaniaTests {
 			Assert.NotEqual("", Wartosc("SELECT IFNULL(DATA_DO, '') FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ' AND WARTOSC = 'MPZ-WYP'", iu).ToString());
 		} finally {
 			Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KOD = 'PRW'", uzytkownik, Firma);
+		}
+	}
+
+	/// <summary>An employer's notice of a contract whose kind the company sends to the board after the unit manager and the
+	/// lawyer (S_UMOW.DO_OPINII_ZARZ_PO_KJ): the lawyer sends it with a board member chosen ('Do zarządu'), the board accepts it.</summary>
+	[Fact]
+	public void WypowiedzeniePracodawcyPoPrawnikuDoZarzadu() {
+		string umowa = UmowaOPrace(4, "Opiniowany");
+		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
+		Sql("UPDATE UZYTKOWNICY SET EMAIL = 'hr.test@hr.local' WHERE LOGIN = @P0 AND IFNULL(EMAIL, '') = ''", Login);
+		Sql("REPLACE INTO S_UMOW (ID_UMOWY, ID_FIRMY, KOD, NAZWA, PRACA, DO_OPINII_ZARZ_PO_KJ) VALUES ('49b00000-0000-4000-8000-0000000000a0', @P0, 'PRACA_ZA', 'Umowa o pracę z opinią zarządu', 'T', 'T')", Firma);
+		Sql("UPDATE UMOWY SET RODZAJ_UMOWY = 'PRACA_ZA' WHERE ID_UMOWY = @P0", umowa);
+		Sql("INSERT INTO AK_ROZWIAZANIA_UMOWY (ID_ROZWIAZANIA, ID_FIRMY, ID_UMOWY, SPOSOB, DATA_ZLOZENIA_WYPOWIEDZENIA, DATA_ROZWIAZANIA, POWOD, PRZYCZYNA, DATA_WPROWADZENIA, DATA_WYSLANIA_DO_PRW) " +
+			"VALUES (UUID(), @P0, @P1, 'PRACODAWCA', '2030-04-30', '2030-05-31', 'Likwidacja stanowiska', 'Reorganizacja', NOW(), NOW())", Firma, umowa);
+		Sql("REPLACE INTO AK_FUNKCJE_UZYTKOWNIKA (ID_UZYTKOWNIKA, ID_FIRMY, KOD) VALUES (@P0, @P1, 'PRW'), (@P0, @P1, 'ZA')", uzytkownik, Firma);
+		try {
+			var p = Zalogowany();
+			string[] pola = { "ddlStronaWypowiadajaca", "PRACODAWCA", "tbDataZmiany", "2030-04-30", "tbDataRozwiazania", "2030-05-31", "tbDataBlokProgram", "2030-06-01",
+				"tbPowod", "Likwidacja stanowiska", "tbPrzyczyna", "Reorganizacja", "ddlBlokadaemail", "BLOKADA", "tbDataBlokEMail", "2030-06-01", "__EVENTTARGET", "btnDoZarzadu" };
+			// the lawyer is offered the board instead of printing, with its members as addressees
+			WybierzWypowiedzenie(p, "Opiniowany", "DO_PRW");
+			Assert.Contains("id=\"btnDoZarzadu\"", p.Strona);
+			Assert.DoesNotContain("id=\"btnDoWydruku\"", p.Strona);
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
+			Assert.Contains("Brak adresów email", p.Strona);
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola.Concat(new[] { "cblZarz$0", uzytkownik }).ToArray());
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYSLANIA_DO_ZA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+			// the board accepts it
+			WybierzWypowiedzenie(p, "Opiniowany", "DO_ZA");
+			Assert.Contains("id=\"btnZarzadAkceptuj\"", p.Strona);
+			pola[pola.Length - 1] = "btnZarzadAkceptuj";
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.IsType<DateTime>(Wartosc("SELECT DATA_AKCEPTACJI_ZA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
+		} finally {
+			Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KOD IN ('PRW', 'ZA')", uzytkownik, Firma);
 		}
 	}
 
