@@ -577,7 +577,8 @@ BEGIN
 END //
 
 -- the steps of a termination of a civil contract: INSERT, UPDATE, DELETE (while entered), DO_AKC_KJ (sent to the unit
--- manager), AKC_KJ, AKC_PRW (with the lawyer's opinion), DO_ZA (to the board, addressees of P_ADRESACI_XML mailed), AKC_ZA,
+-- manager), AKC_KJ, AKC_PRW (with the lawyer's opinion: to print, or to the board when the contract's kind goes to it,
+-- S_UMOW.DO_OPINII_ZARZ_PO_KJ), DO_ZA (to the board, addressees of P_ADRESACI_XML mailed), AKC_ZA,
 -- ODR_ZA, WYDRUKOWANA, WYDR_OB (clearance card printed), ZATWIERDZ (clearance card approved), PODPISANA, ANULOWANA
 -- (replaces 49_rozwiazania.sql's, which served only WYDR_OB)
 CREATE OR REPLACE PROCEDURE AK_ROZWIAZANIE_UMOWY_CP_BATCH(IN P_ID_ROZWIAZANIA CHAR(36), IN P_ID_FIRMY CHAR(36), IN P_OPERACJA VARCHAR(12),
@@ -590,8 +591,10 @@ BEGIN
 	DECLARE v_operacja VARCHAR(12) DEFAULT TRIM(P_OPERACJA);
 	DECLARE v_status VARCHAR(10);
 	DECLARE v_osoba VARCHAR(200);
-	SELECT r.STATUS, CONCAT(p.IMIE, ' ', p.NAZWISKO) INTO v_status, v_osoba
+	DECLARE v_do_zarzadu CHAR(1);
+	SELECT r.STATUS, CONCAT(p.IMIE, ' ', p.NAZWISKO), su.DO_OPINII_ZARZ_PO_KJ INTO v_status, v_osoba, v_do_zarzadu
 		FROM AK_ROZWIAZANIA_UMOWY_CP r LEFT JOIN UMOWY u ON u.ID_UMOWY = r.ID_UMOWY LEFT JOIN PRACOWNICY p ON p.ID_PRACOWNIKA = u.ID_PRACOWNIKA
+		LEFT JOIN S_UMOW su ON su.ID_FIRMY = p.ID_FIRMY AND su.KOD = u.RODZAJ_UMOWY
 		WHERE r.ID_ROZWIAZANIA = P_ID_ROZWIAZANIA;
 
 	IF v_operacja IN ('INSERT', 'UPDATE') AND P_ID_SPOSOBU_ROZWIAZANIA IS NULL THEN
@@ -636,7 +639,7 @@ BEGIN
 			WHERE r.ID_ROZWIAZANIA = P_ID_ROZWIAZANIA;
 		CALL AK_WSP_CP_MAILE_ADRESATOW(P_ADRESACI_XML, 'Rozwiązanie umowy cywilnoprawnej', CONCAT('Rozwiązanie umowy ', v_osoba, ' czeka na Państwa decyzję.'));
 	ELSEIF v_operacja = 'AKC_PRW' THEN
-		UPDATE AK_ROZWIAZANIA_UMOWY_CP r SET r.STATUS = 'DO_WYD', r.DATA_AKCEPTACJI_PRW = NOW(), r.OPINIA_PRW = COALESCE(P_OPINIA_PRW, r.OPINIA_PRW)
+		UPDATE AK_ROZWIAZANIA_UMOWY_CP r SET r.STATUS = IF(v_do_zarzadu = 'T', 'DO_ZA', 'DO_WYD'), r.DATA_AKCEPTACJI_PRW = NOW(), r.OPINIA_PRW = COALESCE(P_OPINIA_PRW, r.OPINIA_PRW)
 			WHERE r.ID_ROZWIAZANIA = P_ID_ROZWIAZANIA;
 		CALL AK_WSP_CP_MAILE_ADRESATOW(P_ADRESACI_XML, 'Rozwiązanie umowy cywilnoprawnej', CONCAT('Rozwiązanie umowy ', v_osoba, ' czeka na Państwa decyzję.'));
 	ELSEIF v_operacja = 'DO_ZA' THEN
