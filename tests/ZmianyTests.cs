@@ -647,17 +647,21 @@ public class ZmianyTests {
 		Assert.Contains("Dokument został ponownie wygenerowany.", p.Strona);
 		Assert.NotEqual(wydruk, Wartosc("SELECT ID_WYDRUKU FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
 		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_LIMITY_WYDRUKI_ANEKSOW WHERE ID_WNIOSKU = @P0", Wniosek)));
+		// without a chosen section there is nothing to generate
+		Sql("DELETE FROM AK_LIMITY_SEKCJE_WYBRANE WHERE ID_WNIOSKU = @P0", Wniosek);
+		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnGneruj"), "Generuj");
+		Assert.Contains("Nie wybrano sekcji aneksu.", p.Strona);
 		// the details' Wydruk opens the annex of the last print with the limit in its mark
 		Assert.Contains("window.open(&#39;AdmWspCPAneksWydruk2.aspx?WYDRUK=T&amp;STRONA=ZMIANA_LIMITOW&#39;", p.Strona);
 		p.Otworz("KOLKaP/AdmWspCPAneksWydruk2.aspx?WYDRUK=T&STRONA=ZMIANA_LIMITOW");
 		Assert.Equal(200, p.Kod);
 		Assert.Contains("ANEKS DO UMOWY", p.Strona);
 		Assert.Contains("§1</div><div style='width:100%'>Limit rozmów telefonicznych wynosi 150,00 zł miesięcznie.", p.Strona);
-		OtworzWniosekOZmianeLimitow(p, "DO_WYD");
-		// without a chosen section there is nothing to generate
-		Sql("DELETE FROM AK_LIMITY_SEKCJE_WYBRANE WHERE ID_WNIOSKU = @P0", Wniosek);
-		p.Odeslij("KOLKaP/AdmZmianaLimitowSzczegoly.aspx?AKCJA=EDYTUJ", Pole(p.Strona, "btnGneruj"), "Generuj");
-		Assert.Contains("Nie wybrano sekcji aneksu.", p.Strona);
+		// the print recorded: the request printed, to be signed
+		Assert.Equal("WYD", Wartosc("SELECT STATUS FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
+		Assert.Equal(Login, Wartosc("SELECT WYDRUKOWAL FROM AK_ZMIANY_LIMITOW WHERE ID_WNIOSKU = @P0", Wniosek));
+		OtworzWniosekOZmianeLimitow(p, "WYD");
+		Assert.Contains("btnPodpisano", p.Strona);
 	}
 
 	[Fact]
@@ -680,6 +684,35 @@ public class ZmianyTests {
 		Assert.Equal("DO_ZA", Wartosc("SELECT STATUS FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000051'"));
 		Assert.Equal(2L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE WHERE ID_ZMIANY = '48a00000-0000-4000-8000-000000000051' AND ID_APLIKACJI IN (@P0, @P1)", AplikacjaA, AplikacjaB)));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'halina.kadrowa@hr.local' AND TEMAT = 'Wniosek o zmianę stanowisk przełożonych'")));
+	}
+
+	/// <summary>A superiors' change added for the unit chosen on the unit picker: the user's functions in the unit's company
+	/// offer its saving.</summary>
+	[Fact]
+	public void WniosekOZmianeStanowiskPrzelozonychDodanyDlaWybranejJednostki() {
+		Sql("INSERT INTO MPZ_STANOWISKA_PRZELOZONYCH (ID_MPZ, ID_STANOWISKA, ID_APLIKACJI) VALUES (@P0, @P1, @P2)", Mpz, Stanowisko, AplikacjaA);
+		Sql("INSERT IGNORE INTO UZYTKOWNICY_MPZ (ID_UZYTKOWNIKA, ID_MPZ) VALUES (@P0, @P1)", Uzytkownik, Mpz);
+		try {
+			var p = Przegladarka.Zalogowany();
+			p.Otworz("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx");
+			p.Odeslij("KOLKaP/AdmZmianaStanowiskPrzelozonychLista.aspx", "btnDodaj", "Dodaj");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz(p.Przekierowanie.TrimStart('/'));
+			var jednostka = System.Text.RegularExpressions.Regex.Match(p.Strona, "\"(AdmZmianaStanowiskPrzelozonychSzczegoly\\.aspx\\?ID_MPZ=[^\"]*)\"");
+			Assert.True(jednostka.Success, p.Strona);
+			string szczegoly = "KOLKaP/" + System.Text.RegularExpressions.Regex.Unescape(jednostka.Groups[1].Value);
+			p.Otworz(szczegoly);
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("Dział Zmian", p.Strona);
+			Assert.Contains("Specjalista", p.Strona);
+			// saved with the unit's present applications and a board member as its addressee
+			p.Odeslij(szczegoly, ZZaznaczonymi(p.Strona, "cblZarz$0", Uzytkownik, "btnZapisz", "Zapisz"));
+			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Equal("WPR", Wartosc("SELECT STATUS FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH WHERE ID_MPZ = @P0", Mpz));
+			Assert.Equal(AplikacjaA, "" + Wartosc("SELECT a.ID_APLIKACJI FROM AK_ZMIANY_STANOWISK_PRZELOZONYCH_APLIKACJE a JOIN AK_ZMIANY_STANOWISK_PRZELOZONYCH z ON z.ID_ZMIANY = a.ID_ZMIANY WHERE z.ID_MPZ = @P0", Mpz));
+		} finally {
+			Sql("DELETE FROM UZYTKOWNICY_MPZ WHERE ID_UZYTKOWNIKA = @P0", Uzytkownik);
+		}
 	}
 
 	[Fact]
