@@ -386,7 +386,8 @@ CREATE OR REPLACE FUNCTION FN_AK_ZATRUDNIENIE_UZYTKOWNIK() RETURNS CHAR(36) READ
 -- a request for employment (AdmZatrudnienieSzczegoly): P_OPERACJA INSERT (a new one, entered, at the first stage of the
 -- WOZ path of its kind of contract), UPDATE (its data), DELETE (only while entered), AKC (sent on to the next stage of
 -- the path; the last one accepts it), ODR (rejected), WYDRUKOWANA, PODPISANA, ANULOWANA (the contract printed, signed,
--- cancelled), DODANO_PRAC (the employee added to SYNORIX under P_ID_KTH_ALT), WYJATEK (nothing to change)
+-- cancelled), DODANO_PRAC (the employee added to SYNORIX under P_ID_KTH_ALT, the request taking its contractor's id,
+-- which the signing keeps the password under), WYJATEK (nothing to change)
 CREATE OR REPLACE PROCEDURE AK_ZATRUDNIENIE_BATCH(IN P_ID_WNIOSKU CHAR(36), IN P_NAZWA_SKR VARCHAR(30), IN P_NAZWA_PELNA_1 VARCHAR(70),
 	IN P_NAZWA_PELNA_2 VARCHAR(70), IN P_IMIE VARCHAR(20), IN P_NAZWISKO VARCHAR(30),
 	IN P_NIP VARCHAR(13), IN P_REGON VARCHAR(9), IN P_PESEL VARCHAR(11), IN P_LOGIN VARCHAR(30),
@@ -544,6 +545,7 @@ BEGIN
 	ELSEIF P_OPERACJA = 'DODANO_PRAC' THEN
 		UPDATE AK_ZATRUDNIENIE z SET z.DATA_DODANIA_PRACOWNIKA = NOW(),
 			z.ID_KTH_ALT = COALESCE((SELECT p.ID_KTH_ALT FROM PRACOWNICY p WHERE p.ID_PRACOWNIKA = P_ID_PRACOWNIKA), P_ID_KTH_ALT, z.ID_KTH_ALT),
+			z.ID_KONTRAHENTA = COALESCE((SELECT p.ID_KONTRAHENTA FROM PRACOWNICY p WHERE p.ID_PRACOWNIKA = P_ID_PRACOWNIKA), P_ID_KONTRAHENTA, z.ID_KONTRAHENTA),
 			z.ID_PRACOWNIKA = COALESCE(P_ID_PRACOWNIKA, z.ID_PRACOWNIKA)
 		WHERE z.ID_WNIOSKU = P_ID_WNIOSKU;
 	END IF;

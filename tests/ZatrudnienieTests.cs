@@ -33,6 +33,7 @@ public class ZatrudnienieTests {
 		Baza.KontoLdap(Login, HasloLdap);
 
 		Sql("INSERT IGNORE INTO UZYTKOWNICY (ID_UZYTKOWNIKA, LOGIN, IMIE, NAZWISKO) VALUES (UUID(), @P0, 'Tomasz', 'Testowy')", Login);
+		Sql("UPDATE UZYTKOWNICY SET EMAIL = 'hr.test@hr.local' WHERE LOGIN = @P0 AND IFNULL(EMAIL, '') = ''", Login);
 		string uzytkownik = Wartosc("SELECT ID_UZYTKOWNIKA FROM UZYTKOWNICY WHERE LOGIN = @P0", Login).ToString();
 		Sql("REPLACE INTO FIRMY (ID_FIRMY, ID_KTH_ALT, NAZWA) VALUES (@P0, @P1, 'Firma Zatrudnienie')", Firma, KthAltFirmy);
 		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES ('3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13', 'GardaRia', 0xB0BED6355D3569BB7BF28D131C1DA23C3969D244EB4E8232)");
@@ -386,8 +387,9 @@ public class ZatrudnienieTests {
 		return m.Success ? m.Groups[1].Value : null;
 	}
 
-	/// <summary>The requests of the status chosen on the filters, the one with the surname chosen, opened for editing.</summary>
-	static void OtworzWniosek(GardaRiaPrzegladarka p, string status, string nazwisko) {
+	/// <summary>The requests of the status chosen on the filters, the one with the surname chosen, opened as the list opens
+	/// it (to edit or only to view); the address it was opened with.</summary>
+	static string OtworzWniosek(GardaRiaPrzegladarka p, string status, string nazwisko) {
 		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
 		p.Otworz(filtry);
 		p.Odeslij(filtry, "ddlStatus", status, "__EVENTTARGET", "btnOdswiez");
@@ -396,10 +398,10 @@ public class ZatrudnienieTests {
 		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", Cel(p.Strona, nazwisko));
 		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
 		p.Odeslij("KOLKaP/AdmZatrudnienieLista.aspx", "__EVENTTARGET", "btnEdytuj");
-		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
-		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=EDYTUJ");
-		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+		string adres = p.Przekierowanie;
+		Wroc(p);
 		Assert.Contains("value=\"" + nazwisko + "\"", p.Strona);
+		return adres;
 	}
 
 	[Fact]
@@ -548,10 +550,8 @@ public class ZatrudnienieTests {
 		Assert.EndsWith("AdmWspSzczegoly.aspx?AKCJA=ODSWIEZ", p.Przekierowanie);
 	}
 
-	[Fact]
-	public void WniosekOZatrudnienie_PrawaDoJednostekPrzedZapisem() {
-		var p = Zalogowany();
-		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Uprawniony'");
+	/// <summary>A request added from the list, the user's unit chosen for it.</summary>
+	static void NowyWniosekWJednostce(GardaRiaPrzegladarka p) {
 		string filtry = "KOLKaP/AdmZatrudnienieFiltry.aspx?WNIOSEK=ZATRUDNIENIE";
 		p.Otworz(filtry);
 		p.Odeslij(filtry, "ddlStatus", "0", "__EVENTTARGET", "btnOdswiez");
@@ -561,6 +561,31 @@ public class ZatrudnienieTests {
 		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?AKCJA=DODAJ");
 		p.Otworz("KOLKaP/AdmZatrudnienieSzczegoly.aspx?ID_MPZ=" + Id(1) + "&NAZWA=Dzia%C5%82+Kadr&AKCJA=ODSWIEZ");
 		Assert.True(p.Kod == 200, p.Kod + " " + p.Tekst("lblError"));
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_DodanyZapisanyZAdresem() {
+		var p = Zalogowany();
+		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Zadresowana'");
+		NowyWniosekWJednostce(p);
+
+		// saved with the address typed: the address is written with the request and shown when it is opened again
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "tbImie", "Zofia", "tbNazwisko", "Zadresowana", "tbUlica", "Ogrodowa",
+			"tbNrDomu", "3", "tbKodPocztowy", "00-950", "tbMiejscowosc", "Warszawa", "__EVENTTARGET", "btnZapisz"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		string id = Wartosc("SELECT ID_WNIOSKU FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Zadresowana'").ToString();
+		Assert.Equal("Ogrodowa", Wartosc("SELECT ULICA FROM AK_ZATRUDNIENIE_ADRESY WHERE ID_WNIOSKU = @P0", id));
+		OtworzWniosek(p, "WPR", "Zadresowana");
+		Assert.Contains("value=\"Ogrodowa\"", p.Strona);
+		Assert.DoesNotContain("Nie znaleziono adresu", p.Strona);
+		UsunWniosek(id);
+	}
+
+	[Fact]
+	public void WniosekOZatrudnienie_PrawaDoJednostekPrzedZapisem() {
+		var p = Zalogowany();
+		Sql("DELETE FROM AK_ZATRUDNIENIE WHERE NAZWISKO = 'Uprawniony'");
+		NowyWniosekWJednostce(p);
 
 		// the rights' tab: the chosen unit's default right, ticked
 		Assert.Contains("location.href=&#39;AdmZatrudnieniePrawa.aspx&#39;", p.Strona);
@@ -586,9 +611,11 @@ public class ZatrudnienieTests {
 	}
 
 	[Fact]
-	public void WniosekOZatrudnienie_ZaakceptowanyPrzekazanyDoSYNORIXZUmowa() {
+	public void WniosekOZatrudnienie_ZaakceptowanyPrzekazanyDoSYNORIXZUmowaIPodpisany() {
 		var p = Zalogowany();
-		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'DO_KJ', ID_ETAPU = @P1, ID_PRACOWNIKA = NULL, ID_KTH_ALT = NULL, ID_UMOWY = NULL, ID_ETATU = 'e7a70000-0000-4000-8000-000000000001' WHERE ID_WNIOSKU = @P0", Id(89), Id(196));
+		Sql("UPDATE AK_ZATRUDNIENIE SET STATUS = 'DO_KJ', ID_ETAPU = @P1, ID_PRACOWNIKA = NULL, ID_KTH_ALT = NULL, ID_KONTRAHENTA = NULL, ID_UMOWY = NULL, ID_ETATU = 'e7a70000-0000-4000-8000-000000000001', DATA_WYDRUKOWANIA = NULL, DATA_PODPISANIA = NULL WHERE ID_WNIOSKU = @P0", Id(89), Id(196));
+		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'OBSLUGA_LDAP', 'T')", Firma);
+		UsunKontoLdap("uid=lech.zwiazany");
 		Sql("DELETE FROM SYNORIX_PRACOWNICY WHERE PESEL = '85030512345'");
 		// the address's town must be one SYNORIX knows
 		Sql("REPLACE INTO SYNORIX_MIASTA (IU_MIASTA, NAZWA_MIASTA, KOD_POCZTOWY, NAZWA_POCZTY, IU_GMINY, NAZWA_GMINY, NAZWA_POWIATU, NAZWA_WOJEWODZTWA) VALUES (@P0, 'Warszawa', '00-001', 'Warszawa', @P1, 'Warszawa', 'Warszawa', 'mazowieckie')", Id(119), Id(120));
@@ -605,6 +632,23 @@ public class ZatrudnienieTests {
 		Assert.Equal(iu, Wartosc("SELECT ID_KTH_ALT FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0", Id(89)).ToString());
 		Assert.Equal("Umowa o pracę (SYNORIX)", Wartosc("SELECT u.NAZWA_UMOWY FROM UMOWY u JOIN AK_ZATRUDNIENIE z ON z.ID_UMOWY = u.ID_UMOWY AND z.ID_PRACOWNIKA = u.ID_PRACOWNIKA WHERE z.ID_WNIOSKU = @P0", Id(89)));
 		Assert.Equal("1/1", Wartosc("SELECT u.ETAT FROM UMOWY u JOIN AK_ZATRUDNIENIE z ON z.ID_UMOWY = u.ID_UMOWY WHERE z.ID_WNIOSKU = @P0", Id(89)));
+
+		// accepted at the end of its own path, the list opens it only to view: its contract printed, marked printed, then
+		// signed; the employee's directory account kept under its SYNORIX contractor's id and mailed to the signer
+		Assert.Contains("AKCJA=PRZEGLADAJ", OtworzWniosek(p, "ZA", "Zwiazany"));
+		Assert.Contains("id=\"btnDrukuj\"", p.Strona);
+		p.Otworz("KOLKaP/AdmZatrudnienieWydruk.aspx");
+		Assert.True(p.Kod == 200 && p.Strona.Contains("Lech Zwiazany"), p.Kod + Blad(p));
+		OtworzWniosek(p, "ZA", "Zwiazany");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnWydrukowana"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		OtworzWniosek(p, "ZA", "Zwiazany");
+		p.Odeslij("KOLKaP/AdmZatrudnienieSzczegoly.aspx", Formularz(p.Strona, "__EVENTTARGET", "btnPodpisana"));
+		Assert.True(p.Kod == 302, p.Kod + " " + p.Tekst("lblError"));
+		string kontrahent = Wartosc("SELECT ID_KONTRAHENTA FROM SYNORIX_PRACOWNICY WHERE PESEL = '85030512345'").ToString();
+		Assert.Equal(kontrahent, Wartosc("SELECT ID_KONTRAHENTA FROM AK_ZATRUDNIENIE WHERE ID_WNIOSKU = @P0 AND DATA_PODPISANIA IS NOT NULL", Id(89)));
+		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM KONTRAHENCI_HASLA_LDAP WHERE ID_KONTRAHENTA = @P0", kontrahent)));
+		Assert.Contains("Pracownik Lech Zwiazany otrzymał konto. Login: lech.zwiazany", Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'hr.test@hr.local' AND TEMAT = 'Konto nowego pracownika' ORDER BY ID_MAILA DESC LIMIT 1").ToString());
 	}
 
 	[Fact]
@@ -727,11 +771,7 @@ public class ZatrudnienieTests {
 		Sql("DELETE FROM KONTRAHENCI_HASLA_LDAP WHERE ID_KONTRAHENTA = '4713'");
 		Sql("REPLACE INTO OPCJE (ID_FIRMY, NAZWA, WARTOSC) VALUES (@P0, 'OBSLUGA_LDAP', 'T')", Firma);
 		Sql("UPDATE AK_ZATRUDNIENIE SET LOGIN = 'pzaakceptowany', EMAIL = 'p.zaakceptowany@hr.local' WHERE ID_WNIOSKU = @P0", Id(121));
-		// the account a former run made is removed from the directory
-		using (var konto = new System.DirectoryServices.DirectoryEntry("LDAP://127.0.0.1/ou=users,dc=hr,dc=local", "cn=admin,dc=hr,dc=local", "hr-admin", System.DirectoryServices.AuthenticationTypes.None)) {
-			foreach (System.DirectoryServices.DirectoryEntry e in konto.Children)
-				if (e.Name == "uid=piotr.zaakceptowany") { konto.Children.Remove(e); break; }
-		}
+		UsunKontoLdap("uid=piotr.zaakceptowany");
 
 		// signed: the employee gets a directory account under the request's login, its password kept and mailed
 		OtworzWniosek(p, "ZA", "Zaakceptowany");
@@ -743,6 +783,14 @@ public class ZatrudnienieTests {
 		string komunikat = "";
 		var ldap = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" };
 		Assert.True(ldap.CzyIstniejeLogin("piotr.zaakceptowany", ref komunikat), komunikat);
+	}
+
+	/// <summary>The account a former run made removed from the directory.</summary>
+	static void UsunKontoLdap(string nazwa) {
+		using (var konto = new System.DirectoryServices.DirectoryEntry("LDAP://127.0.0.1/ou=users,dc=hr,dc=local", "cn=admin,dc=hr,dc=local", "hr-admin", System.DirectoryServices.AuthenticationTypes.None)) {
+			foreach (System.DirectoryServices.DirectoryEntry e in konto.Children)
+				if (e.Name == nazwa) { konto.Children.Remove(e); break; }
+		}
 	}
 
 	/// <summary>A kind of contract whose unit manager's stage chooses the board's addressees (MAILE_ZA_WYSWIETL), a

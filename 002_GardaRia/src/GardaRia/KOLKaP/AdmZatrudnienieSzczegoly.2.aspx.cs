@@ -199,6 +199,7 @@ namespace GardaRia.KOLKaP
                                         // new Guid throws if the ID parameter is not valid GUID
                                         // text.
                                         row.ID_STANOWISKA = new Guid(this.ViewState["ID_STANOWISKA"].ToString());
+                                        row.NAZWA_STANOWISKA = tbStanowisko.Text;
 
                                         // MinValue is the marker for "not set". The phone, modem
                                         // and kilometre limits of the old position are reset, so
@@ -246,6 +247,7 @@ namespace GardaRia.KOLKaP
                                     {
                                         ZatrudnienieRow row = (Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"];
                                         row.ID_MPZ = new Guid(this.ViewState["ID_MPZ"].ToString());
+                                        row.NAZWA_MPZ = tbJednoskta.Text;
 
                                         ArrayList alJednostki = new ArrayList();
                                         string blad = "";

@@ -32,7 +32,8 @@ namespace GardaRia.KOLKaP
             Etap etap = (Etap)Session["ZATRUDNIENIE_ETAP"];
             string akcja = Session["ZATRUDNIENIE_AKCJA"].ToString();
 
-            if (akcja == "PRZEGLADAJ")
+            // Wniosek zaakceptowany ma swoje przyciski (wydruk, podpis) także wtedy, gdy lista otwiera go do przeglądania.
+            if (akcja == "PRZEGLADAJ" && row.STATUS_KOD != "ZA")
             {
                 UstawDoPrzegladaj();
                 return;
@@ -142,6 +143,10 @@ namespace GardaRia.KOLKaP
             }
 
             if (!ZapiszPracownika())
+                return;
+
+            // Adres zapisywany jak przy wysłaniu wniosku dalej (ZapiszAdresPracownikaPrawa).
+            if (sender != btnUsun && !ZapiszAdres())
                 return;
 
             if (sender != btnUsun && Session["ZATRUDNIENIE_ROW"] != null && ((Zatrudnienie.ZatrudnienieRow)Session["ZATRUDNIENIE_ROW"]).NIE_ZMIENIAJ_PRAW == "N")
