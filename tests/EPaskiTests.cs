@@ -178,6 +178,21 @@ public class EPaskiTests {
 	}
 
 	[Fact]
+	public void SkryptyIStyleStronOdpowiadaja() {
+		// every script and stylesheet that a page's or the master page's markup loads (from the web root) answers 200
+		var b = Zalogowany();
+		var pliki = new SortedSet<string>();
+		foreach (string strona in Directory.GetFiles(Path.Combine(Root.Path, "003_ePaski/src/ePaski")).Where(f => f.EndsWith(".aspx") || f.EndsWith(".Master")))
+			foreach (Match m in Regex.Matches(File.ReadAllText(strona), "<(?:script|link)\\b[^>]*\\b(?:src|href)=\"([^\"]+)\""))
+				pliki.Add(m.Groups[1].Value);
+		Assert.Contains("Scripts/jquery-1.8.3.js", pliki);
+		foreach (string plik in pliki) {
+			b.Pobierz(plik);
+			Assert.True(b.Kod == 200, plik + ": " + b.Kod);
+		}
+	}
+
+	[Fact]
 	public void HasloDoZmiany_LogowanieOdsylaDoZmiany() {
 		Dane();
 		using (var admin = new LDAP.LDAPMetody { Server = "127.0.0.1", SciezkaKataloguGlownego = "ou=users,dc=hr,dc=local", LoginZalogowanegoUzytkownika = "cn=admin,dc=hr,dc=local", Haslo = "hr-admin" }) {

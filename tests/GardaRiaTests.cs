@@ -212,6 +212,25 @@ public class GardaRiaTests {
 	}
 
 	[Fact]
+	public void SkryptyIStyleStronOdpowiadaja() {
+		// every script and stylesheet that a page's markup loads, its path taken from the page's folder, answers 200
+		var p = new Przegladarka();
+		p.Zaloguj(Login, HasloLdap);
+		string korzen = Path.Combine(Root.Path, "002_GardaRia/src/GardaRia");
+		var pliki = new SortedSet<string>();
+		foreach (string strona in Directory.GetFiles(korzen, "*.aspx", SearchOption.AllDirectories)) {
+			var folder = new Uri(new Uri(GardaRiaPrzegladarka.Adres), Path.GetDirectoryName(strona).Substring(korzen.Length).TrimStart('/') + "/");
+			foreach (Match m in Regex.Matches(File.ReadAllText(strona), "<(?:script|link)\\b[^>]*\\b(?:src|href)=\"([^\"]+)\""))
+				pliki.Add(new Uri(folder, m.Groups[1].Value).AbsoluteUri.Substring(GardaRiaPrzegladarka.Adres.Length));
+		}
+		Assert.Contains("Scripts/jquery.blockUI.js", pliki);
+		foreach (string plik in pliki) {
+			p.Otworz(plik);
+			Assert.True(p.Kod == 200, plik + ": " + p.Kod);
+		}
+	}
+
+	[Fact]
 	public void ZmianaHasla_ZleStareOdrzucone_DobreZmienia() {
 		var p = new Przegladarka();
 		p.Zaloguj(Login, HasloLdap);

@@ -4,6 +4,10 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wniosek o przedłużenie umowy</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
+    <link rel="stylesheet" type="text/css" href="../Scripts/jquery-ui.css" />
+    <script type="text/javascript" src="../Scripts/jquery-ui.js"></script>
     <script type="text/javascript">
         function Pokaz(id, widoczny) { var e = document.getElementById(id); if (e) e.style.display = widoczny ? 'block' : 'none'; }
         function ItemSelMenu(nazwa) { var e = document.getElementById(nazwa); if (e) Pokaz(nazwa, e.style.display == 'none'); }

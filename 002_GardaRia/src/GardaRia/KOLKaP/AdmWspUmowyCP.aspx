@@ -4,6 +4,8 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wybór umowy</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <style type="text/css">.ukryta { display: none; }</style>
 </head>
 <body>

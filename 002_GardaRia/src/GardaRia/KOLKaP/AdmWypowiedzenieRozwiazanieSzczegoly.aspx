@@ -4,6 +4,8 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wypowiedzenie / rozwiązanie umowy</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <script type="text/javascript">
         function DrukujClick() {
             window.open('AdmWypowiedzenieRozwiazanieWydruk2.aspx', null, 'toolbar=0,scrollbars=1,location=0,statusbar=0,menubar=0,resizable=1,width=800,height=600,left=0,top=0');

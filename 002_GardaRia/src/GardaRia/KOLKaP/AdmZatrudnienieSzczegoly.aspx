@@ -4,6 +4,10 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wniosek o zatrudnienie</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
+    <link rel="stylesheet" type="text/css" href="../Scripts/jquery-ui.css" />
+    <script type="text/javascript" src="../Scripts/jquery-ui.js"></script>
     <script type="text/javascript">
         // the towns' picker for an address (ADRES: 1, 2 or DoDoreczen), searching by what its fields hold
         function WybierzMiasto(adres, sufiks) {

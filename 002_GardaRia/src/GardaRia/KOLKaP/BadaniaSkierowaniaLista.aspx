@@ -4,7 +4,8 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Skierowania na badania</title>
-    <script type="text/javascript">var $ = window.$ || { blockUI: function () { } };</script>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
 </head>
 <body id="body" runat="server">
     <form id="form1" runat="server">

@@ -9,7 +9,6 @@
         .komorkaKalendarzaWybrana { background-color: #9cf; }
     </style>
     <script type="text/javascript">
-        var $ = window.$ || { blockUI: function () { } };
         // the days chosen on the calendar go back as __WYBRANE (cell ids joined by '|')
         var wybrane = [], lewyOd = null;
         function zapiszWybrane() { document.getElementById('__WYBRANE').value = wybrane.join('|'); }

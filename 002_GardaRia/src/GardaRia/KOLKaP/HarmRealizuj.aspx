@@ -4,6 +4,8 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Harmonogram - eksport</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
 </head>
 <body>
     <form id="Form1" runat="server">

@@ -4,6 +4,8 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Lista obecności CP / świadczenie usług</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <script type="text/javascript">
         function OtworzOkienkoAbsencja(tytul, idPracownika, dzien) {
             document.getElementById('lblAbsencjaTytul').innerHTML = tytul;

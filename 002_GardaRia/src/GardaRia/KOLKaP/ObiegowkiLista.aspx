@@ -4,8 +4,9 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Obiegówki</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <script type="text/javascript">
-        var $ = window.$ || { blockUI: function () { } };
         function PokazRaport() { document.getElementById('divRaport').style.display = 'block'; }
         function UkryjRaport() { document.getElementById('divRaport').style.display = 'none'; }
     </script>

@@ -4,11 +4,12 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Obiegówka</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <style type="text/css">
         .divDodajKomentarz { display: none; }
     </style>
     <script type="text/javascript">
-        var $ = window.$ || { blockUI: function () { } };
         function Pokaz(id, widoczny) { var e = document.getElementById(id); if (e) e.style.display = widoczny ? 'block' : 'none'; }
         function ZwinRozwinKomentarz(id) { var e = document.getElementById(id); if (e) e.style.display = e.style.display == 'none' ? 'block' : 'none'; }
         function PokazZapisKomentarza(nr) { Pokaz('divDodajKomentarz' + nr, true); Pokaz('divPrzycisDodaj' + nr, false); }

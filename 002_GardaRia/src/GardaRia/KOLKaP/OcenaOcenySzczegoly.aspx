@@ -4,8 +4,9 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Ocena pracownika</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <script type="text/javascript">
-        var $ = window.$ || { blockUI: function () { } };
         function round10(liczba, miejsca) { var m = Math.pow(10, miejsca); return Math.round(liczba * m) / m; }
         function kliKli(id) { var d = document.getElementById(id); if (d) d.style.fontWeight = d.style.fontWeight == 'bold' ? '' : 'bold'; }
         function ZwinRozwinOpis(id) { var d = document.getElementById(id); if (d) d.style.display = d.style.display == 'none' ? 'block' : 'none'; }

@@ -4,6 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title>Składnik specyfikacji</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
 </head>
 <body>
     <form id="frmKOLKaPSpecyfikacjeSzczegoly" runat="server">

@@ -4,7 +4,6 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wniosek o urlop</title>
-    <script type="text/javascript">var $ = window.$ || { blockUI: function () { } };</script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -4,6 +4,8 @@
 <head>
     <meta charset="utf-8" />
     <title>GardaRia - wybór firmy</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
 </head>
 <body>
     <form id="frmKOLKaP" runat="server">
