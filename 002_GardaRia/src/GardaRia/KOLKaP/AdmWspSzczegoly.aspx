@@ -8,6 +8,7 @@
     <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <link rel="stylesheet" type="text/css" href="../Scripts/jquery-ui.css" />
     <script type="text/javascript" src="../Scripts/jquery-ui.js"></script>
+    <script type="text/javascript">/* the rights question that PytajOPrawa opens: modal, inside the form so that Tak/Nie post back */ $(function () { $("#dialog-form-prawa").dialog({ autoOpen: false, modal: true, appendTo: "form:first" }); });</script>
     <script type="text/javascript">
         function Pokaz(id, widoczny) { var e = document.getElementById(id); if (e) e.style.display = widoczny ? 'block' : 'none'; }
         function ItemSelMenu(nazwa) { var e = document.getElementById(nazwa); if (e) Pokaz(nazwa, e.style.display == 'none'); }

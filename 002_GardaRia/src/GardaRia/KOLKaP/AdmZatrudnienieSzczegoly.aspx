@@ -8,6 +8,7 @@
     <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
     <link rel="stylesheet" type="text/css" href="../Scripts/jquery-ui.css" />
     <script type="text/javascript" src="../Scripts/jquery-ui.js"></script>
+    <script type="text/javascript">/* the rights question that PytajOPrawa opens: modal, inside the form so that Tak/Nie post back */ $(function () { $("#dialog-form-prawa").dialog({ autoOpen: false, modal: true, appendTo: "form:first" }); });</script>
     <script type="text/javascript">
         // the towns' picker for an address (ADRES: 1, 2 or DoDoreczen), searching by what its fields hold
         function WybierzMiasto(adres, sufiks) {
@@ -247,8 +248,11 @@
         <table id="tableMenudzielo1" runat="server"></table>
         <table id="tableMenudzielo1Webservice" runat="server"></table>
         <table id="tableMenuStaz1" runat="server"></table>
-        <asp:Button ID="btnCzyPrawaTak" runat="server" Text="CzyPrawaTak" OnClick="btnCzyPrawaTak_Click" />
-        <asp:Button ID="btnCzyPrawaNie" runat="server" Text="CzyPrawaNie" OnClick="btnCzyPrawaNie_Click" />
+        <div id="dialog-form-prawa" style="display: none">
+            Zmienić prawa pracownika?
+            <asp:Button ID="btnCzyPrawaTak" runat="server" Text="Tak" OnClick="btnCzyPrawaTak_Click" />
+            <asp:Button ID="btnCzyPrawaNie" runat="server" Text="Nie" OnClick="btnCzyPrawaNie_Click" />
+        </div>
         <asp:TextBox ID="tbDzieloDataWyplaty" runat="server" />
         <asp:CheckBox ID="cbDzieloUmowa" runat="server" />
         <asp:CheckBox ID="cbDzieloRachunek" runat="server" />
