@@ -4,6 +4,13 @@
 <head>
     <meta charset="utf-8" />
     <title>GardaRia - menu</title>
+    <script type="text/javascript">
+        // a click on an entry's div acts as a click on its link (opened in the link's target frame); one on the link itself is left to it
+        function MenuDivClick(id) {
+            var hl = document.getElementById(id);
+            if (hl && !(window.event && hl.contains(window.event.target))) hl.click();
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
