@@ -4,6 +4,11 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>Wniosek o zatrudnienie</title>
+    <script type="text/javascript" src="../Scripts/jquery-1.8.3.js"></script>
+    <script type="text/javascript" src="../Scripts/jquery.blockUI.js"></script>
+    <link rel="stylesheet" type="text/css" href="../Scripts/jquery-ui.css" />
+    <script type="text/javascript" src="../Scripts/jquery-ui.js"></script>
+    <script type="text/javascript">/* the rights question that PytajOPrawa opens: modal, inside the form so that Tak/Nie post back */ $(function () { $("#dialog-form-prawa").dialog({ autoOpen: false, modal: true, appendTo: "form:first" }); });</script>
     <script type="text/javascript">
         // the towns' picker for an address (ADRES: 1, 2 or DoDoreczen), searching by what its fields hold
         function WybierzMiasto(adres, sufiks) {
@@ -243,7 +248,7 @@
         <table id="tableMenudzielo1" runat="server"></table>
         <table id="tableMenudzielo1Webservice" runat="server"></table>
         <table id="tableMenuStaz1" runat="server"></table>
-        <div id="dialog-form-prawa">
+        <div id="dialog-form-prawa" style="display: none">
             Zmienić prawa pracownika?
             <asp:Button ID="btnCzyPrawaTak" runat="server" Text="Tak" OnClick="btnCzyPrawaTak_Click" />
             <asp:Button ID="btnCzyPrawaNie" runat="server" Text="Nie" OnClick="btnCzyPrawaNie_Click" />
