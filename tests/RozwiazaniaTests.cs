@@ -292,7 +292,8 @@ public class RozwiazaniaTests {
 	}
 
 	/// <summary>An employer's notice of a contract whose kind the company sends to the board after the unit manager and the
-	/// lawyer (S_UMOW.DO_OPINII_ZARZ_PO_KJ): the lawyer sends it with a board member chosen ('Do zarządu'), the board accepts it.</summary>
+	/// lawyer (S_UMOW.DO_OPINII_ZARZ_PO_KJ): the lawyer sends it with a board member chosen ('Do zarządu'), not without the
+	/// reason; the board accepts it.</summary>
 	[Fact]
 	public void WypowiedzeniePracodawcyPoPrawnikuDoZarzadu() {
 		string umowa = UmowaOPrace(4, "Opiniowany");
@@ -311,8 +312,12 @@ public class RozwiazaniaTests {
 			WybierzWypowiedzenie(p, "Opiniowany", "DO_PRW");
 			Assert.Contains("id=\"btnDoZarzadu\"", p.Strona);
 			Assert.DoesNotContain("id=\"btnDoWydruku\"", p.Strona);
-			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
-			Assert.Contains("Brak adresów email", p.Strona);
+			// with the reason emptied and no member ticked, the lawyer's own checks refuse it and the reason stays
+			var bezPrzyczyny = (string[])pola.Clone();
+			bezPrzyczyny[Array.IndexOf(pola, "tbPrzyczyna") + 1] = "";
+			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", bezPrzyczyny);
+			Assert.Contains("nie uzupełniono przyczyny", p.Strona);
+			Assert.Equal("Reorganizacja", Wartosc("SELECT PRZYCZYNA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola.Concat(new[] { "cblZarz$0", uzytkownik }).ToArray());
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
 			Assert.IsType<DateTime>(Wartosc("SELECT DATA_WYSLANIA_DO_ZA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using MySqlConnector;
 using Xunit;
@@ -633,6 +635,32 @@ public class WspolpracaTests {
 		Assert.Equal("PODP", Wartosc("SELECT STATUS FROM AK_ZMIANA_WARUNKOW WHERE ID_ZMIANY = @P0", zmiana));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ' AND UPPER(WARTOSC) = UPPER(@P1)", Id(46), Id(30))));
 		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND UPPER(WARTOSC) = '3C9E5A71-8B2D-4F60-A1D4-7E2B9C0F5A13'", Id(46))));
+	}
+
+	/// <summary>The annex's comparison of a contract with its previous one (UMOWY_ZMIANY, called as AdmWspAneksUOPWydruk's
+	/// cmdUmowyZmiany): a change that gives the new contract a pay derivative changes them ('T'), the next one that keeps
+	/// it does not ('N').</summary>
+	[Fact]
+	public void AneksPorownujePochodnePlacy() {
+		Sql("REPLACE INTO S_POCHODNYCH_PLACY (ID_POCHODNEJ, KOD, NAZWA, WARTOSC, POKAZ_WWW) VALUES (@P0, 'DS', 'Dodatek stażowy', 0, 'N')", Id(39));
+		foreach (int n in new[] { 92, 93, 94 })
+			Sql("REPLACE INTO UMOWY (ID_UMOWY, ID_PRACOWNIKA, RODZAJ_UMOWY, DATA_OD, KWOTA) VALUES (@P0, @P1, 'PRACA', '2024-01-01', 5000)", Id(n), Id(99));
+		foreach (int n in new[] { 95, 96 }) {
+			Sql("REPLACE INTO AK_ZMIANA_WARUNKOW (ID_ZMIANY, ID_FIRMY, ID_UMOWY, ID_UMOWY_NEW, STATUS) VALUES (@P0, @P1, @P2, @P3, 'PODP')", Id(n), Firma, Id(n - 3), Id(n - 2));
+			Sql("REPLACE INTO AK_ZMIANA_WARUNKOW_POCHODNE (ID_POCHODNEJ, ID_ZMIANY, ID_POCHODNEJ_SLOWNIK, WARTOSC) VALUES (@P0, @P1, @P2, 250)", Id(n + 2), Id(n), Id(39));
+		}
+		Func<int, int, string> pochodne = (poprzednia, nowa) => {
+			var cmd = new SqlCommand("dbo.[UMOWY_ZMIANY]", new SqlConnection("data source=127.0.0.1;initial catalog=KADRY;user id=HR_TEST;password=Test.1234")) { CommandType = CommandType.StoredProcedure };
+			cmd.Parameters.Add(new SqlParameter("@P_ID_UMOWY_POPRZEDNIEJ", SqlDbType.UniqueIdentifier, 16)).Value = new Guid(Id(poprzednia));
+			cmd.Parameters.Add(new SqlParameter("@P_ID_UMOWY", SqlDbType.UniqueIdentifier, 16)).Value = new Guid(Id(nowa));
+			foreach (var wyjscie in new[] { "@P_PLACA", "@P_STANOWISKO", "@P_ETAT", "@P_MIEJSCE_WYKONYWANIA", "@P_POCHODNE_PLACY", "@P_OKRES" })
+				cmd.Parameters.Add(new SqlParameter(wyjscie, SqlDbType.VarChar, 1) { Direction = ParameterDirection.Output });
+			string blad = "";
+			Assert.True(GardaRia.DataMod.Data.WykonajCommand(cmd, ref blad), blad);
+			return cmd.Parameters["@P_POCHODNE_PLACY"].Value.ToString();
+		};
+		Assert.Equal("T", pochodne(92, 93));
+		Assert.Equal("N", pochodne(93, 94));
 	}
 
 	/// <summary>An extension at the board's stage rejected from its details with the board's opinion: rejected (ODRZ),

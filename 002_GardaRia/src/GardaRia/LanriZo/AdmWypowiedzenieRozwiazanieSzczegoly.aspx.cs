@@ -2351,9 +2351,9 @@ namespace GardaRia.KOLKaP
         {
             string akcja = "";
 
-            // A request at status DO_PRW is being accepted by the lawyer, so the lighter AKC_PRW
-            // validation applies.
-            if (Session["ROZW_ROW"] != null && ((Wspolpraca.RozwiazaniaRow)Session["ROZW_ROW"]).STATUS == "DO_PRW")
+            // A request at status "Do prawnika" (the row holds the status's name) is being accepted by
+            // the lawyer, so the lighter AKC_PRW validation applies.
+            if (Session["ROZW_ROW"] != null && ((Wspolpraca.RozwiazaniaRow)Session["ROZW_ROW"]).STATUS.ToLower() == "do prawnika")
             {
                 akcja = "AKC_PRW";
             }
