@@ -221,7 +221,7 @@ namespace GardaRia.KOLKaP
 
             cmdPARAMETRY_PLACOWE.Parameters["@P_ID_PARAMETRU_SLOWNIK"].Value = DBNull.Value;
             cmdPARAMETRY_PLACOWE.Parameters["@P_NAZWA"].Value = nazwa;
-            cmdPARAMETRY_PLACOWE.Parameters["@P_GRUPA"].Value = "UZYTKOWNIKA";
+            cmdPARAMETRY_PLACOWE.Parameters["@P_GRUPA"].Value = grupa;
             cmdPARAMETRY_PLACOWE.Parameters["@P_DATA"].Value = data;
 
             string blad = "";
