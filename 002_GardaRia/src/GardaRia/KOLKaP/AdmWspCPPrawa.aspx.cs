@@ -274,9 +274,9 @@ namespace GardaRia.KOLKaP
         }
 
         /// <summary>
-        /// Like the applications, an existing session list beats the database. The list is always
-        /// written back to the session after binding, so the session copy matches what the grid now
-        /// shows.
+        /// Like the applications, an existing session list beats the database, unless poZmianie is
+        /// set. The list is always written back to the session after binding, so the session copy
+        /// matches what the grid now shows.
         /// </summary>
         private void OdswiezMpz( bool poZmianie )
         {
@@ -284,7 +284,7 @@ namespace GardaRia.KOLKaP
             {
                 KOLKaP.Class.Wspolpraca.WspolpracaCPRow wspolpracaRow = (KOLKaP.Class.Wspolpraca.WspolpracaCPRow)Session[ "WSP_CP_ROW" ];
 
-                if( Session[ "WSP_CP_MPZ_PRAWA" ] != null )
+                if( Session[ "WSP_CP_MPZ_PRAWA" ] != null && !poZmianie )
                 {
                     PrzepiszJednostkiZSesji();
                 }
@@ -321,6 +321,20 @@ namespace GardaRia.KOLKaP
                     {
                         lblError.Text = KOLKaP.Class.Wspolne.FormatError( "Błąd podczas odczytu jednostek: " + err );
                         return;
+                    }
+
+                    // After a change the ticks just saved to the session are laid back over the
+                    // re-read list, so the choices made on the page are kept.
+                    if( Session[ "WSP_CP_MPZ_PRAWA" ] != null && poZmianie )
+                    {
+                        foreach( KOLKaP.Class.ZmianaPraw.JednostkiPrawaRow jRow in (ArrayList) Session[ "WSP_CP_MPZ_PRAWA" ] )
+                        {
+                            foreach( DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow jWiersz in dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST.Rows )
+                            {
+                                if( jWiersz.ID_MPZ == jRow.ID_MPZ )
+                                    jWiersz.PRAWO_NOWE = jRow.PRAWO_NOWE;
+                            }
+                        }
                     }
                 }
             }
@@ -636,8 +650,9 @@ namespace GardaRia.KOLKaP
         }
 
         /// <summary>
-        /// The cost centre choices are saved first. Because the session list now exists, OdswiezMpz
-        /// rebinds dgJednostki from that saved list.
+        /// The cost centre choices are saved first. OdswiezMpz is called with poZmianie set, so it
+        /// re-queries the cost centres with the new filter and lays the saved choices back over
+        /// them.
         /// </summary>
         public void cb_CheckedChanged(Object sender, EventArgs e)
         {
