@@ -402,9 +402,9 @@ namespace GardaRia.KOLKaP
                         return;
                 }
 
-                // Save and leave only while the request has no KJ acceptance date; once that date
+                // Always save, and leave only while the request has no KJ acceptance date; once that date
                 // is set, Save stays on this page.
-                if (((Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"]).DATA_AKCEPTACJI_KJ <= DateTime.MinValue && Zapisz())
+                if (Zapisz() && ((Class.Wspolpraca.WspolpracaCPRow)Session["WSP_CP_ROW"]).DATA_AKCEPTACJI_KJ <= DateTime.MinValue)
                 {
                     // Session state is cleared only after adding or deleting; after an edit the
                     // list page keeps the current row, action and stage.
@@ -619,7 +619,7 @@ namespace GardaRia.KOLKaP
                             dlSekcje.Items[i] != null && dlSekcje.Items[i].Controls != null && dlSekcje.Items[i].Controls[1] != null &&
                             dlSekcje.Items[i].Controls[1] is System.Web.UI.WebControls.CheckBox &&
                             ((CheckBox)dlSekcje.Items[i].Controls[1]).Checked &&
-                            dlSekcje.DataKeys[i] != Session["WSP_CP_JEDNOSTKA"])
+                            dlSekcje.DataKeys[i].ToString() != Convert.ToString(Session["WSP_CP_JEDNOSTKA"]))
                     {
                         Result = "N"; // Są zmiany w ustawieniach jednostek - brak pending
                         break;
