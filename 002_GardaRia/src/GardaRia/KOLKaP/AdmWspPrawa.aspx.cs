@@ -331,8 +331,8 @@ namespace GardaRia.KOLKaP
 				WspolpracaRow wsp = (WspolpracaRow)Session["WSP_ROW"];
 
 				// As with the applications, a unit list already in the session wins over a fresh
-				// query.
-				if(Session["WSP_MPZ_PRAWA"] != null)
+				// query, except after a change of the application's new right.
+				if(Session["WSP_MPZ_PRAWA"] != null && !poZmianie)
 				{
 					//tzn są zapisane dane w sesji -bazuj na nich
 					this.PrzepiszJednostkiZSesji();
@@ -374,6 +374,20 @@ namespace GardaRia.KOLKaP
 
 						this.lblError.Text = Wspolne.FormatError( "Błąd podczas odczytu jednostek: " + error );
 						return;
+					}
+
+					// After a change the ticks just stored in the session are laid back over the
+					// re-read list.
+					if(Session["WSP_MPZ_PRAWA"] != null && poZmianie)
+					{
+						foreach(JednostkiPrawaRow pr in (ArrayList)Session["WSP_MPZ_PRAWA"])
+						{
+							foreach(DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow wiersz in this.dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST.Rows)
+							{
+								if(wiersz.ID_MPZ == pr.ID_MPZ)
+									wiersz.PRAWO_NOWE = pr.PRAWO_NOWE;
+							}
+						}
 					}
 				}
 			}
@@ -692,8 +706,8 @@ namespace GardaRia.KOLKaP
 		public void cb_CheckedChanged(object sender, System.EventArgs e)
 		{
 			// The units are stored first so that ticks made on the page survive. OdswiezMpz then
-			// finds WSP_MPZ_PRAWA in the session and rebuilds the grid from it rather than
-			// querying the database.
+			// queries the database with the filter matching the new tick, lays the stored ticks
+			// back over the new list and saves it back to the session.
 			this.ZapiszJednostkiDoSesji();
 			this.OdswiezMpz(true);
 		}
