@@ -285,7 +285,7 @@ namespace GardaRia.KOLKaP
             {
                 PrzedluzenieRow r = (PrzedluzenieRow)Session["WSP_PU_ROW"];
 
-                if (Session["WSP_PU_MPZ_PRAWA"] != null)
+                if (Session["WSP_PU_MPZ_PRAWA"] != null && !poZmianie)
                 {
                     PrzepiszJednostkiZSesji();
                 }
@@ -325,12 +325,26 @@ namespace GardaRia.KOLKaP
                         lblError.Text = Wspolne.FormatError("Błąd podczas odczytu jednostek: " + Blad);
                         return;
                     }
+
+                    // After a change the ticks just saved to the session are laid back over the
+                    // re-read list.
+                    if (Session["WSP_PU_MPZ_PRAWA"] != null && poZmianie)
+                    {
+                        foreach (JednostkiPrawaRow j in (ArrayList)Session["WSP_PU_MPZ_PRAWA"])
+                        {
+                            foreach (DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow rowL in dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST.Rows)
+                            {
+                                if (rowL.ID_MPZ == j.ID_MPZ)
+                                    rowL.PRAWO_NOWE = j.PRAWO_NOWE;
+                            }
+                        }
+                    }
                 }
             }
 
             dgJednostki.DataBind();
             // Saving right after binding means the session list exists from the first load on.
-            // Later calls take the session branch and rebind from it instead of querying again.
+            // Later calls take the session branch and rebind from it, unless the filter has changed.
             ZapiszJednostkiDoSesji();
         }
 
@@ -630,8 +644,9 @@ namespace GardaRia.KOLKaP
 
         public void cb_CheckedChanged(object sender, System.EventArgs e)
         {
-            // The ticks are saved first because OdswiezMpz clears and rebuilds the table from the
-            // session list. Without this step, the change just made would be lost.
+            // The ticks are saved first, then OdswiezMpz reads the unit list again with the
+            // filter that follows from the changed application tick and lays them back over it.
+            // Without this step, the change just made would be lost.
             ZapiszJednostkiDoSesji();
             OdswiezMpz(true);
         }
