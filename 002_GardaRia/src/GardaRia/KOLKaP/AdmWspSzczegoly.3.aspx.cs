@@ -87,7 +87,7 @@ namespace GardaRia.KOLKaP
                 ViewState["ID_OKRESU_UMOWY_NEW"] = rekordWsp.ID_OKRESU_UMOWY_NEW;
                 tbJednostka.Text = rekordWsp.OLD_JEDNOSTKA;
                 tbKwota.Text = rekordWsp.KWOTA.ToString("0.00");
-                tbKwotaNew.Text = rekordWsp.KWOTA_NEW.ToString("0.00");
+                tbKwotaNew.Text = rekordWsp.KWOTA_NEW > Decimal.MinValue ? rekordWsp.KWOTA_NEW.ToString("0.00") : "";
                 tbStanowisko.Text = rekordWsp.OLD_STANOWISKO;
                 tbStanowiskoNew.Text = rekordWsp.NEW_STANOWISKO;
                 tbJednostkaNew.Text = rekordWsp.NEW_JEDNOSTKA;
