@@ -263,7 +263,7 @@ namespace GardaRia.KOLKaP
                 {
                     // Only rows with an identifier in cell 0 and cell 1 equal to T, in any letter
                     // case, are saved.
-                    if (dgSekcje.Items[i].Cells[0].Text != "&nbsp" && dgSekcje.Items[i].Cells[1].Text.ToUpper() == "T")
+                    if (dgSekcje.Items[i].Cells[0].Text != "&nbsp;" && dgSekcje.Items[i].Cells[1].Text.ToUpper() == "T")
                     {
                         // The Guid constructor throws if cell 0 does not hold a valid identifier.
                         cmdWydrukiRozwiazanSekcjeBatch.Parameters["@P_ID_SEKCJI"].Value = new Guid(dgSekcje.Items[i].Cells[0].Text);
