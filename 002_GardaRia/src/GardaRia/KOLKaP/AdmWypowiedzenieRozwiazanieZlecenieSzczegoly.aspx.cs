@@ -1358,7 +1358,7 @@ namespace GardaRia.KOLKaP
 							// end earlier are left unchanged. The format string must match the one
 							// StringToDateTime parses, or later comparisons treat the value as
 							// MinValue.
-							listaAplikacji[i].DataDo = rowSesja.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd hh:mm:ss");
+							listaAplikacji[i].DataDo = rowSesja.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd HH:mm:ss");
 						}
 					}
 
@@ -1367,7 +1367,7 @@ namespace GardaRia.KOLKaP
 						if(listaMpz[i].DataDo.Trim() == "" 
 								|| StringToDateTime(listaMpz[i].DataDo) > rowSesja.BLOKADA_APLIKACJI_DATA)
 						{
-							listaMpz[i].DataDo = rowSesja.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd hh:mm:ss");
+							listaMpz[i].DataDo = rowSesja.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd HH:mm:ss");
 						}
 					}
 
@@ -1418,7 +1418,7 @@ namespace GardaRia.KOLKaP
 		}
 
 		/// <summary>
-		/// Parses the "yyyy-MM-dd hh:mm:ss" date strings used by the access system lists with the
+		/// Parses the "yyyy-MM-dd HH:mm:ss" date strings used by the access system lists with the
 		/// invariant culture; any text that does not match exactly, including an empty string,
 		/// yields DateTime.MinValue instead of throwing.
 		/// </summary>
@@ -1429,7 +1429,7 @@ namespace GardaRia.KOLKaP
 	
 			try
 			{
-				result = System.DateTime.ParseExact(tekst, "yyyy-MM-dd hh:mm:ss", provider);
+				result = System.DateTime.ParseExact(tekst, "yyyy-MM-dd HH:mm:ss", provider);
 			}
 			catch
 			{
