@@ -533,6 +533,7 @@ namespace GardaRia.KOLKaP
                 // 1/2.
                 if (m % l == 0)
                 {
+                    zawartosc = zawartosc.Replace("#$" + wspolczynniki[i].ToString() + "$#", "#$1/" + Convert.ToString(m / l) + "$#");
                     wspolczynniki[i] = "1/" + Convert.ToString(m / l);
                 }
                 
