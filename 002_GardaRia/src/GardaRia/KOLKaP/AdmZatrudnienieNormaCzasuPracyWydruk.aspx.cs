@@ -39,8 +39,8 @@ namespace GardaRia.KOLKaP
 
 
       // Przywrócenie zawartości pól
-      if (Session["RAP_NORMA_BEZ_REGULAMINU"] != null && this.ViewState["RAP_NORMA_BEZ_REGULAMINU"] == null) cbBezRegulaminu.Checked = (bool)Session["RAP_NORMA_BEZ_REGULAMINU"];
-      if (Session["RAP_NORMA_SZCZEGOLOWA"] != null && this.ViewState["RAP_NORMA_SZCZEGOLOWA"] == null) cbSzczegolowa.Checked = (bool)Session["RAP_NORMA_SZCZEGOLOWA"];
+      if (!IsPostBack && Session["RAP_NORMA_BEZ_REGULAMINU"] != null && this.ViewState["RAP_NORMA_BEZ_REGULAMINU"] == null) cbBezRegulaminu.Checked = (bool)Session["RAP_NORMA_BEZ_REGULAMINU"];
+      if (!IsPostBack && Session["RAP_NORMA_SZCZEGOLOWA"] != null && this.ViewState["RAP_NORMA_SZCZEGOLOWA"] == null) cbSzczegolowa.Checked = (bool)Session["RAP_NORMA_SZCZEGOLOWA"];
 
       Inicjuj();
 		}
