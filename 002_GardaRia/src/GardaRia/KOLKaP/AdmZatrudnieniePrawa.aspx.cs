@@ -255,6 +255,14 @@ namespace GardaRia.KOLKaP
 						cmdJednostki.Parameters["@P_ID_WNIOSKU"].Value = zatrudnienieRow.ID_WNIOSKU;
 						cmdJednostki.Parameters["@P_ID_FIRMY"].Value = zatrudnienieRow.ID_FIRMY;
 						cmdJednostki.Parameters["@P_FUNKCJA"].Value = Class.Zatrudnienie.ZwrocAktywnaFunkcje(zatrudnienieRow);;
+
+						string errorInfo = "";
+
+						if(! DataMod.Data.GetTable(cmdJednostki, dsZatrudnienie.AK_ZATRUDNIENIE_MPZ_LIST, ref errorInfo))
+						{
+							lblError.Text = Wspolne.FormatError("Błąd podczas odczytu jednostek: " + errorInfo);
+							return;
+						}
 					}
 				}
 				else
