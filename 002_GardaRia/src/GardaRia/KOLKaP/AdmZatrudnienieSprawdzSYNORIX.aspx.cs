@@ -369,7 +369,7 @@ namespace GardaRia.KOLKaP
                                     zatrudnieniew_row.ID_KONTRAHENTA = e.Item.Cells[11].Text;
 
                                 // Stays empty when the register has no login. In that case a
-                                // present register email is replaced by an empty string.
+                                // present register email is kept as it is.
                                 string mail_z_loginu = "";
                                 if (e.Item.Cells[12].Text != "&nbsp;")//login w SYNORIX
                                 {
@@ -383,11 +383,11 @@ namespace GardaRia.KOLKaP
 
                                 if (e.Item.Cells[13].Text != "&nbsp;")//email w SYNORIX
                                 {
-                                    // The register email is kept in its own spelling only when it
-                                    // equals the login-derived address, ignoring case and
-                                    // surrounding spaces. Otherwise the login-derived address is
-                                    // stored in lower case.
-                                    if (e.Item.Cells[13].Text.ToLower().Trim() == mail_z_loginu.ToLower().Trim())
+                                    // The register email is kept in its own spelling only when
+                                    // there is no login or it equals the login-derived address,
+                                    // ignoring case and surrounding spaces. Otherwise the
+                                    // login-derived address is stored in lower case.
+                                    if (mail_z_loginu == "" || e.Item.Cells[13].Text.ToLower().Trim() == mail_z_loginu.ToLower().Trim())
                                     {
                                         zatrudnieniew_row.EMAIL = e.Item.Cells[13].Text;
                                     }
