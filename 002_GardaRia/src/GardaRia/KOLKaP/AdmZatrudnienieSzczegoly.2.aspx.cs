@@ -540,9 +540,10 @@ namespace GardaRia.KOLKaP
                 }
                 else if (rowPoForm.DZIELO == "T")
                 {
-                    // The payout date is reset to today on every request, postbacks included,
-                    // which replaces anything the user typed.
-                    tbDzieloDataWyplaty.Text = DateTime.Now.ToString("yyyy-MM-dd");
+                    // The payout date is set to today on the first load only, so a value the
+                    // user typed is kept across postbacks.
+                    if (!IsPostBack)
+                        tbDzieloDataWyplaty.Text = DateTime.Now.ToString("yyyy-MM-dd");
                     if (rowPoForm.DATA_PODPISANIA <= DateTime.MinValue)
                     {
 
