@@ -402,9 +402,9 @@ namespace GardaRia.KOLKaP
                         System.Data.DataColumn EMAIL = new System.Data.DataColumn("EMAIL");
                         AdresaciDataTable.Columns.AddRange(new System.Data.DataColumn[] { ID_UZYTKOWNIKA, EMAIL });
                         AdresaciDataSet.Tables.Add(AdresaciDataTable);
-                        // When any PZ item is ticked, PZ wins and the ZA selection is ignored,
-                        // even when only ZA was meant to apply.
-                        if (cblPZ.SelectedItem != null)
+                        // When PZ applies and any PZ item is ticked, PZ wins and the ZA selection
+                        // is ignored.
+                        if (pzWybrane && cblPZ.SelectedItem != null)
                         {
                             doPZZA = "PZ";
                             for (int i = 0; i < cblPZ.Items.Count; i++)
