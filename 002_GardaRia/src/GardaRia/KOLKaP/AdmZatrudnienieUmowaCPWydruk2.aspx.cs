@@ -208,7 +208,7 @@ namespace GardaRia.KOLKaP
 
                                     if (nastepnyZnacznik > 0)
                                     {
-                                        literal.Text = Wspolne.FormatError("W punkcie:<br />" + wiersz + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                        literal.Text = Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(wiersz) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                         return;
                                     }
 
