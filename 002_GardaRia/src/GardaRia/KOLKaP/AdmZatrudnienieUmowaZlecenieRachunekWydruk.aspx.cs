@@ -86,7 +86,7 @@ namespace GardaRia.KOLKaP
                 objId_Rachunku = row.ID_RACHUNKU;
                 // The bill's own payout date is used only when the user has not set one in this
                 // session.
-                if (Session["ZLEC_RACH_DATA"] == null && row.DATA_WYPLATY.HasValue)
+                if (!IsPostBack && Session["ZLEC_RACH_DATA"] == null && row.DATA_WYPLATY.HasValue)
                 {
                     tbDataWyplaty.Text = row.DATA_WYPLATY.Value.ToString("yyyy-MM-dd");
                 }
