@@ -50,18 +50,18 @@ namespace GardaRia.KOLKaP
             if (tbDataWyplaty.Text == "")
                 tbDataWyplaty.Text = DateTime.Now.ToShortDateString();
 
-            // The session value restores the checkbox only when the checkbox handler has not yet
-            // stored a value in this page's ViewState.
-            if (Session["RAP_UMOWA_RACHUNEK"] != null && ViewState["RAP_UMOWA_RACHUNEK"] == null)
+            // The session value restores the checkbox only on the first load, when the checkbox
+            // handler has not yet stored a value in this page's ViewState.
+            if (!IsPostBack && Session["RAP_UMOWA_RACHUNEK"] != null && ViewState["RAP_UMOWA_RACHUNEK"] == null)
             {
                 cbDrukujRachunek.Checked = (bool)Session["RAP_UMOWA_RACHUNEK"];
             }
-            if (Session["RAP_UMOWA_UMOWA"] != null && ViewState["RAP_UMOWA_UMOWA"] == null)
+            if (!IsPostBack && Session["RAP_UMOWA_UMOWA"] != null && ViewState["RAP_UMOWA_UMOWA"] == null)
             {
                 cbDrukujUmowe.Checked = (bool)Session["RAP_UMOWA_UMOWA"];
             }
 
-            if (Session["RAP_UMOWA_OSWIADCZENIE"] != null && ViewState["RAP_UMOWA_OSWIADCZENIE"] == null)
+            if (!IsPostBack && Session["RAP_UMOWA_OSWIADCZENIE"] != null && ViewState["RAP_UMOWA_OSWIADCZENIE"] == null)
             {
                 cbDrukujOswiadczenie.Checked = (bool)Session["RAP_UMOWA_OSWIADCZENIE"];
             }
@@ -409,8 +409,8 @@ namespace GardaRia.KOLKaP
                     return;
                 }
                 // Values from session and from the request replace the loaded values before the
-                // report binds. This happens only on the first, non-postback load.
-                ZapiszZmiany(dsZatrudnienie.RAP_UMOWA_O_DZIELO, IsPostBack, "Dzielo");
+                // report binds. This happens on every load, postbacks included.
+                ZapiszZmiany(dsZatrudnienie.RAP_UMOWA_O_DZIELO, false, "Dzielo");
                 rptUmowaODzielo report = new rptUmowaODzielo();
                 report.DataSource = dsZatrudnienie;
                 report.UstawDoEdycji(doEdycji);
@@ -452,12 +452,12 @@ namespace GardaRia.KOLKaP
         /// <summary>
         /// Overlays user edits on row 0 of the report table. Session values keyed Prefix+column are
         /// applied first. Request parameters with the same keys then override them and are written
-        /// back to session through edytujDataSet. The check uses the page's IsPostBack rather than
-        /// the PostBack parameter. Row 0 must exist whenever a matching key is present.
+        /// back to session through edytujDataSet. Nothing is applied when the PostBack parameter
+        /// is true. Row 0 must exist whenever a matching key is present.
         /// </summary>
         private void ZapiszZmiany(DataTable tabela, bool PostBack, string umowa)
         {
-            if (!IsPostBack)
+            if (!PostBack)
             {
                 if (umowa == "Zlecenie" || umowa == "Dzielo")
                 {
