@@ -203,11 +203,9 @@ namespace GardaRia.KOLKaP
                         lblError.Text = GardaRia.KOLKaP.Class.Wspolne.FormatError("Plik może mieć maksymalnie " + ogr_zalacznik.ToString() + " bajtów");
                         return;
                     }
-                    P_ZALACZNIK = new Byte[ll];
-                    // Stream.Read may return fewer bytes than requested and its return value is
-                    // not checked, so the array is sized from ContentLength and any unread tail
-                    // stays zero-filled.
-                    hpf.InputStream.Read(P_ZALACZNIK, 0, ll);
+                    // Stream.Read may return fewer bytes than requested; ReadBytes reads on until
+                    // the ContentLength bytes are in or the stream ends.
+                    P_ZALACZNIK = new System.IO.BinaryReader(hpf.InputStream).ReadBytes(ll);
 
                 }
                 catch (Exception ex)
