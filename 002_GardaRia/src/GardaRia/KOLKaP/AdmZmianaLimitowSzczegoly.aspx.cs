@@ -1019,10 +1019,9 @@ namespace GardaRia.KOLKaP
             string error = "";
             // parametr ANEKS_DO_LIMITU
             string parBlokada = "";
-            // The option read returns its text through the same variable that collects validation
-            // messages. Messages built above are replaced by the option value, and on failure
-            // 'error' is always empty, so only the separator is appended.
-            if (!DataMod.Data.OdczytajOpcje("ANEKS_DO_LIMITU", ref komunikat, ref parBlokada))
+            // The option read returns its text through 'error', so the validation messages built
+            // above are kept, and on failure the option's error text is appended to them.
+            if (!DataMod.Data.OdczytajOpcje("ANEKS_DO_LIMITU", ref error, ref parBlokada))
             {
                 if (komunikat != "")
                 {
