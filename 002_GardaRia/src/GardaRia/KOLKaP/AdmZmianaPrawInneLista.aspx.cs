@@ -89,6 +89,7 @@ namespace GardaRia.KOLKaP  {
       Session.Remove(S.ZMIANA_PRAW_INNE_ROW);
       Session.Remove("ZMIANA_PRAW_INNE_AKCJA");
       ZapiszDoParametrow();
+      dgZmianaPraw.CurrentPageIndex = 0;
       Odswiez();
     }
 
