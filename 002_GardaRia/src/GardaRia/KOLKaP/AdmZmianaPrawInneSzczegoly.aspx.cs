@@ -297,7 +297,7 @@ namespace GardaRia.KOLKaP
                     {
                         ddlSchematUprawnien.Items.Add(new ListItem(schematy.Rows[i]["NAZWA"].ToString(), schematy.Rows[i]["ID_SCHEMATU"].ToString()));
 
-                        funkcjaJSSchemat = funkcjaJSSchemat + " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + schematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + schematy.Rows[i]["OPIS"].ToString().Replace("\n", "<br />").Replace("\r", "") + "';} ";
+                        funkcjaJSSchemat = funkcjaJSSchemat + " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + schematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(schematy.Rows[i]["OPIS"].ToString()).Replace("\n", "<br />").Replace("\r", "")) + "';} ";
                     }
                 }
                 if (schematy.Rows.Count == 2)
@@ -359,7 +359,7 @@ namespace GardaRia.KOLKaP
                 {
                     for (int i = 0; i < schematy.Rows.Count; i++)
                     {
-                        funkcjaJSSchemat = funkcjaJSSchemat + " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + schematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + schematy.Rows[i]["OPIS"].ToString().Replace("\n", "<br />").Replace("\r", "") + "';} ";
+                        funkcjaJSSchemat = funkcjaJSSchemat + " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + schematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(schematy.Rows[i]["OPIS"].ToString()).Replace("\n", "<br />").Replace("\r", "")) + "';} ";
                     }
                 }
 
@@ -1204,9 +1204,15 @@ namespace GardaRia.KOLKaP
                                 return false;
                             }
                         }
+                        else
+                        {
+                            lblError.Text = Wspolne.FormatError(blad);
+                            return false;
+                        }
                         //dodawanie prawa do Jednosek / CC
 
                         ListaPrawMpz prawaJednostki = new ListaPrawMpz();
+                        blad = "";
 
                         if (SYNORIXMetody.MpzPrawaPobierz(ref prawaJednostki, wiersz.ID_KTH_ALT.ToString(), ref blad))
                         {
@@ -1241,6 +1247,11 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError(blad);
                                 return false;
                             }
+                        }
+                        else
+                        {
+                            lblError.Text = Wspolne.FormatError(blad);
+                            return false;
                         }
 
                         //Dodawanie grup z schematu
