@@ -258,7 +258,7 @@ namespace GardaRia.KOLKaP
 							ddlSchematUprawnien.Items.Add(new ListItem(dtSchematy.Rows[i]["NAZWA"].ToString(), dtSchematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper()));
 							// The description is inserted into a single-quoted script literal, and
 							// newlines become <br /> so the string stays on one line.
-							skrypt += " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + dtSchematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + dtSchematy.Rows[i]["OPIS"].ToString().Replace("\n", "<br />").Replace("\r", "") + "';} ";
+							skrypt += " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + dtSchematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + HttpUtility.HtmlEncode(dtSchematy.Rows[i]["OPIS"].ToString()).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\n", "<br />").Replace("\r", "") + "';} ";
 						}
 					}
 
@@ -349,7 +349,7 @@ namespace GardaRia.KOLKaP
 					{
 						for (int i = 0; i < dtSchematy.Rows.Count; i++)
 						{
-							skrypt += " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + dtSchematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + dtSchematy.Rows[i]["OPIS"].ToString().Replace("\n", "<br />").Replace("\r", "") + "';} ";
+							skrypt += " if(document.getElementById('ddlSchematUprawnien').value.toUpperCase() == '" + dtSchematy.Rows[i]["ID_SCHEMATU"].ToString().ToUpper() + "' ){ document.getElementById('lblSchematOpis').innerHTML='" + HttpUtility.HtmlEncode(dtSchematy.Rows[i]["OPIS"].ToString()).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\n", "<br />").Replace("\r", "") + "';} ";
 						}
 					}
 					
@@ -1069,8 +1069,8 @@ namespace GardaRia.KOLKaP
 
 						#region odczyt praw logowania
 						ListaPrawDoAplikacji pobraneAplikacje = new ListaPrawDoAplikacji();
-						// If reading from SYNORIX fails, this block is skipped without returning
-						// false. Processing continues with the cost centres.
+						// If reading from SYNORIX fails, the error is shown and false is
+						// returned.
 						if(SYNORIXMetody.AplikacjaPracownikPobierz(ref pobraneAplikacje, zmianaPraw.ID_KTH_ALT.ToString(), ref aError))
 						{
                             //przepisz wybrane aplikacje
@@ -1104,6 +1104,11 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = KOLKaP.Class.Wspolne.FormatError(aError);
                                 return (false);
                             }
+						}
+						else
+						{
+							lblError.Text = KOLKaP.Class.Wspolne.FormatError(aError);
+							return (false);
 						}
 						#endregion
 
@@ -1152,6 +1157,11 @@ namespace GardaRia.KOLKaP
 								lblError.Text = KOLKaP.Class.Wspolne.FormatError(aError);
 								return (false);
 							}
+						}
+						else
+						{
+							lblError.Text = KOLKaP.Class.Wspolne.FormatError(aError);
+							return (false);
 						}
 						#endregion
 
