@@ -81,6 +81,9 @@ namespace GardaRia.KOLKaP
                             Response.AppendHeader("Content-Length", ba.Length.ToString());
                             Response.ContentType = "application/pdf";
                             Response.BinaryWrite(ba);
+                            Response.Flush();
+                            Response.SuppressContent = true;
+                            Context.ApplicationInstance.CompleteRequest();
                         }
                         catch (Exception e1)
                         {
