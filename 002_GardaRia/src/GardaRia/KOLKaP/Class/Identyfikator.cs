@@ -64,7 +64,7 @@ namespace GardaRia.KOLKaP.Class
                     break;
 
                 case Rodzaj.REGON:
-                    wagi = "123456785";
+                    wagi = "89234567";
                     if (identyfikator.Length != 9)
                         return false;
 
