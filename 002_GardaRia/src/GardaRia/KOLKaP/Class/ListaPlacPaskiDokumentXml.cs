@@ -831,8 +831,11 @@ namespace GardaRia.KOLKaP.Class
                     listaPlac.paski_podsumowanie.dane_dodatkowe_podsumowania = dane;
                     // The transfer total in words is built from the same PRZELEW value used for
                     // wyplata_podsumowania.przelew, so both show the same amount.
-                    listaPlac.paski_podsumowanie.przelew_slownie =
-                      KwotaSlownie.Konwertuj(drSumarycznyNaglowkowy.PRZELEW);
+                    if (drSumarycznyNaglowkowy["PRZELEW"] != DBNull.Value)
+                    {
+                        listaPlac.paski_podsumowanie.przelew_slownie =
+                          KwotaSlownie.Konwertuj(drSumarycznyNaglowkowy.PRZELEW);
+                    }
                 }
 
                 // The object graph is serialised to a string and parsed again so that ListaPlac
