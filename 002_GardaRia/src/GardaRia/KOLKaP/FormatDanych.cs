@@ -190,7 +190,7 @@ namespace GardaRia.KOLKaP
             }
             if (SprawdzCzyNiePuste(seriaINumerDT, ref wejscie, 9))
             {
-                UzupelnijSpacjamiZPrawej(wejscie, 9, "SeriaINumerDT(object seriaINumerDT)");
+                wejscie = UzupelnijSpacjamiZPrawej(wejscie, 9, "SeriaINumerDT(object seriaINumerDT)");
                 // Letters, digits and "/" followed by optional spaces must cover the whole text,
                 // since the match length must equal the input length. Trailing spaces are already
                 // trimmed on entry.
