@@ -555,8 +555,8 @@ namespace GardaRia.KOLKaP
         /// </summary>
         protected void btnUsun_Click(object sender, EventArgs e)
         {
-            // Deleting goes straight to the database with no conflict check, after the browser
-            // confirmation set in Page_Load.
+            // Deleting goes to the database after the browser confirmation set in Page_Load; like
+            // saving, it first checks that the session row is the absence shown on the page.
             if (Usun())
             {
                 Session["H_HARM_PRZEDZIALY"] = null;
@@ -1144,6 +1144,12 @@ namespace GardaRia.KOLKaP
             Harmonogram.AbsencjeRow absRow = (Harmonogram.AbsencjeRow)Session["H_ABS_ROW"];
 
             string error = "";
+            //sprawdza czy podczas wykonywania aplikacja posiada odpowiedni ID absencji
+            if (absRow.ID_ABSENCJI.ToString().ToUpper() != ViewState["ID_ABSENCJI"].ToString().ToUpper())
+            {
+                lblError.Text = Wspolne.FormatError("Błąd podczas usuwania - jednocześnie można usuwać tylko jedną absencję (jedna zakładka/okienko)");
+                return false;
+            }
 
             updCommand.Parameters["@P_OPERACJA"].Value = "DELETE";
             // Only the absence id is needed to delete, so the other parameters of the procedure
