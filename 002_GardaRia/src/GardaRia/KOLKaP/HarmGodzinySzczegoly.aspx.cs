@@ -615,10 +615,9 @@ namespace GardaRia.KOLKaP
                     for (int j = 0; j < komunikaty.Count; j++)
                     {
                         HarmKomunikat komunikat = (HarmKomunikat)komunikaty[j];
-                        // Both bounds compare against DataOd, so only warnings dated on the
-                        // range's first day are attached to that range's insert, and they mark it
-                        // with P_POMIMO = T.
-                        if (komunikat.Data.Date >= harmPrzedzialy.ListaPrzedzialow[i].DataOd.Date && komunikat.Data.Date <= harmPrzedzialy.ListaPrzedzialow[i].DataOd.Date)
+                        // The range's DataOd..DataDo day span selects which warnings are attached
+                        // to that range's insert, and they mark it with P_POMIMO = T.
+                        if (komunikat.Data.Date >= harmPrzedzialy.ListaPrzedzialow[i].DataOd.Date && komunikat.Data.Date <= harmPrzedzialy.ListaPrzedzialow[i].DataDo.Date)
                         {
                             comm.Parameters["@P_POMIMO"].Value = "T";
                             DataRow row = tComunicat.NewRow();
@@ -764,7 +763,7 @@ namespace GardaRia.KOLKaP
                 for (int i = 0; i < komunikaty.Count; i++)
                 {
                     HarmKomunikat komunikat = (HarmKomunikat)komunikaty[i];
-                    // Unlike adding, the whole DATA_OD..DATA_DO day span of the record selects
+                    // As in adding, the whole DATA_OD..DATA_DO day span of the record selects
                     // which stored warnings go with the update.
                     if (komunikat.Data.Date >= godzinyRow.DATA_OD.Date && komunikat.Data.Date <= godzinyRow.DATA_DO.Date)
                     {
