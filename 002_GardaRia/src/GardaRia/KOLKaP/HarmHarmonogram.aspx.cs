@@ -834,7 +834,7 @@ namespace GardaRia.KOLKaP {
                                             {
                                                 try
                                                 {
-                                                    DataRow[] znalezioneRow = dsHarmonogram.HARM_PRACOWNIK_ABSENCJE_ZLW_LIST.Select("ID_ABSENCJI = '" + dsHarmonogram.HARM_PRACOWNIK_ABSENCJE_LIST.Rows[i_h]["ID_ABSENCJI"].ToString() + "' AND #" + dataOd.ToString("yyyy-MM-dd") + "# >= DATA_OD AND #" + dataOd.ToString("yyyy-MM-dd") + "# <= DATA_DO");
+                                                    DataRow[] znalezioneRow = dsHarmonogram.HARM_PRACOWNIK_ABSENCJE_ZLW_LIST.Select("ID_ABSENCJI = '" + dsHarmonogram.HARM_PRACOWNIK_ABSENCJE_LIST.Rows[i_h]["ID_ABSENCJI"].ToString() + "' AND #" + dzienL.ToString("yyyy-MM-dd") + "# >= DATA_OD AND #" + dzienL.ToString("yyyy-MM-dd") + "# <= DATA_DO");
 
                                                     if (znalezioneRow != null && znalezioneRow.Length != 0)
                                                     {
@@ -973,13 +973,13 @@ namespace GardaRia.KOLKaP {
                                     {
                                         tips += "<BR>";
                                     }
-                                    tips += tabela_XXX.Rows[kom]["KOD"].ToString() + " - " +
-                                            tabela_XXX.Rows[kom]["KOMUNIKAT"].ToString();
+                                    tips += HttpUtility.HtmlEncode(tabela_XXX.Rows[kom]["KOD"].ToString()) + " - " +
+                                            HttpUtility.HtmlEncode(tabela_XXX.Rows[kom]["KOMUNIKAT"].ToString());
                                 }
 
                                 if (tips != "")
                                 {
-                                    komorkaDzien.Attributes.Add("onmouseover", "javascript:style.cursor='hand';Tip('" + tips.Replace("\r\n", "") + "');");
+                                    komorkaDzien.Attributes.Add("onmouseover", "javascript:style.cursor='hand';Tip('" + TekstDoSkryptu(tips.Replace("\r\n", "")) + "');");
                                     komorkaDzien.Attributes.Add("onmouseout", "javascript:UnTip();");
                                 }
                             }
@@ -1011,13 +1011,13 @@ namespace GardaRia.KOLKaP {
                                     {
                                         tips += "<BR>";
                                     }
-                                    tips += tabela_XXX.Rows[kom]["KOD"].ToString() + " - " +
-                                            tabela_XXX.Rows[kom]["KOMUNIKAT"].ToString();
+                                    tips += HttpUtility.HtmlEncode(tabela_XXX.Rows[kom]["KOD"].ToString()) + " - " +
+                                            HttpUtility.HtmlEncode(tabela_XXX.Rows[kom]["KOMUNIKAT"].ToString());
                                 }
 
                                 if (tips != "")
                                 {
-                                    komorkaDzien.Attributes.Add("onmouseover", "javascript:style.cursor='hand';Tip('" + tips.Replace("\r\n", "") + "');");
+                                    komorkaDzien.Attributes.Add("onmouseover", "javascript:style.cursor='hand';Tip('" + TekstDoSkryptu(tips.Replace("\r\n", "")) + "');");
                                     komorkaDzien.Attributes.Add("onmouseout", "javascript:UnTip();");
                                 }
                             }
@@ -1049,13 +1049,13 @@ namespace GardaRia.KOLKaP {
                                     {
                                         tips += "<BR>";
                                     }
-                                    tips += tabela_XXX.Rows[kom]["KOD"].ToString() + " - " +
-                                            tabela_XXX.Rows[kom]["KOMUNIKAT"].ToString();
+                                    tips += HttpUtility.HtmlEncode(tabela_XXX.Rows[kom]["KOD"].ToString()) + " - " +
+                                            HttpUtility.HtmlEncode(tabela_XXX.Rows[kom]["KOMUNIKAT"].ToString());
                                 }
 
                                 if (tips != "")
                                 {
-                                    komorkaDzien.Attributes.Add("onmouseover", "javascript:style.cursor='hand';Tip('" + tips.Replace("\r\n", "") + "');");
+                                    komorkaDzien.Attributes.Add("onmouseover", "javascript:style.cursor='hand';Tip('" + TekstDoSkryptu(tips.Replace("\r\n", "")) + "');");
                                     komorkaDzien.Attributes.Add("onmouseout", "javascript:UnTip();");
                                 }
                             }
@@ -1185,6 +1185,11 @@ namespace GardaRia.KOLKaP {
             }
 
             return "?";
+        }
+
+        private static string TekstDoSkryptu(string tekst)
+        {
+            return tekst.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
         private void WymiarPracyPobierz(int rok, int miesiac, Guid idPracownika)
@@ -1539,7 +1544,7 @@ namespace GardaRia.KOLKaP {
                                 DateTime dataDo = Convert.ToDateTime(tabela[i]["DATA_DO"].ToString());
                                 string godzDo = dataDo.Year.ToString() + "-" + dataDo.Month.ToString() + "-" + dataDo.Day.ToString();
 
-                                opis += "\\r\\nOkres: " + godzOd + " - " + godzDo + " Rodziaj absencji: " + tabela[i]["RODZAJ_ABSENCJI"].ToString();
+                                opis += "\\r\\nOkres: " + godzOd + " - " + godzDo + " Rodziaj absencji: " + TekstDoSkryptu(tabela[i]["RODZAJ_ABSENCJI"].ToString());
                             }
                         }
 
@@ -1731,8 +1736,8 @@ namespace GardaRia.KOLKaP {
                                 string godzDo = dataDo.Year.ToString() + "-" + dataDo.Month.ToString() + "-" + dataDo.Day.ToString() + " "
                                                 + dataDo.Hour.ToString("00") + ":" + dataDo.Minute.ToString("00");
 
-                                opis += "\\r\\nOkres: " + godzOd + " - " + godzDo + " Kod: " + tabela[i]["KOD"].ToString() +
-                                        " Nazwa: " + tabela[i]["NAZWA"].ToString();
+                                opis += "\\r\\nOkres: " + godzOd + " - " + godzDo + " Kod: " + TekstDoSkryptu(tabela[i]["KOD"].ToString()) +
+                                        " Nazwa: " + TekstDoSkryptu(tabela[i]["NAZWA"].ToString());
                             }
                         }
                         if (iloscGood == 0)
