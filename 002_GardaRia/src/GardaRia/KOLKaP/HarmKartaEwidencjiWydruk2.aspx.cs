@@ -75,12 +75,20 @@ namespace GardaRia.KOLKaP
             // query string further down.
             if (Request.Params["tbMiesiac"] != null && Request.Params["tbMiesiac"].ToString() != "")
             {
-                miesiac = Convert.ToInt32(Request.Params["tbMiesiac"].ToString());
-                rok = Convert.ToInt32(Request.Params["tbRok"].ToString());
+                try
+                {
+                    miesiac = Convert.ToInt32(Request.Params["tbMiesiac"].ToString());
+                    rok = Convert.ToInt32(Request.Params["tbRok"].ToString());
+                }
+                catch (Exception ex)
+                {
+                    lblError.Text = Wspolne.FormatError("Błąd odczytu roku/miesiąca: " + ex.ToString());
+                    return;
+                }
 
                 // The bounds keep the -1 defaults out of the DateTime constructor. That
                 // constructor throws for month 0 or a negative year.
-                if (Request.Params["btnNastepny"] != null && rok > 1900 && miesiac > 0)
+                if (Request.Params["btnNastepny"] != null && rok > 1900 && miesiac > 0 && miesiac <= 12)
                 {
                     // Stepping through DateTime carries the year over. Month 12 plus one month
                     // becomes month 1 of the next year, and month 1 minus one becomes month 12 of
@@ -91,7 +99,7 @@ namespace GardaRia.KOLKaP
                     miesiac = dataMod.Month;
                 }
 
-                if (Request.Params["btnPoprzedni"] != null && rok > 1900 && miesiac > 0)
+                if (Request.Params["btnPoprzedni"] != null && rok > 1900 && miesiac > 0 && miesiac <= 12)
                 {
                     DateTime dataMod = new DateTime(rok, miesiac, 1);
                     dataMod = dataMod.AddMonths(-1);
