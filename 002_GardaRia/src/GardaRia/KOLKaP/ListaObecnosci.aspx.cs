@@ -202,7 +202,7 @@ namespace GardaRia.KOLKaP
                     object abs = e.Row.FindControl("lbAbsencjaGrid");
                     if (abs != null && abs is HtmlAnchor)
                     {
-                        ((HtmlAnchor)abs).Attributes.Add("OnClick", "OtworzOkienkoAbsencja('Absencja na dzień " + ((DateTime)drw["DZIEN"]).ToString("yyyy-MM-dd") + " dla " + drw["NAZWISKO"].ToString() + " " + drw["IMIE"].ToString() + "','" + drw["ID_PRACOWNIKA"].ToString() + "','" + ((DateTime)drw["DZIEN"]).ToString("yyyy-MM-dd") + "'); ");
+                        ((HtmlAnchor)abs).Attributes.Add("OnClick", "OtworzOkienkoAbsencja('Absencja na dzień " + ((DateTime)drw["DZIEN"]).ToString("yyyy-MM-dd") + " dla " + HttpUtility.JavaScriptStringEncode(drw["NAZWISKO"].ToString()) + " " + HttpUtility.JavaScriptStringEncode(drw["IMIE"].ToString()) + "','" + drw["ID_PRACOWNIKA"].ToString() + "','" + ((DateTime)drw["DZIEN"]).ToString("yyyy-MM-dd") + "'); ");
                         ((HtmlAnchor)abs).Visible = absencja;
                     }
                 }
