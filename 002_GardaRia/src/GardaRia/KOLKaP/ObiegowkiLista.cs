@@ -340,10 +340,10 @@ namespace GardaRia.KOLKaP
                 }
                 catch
                 {
-                    // An unreadable date shows the message but is left as null, so the report is
-                    // still produced with that side of the date range open.
+                    // An unreadable date shows the message and no report is produced.
                     lblError.Text = Class.Wspolne.FormatJQueryError("Nieprawidłowa data od dla raportu (yyyy-MM-dd)");
                     p.dataOd = null;
+                    return;
                 }
             }
 
@@ -359,6 +359,7 @@ namespace GardaRia.KOLKaP
                 {
                     lblError.Text = Class.Wspolne.FormatJQueryError("Nieprawidłowa data do dla raportu (yyyy-MM-dd)");
                     p.dataDo = null;
+                    return;
                 }
             }
             if (cbPrzeterminowane.Checked) p.przeterminowane = "T"; else p.przeterminowane = "N";
