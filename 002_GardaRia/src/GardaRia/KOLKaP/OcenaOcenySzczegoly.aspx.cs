@@ -1651,7 +1651,7 @@ namespace GardaRia.KOLKaP
                                     return false;
                                 }
 
-                                string text = ((TextBox)kco).Text.Replace("<", "&lt;").Replace(">", "&gt;").Replace("&", "&amp;").Replace("'", "&apos;").Replace("\"", "&quot;");
+                                string text = ((TextBox)kco).Text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;");
                             
                                 wagi += "<UZASADNIENIE>" + text + "</UZASADNIENIE>";                            
                             }
@@ -1692,7 +1692,7 @@ namespace GardaRia.KOLKaP
                             return false;
                         }
 
-                        string text = ((TextBox)co).Text.Replace("<", "&lt;").Replace(">", "&gt;").Replace("&", "&amp;").Replace("'", "&apos;").Replace("\"", "&quot;");
+                        string text = ((TextBox)co).Text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;");
 
                         kompetencjeXml += "<OPIS>" + text + "</OPIS>";                        
                         kompetencjeXml += "</Kompetencja>";
@@ -1799,7 +1799,7 @@ namespace GardaRia.KOLKaP
 
                 for (int j = 0; j < okw[i].Wagi.Count; j++)
                 {
-                    waga += "if (document.getElementById(\"" + ddlName + okw[i].IdKryterium.ToUpper() + "\").value.toUpperCase() == \"" + okw[i].Wagi[j].IdWagi + "\"){ document.getElementById(\"lblWagaOpis" + okw[i].IdKryterium.ToUpper() + "\").innerHTML = \"" + okw[i].Wagi[j].Opis.Replace("\r\n", "<br />").Replace("\n", "<br />").Replace("\\", "\\\\") + "\"};\n";
+                    waga += "if (document.getElementById(\"" + ddlName + okw[i].IdKryterium.ToUpper() + "\").value.toUpperCase() == \"" + okw[i].Wagi[j].IdWagi + "\"){ document.getElementById(\"lblWagaOpis" + okw[i].IdKryterium.ToUpper() + "\").innerHTML = \"" + okw[i].Wagi[j].Opis.Replace("\r\n", "<br />").Replace("\n", "<br />").Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"};\n";
                 }
 
                 waga += "}\n";
