@@ -121,6 +121,9 @@ namespace GardaRia.KOLKaP
                             Response.AppendHeader("Content-Length", bytesInFile.Length.ToString());
                             Response.ContentType = "application/pdf";
                             Response.BinaryWrite(bytesInFile);
+                            Response.Flush();
+                            Response.SuppressContent = true;
+                            Context.ApplicationInstance.CompleteRequest();
                         }
                         catch (Exception exp)
                         {
