@@ -78,6 +78,9 @@ namespace GardaRia.KOLKaP
                         Response.AppendHeader("Content-Length", bajty.Length.ToString());
                         Response.ContentType = "application/pdf";
                         Response.BinaryWrite(bajty);
+                        Response.Flush();
+                        Response.SuppressContent = true;
+                        Context.ApplicationInstance.CompleteRequest();
                     }
                     catch (Exception ex)
                     {
