@@ -96,6 +96,9 @@ namespace GardaRia.KOLKaP
                         Response.AppendHeader("Content-Length", arr.Length.ToString());
                         Response.ContentType = "application/pdf";
                         Response.BinaryWrite(arr);
+                        Response.Flush();
+                        Response.SuppressContent = true;
+                        Context.ApplicationInstance.CompleteRequest();
                     }
                     catch (Exception exc)
                     {
