@@ -438,10 +438,18 @@ namespace GardaRia.KOLKaP
 		protected void btnPowrot_Click(object sender, System.EventArgs e)
 		{
 			if (Request["STRONA"] != null
-				&& Request["STRONA"].ToString() != "")
+				&& Request["STRONA"].ToString() != ""
+				&& CzyAdresLokalny(Request["STRONA"].ToString()))
 			{
 				Response.Redirect(Request["STRONA"].ToString()+"?STRONA=UmowyLista.aspx", true);
 			}
+		}
+
+		private static bool CzyAdresLokalny(string adres)
+		{
+			return Uri.IsWellFormedUriString(adres, UriKind.Relative)
+				&& !adres.StartsWith("//")
+				&& adres.IndexOf('\\') < 0;
 		}
 
 		private void dgAneksy_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
