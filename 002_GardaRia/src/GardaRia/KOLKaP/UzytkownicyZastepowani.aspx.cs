@@ -168,6 +168,7 @@ namespace GardaRia.KOLKaP
         private bool UstawParametryZastepstwa(string login)
         {
             //Ustaw parametry zastępstwa, aby wywołać procedurę "W_LOGIN_ZAST", która ustawi parametry w sesji.
+            object poprzedniCs = Session["CONNECTION_STRING"];
             try
             {
                 //Pobierz connection string
@@ -191,7 +192,7 @@ namespace GardaRia.KOLKaP
                         // Drops the existing Z: entry, starting one character before it so its
                         // leading separator goes too. This must run before U: is cut out, because
                         // it changes the string the later positions are measured against.
-                        cs = cs.Remove((zPos - 1), (endPos - zPos));
+                        cs = cs.Remove((zPos - 1), (endPos - zPos) + 1);
                     }
 
                     // Recomputed because removing Z: shortens the string. uPos itself stays valid
@@ -253,6 +254,7 @@ namespace GardaRia.KOLKaP
             // under the substituted U: and Z: logins.
             if (!UstawParametry())
             {
+                Session["CONNECTION_STRING"] = poprzedniCs;
                 return false;
             }
 
