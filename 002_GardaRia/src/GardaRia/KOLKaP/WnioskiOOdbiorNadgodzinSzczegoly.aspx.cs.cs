@@ -1029,27 +1029,29 @@ namespace GardaRia.KOLKaP
 
                         #region Usuwanie nadgodzin z xml'a i zapis do sesji NWOON_GODZINY_NADGODZIN_ROW
                         // The overtime rows are removed by the same hour id. When an hour has
-                        // several overtime rows, only the first match is removed.
+                        // several overtime rows, all matches are removed.
                         try
                         {
                             XmlDocument document = new XmlDocument();
                             document.LoadXml(Session["NWOON_GODZINY_NADGODZIN_ROW"].ToString());
 
-                            XmlNode KEIdName = null;
+                            List<XmlNode> KEIdNames = new List<XmlNode>();
                             foreach (XmlNode XmlKEnode in document.GetElementsByTagName("ID_GODZINY"))
                             {
                                 if (XmlKEnode.InnerText.ToLower() == gvGodziny.DataKeys[index].Values["ID_GODZINY"].ToString().ToLower())
                                 {
-                                    KEIdName = XmlKEnode.ParentNode;
-                                    break;
+                                    KEIdNames.Add(XmlKEnode.ParentNode);
                                 }
                             }
-                            if (KEIdName == null)
+                            if (KEIdNames.Count == 0)
                             {
                                 lblError.Text = Wspolne.FormatJQueryError("Nie odnaleziono usuwanych godzin nadgodzin.");
                                 return;
                             }
-                            KEIdName.ParentNode.RemoveChild(KEIdName);
+                            foreach (XmlNode KEIdName in KEIdNames)
+                            {
+                                KEIdName.ParentNode.RemoveChild(KEIdName);
+                            }
                             Session["NWOON_GODZINY_NADGODZIN_ROW"] = document.InnerXml;
 
 
