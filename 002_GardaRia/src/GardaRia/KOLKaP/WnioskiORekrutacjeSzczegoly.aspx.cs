@@ -176,7 +176,14 @@ namespace GardaRia.KOLKaP
             r.JEDNOSTKA = tbJednostka.Text;
             r.STANOWISKO = tbStanowisko.Text;
 
-            r.LICZBA_WAKATOW = Convert.ToInt32(tbLiczbaWakatow.Text);
+            if (tbLiczbaWakatow.Text != "")
+                try
+                {
+                    r.LICZBA_WAKATOW = Convert.ToInt32(tbLiczbaWakatow.Text);
+                }
+                catch { }
+            else
+                r.LICZBA_WAKATOW = int.MinValue;
 
             if (tbWynagrodzenieOd.Text != "")
                 try
