@@ -431,10 +431,10 @@ namespace GardaRia.KOLKaP
                 // Dzięki temu zabiegowi nie trzeba będzie poszukiwać dodatkowo poprzez grupę i grupa item value
                 int maxContainer = 0;
                 var list = listaPol.Where(x => x.Grupa == "1" && x.RodzajKontrolki == "LISTCONTAINER");
-                // ContainerItemNumber is a string, so Max compares text, not numbers: "9" ranks
-                // above "10". With no LISTCONTAINER fields in group 1, Max on an empty sequence of
-                // strings returns null, and maxContainer stays 0.
-                var containerS = list.Max(y => y.ContainerItemNumber);
+                // ContainerItemNumber is a string, so entries are ordered by its numeric value:
+                // "10" ranks above "9". With no LISTCONTAINER fields in group 1, LastOrDefault on
+                // an empty sequence returns null, and maxContainer stays 0.
+                var containerS = list.Where(y => !string.IsNullOrEmpty(y.ContainerItemNumber)).OrderBy(y => Convert.ToInt32(y.ContainerItemNumber)).Select(y => y.ContainerItemNumber).LastOrDefault();
                 if (!string.IsNullOrEmpty(containerS))
                 {
                     maxContainer = Convert.ToInt32(containerS);
