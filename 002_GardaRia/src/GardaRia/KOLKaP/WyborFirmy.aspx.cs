@@ -413,7 +413,11 @@ namespace GardaRia.KOLKaP
             string connStr = ((SortedList)Session["POLACZENIA"])[(Guid)Session["ID_FIRMY"]].ToString();
             conn.ConnectionString = connStr;
 
-            Data.WykonajCommand(cmdZwrocIdPracownikaUzytkownika, ref komunikat);
+            if (!Data.WykonajCommand(cmdZwrocIdPracownikaUzytkownika, ref komunikat))
+            {
+                lbError.Text = Wspolne.FormatJQueryError("Błąd podczas pobierania ID pracownika użytkownika: " + komunikat);
+                return false;
+            }
             if (cmdZwrocIdPracownikaUzytkownika.Parameters["@RETURN_VALUE"].Value != DBNull.Value)
             {
                 Session["ID_PRACOWNIKA"] = new Guid(cmdZwrocIdPracownikaUzytkownika.Parameters["@RETURN_VALUE"].Value.ToString());
@@ -625,7 +629,7 @@ namespace GardaRia.KOLKaP
                         // Removes the whole "Z:" segment together with the separator that comes
                         // before it. The U/O/S positions computed earlier stay valid only if "Z:"
                         // comes after them.
-                        cs = cs.Remove(poczatekZ - 1, koniec - poczatekZ);
+                        cs = cs.Remove(poczatekZ - 1, koniec - poczatekZ + 1);
                         koniec = cs.IndexOf(";", poczatekU);
                         if (poczatekO > 0 && poczatekO > poczatekU)
                             cs = cs.Remove(poczatekU, poczatekO - poczatekU - 1);
@@ -652,7 +656,7 @@ namespace GardaRia.KOLKaP
                         {
                             // Later list loading must use the restored user's connection. A
                             // failure is only reported in lbError.
-                            cmdFirmy.Connection = new SqlConnection(Session["CONNECTION_STRING"].ToString());
+                            cmdFirmy.Connection = conn;
                         }
                         catch (Exception ex)
                         {
