@@ -109,7 +109,7 @@ namespace GardaRia.KOLKaP
                 if (dataCobranding.Rows[i]["NAZWA_PLIKU"].ToString() != "")//plik w menu
                 {
                     LinkButton linkPlik = new LinkButton();
-                    linkPlik.Text = dataCobranding.Rows[i]["NAZWA"].ToString();
+                    linkPlik.Text = HttpUtility.HtmlEncode(dataCobranding.Rows[i]["NAZWA"].ToString());
                     linkPlik.ID = "btnPokazPlik" + dataCobranding.Rows[i]["ID_PLIKU"].ToString();
                     linkPlik.Click += new EventHandler(this.btnPokazPlik_Click);
                     linkPlik.CssClass = "btnPokazPlikClass";
@@ -166,7 +166,7 @@ namespace GardaRia.KOLKaP
                 else//header w menu
                 {
                     Label l = new Label();
-                    l.Text = dataCobranding.Rows[i]["NAZWA"].ToString();
+                    l.Text = HttpUtility.HtmlEncode(dataCobranding.Rows[i]["NAZWA"].ToString());
                     l.Font.Size = new FontUnit(dataCobranding.Rows[i]["FONT_SIZE"].ToString() + "px");
                     menuDIV.Controls.Add(l);
                     if (ActionEnabled)
@@ -220,12 +220,25 @@ namespace GardaRia.KOLKaP
             }
         }
 
+        private bool MaPrawoWykonania()
+        {
+            string err = "";
+            bool prawo = DataMod.Prawa.Odczytaj("KA#DOK_DO_POBRANIA", DataMod.Prawa.Rodzaj.PRAWO_WYKONANIE, ref err);
+            if (err != "" || !prawo)
+            {
+                lblError.Text = Wspolne.FormatJQueryError("Brak uprawnień do wykonania operacji. " + err);
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>
         /// Dodanie nowej grupy.
         /// Grupa nadrzędna wybierana z listy ddlGrupaNadrzedna
         /// </summary>
         protected void btnGrupaZapisz_Click(object sender, EventArgs e)
         {
+            if (!MaPrawoWykonania()) return;
             SqlCommand command = new SqlCommand();
             command.Connection = new SqlConnection(Session["CONNECTION_STRING"].ToString());
             command.CommandText = "DBO.[S_WZOROW_DOKUMENTOW_PLIKI_GRUPY_BATCH]";
@@ -326,6 +339,7 @@ namespace GardaRia.KOLKaP
         /// </summary>
         protected void btnPlikZapisz_Click(object sender, EventArgs e)
         {
+            if (!MaPrawoWykonania()) return;
             if (!fuPlik.HasFile)
             {
                 lblError.Text = Wspolne.FormatJQueryError("Nie podano pliku.");
@@ -568,6 +582,7 @@ namespace GardaRia.KOLKaP
         /// </summary>
         protected void btnPlikZmienZapisz_Click(object sender, EventArgs e)
         {
+            if (!MaPrawoWykonania()) return;
             if (!fuPlikZmien.HasFile)
             {
                 lblError.Text = Wspolne.FormatJQueryError("Nie podano pliku.");
