@@ -705,8 +705,10 @@ namespace GardaRia.KOLKaP
                         return;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    lblError.Text = Wspolne.FormatJQueryError(("Błąd podczas sprawdzania kwoty: " + ex.ToString()));
+                    return;
                 }
             }
             else
@@ -749,8 +751,10 @@ namespace GardaRia.KOLKaP
                         return;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    lblError.Text = Wspolne.FormatJQueryError(("Błąd podczas sprawdzania kwoty: " + ex.ToString()));
+                    return;
                 }
             }
 
