@@ -228,12 +228,14 @@ namespace GardaRia.KOLKaP
                     int kwotaStart = 0, kwotaStop = 0;
 
                     // This replaces each "#$KS<amount>KS$#" marker with the amount in words in
-                    // parentheses. The search resumes after the closing "KS$#", which is 4
-                    // characters long.
+                    // parentheses. After a parsed amount the search resumes after the closing
+                    // "KS$#", which is 4 characters long.
                     while (pochodna.NAZWA_WYDRUK.IndexOf("#$KS", i) > 0)
                     {
                         kwotaStart = pochodna.NAZWA_WYDRUK.IndexOf("#$KS", i);
                         kwotaStop = pochodna.NAZWA_WYDRUK.IndexOf("KS$#", kwotaStart);
+                        if (kwotaStop < 0)
+                            break;
                         kwotaStop += 4;
                         i = kwotaStop;
 
@@ -251,8 +253,9 @@ namespace GardaRia.KOLKaP
                         catch
                         {
                             // If the amount does not parse, the whole marker is removed and the
-                            // rest of the text is kept.
+                            // rest of the text is kept. The search resumes where the marker began.
                             pochodna.NAZWA_WYDRUK = pochodna.NAZWA_WYDRUK.Replace(text, "");
+                            i = kwotaStart;
                         }
                     }
                 }
