@@ -1192,12 +1192,12 @@ namespace GardaRia.KOLKaP
                     for (int i = 0; i < prawaDoAplikacji.Count; i++)
                     {
                         if (prawaDoAplikacji[i].DataDo.Trim() == "" || StringToDateTime(prawaDoAplikacji[i].DataDo) > row.BLOKADA_APLIKACJI_DATA)
-                            prawaDoAplikacji[i].DataDo = row.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd hh:mm:ss");
+                            prawaDoAplikacji[i].DataDo = row.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd HH:mm:ss");
                     }
                     for (int i = 0; i < prawaDoMpz.Count; i++)
                     {
                         if (prawaDoMpz[i].DataDo.Trim() == "" || StringToDateTime(prawaDoMpz[i].DataDo) > row.BLOKADA_APLIKACJI_DATA)
-                            prawaDoMpz[i].DataDo = row.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd hh:mm:ss");
+                            prawaDoMpz[i].DataDo = row.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd HH:mm:ss");
                     }
                     if (!SYNORIXMetody.AplikacjaPracownikDodaj(prawaDoAplikacji, row.ID_KTH_ALT.ToString(), ref error))
                     {
@@ -1243,7 +1243,7 @@ namespace GardaRia.KOLKaP
             DateTime returnDate = DateTime.MinValue;
             try
             {
-                returnDate = DateTime.ParseExact(tekst, "yyyy-MM-dd hh:mm:ss", DateFormatProvider);
+                returnDate = DateTime.ParseExact(tekst, "yyyy-MM-dd HH:mm:ss", DateFormatProvider);
             }
             catch
             {
