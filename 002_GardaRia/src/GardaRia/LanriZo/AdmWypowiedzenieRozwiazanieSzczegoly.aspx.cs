@@ -1638,17 +1638,16 @@ namespace GardaRia.KOLKaP
                         {
                             if (listaPrawPracownik[i].DataDo.Trim() == "" || StringToDateTime(listaPrawPracownik[i].DataDo) > r.BLOKADA_APLIKACJI_DATA)
                             {
-                                // The "hh" format is 12-hour without AM/PM, so afternoon times
-                                // lose their half-day. StringToDateTime parses with the same
-                                // pattern, so the two stay consistent with each other.
-                                listaPrawPracownik[i].DataDo = r.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd hh:mm:ss");
+                                // Written in the 24-hour pattern that StringToDateTime parses,
+                                // so a midnight blocking date stays 00:00:00.
+                                listaPrawPracownik[i].DataDo = r.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd HH:mm:ss");
                             }
                         }
                         for (int i = 0; i < listaPrawMpz.Count; i++)
                         {
                             if (listaPrawMpz[i].DataDo.Trim() == "" || StringToDateTime(listaPrawMpz[i].DataDo) > r.BLOKADA_APLIKACJI_DATA)
                             {
-                                listaPrawMpz[i].DataDo = r.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd hh:mm:ss");
+                                listaPrawMpz[i].DataDo = r.BLOKADA_APLIKACJI_DATA.ToString("yyyy-MM-dd HH:mm:ss");
                             }
                         }
 
@@ -1702,7 +1701,7 @@ namespace GardaRia.KOLKaP
         }
 
         /// <summary>
-        /// Parses "yyyy-MM-dd hh:mm:ss" in the invariant culture. An unparseable value becomes
+        /// Parses "yyyy-MM-dd HH:mm:ss" in the invariant culture. An unparseable value becomes
         /// DateTime.MinValue, which is never greater than a real blocking date, so that right is
         /// left unchanged.
         /// </summary>
@@ -1712,7 +1711,7 @@ namespace GardaRia.KOLKaP
             DateTime Wynik = DateTime.MinValue;
             try
             {
-                Wynik = DateTime.ParseExact(tekst, "yyyy-MM-dd hh:mm:ss", Provider);
+                Wynik = DateTime.ParseExact(tekst, "yyyy-MM-dd HH:mm:ss", Provider);
             }
             catch { };
 
@@ -2341,9 +2340,16 @@ namespace GardaRia.KOLKaP
 
             // The data are saved first and only then is the request moved to the lawyer. If the
             // transition fails, the saved changes stay.
-            if (Zapisz() && DoPrawnika())
+            if (Zapisz())
             {
-                Response.Redirect("AdmWypowiedzenieRozwiazanieLista2.aspx", true);
+                if (Session["ROZW_AKCJA"].ToString() == "DODAJ")
+                {
+                    Session["ROZW_AKCJA"] = "EDYTUJ";
+                }
+                if (DoPrawnika())
+                {
+                    Response.Redirect("AdmWypowiedzenieRozwiazanieLista2.aspx", true);
+                }
             }
         }
 
@@ -2365,9 +2371,16 @@ namespace GardaRia.KOLKaP
 
             ZapiszDoSesji();
 
-            if (Zapisz() && DoZarzadu())
+            if (Zapisz())
             {
-                Response.Redirect("AdmWypowiedzenieRozwiazanieLista2.aspx", true);
+                if (Session["ROZW_AKCJA"].ToString() == "DODAJ")
+                {
+                    Session["ROZW_AKCJA"] = "EDYTUJ";
+                }
+                if (DoZarzadu())
+                {
+                    Response.Redirect("AdmWypowiedzenieRozwiazanieLista2.aspx", true);
+                }
             }
         }
 
