@@ -668,7 +668,7 @@ namespace  GardaRia.KOLKaP
                     // this person, so it is not reported as a conflict.
                     if (login_istnieje)
                     {
-                        if (id_kontrahenta3.ToUpper().Trim() == id_kontrahenta.ToUpper().Trim() 
+                        if ((id_kontrahenta3.Trim() != "" && id_kontrahenta3.ToUpper().Trim() == id_kontrahenta.ToUpper().Trim()) 
                             || (id_kontrahenta3.Trim() != "" && id_kontrahenta.ToUpper().Trim() == ""))
                         {
                             login_istnieje = false;
@@ -683,6 +683,7 @@ namespace  GardaRia.KOLKaP
                                 else
                                 {
                                     email = pracTmp2.Email;
+                                    tbEmail.Text = email;
                                 }
                             }
                             email_istnieje = false;
@@ -736,7 +737,7 @@ namespace  GardaRia.KOLKaP
                             // A login held by the same contractor as the request, or one that the
                             // directory returns with no contractor id while the request has one,
                             // is treated as free; this is the same rule as before the loop.
-                            if (id_kontrahenta3.ToUpper().Trim() == id_kontrahenta.ToUpper().Trim() 
+                            if ((id_kontrahenta3.Trim() != "" && id_kontrahenta3.ToUpper().Trim() == id_kontrahenta.ToUpper().Trim()) 
                                 || (id_kontrahenta3.Trim() != "" && id_kontrahenta.ToUpper().Trim() == ""))
                             {
                                 login_istnieje = false;
