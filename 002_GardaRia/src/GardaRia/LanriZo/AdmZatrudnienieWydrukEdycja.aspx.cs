@@ -256,7 +256,7 @@ namespace GardaRia.KOLKaP
             {
                 if (dgSekcje.Items[i].ItemType == ListItemType.Item || dgSekcje.Items[i].ItemType == ListItemType.AlternatingItem)
                 {
-                    if (dgSekcje.Items[i].Cells[0].Text != "&nbsp" && dgSekcje.Items[i].Cells[1].Text.ToUpper() == "T")
+                    if (dgSekcje.Items[i].Cells[0].Text != "&nbsp;" && dgSekcje.Items[i].Cells[1].Text.ToUpper() == "T")
                     {
                         // Cell 0 holds the section id as text; a value that is not a GUID makes
                         // the Guid constructor throw.
