@@ -171,7 +171,7 @@ namespace GardaRia.KOLKaP
                     if (dgZakresy.Items[i].Cells[0]!=null && dgZakresy.Items[i].Cells[0].Controls[1] != null
                         && dgZakresy.Items[i].Cells[0].Controls[1] is CheckBox 
                         && (dgZakresy.Items[i].Cells[0].Controls[1]as CheckBox ).Checked
-                        && dgZakresy.Items[i].Cells[4].Text !="&nbsp")
+                        && dgZakresy.Items[i].Cells[4].Text !="&nbsp;")
                     {
                         if (zakresy != "")
                             zakresy += "\r\n";
@@ -242,6 +242,7 @@ namespace GardaRia.KOLKaP
             "ist security info=True;initial catalog=LanriZo_TEST;password=";
             ((System.ComponentModel.ISupportInitialize)(this.dsZakresyPrac)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dvZakresyPrac)).EndInit();
+            this.dgZakresy.SortCommand += new System.Web.UI.WebControls.DataGridSortCommandEventHandler(this.dgZakresy_SortCommand);
 
 		}
 		#endregion
