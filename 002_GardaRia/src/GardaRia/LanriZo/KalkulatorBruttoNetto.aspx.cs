@@ -391,7 +391,7 @@ namespace GardaRia.KOLKaP
             // always DBNull, so the procedure never receives both.
             if (!ceProcentPodatku.Checked)
             {
-                if (ddlProgiPodatkowe.SelectedValue != null)
+                if (!string.IsNullOrEmpty(ddlProgiPodatkowe.SelectedValue))
                 {
                     // SelectedValue must be a GUID string. It comes from ID_PROGU bound in
                     // OdswiezProgi.
