@@ -428,7 +428,7 @@ namespace GardaRia.KOLKaP
 			}
 			//
 			//zapis historii zmian
-			if(zapis)
+			if(zapis && danePrzedEdycja.Rows.Count > 0)
 			{
 				//zapis stanu przed zmianą aktualizacji
 				string repeat = "";
