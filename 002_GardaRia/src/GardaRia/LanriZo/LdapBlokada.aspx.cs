@@ -481,6 +481,7 @@ namespace GardaRia.KOLKaP
 			if (zapisano) 
 			{
 			    var vac_rep =  "";
+                DataRow przed = danePrzedEdycja.Rows.Count > 0 ? danePrzedEdycja.Rows[0] : danePrzedEdycja.NewRow();
                 
                 if (danePrzedEdycja.Rows.Count > 0)
                 {
@@ -534,7 +535,7 @@ namespace GardaRia.KOLKaP
                 cmdLdapHistoriaOgolneBatch.Parameters["@P_ID_KTH_ALT"].Value = ID_KTH_ALT;
 				cmdLdapHistoriaOgolneBatch.Parameters["@P_ID_PRACOWNIKA"].Value = ID_PRACOWNIKA;
 				cmdLdapHistoriaOgolneBatch.Parameters["@P_CN"].Value = WWW_LOGIN;
-                cmdLdapHistoriaOgolneBatch.Parameters["@P_MAIL"].Value = danePrzedEdycja.Rows[0]["MAIL"].ToString();
+                cmdLdapHistoriaOgolneBatch.Parameters["@P_MAIL"].Value = przed["MAIL"].ToString();
                 if (!cbKontoAktywne.Checked)
 					cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_ACCOUNT_DISABLED"].Value = "TRUE";
 				else
@@ -557,18 +558,18 @@ namespace GardaRia.KOLKaP
                     cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_EPOCH"].Value = DBNull.Value;
                 }
                 cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PWD_MUST_CHANGE"].Value = cbHasloTymczasowe.Checked.ToString().ToUpper();
-                cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_TEXT"].Value = danePrzedEdycja.Rows[0]["VACATION_TEXT"].ToString();
-                if (danePrzedEdycja.Rows[0]["VACATION_START"] != DBNull.Value)
-                    cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = danePrzedEdycja.Rows[0]["VACATION_START"].ToString();
+                cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_TEXT"].Value = przed["VACATION_TEXT"].ToString();
+                if (przed["VACATION_START"] != DBNull.Value)
+                    cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = przed["VACATION_START"].ToString();
                 else
                     cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = DBNull.Value;
-                if (danePrzedEdycja.Rows[0]["VACATION_STOP"] != DBNull.Value)
-                    cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = danePrzedEdycja.Rows[0]["VACATION_STOP"].ToString();
+                if (przed["VACATION_STOP"] != DBNull.Value)
+                    cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = przed["VACATION_STOP"].ToString();
                 else
                     cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = DBNull.Value;
-                if (danePrzedEdycja.Rows[0]["VACATION_REPEAT"] != DBNull.Value)
+                if (przed["VACATION_REPEAT"] != DBNull.Value)
                 {
-                    vac_rep = danePrzedEdycja.Rows[0]["VACATION_REPEAT"].ToString();
+                    vac_rep = przed["VACATION_REPEAT"].ToString();
                     cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_REPEAT"].Value = vac_rep;
                 }
                 else
