@@ -10,12 +10,15 @@ namespace GardaRia.KOLKaP
 {
     public partial class RptPaski : DevExpress.XtraReports.UI.XtraReport
     {
+        private int lnFooterDolnaTopBazowy = -1;
         private void GroupFooter1_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             // The footer layout is changed only when slip rows exist, so an empty data set prints
             // the designed layout unchanged.
             if (dsListaPlacWydruk.LISTY_PLAC_PASKI_WYDRUK.Rows.Count > 0)
             {
+                if (lnFooterDolnaTopBazowy < 0)
+                    lnFooterDolnaTopBazowy = lnFooterDolna.Top;
                 //Jeżeli w grupie jest jakikolwiek budżet to wyświetla podsumowanie budżetu
                 if (GetCurrentColumnValue("BUDZET_SER").ToString().Replace(",", "").Replace("0", "") == "" &&
                    GetCurrentColumnValue("BUDZET_SZ").ToString().Replace(",", "").Replace("0", "") == "" &&
@@ -65,9 +68,9 @@ namespace GardaRia.KOLKaP
                     lblBudzetZW.Visible = true;
 
                     lblBudzetSkladki.Visible = true;
-                    // With budget present the line is pushed 5 units below its current position.
-                    // The shift is relative, so it grows each time this branch runs again.
-                    lnFooterDolna.Location = new Point(0, lnFooterDolna.Top + 5);
+                    // With budget present the line is pushed 5 units below its designed position.
+                    // The shift is taken from the designed position, so it does not grow between groups.
+                    lnFooterDolna.Location = new Point(0, lnFooterDolnaTopBazowy + 5);
                      
                     lblNip.Location = new Point(0, lnFooterDolna.Top - 3);
                     // Heights are set to 1, presumably relying on the labels' auto-height to grow
@@ -195,7 +198,7 @@ namespace GardaRia.KOLKaP
                 // looked up by name (trM0, cell1M0, ...), and indexes without a matching row in
                 // tableZestawienieM are skipped, so the number of rows shown is capped by the
                 // table design.
-                for (int i = 0; i < substring.Length; i++)
+                for (int i = 0; i < tableZestawienieM.Rows.Count; i++)
                 {
                     if (tableZestawienieM.Rows["trM" + i] != null)
                     {
@@ -203,9 +206,9 @@ namespace GardaRia.KOLKaP
                             ((XRTableCell)((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell1M" + i]).Text = "";
                         if (((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell2M" + i] != null)
                             ((XRTableCell)((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell2M" + i]).Text = "";
-                        // cell3 is cleared and filled only when RAZEM is not DBNull. For a null
-                        // total the cell keeps whatever text it already had.
-                        if (substring[i]["RAZEM"] != DBNull.Value && ((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell3M" + i] != null)
+                        // cell3 is always cleared and filled only when RAZEM is not DBNull. For a null
+                        // total the cell stays blank.
+                        if (((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell3M" + i] != null)
                             ((XRTableCell)((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell3M" + i]).Text = "";
                     }
 
