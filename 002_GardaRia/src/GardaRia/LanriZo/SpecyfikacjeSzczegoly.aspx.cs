@@ -449,12 +449,15 @@ namespace GardaRia.KOLKaP
                 var minHour = (decimal) dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["MIN_GODZ"];
                 this.tbMinGodz.Text = minHour.ToString("0.00");
 
-                var hours = (decimal) dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["KWOTA_BRUTTO"] / minHour;
-
-                if (hours < specyfikacjaMaxHours || specyfikacjaMaxHours == -1)
+                if (minHour > decimal.Zero)
                 {
-                    this.tbLiczbaGodzinMax.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
-                    this.tbLiczbaGodzin.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
+                    var hours = (decimal) dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["KWOTA_BRUTTO"] / minHour;
+
+                    if (hours < specyfikacjaMaxHours || specyfikacjaMaxHours == -1)
+                    {
+                        this.tbLiczbaGodzinMax.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
+                        this.tbLiczbaGodzin.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
+                    }
                 }
             }
 
