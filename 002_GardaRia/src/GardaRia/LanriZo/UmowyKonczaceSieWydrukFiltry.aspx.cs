@@ -447,6 +447,7 @@ namespace GardaRia.KOLKaP
                         Response.AppendHeader("Content-Length", buffer.Length.ToString());
                         Response.ContentType = "application/pdf";
                         Response.BinaryWrite(buffer);
+                        Response.End();
                     }
                     catch (Exception ex)
                     {
