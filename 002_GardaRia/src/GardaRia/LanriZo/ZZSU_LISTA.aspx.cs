@@ -42,6 +42,7 @@ namespace GardaRia.KOLKaP {
 		protected System.Web.UI.WebControls.DropDownList ddlJednostka;
 		protected System.Web.UI.WebControls.TextBox tbRokOd;
 		protected System.Web.UI.WebControls.DataGrid dgUrlopy;
+		private bool brakPrawa = false;
 	
 		protected void Page_Load(object sender, System.EventArgs e) {
 			// The connection string comes from the session and replaces the one set at design
@@ -58,6 +59,7 @@ namespace GardaRia.KOLKaP {
 			// On a failed permission check, Odczytaj reports through errMessage; the page stops
 			// before reading options or loading any data.
 			if(errMessage != "") {
+				brakPrawa = true;
 				lblError.Text = Class.Wspolne.FormatError(errMessage);
 				return;
 			}
@@ -218,6 +220,8 @@ namespace GardaRia.KOLKaP {
 		}		
 
 		private void Odswiez() {
+			if(brakPrawa)
+				return;
 			if(Session["ID_FIRMY"] == null)  {
 				Response.Redirect("../AccessDenied.aspx?BLAD=SESJA_WYGASLA");
 				return;
