@@ -116,7 +116,7 @@ namespace brineBex
             {   // xml.IndexOf("?>") > 0 - czysci pierwszy tag <?xml>. Jak ma <?xml2> to nie czysci
                 //deserializacja ginie jak w xml jest hedear (<?xml version="1.0" encoding="UTF-8"?>)
                 //bez tego <?xml version="1.0" i encoding="UTF-8"?> wywala błąd podczas wywolania webserwisu zenderio "1. Znak '?' jest nieprawidłowy. Wiersz 1, pozycja 2. "
-                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>"));
+                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>") - xml.IndexOf("<?") + 2);
             }
 
 
@@ -190,7 +190,7 @@ namespace brineBex
             {   // xml.IndexOf("?>") > 0 - czysci pierwszy tag <?xml>. Jak ma <?xml2> to nie czysci
                 //deserializacja ginie jak w xml jest hedear (<?xml version="1.0" encoding="UTF-8"?>)
                 //bez tego <?xml version="1.0" i encoding="UTF-8"?> wywala błąd podczas wywolania webserwisu zenderio "1. Znak '?' jest nieprawidłowy. Wiersz 1, pozycja 2. "
-                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>"));
+                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>") - xml.IndexOf("<?") + 2);
             }
 
             ParametryMetody parametryMetody = new ParametryMetody();
@@ -262,7 +262,7 @@ namespace brineBex
             {   // xml.IndexOf("?>") > 0 - czysci pierwszy tag <?xml>. Jak ma <?xml2> to nie czysci
                 //deserializacja ginie jak w xml jest hedear (<?xml version="1.0" encoding="UTF-8"?>)
                 //bez tego <?xml version="1.0" i encoding="UTF-8"?> wywala błąd podczas wywolania webserwisu zenderio "1. Znak '?' jest nieprawidłowy. Wiersz 1, pozycja 2. "
-                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>"));
+                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>") - xml.IndexOf("<?") + 2);
             }
 
 
@@ -335,7 +335,7 @@ namespace brineBex
             {   // xml.IndexOf("?>") > 0 - czysci pierwszy tag <?xml>. Jak ma <?xml2> to nie czysci
                 //deserializacja ginie jak w xml jest hedear (<?xml version="1.0" encoding="UTF-8"?>)
                 //bez tego <?xml version="1.0" i encoding="UTF-8"?> wywala błąd podczas wywolania webserwisu zenderio "1. Znak '?' jest nieprawidłowy. Wiersz 1, pozycja 2. "
-                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>"));
+                xml = xml.Remove(xml.IndexOf("<?"), xml.IndexOf("?>") - xml.IndexOf("<?") + 2);
             }
 
             ParametryMetody parametryMetody = new ParametryMetody();
@@ -538,7 +538,7 @@ namespace brineBex
                         }
                         else
                         {
-                            li.Text = "<tr><td><span class=\"aspNetDisabled\" style=\"" + css + "\"><input id=\"" + o.IdPola + "\" type=\"radio\" name=\"" + o.IdPola + "\" value=\"" + o.Opis + ".\" checked=\"checked\" " + (edycja ? "" : "disabled=\"disabled\"") + " /><label for=\"MainContent_rbl1_0\">" + o.Nazwa + "</label></span></td></tr>";
+                            li.Text = "<tr><td><span class=\"aspNetDisabled\" style=\"" + css + "\"><input id=\"" + o.IdPola + "\" type=\"radio\" name=\"" + o.IdPola + "\" value=\"" + o.Opis + ".\" " + ((string.IsNullOrEmpty(o.Wartosc) ? "N" : o.Wartosc) == "T" ? "checked=\"checked\" " : "") + (edycja ? "" : "disabled=\"disabled\"") + " /><label for=\"MainContent_rbl1_0\">" + o.Nazwa + "</label></span></td></tr>";
                         }
 
                         if (lit.Length > 0)
