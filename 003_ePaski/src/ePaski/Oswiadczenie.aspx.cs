@@ -193,7 +193,7 @@ namespace ePaski
                             HtmlGenericControl listItem = new HtmlGenericControl();
                             listItem.TagName = "div";
                             //treść wartości
-                            LiteralControl lbl = new LiteralControl(p.ContainerItemNumber + ". " + p.Wartosc);                            
+                            LiteralControl lbl = new LiteralControl(p.ContainerItemNumber + ". " + HttpUtility.HtmlEncode(p.Wartosc));                            
                             listItem.Controls.Add(lbl);
 
                             if (o.Edycja == "T")
@@ -299,7 +299,7 @@ namespace ePaski
             }
 
             List<string> radioGrupy = new List<string>();
-            foreach (OswiadczeniePracownikaPola p in listaPol)
+            foreach (OswiadczeniePracownikaPola p in listaPol ?? Enumerable.Empty<OswiadczeniePracownikaPola>())
             {
                 if (p.RodzajKontrolki == "RADIOBUTTON" && !radioGrupy.Contains("rbl" + p.Grupa))
                 {
@@ -403,6 +403,11 @@ namespace ePaski
                         TextBox tb = (TextBox)cntrl;
                         oswiadczeniePraconwikaPola.Wartosc = tb.Text;
                     }
+                    else if (oswiadczeniePraconwikaPola.RodzajKontrolki == "CHECKBOX")
+                    {
+                        CheckBox cb = (CheckBox)Master.FindControl("MainContent").FindControl("cb" + oswiadczeniePraconwikaPola.IdPola);
+                        oswiadczeniePraconwikaPola.Wartosc = cb.Checked ? "T" : "N";
+                    }
                 }
             }
             catch (Exception ex)
@@ -446,7 +451,7 @@ namespace ePaski
                 var onlyGroupRows = listaPol.Where(x => x.Grupa == "1" && x.RodzajKontrolki == "LISTCONTAINER" && x.GrupaItemValue == "0");
 
                 int itemNumber = 0;
-                string maxItem = listaPol.Where(x => x.Grupa == "1" && x.RodzajKontrolki == "LISTCONTAINER").Max(y => y.ContainerItemNumber);
+                string maxItem = listaPol.Where(x => x.Grupa == "1" && x.RodzajKontrolki == "LISTCONTAINER").OrderBy(y => string.IsNullOrEmpty(y.ContainerItemNumber) ? 0 : Convert.ToInt32(y.ContainerItemNumber)).Select(y => y.ContainerItemNumber).LastOrDefault();
                 if (!string.IsNullOrEmpty(maxItem))
                 {
                     itemNumber = Convert.ToInt32(maxItem);
