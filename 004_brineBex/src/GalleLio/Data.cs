@@ -160,8 +160,8 @@ namespace GalleLio
                         column.Unique = Convert.ToBoolean(SchemaTable.Rows[i]["IsUnique"]);
                         column.AllowDBNull = Convert.ToBoolean(SchemaTable.Rows[i]["AllowDBNull"]);
                         column.ReadOnly = Convert.ToBoolean(SchemaTable.Rows[i]["IsReadOnly"]);
-                        // Unlike GetTable, the column type is not copied, so new columns default
-                        // to string and values are stored as text.
+                        column.DataType = (Type)(SchemaTable.Rows[i]["DataType"]);
+                        // As in GetTable, the column type is copied from the result schema.
                         table.Columns.Add(column);
                     }
                 }
@@ -194,6 +194,7 @@ namespace GalleLio
                             column.Unique = Convert.ToBoolean(SchemaTable2.Rows[i]["IsUnique"]);
                             column.AllowDBNull = Convert.ToBoolean(SchemaTable2.Rows[i]["AllowDBNull"]);
                             column.ReadOnly = Convert.ToBoolean(SchemaTable2.Rows[i]["IsReadOnly"]);
+                            column.DataType = (Type)(SchemaTable2.Rows[i]["DataType"]);
                             table2.Columns.Add(column);
                         }
                     }
@@ -278,6 +279,7 @@ namespace GalleLio
                             column.Unique = Convert.ToBoolean(SchemaTable.Rows[i]["IsUnique"]);
                             column.AllowDBNull = Convert.ToBoolean(SchemaTable.Rows[i]["AllowDBNull"]);
                             column.ReadOnly = Convert.ToBoolean(SchemaTable.Rows[i]["IsReadOnly"]);
+                            column.DataType = (Type)(SchemaTable.Rows[i]["DataType"]);
                             table.Columns.Add(column);
                         }
                     }
@@ -321,7 +323,7 @@ namespace GalleLio
 
         /// <summary>
         /// Runs inside its own transaction only when it has to open the connection itself. With an
-        /// already open connection the command runs with no transaction and the connection stays
+        /// already open connection the command keeps its own transaction and the connection stays
         /// open.
         /// </summary>
         public static bool WykonajCommand(SqlCommand cmd)
@@ -336,8 +338,9 @@ namespace GalleLio
             }
             try
             {
-                // Clears any transaction on the command when the connection was already open.
-                cmd.Transaction = transaction;
+                // Keeps the command's own transaction when the connection was already open.
+                if (jestemWPollaczeniu)
+                    cmd.Transaction = transaction;
                 cmd.ExecuteNonQuery();
                 if (jestemWPollaczeniu)
                     transaction.Commit();
