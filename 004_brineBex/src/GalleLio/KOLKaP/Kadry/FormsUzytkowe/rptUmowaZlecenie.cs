@@ -12,12 +12,16 @@ namespace GalleLio.KOLKaP.Kadry.FormsUzytkowe
     {
         private void drRachunek_BeforePrint(object sender, CancelEventArgs e)
         {
-            // An empty or whitespace postal code shows the hours declaration; a filled one leaves
-            // its visibility unchanged, so it keeps whatever earlier state it had.
+            // An empty or whitespace postal code shows the hours declaration; a filled one hides it
+            // for the current row.
             if (string.IsNullOrWhiteSpace(GetCurrentColumnValue("PRACOWNIK_KOD_POCZTOWY").ToString()))
             {
                 // Copies the bill band's own visibility instead of forcing true.
                 drLiczbaGodzinOswiadczenie.Visible = drRachunek.Visible;
+            }
+            else
+            {
+                drLiczbaGodzinOswiadczenie.Visible = false;
             }
 
             trNip.Visible = false;
