@@ -381,8 +381,8 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
 
         /// <summary>
         /// The counters work as a budget per page. Once more than 3 group headers or more than 17
-        /// detail rows have printed, both counters restart and the header keeps its designer page
-        /// break, so it opens a new page. Otherwise the break is cleared and the header is counted,
+        /// detail rows have printed, both counters restart and the header gets its page break
+        /// before the band back, so it opens a new page. Otherwise the break is cleared and the header is counted,
         /// so the next slip follows on the same page.
         /// </summary>
         private void GroupHeader2_BeforePrint(object sender, CancelEventArgs e)
@@ -391,6 +391,7 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
             {
                 licznikNaglowkow = 0;
                 licznikDetali = 0;
+                GroupHeader2.PageBreak = PageBreak.BeforeBand;
             }
             else
             {
