@@ -189,7 +189,7 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
 
                 // Table rows and cells are found by name ("trM0", "cell1M0", and so on). When the
                 // layout has no row or cell with that index, the data for it is skipped.
-                for (int i = 0; i < podsumowanieJednostkiTmp.Length; i++)
+                for (int i = 0; i < tableZestawienieM.Rows.Count; i++)
                 {
                     // wyzerowanie elementow w tabeli przed uzupełnieniem danymi
                     if ((tableZestawienieM.Rows["trM" + i] != null) && (((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell1M" + i] != null))
@@ -202,7 +202,7 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
                         ((XRTableCell)((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell2M" + i]).Text = "";                        
                     }
 
-                    if ((podsumowanieJednostkiTmp[i]["RAZEM"] != DBNull.Value) && (tableZestawienieM.Rows["trM" + i] != null) && (((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell3M" + i] != null))
+                    if ((tableZestawienieM.Rows["trM" + i] != null) && (((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell3M" + i] != null))
                     {
                         ((XRTableCell)((XRTableRow)tableZestawienieM.Rows["trM" + i]).Cells["cell3M" + i]).Text = "";                        
                     }
@@ -273,11 +273,15 @@ namespace GalleLio.KOLKaP.Place.FormsUzytkowe
 
         private void gfSprawdzil_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // The checker section is hidden for null, empty or whitespace values. This method
-            // never sets it back to visible.
+            // The checker section is hidden for null, empty or whitespace values, and shown
+            // otherwise.
             if ((GetCurrentColumnValue("SPRAWDZIL_FORMALNIE") == null) || String.IsNullOrWhiteSpace(GetCurrentColumnValue("SPRAWDZIL_FORMALNIE").ToString()))
             {
                 gfSprawdzil.Visible = false;
+            }
+            else
+            {
+                gfSprawdzil.Visible = true;
             }
         }
 
