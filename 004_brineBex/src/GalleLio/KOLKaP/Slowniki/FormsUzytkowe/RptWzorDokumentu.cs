@@ -161,7 +161,7 @@ namespace GalleLio.KOLKaP.Slowniki.FormsUzytkowe
         private void rtTresc_PreviewMouseDown(object sender, DevExpress.XtraReports.UI.PreviewMouseEventArgs e)
         {
             frmRapSzczegoly = new GalleLio.KOLKaP.Slowniki.Forms.FormRapWzorDokumentuEdycja();
-            frmRapSzczegoly.Edytuj((sender as DevExpress.XtraReports.UI.XRRichText).Rtf);
+            frmRapSzczegoly.Edytuj((this.DataSource as Forms.DsWzoryDokumentow).RAP_WZOR_DOKUMENTU_SEKCJE.Rows.Find(new Guid((sender as DevExpress.XtraReports.UI.XRRichText).Name))["TRESC"].ToString());
             frmRapSzczegoly.ShowDialog();
             if (frmRapSzczegoly.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
