@@ -112,7 +112,7 @@ namespace GalleLio {
                     sZloty = " złote";
                 // Only exactly one złoty takes the singular; 1001 still gives " złotych" via the
                 // checks above.
-                if (czy[0] == 1)
+                if ((czy[0] == 1) && (czy[1] == 0) && (czy[2] == 0) && (czy[3] == 0))
                     sZloty = " złoty";
             }
             // grosze
