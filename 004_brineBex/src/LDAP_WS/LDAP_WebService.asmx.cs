@@ -299,7 +299,9 @@ namespace LDAP_WS
                         {
                             try
                             {
-                                arrNrDostepuDoFirmy = brineBex.FirmyUzytkownika.AutoryzujWIKP(loginUzytkownika, hasloUzytkownika, rodzajAutoryzacji, "connString" + sIndex, password);
+                                System.Collections.ArrayList arrWynikAutoryzacji = brineBex.FirmyUzytkownika.AutoryzujWIKP(loginUzytkownika, hasloUzytkownika, rodzajAutoryzacji, "connString" + sIndex, password);
+                                if (arrWynikAutoryzacji != null)
+                                    arrNrDostepuDoFirmy.AddRange(arrWynikAutoryzacji);
                             }
                             catch (Exception e)
                             {
