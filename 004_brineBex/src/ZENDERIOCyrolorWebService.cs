@@ -148,11 +148,11 @@ public class ZENDERIOCyrolorWebService : System.Web.Services.WebService {
     }
 
     /// <summary>
-    /// Any byte-order mark in the stream is decoded into the string as a leading character.
+    /// A leading byte-order mark in the stream is not carried into the returned string.
     /// </summary>
     public static string UTF8ByteArrayToString(byte[] bytes)
     {
-        return new string(System.Text.Encoding.UTF8.GetChars(bytes));
+        return new string(System.Text.Encoding.UTF8.GetChars(bytes)).TrimStart('\uFEFF');
     }
 
 }
