@@ -276,7 +276,7 @@ namespace brineBex
             }
 
             bool wynikLdap = false;
-            if (!this.wynikAD)
+            if (!this.wynikAD && ConfigurationManager.AppSettings["AD_OBSLUGA"] != null && ConfigurationManager.AppSettings["AD_OBSLUGA"].ToString() == "T")
             {
                 return;
             }
@@ -361,6 +361,7 @@ namespace brineBex
                     wszystkieDane++;
                 }
             }
+            istniejeUzytkownik = false;
             if (listaNa.Count > 0 && wszystkieDane == listaNa.Count)
             {
                 istniejeUzytkownik = true;
@@ -464,9 +465,9 @@ namespace brineBex
 
                 if (liczbaServerovBlad.Count == liczbaServerow)
                 {
-                    for (int i = 1; i <= liczbaServerovBlad.Count; i++)
+                    for (int i = 0; i < liczbaServerovBlad.Count; i++)
                     {
-                        this.KomunikatLdap += "Serwer nr: " + i.ToString() + " - " + liczbaServerovBlad[i].ToString() + "<br/>";
+                        this.KomunikatLdap += "Serwer nr: " + liczbaServerovBlad.GetKey(i).ToString() + " - " + liczbaServerovBlad.GetByIndex(i).ToString() + "<br/>";
                     }
                     return;
                 }
