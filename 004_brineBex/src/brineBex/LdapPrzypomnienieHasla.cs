@@ -193,6 +193,37 @@ namespace brineBex
 
 
                 string noweHaslo = ldapM.GenerujHaslo(dlugosc);
+
+                // Ustaw parametry dla bazy ldap ogólnej
+                if (ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_SERVER"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_GLOWNY"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_UZYTKOWNIKOW"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_GLOWNE"] != null &&
+                    ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_LOGIN"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER_PASSWORD"] != null)
+                {
+                    ldapM.Server = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_SERVER"].ToString();
+                    ldapM.SciezkaKataloguGlownego = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_GLOWNY"].ToString();
+                    ldapM.SciezkaKataloguUzytkownikow = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_UZYTKOWNIKOW"].ToString();
+                    ldapM.PoleGlowne = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_GLOWNE"].ToString();
+                    ldapM.PoleLogin = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_LOGIN"].ToString();
+
+                    ldapM.LoginZalogowanegoUzytkownika = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER"].ToString();
+                    ldapM.Haslo = SzyfrowanieHasel.DeszyfrujHaslo(ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER_PASSWORD"].ToString());
+                }
+
+                ldapM.RodzajAutoryzacji = System.DirectoryServices.AuthenticationTypes.ServerBind;
+                string wynikOperacji = "";
+                if (ldapM.CzyIstniejeLogin(login, ref idKontrahenta, ref kontoZablokowane, ref wynikOperacji) == false)
+                {
+                    if (wynikOperacji != "")
+                        this.KomunikatLdap = "Błąd: " + wynikOperacji;
+                    else
+                        this.KomunikatLdap = "Błąd: Błędny login.";
+                    return;
+                }
+                else if (kontoZablokowane == true)
+                {
+                    this.KomunikatLdap = "Konto zablokowane. <br />Prawdopodobnie umowa jest w trakcie rozwiązywania lub nie jest oznaczona jako podpisana.";
+                    return;
+                }
+
                 // AD
                 if (ConfigurationManager.AppSettings["AD_OBSLUGA"] != null && ConfigurationManager.AppSettings["AD_OBSLUGA"].ToString() == "T")
                 {
@@ -249,40 +280,14 @@ namespace brineBex
                         this.komunikatAD = "Błąd AD: Brak jednego z parametrów dla bazy AD.";
                     }
                 }
+                else
+                {
+                    this.wynikAD = true;
+                }
 
 
                 if (this.wynikAD == false)
                 {
-                    return;
-                }
-
-                // Ustaw parametry dla bazy ldap ogólnej
-                if (ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_SERVER"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_GLOWNY"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_UZYTKOWNIKOW"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_GLOWNE"] != null &&
-                    ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_LOGIN"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER"] != null && ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER_PASSWORD"] != null)
-                {
-                    ldapM.Server = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_SERVER"].ToString();
-                    ldapM.SciezkaKataloguGlownego = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_GLOWNY"].ToString();
-                    ldapM.SciezkaKataloguUzytkownikow = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_KATALOG_UZYTKOWNIKOW"].ToString();
-                    ldapM.PoleGlowne = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_GLOWNE"].ToString();
-                    ldapM.PoleLogin = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_POLE_LOGIN"].ToString();
-
-                    ldapM.LoginZalogowanegoUzytkownika = ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER"].ToString();
-                    ldapM.Haslo = SzyfrowanieHasel.DeszyfrujHaslo(ConfigurationManager.AppSettings["LDAP_" + nrLdap + "_USER_PASSWORD"].ToString());
-                }
-
-                ldapM.RodzajAutoryzacji = System.DirectoryServices.AuthenticationTypes.ServerBind;
-                string wynikOperacji = "";
-                if (ldapM.CzyIstniejeLogin(login, ref idKontrahenta, ref kontoZablokowane, ref wynikOperacji) == false)
-                {
-                    if (wynikOperacji != "")
-                        this.KomunikatLdap = "Błąd: " + wynikOperacji;
-                    else
-                        this.KomunikatLdap = "Błąd: Błędny login.";
-                    return;
-                }
-                else if (kontoZablokowane == true)
-                {
-                    this.KomunikatLdap = "Konto zablokowane. <br />Prawdopodobnie umowa jest w trakcie rozwiązywania lub nie jest oznaczona jako podpisana.";
                     return;
                 }
 
