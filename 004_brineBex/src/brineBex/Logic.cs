@@ -764,9 +764,9 @@ namespace brineBex
             else if (this.nazwaMetody == NazwaMetody.Przekierowania || this.nazwaMetody == NazwaMetody.KierownicyJednostek)
             {
                 if (this.idFirmyZENDERIO == Guid.Empty) throw new Exception("Nie podano idFirmyZENDERIO");
-                // This compares only with the empty string. Whitespace-only values were not
+                // This rejects only a missing or empty login. Whitespace-only values were not
                 // rejected by the loop for this field.
-                if (this.loginUzytkownika == "") throw new Exception("Nie podano loginUzytkownika");
+                if (string.IsNullOrEmpty(this.loginUzytkownika)) throw new Exception("Nie podano loginUzytkownika");
             }
             else if (this.nazwaMetody == NazwaMetody.OswiadczeniaPracownika || this.nazwaMetody == NazwaMetody.DaneDoPit)
             {
