@@ -51,9 +51,8 @@ namespace brineBex
                 // "T" asks the procedure to leave out cancelled statements; this method always
                 // sends it.
                 command.Parameters["@P_BEZ_ANULOWANYCH"].Value = "T";
-                // A null id is passed as the parameter value as it is, unlike the kind below,
-                // which maps null to DBNull explicitly.
-                command.Parameters["@P_ID_OSWIADCZENIA_PRACOWNIKA"].Value = idOswiadczeniaPracownika;
+                // A null id is sent as database NULL, like the kind below.
+                command.Parameters["@P_ID_OSWIADCZENIA_PRACOWNIKA"].Value = (object)idOswiadczeniaPracownika ?? System.DBNull.Value;
                 // A null kind is sent as database NULL, which the procedure treats as no filter on
                 // kind.
                 command.Parameters["@P_RODZAJ"].Value = rodzajOswiadczenia ?? (object)System.DBNull.Value;
