@@ -173,8 +173,8 @@ namespace brineBex
                         {
                             litRB.Text = "<tr><td>" +
                                             "<span class=\"aspNetDisabled\" style=\"" + style + "\">" +
-                                                "<input id=\"" + pole.IdPola + "\" type=\"radio\" name=\"" + pole.IdPola + "\" value=\"" + pole.Opis + ".\" checked=\"checked\" " + (edycja ? "" : "disabled=\"disabled\"") + " />" +
-                                                "<label for=\"MainContent_rbl1_0\">" + pole.Nazwa + "</label>" +
+                                                "<input id=\"" + pole.IdPola + "\" type=\"radio\" name=\"" + rbl.ID + "\" value=\"" + pole.Opis + ".\" " + ((string.IsNullOrEmpty(pole.Wartosc) ? "N" : pole.Wartosc) == "T" ? "checked=\"checked\" " : "") + (edycja ? "" : "disabled=\"disabled\"") + " />" +
+                                                "<label for=\"" + pole.IdPola + "\">" + pole.Nazwa + "</label>" +
                                             "</span>" +
                                          "</td></tr>";
                         }
@@ -500,9 +500,7 @@ namespace brineBex
             dbCommand.Parameters["@P_POLA_XML"].Value = daneXml;
             dbCommand.Parameters["@P_OPERACJA"].Value = "INS_UP";
 
-            GalleLio.Data.WykonajCommand(dbCommand);
-
-            return true;
+            return GalleLio.Data.WykonajCommand(dbCommand);
         }
 
         public static bool Usun(string connString, string daneXml, Guid idOswiadczeniaPracownika)
@@ -519,9 +517,7 @@ namespace brineBex
             dbCommand.Parameters["@P_POLA_XML"].Value = daneXml;
             dbCommand.Parameters["@P_OPERACJA"].Value = "DELETE";
 
-            GalleLio.Data.WykonajCommand(dbCommand);
-
-            return true;
+            return GalleLio.Data.WykonajCommand(dbCommand);
         }
 
         public static bool UsunAll(string connString, Guid idOswiadczeniaPracownika)
@@ -538,9 +534,7 @@ namespace brineBex
             dbCommand.Parameters["@P_POLA_XML"].Value = DBNull.Value;
             dbCommand.Parameters["@P_OPERACJA"].Value = "DEL_ALL";
 
-            GalleLio.Data.WykonajCommand(dbCommand);
-
-            return true;
+            return GalleLio.Data.WykonajCommand(dbCommand);
         }
 
         public static bool Zatwierdz(string connString, string daneXml, Guid idOswiadczeniaPracownika)
@@ -557,9 +551,7 @@ namespace brineBex
             dbCommand.Parameters["@P_POLA_XML"].Value = daneXml;
             dbCommand.Parameters["@P_OPERACJA"].Value = "ZATWIERDZ";
 
-            GalleLio.Data.WykonajCommand(dbCommand);
-
-            return true;
+            return GalleLio.Data.WykonajCommand(dbCommand);
         }
 
         public static OswiadczeniePracownikaSprawdz SprawdzOgraniczenia(string connString, string daneXml, Guid idOswiadczeniaPracownika)
