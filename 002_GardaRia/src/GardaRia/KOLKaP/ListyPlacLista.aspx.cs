@@ -248,8 +248,7 @@ namespace GardaRia.KOLKaP
             {
                 HttpPostedFile f = fuKlucz.PostedFile;
                 int iLen = f.ContentLength;
-                byte[] bArray = new byte[iLen];
-                f.InputStream.Read(bArray, 0, iLen);
+                byte[] bArray = new BinaryReader(f.InputStream).ReadBytes(iLen);
                 UTF8Encoding uEnc = new UTF8Encoding();
                 string strPlik = uEnc.GetString(bArray);
                 strKlucz = Convert.ToBase64String(bArray);

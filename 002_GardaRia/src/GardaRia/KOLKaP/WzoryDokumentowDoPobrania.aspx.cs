@@ -392,8 +392,7 @@ namespace GardaRia.KOLKaP
                     lblError.Text = Wspolne.FormatJQueryError("Plik może mieć maksymalnie " + ogran.ToString() + " bajtów");
                     return;
                 }
-                fileContent = new byte[fileSize];
-                file.InputStream.Read(fileContent, 0, fileSize);
+                fileContent = new System.IO.BinaryReader(file.InputStream).ReadBytes(fileSize);
             }
             catch (Exception ex)
             {
@@ -635,8 +634,7 @@ namespace GardaRia.KOLKaP
                     lblError.Text = Wspolne.FormatJQueryError("Plik może mieć maksymalnie " + ogran.ToString() + " bajtów");
                     return;
                 }
-                fileContent = new byte[fileSize];
-                file.InputStream.Read(fileContent, 0, fileSize);
+                fileContent = new System.IO.BinaryReader(file.InputStream).ReadBytes(fileSize);
             }
             catch (Exception ex)
             {

@@ -2183,8 +2183,7 @@ namespace GardaRia.KOLKaP
 					}
 
 					// odczyt
-					Zawartosc = new byte[fileSizeBytes];
-					plik.InputStream.Read(Zawartosc, 0, fileSizeBytes);
+					Zawartosc = new System.IO.BinaryReader(plik.InputStream).ReadBytes(fileSizeBytes);
 				}
 				catch(System.Exception ex)
 				{
