@@ -316,7 +316,7 @@ namespace GardaRia.KOLKaP
                                                     // splitting the line.
                                                     if (Nra > 0)
                                                     {
-                                                        literal.Text = Class.Wspolne.FormatError("W punkcie:<br />" + akt + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                                        literal.Text = Class.Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(akt) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                                         return;
                                                     }
                                                     t1 = akt.Substring(j + 3);

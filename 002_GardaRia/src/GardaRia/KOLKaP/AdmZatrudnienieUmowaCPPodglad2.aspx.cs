@@ -136,7 +136,7 @@ namespace GardaRia.KOLKaP
 								string tresc3 = "";
 								if(test>0)
 								{
-									literal.Text = Class.Wspolne.FormatError("W punkcie:<br />"+tresc+"<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+									literal.Text = Class.Wspolne.FormatError("W punkcie:<br />"+System.Web.HttpUtility.HtmlEncode(tresc)+"<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
 									return;
 								}
 

@@ -169,7 +169,7 @@ namespace GardaRia.KOLKaP
                                     if (nextIndex > 0)
                                     {
                                         literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />"
-                                            + tekst + "<br />występuje znacznik drugiego punktu"
+                                            + HttpUtility.HtmlEncode(tekst) + "<br />występuje znacznik drugiego punktu"
                                             + " (nie oddzielony enterem).");
                                         return;
                                     }

@@ -324,7 +324,7 @@ namespace GardaRia.KOLKaP
                                 // stop the print with an error shown to the user.
                                 if (znacznik > 0)
                                 {
-                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + tresc + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(tresc) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                     return;
                                 }
                                 else
@@ -903,7 +903,7 @@ namespace GardaRia.KOLKaP
                                 // Two markers on one line stop the print with an error.
                                 if (znacznik > 0)
                                 {
-                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + tresc + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(tresc) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                     return;
                                 }
                                 else
