@@ -443,7 +443,7 @@ namespace GardaRia.KOLKaP
 					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_SYNORIX"].Value = IdKontrahenta;
 					if(danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"] != System.DBNull.Value)
 					{
-						this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = ((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"]).Date.ToString("yyyy-MM-dd hh:mm:ss");
+						this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = ((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"]).Date.ToString("yyyy-MM-dd HH:mm:ss");
 						this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_EPOCH"].Value = ldap.ZamienDateNaInt((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"],ref com);
 						if(com != "")
 						{
@@ -501,7 +501,7 @@ namespace GardaRia.KOLKaP
 				this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_SYNORIX"].Value = IdKontrahenta;
 				if(danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"] != System.DBNull.Value)
 				{
-					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = ((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"]).Date.ToString("yyyy-MM-dd hh:mm:ss");
+					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = ((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"]).Date.ToString("yyyy-MM-dd HH:mm:ss");
 					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_EPOCH"].Value = ldap.ZamienDateNaInt((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"],ref com);
 					if(com != "")
 					{
@@ -518,7 +518,7 @@ namespace GardaRia.KOLKaP
 				this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_TEXT"].Value = this.tbTrescAutoodpowiedzi.Text;
 				if(this.tbDataOdAutoodpowiedzi.Text != "")
 				{
-					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = ((DateTime)Convert.ToDateTime(this.tbDataOdAutoodpowiedzi.Text)).Date.ToString("yyyy-MM-dd hh:mm:ss");
+					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = ((DateTime)Convert.ToDateTime(this.tbDataOdAutoodpowiedzi.Text)).Date.ToString("yyyy-MM-dd HH:mm:ss");
 				}
 				else
 				{
@@ -526,7 +526,7 @@ namespace GardaRia.KOLKaP
 				}
 				if(this.tbDataDoAutoodpowiedzi.Text != "")
 				{
-					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = ((DateTime)Convert.ToDateTime(this.tbDataDoAutoodpowiedzi.Text)).Date.ToString("yyyy-MM-dd hh:mm:ss");
+					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = ((DateTime)Convert.ToDateTime(this.tbDataDoAutoodpowiedzi.Text)).Date.ToString("yyyy-MM-dd HH:mm:ss");
 				}
 				else
 				{

@@ -495,7 +495,7 @@ namespace GardaRia.KOLKaP
 
                     if (danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"] != DBNull.Value)
                     {
-                        cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = ((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"]).Date.ToString("yyyy-MM-dd hh:mm:ss");
+                        cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = ((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"]).Date.ToString("yyyy-MM-dd HH:mm:ss");
                         cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_EPOCH"].Value = wsLdap.ZamienDateNaInt((DateTime)danePrzedEdycja.Rows[0]["KOL_PASSWORD_EXPIRATION_TIME"], ref err);
                         if (err != "")
                         {
@@ -544,7 +544,7 @@ namespace GardaRia.KOLKaP
 
                 if (tbDataWaznosciHasla.Text != "")
                 {
-                    cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = Convert.ToDateTime(tbDataWaznosciHasla.Text).Date.ToString("yyyy-MM-dd hh:mm:ss");
+                    cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_TIME"].Value = Convert.ToDateTime(tbDataWaznosciHasla.Text).Date.ToString("yyyy-MM-dd HH:mm:ss");
                     cmdLdapHistoriaOgolneBatch.Parameters["@P_KOL_PASSWORD_EXPIRATION_EPOCH"].Value = wsLdap.ZamienDateNaInt(Convert.ToDateTime(tbDataWaznosciHasla.Text), ref err);
                     if (err != "")
                     {
