@@ -351,6 +351,10 @@ namespace GardaRia.KOLKaP
                         Control myControl = this.FindControl("tb" + pole.IdPola);
                         pole.Wartosc = ((TextBox)myControl).Text;
                     }
+                    else if (pole.RodzajKontrolki == "CHECKBOX")
+                    {
+                        pole.Wartosc = (((CheckBox)this.FindControl("cb" + pole.IdPola)).Checked ? "T" : "N");
+                    }
                 }
             }
             catch (Exception ex)
@@ -407,6 +411,10 @@ namespace GardaRia.KOLKaP
                     {
                         Control myControl = this.FindControl("tb" + pole.IdPola);
                         pole.Wartosc = ((TextBox)myControl).Text;
+                    }
+                    else if (pole.RodzajKontrolki == "CHECKBOX")
+                    {
+                        pole.Wartosc = (((CheckBox)this.FindControl("cb" + pole.IdPola)).Checked ? "T" : "N");
                     }
                 }
             }
