@@ -2356,7 +2356,7 @@ namespace LDAP_WS
 
         public static string UTF8ByteArrayToString(byte[] bytes)
         {
-            return new string(System.Text.Encoding.UTF8.GetChars(bytes));
+            return new string(System.Text.Encoding.UTF8.GetChars(bytes)).TrimStart('\uFEFF');
         }
 
 

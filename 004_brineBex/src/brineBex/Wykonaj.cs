@@ -632,7 +632,7 @@ namespace brineBex
 
         private static string UTF8ByteArrayToString(byte[] bytes)
         {
-            return new string(Encoding.UTF8.GetChars(bytes));
+            return new string(Encoding.UTF8.GetChars(bytes)).TrimStart('\uFEFF');
         }
     }
 }
