@@ -1,6 +1,6 @@
 -- GardaRia (002): agency workers (PracownicyAgencyjniLista) and the printout of contracts that are ending
 -- (UmowyKonczaceSieWydrukFiltry, UmowyKonczaceSieWydruk with RptUmowyKonczaceSie). Written from their callers in
--- 002_GardaRia/src/GardaRia (KOLKaP, LanriZo). Uses FIRMY of 10_brinebex.sql, MPZ and MPZ_LIST of 05_slowniki.sql,
+-- 002_GardaRia/src/GardaRia/KOLKaP. Uses FIRMY of 10_brinebex.sql, MPZ and MPZ_LIST of 05_slowniki.sql,
 -- UZYTK_PRAWA of 20_gardaria.sql (rights KA#PRACOWNICY_AGENCYJNI, KA#UMOWY_KONCZ_WWW); PRACOWNICY, UMOWY and
 -- STANOWISKA are shared with the other areas (the columns used here are added when missing).
 -- S_UMOW (the kinds of contract of a company) with S_UMOW_LIST, and RAP_RAPORTY, are shared with the printouts of

@@ -1,6 +1,6 @@
 -- GardaRia (002): payroll lists, their payslips and signing (ListyPlacLista, ListyPlacPaskiWydruk2,
 -- ListaPlacPaskiDokumentXml), the gross-net calculator (KalkulatorBruttoNetto) and the specifications of
--- invoices (Specyfikacje*). Written from their callers in 002_GardaRia/src/GardaRia/KOLKaP and LanriZo.
+-- invoices (Specyfikacje*). Written from their callers in 002_GardaRia/src/GardaRia/KOLKaP.
 -- Uses LISTY_PLAC, LISTY_PLAC_PASKI and LISTY_PLAC_PASKI_SKLADNIKI of 12_epaski.sql, MPZ of 05_slowniki.sql,
 -- UZYTK_PRAWA of 20_gardaria.sql. The caller is the connected database user (FN_LOGIN_POLACZENIA): the
 -- payroll lists of a company are for a user of it with the right KA#ADMINISTRACJA_KADROWA#LISTY_PLAC; one

@@ -1,7 +1,7 @@
 -- GardaRia (002): appraisals (OcenaOceny, OcenaOcenySzczegoly, OcenaPodwladniPracownika, OcenaWydruk), PPK declarations
 -- (PPKWnioski, PPKWnioskiSzczegoly), medical examinations (BadaniaLekarskieLista, BadaniaLekarskieWydruk*,
 -- BadaniaSkierowaniaLista) and trainings (SzkoleniaLista, SzkoleniaOswiadczenieWydruk). Written from their callers in
--- 002_GardaRia/src/GardaRia/KOLKaP and LanriZo. The caller is the connected database user: FN_ZWROC_ID_PRACOWNIKA(company)
+-- 002_GardaRia/src/GardaRia/KOLKaP. The caller is the connected database user: FN_ZWROC_ID_PRACOWNIKA(company)
 -- of 20_gardaria.sql is the employee he is; the manager of a unit (MPZ.ID_KIEROWNIKA) appraises the employees whose
 -- latest contract is in it and sees their trainings. The appraisal tables and the printouts' procedures (RAP_OCENA,
 -- RAP_OCENA_ZADANIA, RAP_SZKOLENIE_OSWIADCZENIE) are 14_brinebex_wydruki.sql's; the examinations' printout is RAP_RAPORTY

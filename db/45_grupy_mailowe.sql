@@ -1,7 +1,7 @@
 -- GardaRia (002): mail groups and lists, the employees' LDAP accounts (status, lock, forwards, aliases,
 -- automatic reply) and the employees' e-mail addresses. Written from the callers in
 -- 002_GardaRia/src/GardaRia (KOLKaP: GrupyMailowePracownicyLista, GrupyMailoweUzytkownika, DaneLdap,
--- LdapAliasy, LdapPrzekierowania, Class/Ldap; LanriZo: GrupyMailoweWFirmie, GrupyMailoweUzytkownikaPrzepisz,
+-- LdapAliasy, LdapPrzekierowania, Class/Ldap, GrupyMailoweWFirmie, GrupyMailoweUzytkownikaPrzepisz,
 -- GrupyMailowePracownicyListaWydruk, LdapStatusKonta, LdapBlokada, LdapAutoodpowiedz) and 004's PracownicyEmaile.
 -- The membership itself lives in the directory (hrMailGroup / hrMailList of the account, ldap/hr.schema); the
 -- database holds the groups' descriptions, the history of changes, and the forwards and locks planned by date.

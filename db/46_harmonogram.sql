@@ -1,6 +1,6 @@
 -- GardaRia (002): work schedules, attendance records and attendance cards (HarmPracownicy, HarmHarmonogram,
 -- HarmHarmonogramSzczegoly, HarmBledyWydruk, KartyEwidencjiObecnosci). Written from their callers in
--- 002_GardaRia/src/GardaRia/KOLKaP and LanriZo. The schedule of an employee is one row a day in
+-- 002_GardaRia/src/GardaRia/KOLKaP. The schedule of an employee is one row a day in
 -- HARMONOGRAMY_PRACOWNIKOW (hours of work from - to, free day, holiday); absences and hours (overtime, duty)
 -- are periods of ABSENCJE_PRACOWNIKOW and GODZINY_PRACOWNIKOW. The nominal time of a month is 8 hours a
 -- working day (Monday to Friday); the planned time is the schedule's hours on the days that are not free.
