@@ -273,13 +273,13 @@ namespace LDAP_WS
 
             if (String.IsNullOrWhiteSpace(wynik.Komunikat))
             {
-                string konnString1 = ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+                string zaszyfrowaneHaslo = ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
                 string password = "";
 
                 try
                 {
-                    password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                    password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
                 }
                 catch (Exception e)
                 {
@@ -416,13 +416,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -557,13 +557,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -699,13 +699,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -831,13 +831,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -975,13 +975,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1101,13 +1101,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1241,13 +1241,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1371,13 +1371,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1496,13 +1496,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1622,13 +1622,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1760,13 +1760,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1885,13 +1885,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -2010,13 +2010,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -2134,13 +2134,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -2269,13 +2269,13 @@ namespace LDAP_WS
                     }
                 }
 
-                string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+                string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
                 string password = "";
 
                 try
                 {
-                    password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                    password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
                 }
                 catch (Exception e)
                 {
