@@ -187,7 +187,7 @@ namespace GardaRia.KOLKaP
                 }
             }
 
-            lblKwota.Text = KOLKaP.Class.Wspolne.FormaujKwote(kwota);
+            lblKwota.Text = KOLKaP.Class.Wspolne.FormatujKwote(kwota);
         }
 
         #region Web Form Designer generated code

@@ -82,7 +82,7 @@ namespace GardaRia.KOLKaP
             // Rows[0] is read here before the Rows.Count check below, so this line assumes the
             // list procedure returned at least one row; with an empty result it throws.
             if (dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows[0]["KWOTA"] != DBNull.Value)
-                tbKwota.Text = Wspolne.FormaujKwote(dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows[0]["KWOTA"]);
+                tbKwota.Text = Wspolne.FormatujKwote(dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows[0]["KWOTA"]);
             tbOpis.DataBind();
             if (dsSpecyfikacje.SPECYFIKACJE_SKLADNIKI_LIST.Rows.Count > 0)
             {

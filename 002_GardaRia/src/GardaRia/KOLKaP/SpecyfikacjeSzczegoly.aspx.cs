@@ -2535,7 +2535,7 @@ namespace GardaRia.KOLKaP
 				// odswiezanie danych kwoty netto
 				if(this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"] != null && this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"] is decimal)
 				{
-					this.lblKwota.Text = Wspolne.FormaujKwote(((decimal)this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"]));
+					this.lblKwota.Text = Wspolne.FormatujKwote(((decimal)this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"]));
 				}
 
 				// odswiezanie danych kwoty brutto

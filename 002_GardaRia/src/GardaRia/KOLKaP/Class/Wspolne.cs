@@ -156,7 +156,7 @@ namespace GardaRia.KOLKaP.Class
         /// printing ',' as the decimal separator. With a '.' culture the first branch runs and adds
         /// ",00" after the dot.
         /// </summary>
-        public static string FormaujKwote(Object poleKwoty)
+        public static string FormatujKwote(Object poleKwoty)
         {
             double kw = Convert.ToDouble(poleKwoty);
             string s = kw.ToString();

@@ -271,7 +271,7 @@ namespace GardaRia.KOLKaP.Class
             }
         }
         //Naprawa modułu ePasek zgodnie z wymaganiami Uwaga 25
-        public static string FormaujKwote(object poleKwoty)
+        public static string FormatujKwote(object poleKwoty)
         {
             double wartosc = Convert.ToDouble(poleKwoty);
 
