@@ -229,8 +229,8 @@ namespace brineBex
                     {
                         // Decimals are shown with two places, e.g. 1234.5 becomes "1234.50". The
                         // decimal separator follows the current thread culture.
-                        string dataTmp = string.Format("{0:0.00}", Dokumentwww.Rows[0][drKonfig["POLE"].ToString()]);
-                        dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[i]["TRESC"] = dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[i]["TRESC"].ToString().Replace(drKonfig["SYMBOL"].ToString(), dataTmp);
+                        string kwota = string.Format("{0:0.00}", Dokumentwww.Rows[0][drKonfig["POLE"].ToString()]);
+                        dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[i]["TRESC"] = dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[i]["TRESC"].ToString().Replace(drKonfig["SYMBOL"].ToString(), kwota);
                     }
                     else
                     {

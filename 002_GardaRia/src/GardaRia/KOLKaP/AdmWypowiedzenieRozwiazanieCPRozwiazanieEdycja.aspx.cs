@@ -198,8 +198,8 @@ namespace GardaRia.KOLKaP
                             // Amounts get exactly two decimal places. The decimal separator
                             // follows the current thread culture, because String.Format is given
                             // no culture here.
-                            string sDataStr = String.Format("{0:0.00}", dsWspolpracaCP.WYDRUKI_ROZWIAZAN_SEKCJE_POLA_LIST.Rows[0][dtrow["POLE"].ToString()]);
-                            dtSekcje.Rows[j]["TRESC"] = (dtSekcje.Rows[j]["TRESC"].ToString().Replace(dtrow["SYMBOL"].ToString(), sDataStr));
+                            string kwota = String.Format("{0:0.00}", dsWspolpracaCP.WYDRUKI_ROZWIAZAN_SEKCJE_POLA_LIST.Rows[0][dtrow["POLE"].ToString()]);
+                            dtSekcje.Rows[j]["TRESC"] = (dtSekcje.Rows[j]["TRESC"].ToString().Replace(dtrow["SYMBOL"].ToString(), kwota));
                         }
                         else
                         {

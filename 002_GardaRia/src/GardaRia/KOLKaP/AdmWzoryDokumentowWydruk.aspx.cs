@@ -150,8 +150,8 @@ namespace GardaRia.KOLKaP
                         }
                         else if(DT.Columns[R1["POLE"].ToString()].DataType == typeof(decimal))
                         {
-                            string dat = String.Format("{0:0.00}", DT.Rows[0][R1["POLE"].ToString()]);
-                            this.dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[ii]["TRESC"] = this.dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[ii]["TRESC"].ToString().Replace(R1["SYMBOL"].ToString(), dat);
+                            string kwota = String.Format("{0:0.00}", DT.Rows[0][R1["POLE"].ToString()]);
+                            this.dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[ii]["TRESC"] = this.dsWzoryDokumentow.RAP_WZOR_DOKUMENTU_SEKCJE.Rows[ii]["TRESC"].ToString().Replace(R1["SYMBOL"].ToString(), kwota);
                         }
                         else
                         {

@@ -180,8 +180,8 @@ namespace GardaRia.KOLKaP
                         {
                             // Decimals are written with exactly two places. For example, 1234.5
                             // becomes 1234.50 and 7 becomes 7.00.
-                            String data = string.Format("{0:0.00}", dsRapAneksyCP.AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
-                            dtSekcjeZmianaLimitow.Rows[i]["TRESC"] = dtSekcjeZmianaLimitow.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), data);
+                            String kwota = string.Format("{0:0.00}", dsRapAneksyCP.AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
+                            dtSekcjeZmianaLimitow.Rows[i]["TRESC"] = dtSekcjeZmianaLimitow.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), kwota);
                         }
                         else
                         {
@@ -777,8 +777,8 @@ namespace GardaRia.KOLKaP
                         }
                         else if (dsRapAneksyCP.WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Columns[rowZnacznik["POLE"].ToString()].DataType == typeof(Decimal))
                         {
-                            String data = string.Format("{0:0.00}", dsRapAneksyCP.WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
-                            dtSekcje.Rows[i]["TRESC"] = dtSekcje.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), data);
+                            String kwota = string.Format("{0:0.00}", dsRapAneksyCP.WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
+                            dtSekcje.Rows[i]["TRESC"] = dtSekcje.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), kwota);
                         }
                         else
                         {
