@@ -171,7 +171,7 @@ namespace brineBex
 
                 try
                 {
-                    DataRow urzadzenieRow = (DataRow)dataSet.RAP_KARTA_OBECNOSCI_LIST.Rows[0];
+                    DataRow urzadzenieRow = dataSet.RAP_KARTA_OBECNOSCI_LIST.Rows[0];
                     //raport pdf
                     using (GardaRia.KOLKaP.RptHarmKartaEwidencji report = new GardaRia.KOLKaP.RptHarmKartaEwidencji())
                     {

@@ -269,7 +269,7 @@ namespace GardaRia.KOLKaP
                             r = (Wspolpraca.RozwiazaniaRow)Session["ROZW_ROW"];
                             r.JEDNOSTKA = lblJednostka.Text;
                             r.STANOWISKO = lblStanowisko.Text;
-                            r.KOD_OKRESU = dsWspolpraca.AK_STARE_WARUNKI_LIST.Rows[0]["KOD_OKRESU"].ToString().ToString(); 
+                            r.KOD_OKRESU = dsWspolpraca.AK_STARE_WARUNKI_LIST.Rows[0]["KOD_OKRESU"].ToString(); 
                             r.KJ = dsWspolpraca.AK_STARE_WARUNKI_LIST.Rows[0]["KJ"].ToString();
                             r.PRW = dsWspolpraca.AK_STARE_WARUNKI_LIST.Rows[0]["PRW"].ToString();
                             r.PAK = dsWspolpraca.AK_STARE_WARUNKI_LIST.Rows[0]["PAK"].ToString();

@@ -49,7 +49,7 @@ namespace GardaRia.KOLKaP
 
             if (sessionZatrudnienieRow.FAKTURA == "T")
             {
-                cmdUmowaCp.Parameters["@P_ID_UMOWY"].Value = (Guid)new Guid(sessionZatrudnienieRow.ID_UMOWY.ToString());
+                cmdUmowaCp.Parameters["@P_ID_UMOWY"].Value = sessionZatrudnienieRow.ID_UMOWY;
 
                 dsZatrudnienie.RAP_UMOWA_CP.Rows.Clear();
                 dsZatrudnienie.S_WYDRUKOW_UMOW_KONFIG_LIST.Rows.Clear();

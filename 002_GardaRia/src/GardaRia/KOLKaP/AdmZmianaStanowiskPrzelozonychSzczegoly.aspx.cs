@@ -90,7 +90,7 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW");
                                 return;
                             }
-                            ZmianaStanowiskPrzelozonychRow wrr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                            ZmianaStanowiskPrzelozonychRow wrr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                             lblJednostka.Text = wrr.JEDNOSTKA;
                             lblStatus.Text = wrr.STATUS_NAZWA;
                             btnZapisz.Text = "Zapisz";
@@ -112,7 +112,7 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW");
                                 return;
                             }
-                            ZmianaStanowiskPrzelozonychRow wrru = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                            ZmianaStanowiskPrzelozonychRow wrru = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                             lblJednostka.Text = wrru.JEDNOSTKA;
                             lblStatus.Text = wrru.STATUS_NAZWA;
                             btnZapisz.Text = "Usuń";
@@ -125,7 +125,7 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW");
                                 return;
                             }
-                            ZmianaStanowiskPrzelozonychRow wrru2 = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                            ZmianaStanowiskPrzelozonychRow wrru2 = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                             lblJednostka.Text = wrru2.JEDNOSTKA;
                             lblStatus.Text = wrru2.STATUS_NAZWA;
                             btnZapisz.Text = "Usuń";
@@ -204,7 +204,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW - OdswiezStare()");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             SqlCommand cmdSql = new SqlCommand { CommandText = "dbo.MPZ_STANOWISKA_PRZELOZONYCH_LIST", CommandType = CommandType.StoredProcedure, Connection = new SqlConnection(Session["CONNECTION_STRING"].ToString()), Parameters = { { "@P_ID_MPZ", SqlDbType.UniqueIdentifier } } };
             cmdSql.Parameters["@P_ID_MPZ"].Value = wr.ID_MPZ;
             DataTable dt = new DataTable();
@@ -228,7 +228,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW - OdswiezStareAplikacje()");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             SqlCommand cmdSql = new SqlCommand { CommandText = "dbo.MPZ_STANOWISKA_PRZELOZONYCH_APLIKACJE_MPZ_LIST", CommandType = CommandType.StoredProcedure, Connection = new SqlConnection(Session["CONNECTION_STRING"].ToString()), Parameters = { { "@P_ID_MPZ", SqlDbType.UniqueIdentifier }, { "@P_ID_FIRMY", SqlDbType.UniqueIdentifier } } };
             cmdSql.Parameters["@P_ID_MPZ"].Value = wr.ID_MPZ;
             cmdSql.Parameters["@P_ID_FIRMY"].Value = Session["ID_FIRMY"];
@@ -248,7 +248,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW - OdswiezStare()");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             SqlCommand cmdSql = new SqlCommand { CommandText = "dbo.AK_ZMIANA_STANOWISK_PRZELOZONYCH_STANOWISKA_LIST", CommandType = CommandType.StoredProcedure, Connection = new SqlConnection(Session["CONNECTION_STRING"].ToString()), Parameters = { { "@P_ID_ZMIANY", SqlDbType.UniqueIdentifier }, { "@P_ID_MPZ", SqlDbType.UniqueIdentifier } } };
             cmdSql.Parameters["@P_ID_ZMIANY"].Value = wr.ID_ZMIANY;
             cmdSql.Parameters["@P_ID_MPZ"].Value = wr.ID_MPZ;
@@ -273,7 +273,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW - OdswiezStareAplikacje()");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             SqlCommand cmdSql = new SqlCommand { CommandText = "dbo.AK_ZMIANA_STANOWISK_PRZELOZONYCH_APLIKACJE_LIST", CommandType = CommandType.StoredProcedure, Connection = new SqlConnection(Session["CONNECTION_STRING"].ToString()), Parameters = { { "@P_ID_ZMIANY", SqlDbType.UniqueIdentifier }, { "@P_ID_MPZ", SqlDbType.UniqueIdentifier }, { "@P_ID_FIRMY", SqlDbType.UniqueIdentifier } } };
             cmdSql.Parameters["@P_ID_ZMIANY"].Value = wr.ID_ZMIANY;
             cmdSql.Parameters["@P_ID_MPZ"].Value = wr.ID_MPZ;
@@ -306,7 +306,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW - OdswiezMailePZ");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             string msg = "";
             bool check = true;
             SqlCommand cmd = new SqlCommand();
@@ -374,7 +374,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW - OdswiezMaileZarz");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             string msg = "";
             bool check = true;
             SqlCommand cmd = new SqlCommand();
@@ -612,7 +612,7 @@ namespace GardaRia.KOLKaP
             }
             try
             {
-                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                 lblJednostka.Text = wr.JEDNOSTKA;
                 lblStatus.Text = wr.STATUS_NAZWA;
                 DsZmianaStanowiskPrzelozonych.AK_ZMIANA_STANOWISK_PRZELOZONYCH_APLIKACJE_LISTDataTable dtAplikacje = (DsZmianaStanowiskPrzelozonych.AK_ZMIANA_STANOWISK_PRZELOZONYCH_APLIKACJE_LISTDataTable)Session["ZSP_APLIKACJE"];
@@ -792,7 +792,7 @@ namespace GardaRia.KOLKaP
             cmd.Parameters.Add("@P_ADRESACI_XML", SqlDbType.Text);
             cmd.Parameters.Add("@P_OPERACJA", SqlDbType.Char, 6);
             cmd.Parameters.Add("@P_DO_PZ_ZA", SqlDbType.VarChar, 2);
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             if (Session["ZSP_AKCJA"].ToString() == "DODAJ")
             {
                 cmd.Parameters["@P_OPERACJA"].Value = "INSERT";
@@ -981,7 +981,7 @@ namespace GardaRia.KOLKaP
             cmd.Parameters.Add("@P_OPERACJA", SqlDbType.Char, 6);
             try
             {
-                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "DO_KJ";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wr.ID_ZMIANY;
             }
@@ -1015,7 +1015,7 @@ namespace GardaRia.KOLKaP
             cmd.Parameters.Add("@P_ADRESACI_XML", SqlDbType.Text);
             try
             {
-                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                 if (cblPZ.SelectedItem != null)
                 {
                     cmd.Parameters["@P_OPERACJA"].Value = "DO_PZ";
@@ -1058,7 +1058,7 @@ namespace GardaRia.KOLKaP
             cmd.Parameters.Add("@P_ADRESACI_XML", SqlDbType.Text);
             try
             {
-                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "DO_ZA";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wr.ID_ZMIANY;
                 string doPZZA = "";
@@ -1093,7 +1093,7 @@ namespace GardaRia.KOLKaP
             cmd.Parameters.Add("@P_OPERACJA", SqlDbType.Char, 6);
             try
             {
-                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "AKC_ZA";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wr.ID_ZMIANY;
             }
@@ -1126,7 +1126,7 @@ namespace GardaRia.KOLKaP
 
             try
             {
-                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+                ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
                 cmd.Parameters["@P_OPERACJA"].Value = "ANU";
                 cmd.Parameters["@P_ID_ZMIANY"].Value = wr.ID_ZMIANY;
             }
@@ -1161,7 +1161,7 @@ namespace GardaRia.KOLKaP
                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_AKCJA - UstawPrzyciski()");
                 return;
             }
-            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"] as ZmianaStanowiskPrzelozonychRow;
+            ZmianaStanowiskPrzelozonychRow wr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
             // ukrycie przycisków
             btnZapisz.Visible = false;
             btnDoAkceptacjiKJ.Visible = false;

@@ -518,7 +518,7 @@ namespace GardaRia.KOLKaP
 				this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_TEXT"].Value = this.tbTrescAutoodpowiedzi.Text;
 				if(this.tbDataOdAutoodpowiedzi.Text != "")
 				{
-					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = ((DateTime)Convert.ToDateTime(this.tbDataOdAutoodpowiedzi.Text)).Date.ToString("yyyy-MM-dd HH:mm:ss");
+					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_START"].Value = Convert.ToDateTime(this.tbDataOdAutoodpowiedzi.Text).Date.ToString("yyyy-MM-dd HH:mm:ss");
 				}
 				else
 				{
@@ -526,7 +526,7 @@ namespace GardaRia.KOLKaP
 				}
 				if(this.tbDataDoAutoodpowiedzi.Text != "")
 				{
-					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = ((DateTime)Convert.ToDateTime(this.tbDataDoAutoodpowiedzi.Text)).Date.ToString("yyyy-MM-dd HH:mm:ss");
+					this.cmdLdapHistoriaOgolneBatch.Parameters["@P_VACATION_STOP"].Value = Convert.ToDateTime(this.tbDataDoAutoodpowiedzi.Text).Date.ToString("yyyy-MM-dd HH:mm:ss");
 				}
 				else
 				{

@@ -2349,7 +2349,7 @@ namespace GardaRia.KOLKaP
 
 				// zwrocenie pliku do przegladarki
 				byte[] plik = (byte[])daneZOCzytania.Rows[0]["ZALACZNIK"];
-				string nazwaPliku = (string)daneZOCzytania.Rows[0]["ZALACZNIK_NAZWA"].ToString();
+				string nazwaPliku = daneZOCzytania.Rows[0]["ZALACZNIK_NAZWA"].ToString();
 				this.Response.ClearContent();
 				this.Response.ClearHeaders();
 				this.Response.AppendHeader("Content-Disposition", "attachment;filename=" + nazwaPliku);
