@@ -232,7 +232,7 @@ namespace GardaRia.KOLKaP
                         {
                             // A null termination date makes the lifted DateTime? comparison false.
                             // Such a letter shows reasons only when KOD_OKRESU is "NIEOKR".
-                            if (row.KOD_OKRESU == "NIEOKR" || dataRozwiazania >= new DateTime(2023, 4, 25))  //PUNKT 4 OPIS
+                            if (row.KOD_OKRESU == "NIEOKR" || dataRozwiazania >= new DateTime(2023, 4, 25))
                             {
                                 tableOsoba += "<div class='WydrukTabela'>";
                                 tableOsoba += "&nbsp;&nbsp;&nbsp;&nbsp;";

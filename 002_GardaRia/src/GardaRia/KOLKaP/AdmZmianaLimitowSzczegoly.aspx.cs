@@ -1349,7 +1349,6 @@ namespace GardaRia.KOLKaP
 
         protected void tbDataZmiany_TextChanged(object sender, EventArgs e)
         {
-            DateTime pom = DateTime.MinValue;
             if (tbDataZmiany.Text != "")
             {
                 try
