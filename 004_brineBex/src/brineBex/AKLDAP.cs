@@ -180,13 +180,13 @@ namespace brineBex
                         myCommand.Parameters.Add(new SqlParameter("@P_HASLO_BYLO_UZYTE", SqlDbType.Char, 1, ParameterDirection.Output, false, 0, 0, "", DataRowVersion.Current, null));
 
                         myCommand.Connection = new SqlConnection(connString + SzyfrowanieHasel.DeszyfrujHaslo(hasloBazy) + ";");
-                        bool weszlemTutaj = false;
+                        bool otwartoPolaczenie = false;
                         try
                         {
                             if (myCommand.Connection.State != ConnectionState.Open)
                             {
                                 myCommand.Connection.Open();
-                                weszlemTutaj = true;
+                                otwartoPolaczenie = true;
                             }
                             myCommand.Parameters["@P_LOGIN"].Value = login.ToLower();
                             myCommand.Parameters["@P_NOWE_HASLO_BIN"].Value = SzyfrowanieHasel.SzyfrujUnicodeToByte(noweHaslo);
@@ -194,7 +194,7 @@ namespace brineBex
                         }
                         catch
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -202,7 +202,7 @@ namespace brineBex
                         }
                         finally
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -537,13 +537,13 @@ namespace brineBex
                     myCommand.Parameters.Add(new SqlParameter("@P_NOWE_HASLO", SqlDbType.VarChar, 100));
 
                     myCommand.Connection = new SqlConnection(conn + SzyfrowanieHasel.DeszyfrujHaslo(hasloBazy) + ";");
-                    bool weszlemTutaj = false;
+                    bool otwartoPolaczenie = false;
                     try
                     {
                         if (myCommand.Connection.State != ConnectionState.Open)
                         {
                             myCommand.Connection.Open();
-                            weszlemTutaj = true;
+                            otwartoPolaczenie = true;
                         }
                         myCommand.Parameters["@P_OPERACJA"].Value = "INSERT";
                         myCommand.Parameters["@P_MAIL_DO_KIEROWNIKA"].Value = "N";
@@ -555,7 +555,7 @@ namespace brineBex
                     }
                     catch
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             myCommand.Connection.Close();
                         }
@@ -563,7 +563,7 @@ namespace brineBex
                     }
                     finally
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             myCommand.Connection.Close();
                         }
@@ -587,13 +587,13 @@ namespace brineBex
                         myCommand.Parameters["@P_ID_KONTRAHENTA"].Value = idKontrahenta;
                         myCommand.Parameters["@P_HASLO"].Value = DBNull.Value;
 
-                        bool weszlemTutaj = false;
+                        bool otwartoPolaczenie = false;
                         try
                         {
                             if (myCommand.Connection.State != ConnectionState.Open)
                             {
                                 myCommand.Connection.Open();
-                                weszlemTutaj = true;
+                                otwartoPolaczenie = true;
                             }
                             myCommand.Parameters["@P_ID_KONTRAHENTA"].Value = idKontrahenta;
                             myCommand.Parameters["@P_HASLO"].Value = DBNull.Value;
@@ -601,7 +601,7 @@ namespace brineBex
                         }
                         catch
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -609,7 +609,7 @@ namespace brineBex
                         }
                         finally
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -634,13 +634,13 @@ namespace brineBex
                     AD_LOG_POLECENIE.Parameters.Add("@P_TABELA", System.Data.SqlDbType.VarChar, 256);
                     AD_LOG_POLECENIE.Parameters.Add("@P_KOMUNIKAT", System.Data.SqlDbType.VarChar, 4000);
 
-                    bool weszlemTutaj = false;
+                    bool otwartoPolaczenie = false;
                     try
                     {
                         if (AD_LOG_POLECENIE.Connection.State != System.Data.ConnectionState.Open)
                         {
                             AD_LOG_POLECENIE.Connection.Open();
-                            weszlemTutaj = true;
+                            otwartoPolaczenie = true;
                         }
                         AD_LOG_POLECENIE.Parameters["@P_ID_ZRODLA"].Value = idZrodla;
                         AD_LOG_POLECENIE.Parameters["@P_ID_KTH_ALT"].Value = idKthAlt;
@@ -653,7 +653,7 @@ namespace brineBex
                     }
                     catch
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             AD_LOG_POLECENIE.Connection.Close();
                         }
@@ -661,7 +661,7 @@ namespace brineBex
                     }
                     finally
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             AD_LOG_POLECENIE.Connection.Close();
                         }
