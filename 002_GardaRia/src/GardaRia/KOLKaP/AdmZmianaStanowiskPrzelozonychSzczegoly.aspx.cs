@@ -90,9 +90,9 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW");
                                 return;
                             }
-                            ZmianaStanowiskPrzelozonychRow wrr = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
-                            lblJednostka.Text = wrr.JEDNOSTKA;
-                            lblStatus.Text = wrr.STATUS_NAZWA;
+                            ZmianaStanowiskPrzelozonychRow wniosek = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
+                            lblJednostka.Text = wniosek.JEDNOSTKA;
+                            lblStatus.Text = wniosek.STATUS_NAZWA;
                             btnZapisz.Text = "Zapisz";
                             btnZapisz.Attributes.Add("OnClick", "javascript: return confirm('Zapisać zmiany? Wniosek nie zostanie wysłany.');");
                             Session["ZSP_AKCJA"] = akcja;
@@ -112,9 +112,9 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW");
                                 return;
                             }
-                            ZmianaStanowiskPrzelozonychRow wrru = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
-                            lblJednostka.Text = wrru.JEDNOSTKA;
-                            lblStatus.Text = wrru.STATUS_NAZWA;
+                            ZmianaStanowiskPrzelozonychRow wniosekUsuwany = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
+                            lblJednostka.Text = wniosekUsuwany.JEDNOSTKA;
+                            lblStatus.Text = wniosekUsuwany.STATUS_NAZWA;
                             btnZapisz.Text = "Usuń";
                             btnZapisz.Attributes.Add("OnClick", "javascript: return confirm('Usunąć wniosek?');");
                             Session["ZSP_AKCJA"] = akcja;
@@ -125,9 +125,9 @@ namespace GardaRia.KOLKaP
                                 lblError.Text = Wspolne.FormatError("Brak parametru ZSP_ROW");
                                 return;
                             }
-                            ZmianaStanowiskPrzelozonychRow wrru2 = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
-                            lblJednostka.Text = wrru2.JEDNOSTKA;
-                            lblStatus.Text = wrru2.STATUS_NAZWA;
+                            ZmianaStanowiskPrzelozonychRow wniosekPrzegladany = (ZmianaStanowiskPrzelozonychRow)Session["ZSP_ROW"];
+                            lblJednostka.Text = wniosekPrzegladany.JEDNOSTKA;
+                            lblStatus.Text = wniosekPrzegladany.STATUS_NAZWA;
                             btnZapisz.Text = "Usuń";
                             btnZapisz.Visible = false;
                             Session["ZSP_AKCJA"] = akcja;
