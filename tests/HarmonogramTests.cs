@@ -369,6 +369,15 @@ public class HarmonogramTests {
 			Assert.True(p.Kod == 302, p.Tekst("lblError"));
 			var nastepny = new DateTime(teraz.Year, teraz.Month, 1).AddMonths(1);
 			Assert.EndsWith("HarmKartaEwidencjiWydruk.aspx?ROK=" + nastepny.Year + "&MIESIAC=" + nastepny.Month, p.Przekierowanie);
+			// a month that is no number is shown as an error; one past December is not stepped from
+			p.Otworz(strona);
+			p.Odeslij(strona, "tbRok", teraz.Year.ToString(), "tbMiesiac", "abc", "btnNastepny", ">");
+			Assert.Equal(200, p.Kod);
+			Assert.Contains("Błąd odczytu roku/miesiąca", p.Strona);
+			p.Otworz(strona);
+			p.Odeslij(strona, "tbRok", teraz.Year.ToString(), "tbMiesiac", "13", "btnNastepny", ">");
+			Assert.True(p.Kod == 302, p.Kod + p.Tekst("lblError"));
+			Assert.EndsWith("HarmKartaEwidencjiWydruk.aspx?ROK=" + teraz.Year + "&MIESIAC=13", p.Przekierowanie);
 		}
 	}
 

@@ -178,6 +178,17 @@ public class ListyPlacTests {
 		Assert.Contains("Premia regulaminowa", p.Strona);
 		Assert.Contains("5000,00", Bez(p.Strona));
 		Assert.Contains("3738,19", Bez(p.Strona));
+
+		// paid in cash only: no transfer on the payslips, none in the list's total
+		Sql("UPDATE LISTY_PLAC_PASKI SET PRZELEW = NULL, GOTOWKA = 3738.19 WHERE ID_LISTY = @P0", ListaBledy);
+		try {
+			p.Otworz("KOLKaP/ListyPlacPaskiWydruk2.aspx?ID_LISTY=" + ListaBledy + "&PODPISANA=false");
+			Assert.True(p.Kod == 200 && p.Strona.Contains("Premia regulaminowa"), p.Tekst("lblError"));
+			Assert.Contains("Lista płac LP/2024/05", p.Strona);
+			Assert.Contains("Gotówka:3738,19", Bez(p.Strona));
+		} finally {
+			Sql("UPDATE LISTY_PLAC_PASKI SET PRZELEW = 3738.19, GOTOWKA = 0 WHERE ID_LISTY = @P0", ListaBledy);
+		}
 	}
 
 	[Fact]
@@ -278,6 +289,10 @@ public class ListyPlacTests {
 		Assert.Contains("Nieprawidłowy format daty.", p.Strona);
 		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", "tbKwota", "-5", "tbData", "2024-06-10", "__EVENTTARGET", "btnPrzelicz");
 		Assert.Contains("Kwota musi być większa od zera.", WebUtility.HtmlDecode(p.Strona));
+		// a day with no tax bracket in force: the list of brackets is empty, the calculation says so
+		p.Odeslij("KOLKaP/KalkulatorBruttoNetto.aspx", "tbKwota", "5000", "tbData", "2022-03-10", "__EVENTTARGET", "btnPrzelicz");
+		Assert.Equal(200, p.Kod);
+		Assert.Contains("Nie wybrano progu podatkowego.", WebUtility.HtmlDecode(p.Strona));
 	}
 
 	// ------------------------------------------------------------------ specifications

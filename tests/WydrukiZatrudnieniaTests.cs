@@ -106,7 +106,7 @@ public class WydrukiZatrudnieniaTests {
 		Sql("REPLACE INTO AK_ZATRUDNIENIE_POCHODNE (ID_POCHODNEJ, ID_WNIOSKU, ID_POCHODNEJ_SLOWNIK, WARTOSC) VALUES (@P0, @P1, @P2, 450)", Id(68), Id(66), Id(67));
 		// the scope of duties of the contract of mandate and the company's amounts to print
 		Sql("DELETE FROM UMOWY_ZAKRESY_OBOWIAZKOW WHERE ID_UMOWY = @P0", Id(37));
-		Sql("INSERT INTO UMOWY_ZAKRESY_OBOWIAZKOW (ID_UMOWY, SEKWENCJA, NAZWA_ZAKRESU, TRESC) VALUES (@P0, 1, 'Zakres obowiązków recepcji', @P1)", Id(37), "1.#$#Przyjmowanie gości\n2.#$#Odbieranie telefonów");
+		Sql("INSERT INTO UMOWY_ZAKRESY_OBOWIAZKOW (ID_UMOWY, SEKWENCJA, NAZWA_ZAKRESU, TRESC) VALUES (@P0, 1, 'Zakres obowiązków recepcji', @P1)", Id(37), "1.#$#Przyjmowanie gości\n2.#$#Odbieranie telefonów\nGodziny pracy#$2/4$#8.00-16.00");
 		Sql("REPLACE INTO S_WYNAGRODZEN_SLOWNIE (ID_WYNAGRODZENIA, ID_FIRMY, NAZWA, KWOTA) VALUES (@P0, @P1, 'Premia kwartalna', 'premia kwartalna według regulaminu')", Id(69), Firma);
 		// a request for a contract of mandate whose contract is not made yet
 		Sql(wniosek, Id(71), Firma, "Gabriela", "Bezumowna", DBNull.Value, DBNull.Value, DBNull.Value, Id(30), Id(60), DBNull.Value, DBNull.Value, DBNull.Value);
@@ -510,6 +510,8 @@ public class WydrukiZatrudnieniaTests {
 		Assert.Contains("Przyjmowanie gości", p.Strona);
 		Assert.Contains("Odbieranie telefon", p.Strona);
 		Assert.DoesNotContain("#$#", p.Strona);
+		// the line split in two columns by its marker, the fraction 2/4 taken as 1/2
+		Assert.Contains(">Godziny pracy</div><div style='float:left; width:49%;'>8.00-16.00</div>", p.Strona);
 
 		p.Otworz("KOLKaP/AdmZatrudnienieUmowaZlecenieRejestrWydruk.aspx");
 		Assert.Equal(200, p.Kod);
