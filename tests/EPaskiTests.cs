@@ -278,6 +278,10 @@ public class EPaskiTests {
 	[Fact]
 	public void Oswiadczenie_Otwarcie_Osoba_Zatwierdzenie() {
 		var b = Zalogowany();
+		// a consent checkbox after the list, stored unticked
+		string zgoda = "e7a50001-0000-4000-8000-00000000000e";
+		EPaskiJobsTests.Sql("INSERT INTO OSWIADCZENIA_POLA (ID_POLA_SLOWNIK, ID_OSWIADCZENIA, NAZWA, SEKWENCJA, RODZAJ_KONTROLKI) VALUES (@z, @o, 'Wyrażam zgodę', 5, 'CHECKBOX')", "@z", zgoda, "@o", EPaskiJobsTests.Oswiadczenie);
+		EPaskiJobsTests.Sql("INSERT INTO OSWIADCZENIA_PRACOWNICY_POLA (ID_POLA, ID_OSWIADCZENIA_PRACOWNIKA, ID_POLA_SLOWNIK, WARTOSC) VALUES (@z, @o, @z, 'N')", "@z", zgoda, "@o", EPaskiJobsTests.OswiadczeniePracownika);
 		b.Pobierz("Oswiadczenia.aspx");
 		Assert.Contains("Oświadczenie o dzieciach", b.Strona);
 		b.Odeslij("Oswiadczenia.aspx", MC + "ddlStatus", "ZATW", MC + "btnOdswiez", "Odśwież");
@@ -296,11 +300,22 @@ public class EPaskiTests {
 		b.Pobierz("Oswiadczenie.aspx");
 		Assert.DoesNotContain("Ola Testowska", b.Strona);
 
-		b.Odeslij("Oswiadczenie.aspx", pole, "2", "__EVENTTARGET", MC + "btnZapisz");
+		// after ten persons the next one is the eleventh
+		for (int n = 1; n <= 10; n++)
+			EPaskiJobsTests.Sql("INSERT INTO OSWIADCZENIA_PRACOWNICY_POLA (ID_POLA, ID_OSWIADCZENIA_PRACOWNIKA, ID_POLA_SLOWNIK, WARTOSC, CONTAINER_ITEM_NUMBER) VALUES (UUID(), @o, @s, CONCAT('Osoba ', @n), @n)",
+				"@o", EPaskiJobsTests.OswiadczeniePracownika, "@s", EPaskiJobsTests.PoleOsoby, "@n", n);
+		b.Pobierz("Oswiadczenie.aspx");
+		b.Odeslij("Oswiadczenie.aspx", MC + "tbOsoba", "Ela Testowska", "__EVENTTARGET", MC + "btnOsobaZapisz");
+		b.Pobierz("Oswiadczenie.aspx");
+		Assert.Contains("11. Ela Testowska", b.Strona);
+		Assert.Contains("name=\"" + MC + "cb" + zgoda + "\"", b.Strona);
+
+		b.Odeslij("Oswiadczenie.aspx", pole, "2", MC + "cb" + zgoda, "on", "__EVENTTARGET", MC + "btnZapisz");
 		Assert.Equal(302, b.Kod);
 		Assert.EndsWith("Oswiadczenia.aspx", b.Przekierowanie);
 		Assert.Equal("ZATW", (string)EPaskiJobsTests.Sql("SELECT STATUS FROM OSWIADCZENIA_PRACOWNICY WHERE ID_OSWIADCZENIA_PRACOWNIKA = @o", "@o", EPaskiJobsTests.OswiadczeniePracownika));
 		Assert.Equal("2", (string)EPaskiJobsTests.Sql("SELECT WARTOSC FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_OSWIADCZENIA_PRACOWNIKA = @o AND ID_POLA_SLOWNIK = @p", "@o", EPaskiJobsTests.OswiadczeniePracownika, "@p", EPaskiJobsTests.PoleDzieci));
+		Assert.Equal("T", (string)EPaskiJobsTests.Sql("SELECT WARTOSC FROM OSWIADCZENIA_PRACOWNICY_POLA WHERE ID_POLA = @z", "@z", zgoda));
 	}
 
 	[Fact]

@@ -157,6 +157,9 @@ public class WykonajWydrukiTests {
 		string tekst = Pdf("UmowaODzieloPdf", Xml("UmowaODzieloParametry", "IdUmowy", Umowa, "WydrukUmowy", "true", "WydrukRachunku", "false"));
 		Assert.Contains("Wydrukowski", tekst);
 		Assert.Contains("4321", tekst.Replace(" ", ""));
+		Sql("UPDATE UMOWY SET KWOTA = 1001.00 WHERE ID_UMOWY = @P0", Umowa);
+		tekst = Pdf("UmowaODzieloPdf", Xml("UmowaODzieloParametry", "IdUmowy", Umowa, "WydrukUmowy", "true", "WydrukRachunku", "false"));
+		Assert.Contains("jeden tysiąc jeden złotych zero groszy", tekst);
 	}
 
 	[Fact]
@@ -236,6 +239,9 @@ public class WykonajWydrukiTests {
 		tekst = Pdf("SpecyfikacjePobierzPdf", Xml("FakturyParametry", "IdSpecyfikacji", Specyfikacja, "RodzajWydruku", "SZCZEGOLOWA"));
 		Assert.Contains("Skład tekstu", tekst);
 		Assert.Contains("Korekta", tekst);
+		// the summary prints the sums as decimals, like the detailed one
+		tekst = Pdf("SpecyfikacjePobierzPdf", Xml("FakturyParametry", "IdSpecyfikacji", Specyfikacja, "RodzajWydruku", "SUMARYCZNA"));
+		Assert.Matches(@"Skład tekstu; ILOSC: 10\.00; WARTOSC: 1205\.00\b", tekst);
 	}
 
 	[Fact]
