@@ -271,6 +271,8 @@ public class RozwiazaniaTests {
 			Sql("DELETE FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'");
 			Sql("DELETE FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0", iu);
 			Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC, DATA_OD, DATA_DO) VALUES (@P0, '49b00000-0000-4000-8000-000000000002', 'MPZ', 'MPZ-WYP', '2020-01-01 00:00:00', '')", iu);
+			// and an application right that ends later than the blocking, in the afternoon
+			Sql("INSERT INTO SYNORIX_PRAWA (IU_PRACOWNIKA, IU_FIRMY, RODZAJ, WARTOSC, DATA_OD, DATA_DO) VALUES (@P0, '49b00000-0000-4000-8000-000000000002', 'APLIKACJA', 'APL-WYP', '2020-01-01 00:00:00', '2031-01-01 15:00:00')", iu);
 			WybierzWypowiedzenie(p, "Wypowiadany", "0");
 			pola[pola.Length - 1] = "btnWydruk";
 			p.Odeslij(SzczegolyUop + "?AKCJA=EDYTUJ", pola);
@@ -285,7 +287,9 @@ public class RozwiazaniaTests {
 			Assert.IsType<DateTime>(Wartosc("SELECT DATA_PODPISANIA FROM AK_ROZWIAZANIA_UMOWY WHERE ID_UMOWY = @P0", umowa));
 			Assert.Contains("2030-05-31", Wartosc("SELECT TRESC FROM MAILE_DO_WYSLANIA WHERE ADRESAT = 'wypowiadany@hr.local'").ToString());
 			// the unit's right that SYNORIX holds without an end is cut to the day of the blocking
-			Assert.NotEqual("", Wartosc("SELECT IFNULL(DATA_DO, '') FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ' AND WARTOSC = 'MPZ-WYP'", iu).ToString());
+			Assert.Equal("2030-06-01 00:00:00", Wartosc("SELECT IFNULL(DATA_DO, '') FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'MPZ' AND WARTOSC = 'MPZ-WYP'", iu).ToString());
+			// and so is the application's right that ended later, at 15:00
+			Assert.Equal("2030-06-01 00:00:00", Wartosc("SELECT IFNULL(DATA_DO, '') FROM SYNORIX_PRAWA WHERE IU_PRACOWNIKA = @P0 AND RODZAJ = 'APLIKACJA' AND WARTOSC = 'APL-WYP'", iu).ToString());
 		} finally {
 			Sql("DELETE FROM AK_FUNKCJE_UZYTKOWNIKA WHERE ID_UZYTKOWNIKA = @P0 AND ID_FIRMY = @P1 AND KOD = 'PRW'", uzytkownik, Firma);
 		}

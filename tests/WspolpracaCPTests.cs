@@ -392,38 +392,71 @@ public class WspolpracaCPTests {
 		Assert.Equal("PODP", StatusZmiany(83));
 	}
 
-	/// <summary>The board rejects a change waiting for it, with its opinion kept.</summary>
+	/// <summary>The board's opinion of a change waiting for it (accepted by the unit manager) saved with 'Zapisz', which
+	/// stays on the details; then the board rejects it, with its opinion kept.</summary>
 	[Fact]
 	public void ZmianaCPOdrzuconaPrzezZarzad() {
 		var p = OtworzZmiane(84, "ZAT_ZA");
+		// accepted by the unit manager before: the list's row chosen again, read with that date
+		Sql("UPDATE AK_ZMIANA_WARUNKOW_CP SET DATA_AKCEPTACJI_KJ = NOW() WHERE ID_ZMIANY = @P0", Id(84));
+		p.Otworz(Lista);
+		p.Odeslij(Lista, "__EVENTTARGET", Regex.Match(p.Strona, "onclick=\"__doPostBack\\(&#39;(dgWnioski\\$ctl\\d+\\$ctl00)&#39;").Groups[1].Value);
+		ZmianaZListy(p);
+		Assert.Contains("id=\"btnZapisz\"", p.Strona);
+		p.Odeslij("KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ", "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań",
+			"tbOpiniaZarzadu", "Do rozważenia w marcu", "__EVENTTARGET", "btnZapisz");
+		Strona200(p);
+		Assert.Equal("Do rozważenia w marcu", Wartosc("SELECT OPINIA_ZA FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_ZMIANY = @P0", Id(84)));
+		Assert.Equal("DO_ZA", StatusZmiany(84));
 		p.Odeslij("KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ", "tbOpiniaZarzadu", "Brak budżetu", "__EVENTTARGET", "btnOdrzucPZZA");
 		Assert.True(p.Kod == 302, p.Tekst("lblError"));
 		Assert.Equal("ODRZ", StatusZmiany(84));
 		Assert.Equal("Brak budżetu", Wartosc("SELECT OPINIA_ZA FROM AK_ZMIANA_WARUNKOW_CP WHERE ID_ZMIANY = @P0", Id(84)));
 	}
 
-	/// <summary>The change's rights from the details' 'Prawa': the applications and the company's units listed, a unit's new
-	/// right ticked, back on the details and saved with the change.</summary>
+	const string Zenderio = "ebab1a82-4be6-46e3-8e88-3cdc98892cd0";
+
+	/// <summary>The change's rights from the details' 'Prawa': the applications and the company's cost units listed, a
+	/// unit's new right ticked; with ZENDERIO's ticked the units are read again with the other units too, the tick kept;
+	/// back on the details and saved with the change.</summary>
 	[Fact]
 	public void ZmianaCPPrawaJednostki() {
-		var p = OtworzZmiane(89, "WPR");
-		string szczegoly = "KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ";
-		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "", "btnPrawa", "Prawa");
-		Assert.True(p.Kod == 302, p.Tekst("lblError"));
-		Assert.Contains("AdmWspCPPrawa.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
-		string prawa = "KOLKaP/AdmWspCPPrawa.aspx?AKCJA=EDYTUJ";
-		p.Otworz(prawa);
-		Strona200(p);
-		Assert.Contains("GardaRia", p.Strona);
-		Assert.Contains("Dział Zleceń", p.Strona);
-		string jednostka = Regex.Match(p.Strona, "name=\"(dgJednostki\\$ctl\\d+\\$cbPrawoJednostka)\"").Groups[1].Value;
-		p.Odeslij(prawa, jednostka, "on", "btnPowrot", "Powrót");
-		Assert.True(p.Kod == 302, p.Tekst("lblError"));
-		p.Otworz(p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/")));
-		Strona200(p);
-		p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "btnZapisz");
-		Assert.True(p.Kod == 302, p.Tekst("lblError"));
-		Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANA_WARUNKOW_CP_MPZ WHERE ID_ZMIANY = @P0 AND RODZAJ = 'N' AND ID_MPZ = @P1", Id(89), Id(30))));
+		Sql("INSERT IGNORE INTO APLIKACJE (ID_APLIKACJI, NAZWA, HASLO) VALUES (@P0, 'ZENDERIO', 0x00)", Zenderio);
+		Sql("REPLACE INTO MPZ (ID_MPZ, ID_FIRMY, NAZWA, AKTYWNE, KOSZTOWA) VALUES (@P0, @P1, 'Pracownia Pomocnicza', 'T', 'N')", Id(31), Firma);
+		Sql("DELETE FROM AK_ZMIANA_WARUNKOW_CP_MPZ WHERE ID_ZMIANY = @P0", Id(89));
+		try {
+			var p = OtworzZmiane(89, "WPR");
+			string szczegoly = "KOLKaP/AdmWspCPSzczegoly.aspx?AKCJA=EDYTUJ";
+			p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "", "btnPrawa", "Prawa");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Contains("AdmWspCPPrawa.aspx?AKCJA=EDYTUJ", p.Przekierowanie);
+			string prawa = "KOLKaP/AdmWspCPPrawa.aspx?AKCJA=EDYTUJ";
+			p.Otworz(prawa);
+			Strona200(p);
+			Assert.Contains("GardaRia", p.Strona);
+			Assert.Contains("Dział Zleceń", p.Strona);
+			Assert.DoesNotContain("Pracownia Pomocnicza", p.Strona);
+			string jednostka = Regex.Match(p.Strona, "name=\"(dgJednostki\\$ctl\\d+\\$cbPrawoJednostka)\"").Groups[1].Value;
+			string zenderio = Regex.Match(p.Strona, "name=\"(dgAplikacje\\$ctl\\d+\\$cePrawoAplikacja)\"(?:(?!<tr).)*>ZENDERIO<", RegexOptions.Singleline).Groups[1].Value;
+			// ZENDERIO ticked (its box posts back at once), then the unit: the units read again, the non-cost one among them
+			p.Odeslij(prawa, zenderio, "on", "__EVENTTARGET", zenderio);
+			Strona200(p);
+			p.Odeslij(prawa, zenderio, "on", jednostka, "on", "__EVENTTARGET", jednostka);
+			Strona200(p);
+			Assert.Contains("Pracownia Pomocnicza", p.Strona);
+			Assert.Contains("name=\"" + jednostka + "\" checked=\"checked\"", p.Strona);
+			p.Odeslij(prawa, zenderio, "on", jednostka, "on", "btnPowrot", "Powrót");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			p.Otworz(p.Przekierowanie.Substring(p.Przekierowanie.IndexOf("KOLKaP/")));
+			Strona200(p);
+			p.Odeslij(szczegoly, "dlSekcje$ctl00$cbSekcja", "on", "tbKwotaNew", "3500", "tbDataZmiany", "2026-03-01", "tbUzasadnienie", "Więcej zadań", "__EVENTTARGET", "btnZapisz");
+			Assert.True(p.Kod == 302, p.Tekst("lblError"));
+			Assert.Equal(1L, Convert.ToInt64(Wartosc("SELECT COUNT(*) FROM AK_ZMIANA_WARUNKOW_CP_MPZ WHERE ID_ZMIANY = @P0 AND RODZAJ = 'N' AND ID_MPZ = @P1", Id(89), Id(30))));
+		} finally {
+			Sql("DELETE FROM AK_ZMIANA_WARUNKOW_CP_APLIKACJE WHERE ID_APLIKACJI = @P0", Zenderio);
+			Sql("DELETE FROM APLIKACJE WHERE ID_APLIKACJI = @P0", Zenderio);
+			Sql("DELETE FROM MPZ WHERE ID_MPZ = @P0", Id(31));
+		}
 	}
 
 	/// <summary>A change saved with no section of the annex ticked is refused with its message and not changed.</summary>
