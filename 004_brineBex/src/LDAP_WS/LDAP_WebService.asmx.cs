@@ -273,13 +273,13 @@ namespace LDAP_WS
 
             if (String.IsNullOrWhiteSpace(wynik.Komunikat))
             {
-                string konnString1 = ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+                string zaszyfrowaneHaslo = ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
                 string password = "";
 
                 try
                 {
-                    password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                    password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
                 }
                 catch (Exception e)
                 {
@@ -299,7 +299,9 @@ namespace LDAP_WS
                         {
                             try
                             {
-                                arrNrDostepuDoFirmy = brineBex.FirmyUzytkownika.AutoryzujWIKP(loginUzytkownika, hasloUzytkownika, rodzajAutoryzacji, "connString" + sIndex, password);
+                                System.Collections.ArrayList arrWynikAutoryzacji = brineBex.FirmyUzytkownika.AutoryzujWIKP(loginUzytkownika, hasloUzytkownika, rodzajAutoryzacji, "connString" + sIndex, password);
+                                if (arrWynikAutoryzacji != null)
+                                    arrNrDostepuDoFirmy.AddRange(arrWynikAutoryzacji);
                             }
                             catch (Exception e)
                             {
@@ -414,13 +416,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -555,13 +557,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -697,13 +699,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -829,13 +831,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -973,13 +975,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1099,13 +1101,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1239,13 +1241,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1369,13 +1371,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1494,13 +1496,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1620,13 +1622,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1758,13 +1760,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -1883,13 +1885,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -2008,13 +2010,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -2132,13 +2134,13 @@ namespace LDAP_WS
             string connString = System.Configuration.ConfigurationManager.AppSettings
                                     [System.Configuration.ConfigurationManager.AppSettings[idFirmy]].ToString();
 
-            string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+            string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
             string password = "";
 
             try
             {
-                password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
             }
             catch (Exception e)
             {
@@ -2267,13 +2269,13 @@ namespace LDAP_WS
                     }
                 }
 
-                string konnString1 = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
+                string zaszyfrowaneHaslo = System.Configuration.ConfigurationManager.AppSettings["HASLO_DO_BAZY"];
 
                 string password = "";
 
                 try
                 {
-                    password = SzyfrowanieHasel.DeszyfrujHaslo(konnString1);
+                    password = SzyfrowanieHasel.DeszyfrujHaslo(zaszyfrowaneHaslo);
                 }
                 catch (Exception e)
                 {
@@ -2354,7 +2356,7 @@ namespace LDAP_WS
 
         public static string UTF8ByteArrayToString(byte[] bytes)
         {
-            return new string(System.Text.Encoding.UTF8.GetChars(bytes));
+            return new string(System.Text.Encoding.UTF8.GetChars(bytes)).TrimStart('\uFEFF');
         }
 
 

@@ -180,13 +180,13 @@ namespace brineBex
                         myCommand.Parameters.Add(new SqlParameter("@P_HASLO_BYLO_UZYTE", SqlDbType.Char, 1, ParameterDirection.Output, false, 0, 0, "", DataRowVersion.Current, null));
 
                         myCommand.Connection = new SqlConnection(connString + SzyfrowanieHasel.DeszyfrujHaslo(hasloBazy) + ";");
-                        bool weszlemTutaj = false;
+                        bool otwartoPolaczenie = false;
                         try
                         {
                             if (myCommand.Connection.State != ConnectionState.Open)
                             {
                                 myCommand.Connection.Open();
-                                weszlemTutaj = true;
+                                otwartoPolaczenie = true;
                             }
                             myCommand.Parameters["@P_LOGIN"].Value = login.ToLower();
                             myCommand.Parameters["@P_NOWE_HASLO_BIN"].Value = SzyfrowanieHasel.SzyfrujUnicodeToByte(noweHaslo);
@@ -194,7 +194,7 @@ namespace brineBex
                         }
                         catch
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -202,7 +202,7 @@ namespace brineBex
                         }
                         finally
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -276,7 +276,7 @@ namespace brineBex
             }
 
             bool wynikLdap = false;
-            if (!this.wynikAD)
+            if (!this.wynikAD && ConfigurationManager.AppSettings["AD_OBSLUGA"] != null && ConfigurationManager.AppSettings["AD_OBSLUGA"].ToString() == "T")
             {
                 return;
             }
@@ -361,6 +361,7 @@ namespace brineBex
                     wszystkieDane++;
                 }
             }
+            istniejeUzytkownik = false;
             if (listaNa.Count > 0 && wszystkieDane == listaNa.Count)
             {
                 istniejeUzytkownik = true;
@@ -464,9 +465,9 @@ namespace brineBex
 
                 if (liczbaServerovBlad.Count == liczbaServerow)
                 {
-                    for (int i = 1; i <= liczbaServerovBlad.Count; i++)
+                    for (int i = 0; i < liczbaServerovBlad.Count; i++)
                     {
-                        this.KomunikatLdap += "Serwer nr: " + i.ToString() + " - " + liczbaServerovBlad[i].ToString() + "<br/>";
+                        this.KomunikatLdap += "Serwer nr: " + liczbaServerovBlad.GetKey(i).ToString() + " - " + liczbaServerovBlad.GetByIndex(i).ToString() + "<br/>";
                     }
                     return;
                 }
@@ -536,13 +537,13 @@ namespace brineBex
                     myCommand.Parameters.Add(new SqlParameter("@P_NOWE_HASLO", SqlDbType.VarChar, 100));
 
                     myCommand.Connection = new SqlConnection(conn + SzyfrowanieHasel.DeszyfrujHaslo(hasloBazy) + ";");
-                    bool weszlemTutaj = false;
+                    bool otwartoPolaczenie = false;
                     try
                     {
                         if (myCommand.Connection.State != ConnectionState.Open)
                         {
                             myCommand.Connection.Open();
-                            weszlemTutaj = true;
+                            otwartoPolaczenie = true;
                         }
                         myCommand.Parameters["@P_OPERACJA"].Value = "INSERT";
                         myCommand.Parameters["@P_MAIL_DO_KIEROWNIKA"].Value = "N";
@@ -554,7 +555,7 @@ namespace brineBex
                     }
                     catch
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             myCommand.Connection.Close();
                         }
@@ -562,7 +563,7 @@ namespace brineBex
                     }
                     finally
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             myCommand.Connection.Close();
                         }
@@ -586,13 +587,13 @@ namespace brineBex
                         myCommand.Parameters["@P_ID_KONTRAHENTA"].Value = idKontrahenta;
                         myCommand.Parameters["@P_HASLO"].Value = DBNull.Value;
 
-                        bool weszlemTutaj = false;
+                        bool otwartoPolaczenie = false;
                         try
                         {
                             if (myCommand.Connection.State != ConnectionState.Open)
                             {
                                 myCommand.Connection.Open();
-                                weszlemTutaj = true;
+                                otwartoPolaczenie = true;
                             }
                             myCommand.Parameters["@P_ID_KONTRAHENTA"].Value = idKontrahenta;
                             myCommand.Parameters["@P_HASLO"].Value = DBNull.Value;
@@ -600,7 +601,7 @@ namespace brineBex
                         }
                         catch
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -608,7 +609,7 @@ namespace brineBex
                         }
                         finally
                         {
-                            if (weszlemTutaj)
+                            if (otwartoPolaczenie)
                             {
                                 myCommand.Connection.Close();
                             }
@@ -633,13 +634,13 @@ namespace brineBex
                     AD_LOG_POLECENIE.Parameters.Add("@P_TABELA", System.Data.SqlDbType.VarChar, 256);
                     AD_LOG_POLECENIE.Parameters.Add("@P_KOMUNIKAT", System.Data.SqlDbType.VarChar, 4000);
 
-                    bool weszlemTutaj = false;
+                    bool otwartoPolaczenie = false;
                     try
                     {
                         if (AD_LOG_POLECENIE.Connection.State != System.Data.ConnectionState.Open)
                         {
                             AD_LOG_POLECENIE.Connection.Open();
-                            weszlemTutaj = true;
+                            otwartoPolaczenie = true;
                         }
                         AD_LOG_POLECENIE.Parameters["@P_ID_ZRODLA"].Value = idZrodla;
                         AD_LOG_POLECENIE.Parameters["@P_ID_KTH_ALT"].Value = idKthAlt;
@@ -652,7 +653,7 @@ namespace brineBex
                     }
                     catch
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             AD_LOG_POLECENIE.Connection.Close();
                         }
@@ -660,7 +661,7 @@ namespace brineBex
                     }
                     finally
                     {
-                        if (weszlemTutaj)
+                        if (otwartoPolaczenie)
                         {
                             AD_LOG_POLECENIE.Connection.Close();
                         }

@@ -198,8 +198,8 @@ namespace GardaRia.KOLKaP
                             // Amounts get exactly two decimal places. The decimal separator
                             // follows the current thread culture, because String.Format is given
                             // no culture here.
-                            string sDataStr = String.Format("{0:0.00}", dsWspolpracaCP.WYDRUKI_ROZWIAZAN_SEKCJE_POLA_LIST.Rows[0][dtrow["POLE"].ToString()]);
-                            dtSekcje.Rows[j]["TRESC"] = (dtSekcje.Rows[j]["TRESC"].ToString().Replace(dtrow["SYMBOL"].ToString(), sDataStr));
+                            string kwota = String.Format("{0:0.00}", dsWspolpracaCP.WYDRUKI_ROZWIAZAN_SEKCJE_POLA_LIST.Rows[0][dtrow["POLE"].ToString()]);
+                            dtSekcje.Rows[j]["TRESC"] = (dtSekcje.Rows[j]["TRESC"].ToString().Replace(dtrow["SYMBOL"].ToString(), kwota));
                         }
                         else
                         {
@@ -263,7 +263,7 @@ namespace GardaRia.KOLKaP
                 {
                     // Only rows with an identifier in cell 0 and cell 1 equal to T, in any letter
                     // case, are saved.
-                    if (dgSekcje.Items[i].Cells[0].Text != "&nbsp" && dgSekcje.Items[i].Cells[1].Text.ToUpper() == "T")
+                    if (dgSekcje.Items[i].Cells[0].Text != "&nbsp;" && dgSekcje.Items[i].Cells[1].Text.ToUpper() == "T")
                     {
                         // The Guid constructor throws if cell 0 does not hold a valid identifier.
                         cmdWydrukiRozwiazanSekcjeBatch.Parameters["@P_ID_SEKCJI"].Value = new Guid(dgSekcje.Items[i].Cells[0].Text);

@@ -49,7 +49,7 @@ namespace GardaRia.KOLKaP
 
             if (sessionZatrudnienieRow.FAKTURA == "T")
             {
-                cmdUmowaCp.Parameters["@P_ID_UMOWY"].Value = (Guid)new Guid(sessionZatrudnienieRow.ID_UMOWY.ToString());
+                cmdUmowaCp.Parameters["@P_ID_UMOWY"].Value = sessionZatrudnienieRow.ID_UMOWY;
 
                 dsZatrudnienie.RAP_UMOWA_CP.Rows.Clear();
                 dsZatrudnienie.S_WYDRUKOW_UMOW_KONFIG_LIST.Rows.Clear();
@@ -208,7 +208,7 @@ namespace GardaRia.KOLKaP
 
                                     if (nastepnyZnacznik > 0)
                                     {
-                                        literal.Text = Wspolne.FormatError("W punkcie:<br />" + wiersz + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                        literal.Text = Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(wiersz) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                         return;
                                     }
 

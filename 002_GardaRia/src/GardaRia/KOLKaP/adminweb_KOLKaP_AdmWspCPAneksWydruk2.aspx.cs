@@ -180,8 +180,8 @@ namespace GardaRia.KOLKaP
                         {
                             // Decimals are written with exactly two places. For example, 1234.5
                             // becomes 1234.50 and 7 becomes 7.00.
-                            String data = string.Format("{0:0.00}", dsRapAneksyCP.AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
-                            dtSekcjeZmianaLimitow.Rows[i]["TRESC"] = dtSekcjeZmianaLimitow.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), data);
+                            String kwota = string.Format("{0:0.00}", dsRapAneksyCP.AK_LIMITY_WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
+                            dtSekcjeZmianaLimitow.Rows[i]["TRESC"] = dtSekcjeZmianaLimitow.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), kwota);
                         }
                         else
                         {
@@ -324,7 +324,7 @@ namespace GardaRia.KOLKaP
                                 // stop the print with an error shown to the user.
                                 if (znacznik > 0)
                                 {
-                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + tresc + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(tresc) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                     return;
                                 }
                                 else
@@ -777,8 +777,8 @@ namespace GardaRia.KOLKaP
                         }
                         else if (dsRapAneksyCP.WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Columns[rowZnacznik["POLE"].ToString()].DataType == typeof(Decimal))
                         {
-                            String data = string.Format("{0:0.00}", dsRapAneksyCP.WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
-                            dtSekcje.Rows[i]["TRESC"] = dtSekcje.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), data);
+                            String kwota = string.Format("{0:0.00}", dsRapAneksyCP.WYDRUKI_ANEKSOW_SEKCJE_POLA_LIST.Rows[0][rowZnacznik["POLE"].ToString()]);
+                            dtSekcje.Rows[i]["TRESC"] = dtSekcje.Rows[i]["TRESC"].ToString().Replace(rowZnacznik["SYMBOL"].ToString(), kwota);
                         }
                         else
                         {
@@ -903,7 +903,7 @@ namespace GardaRia.KOLKaP
                                 // Two markers on one line stop the print with an error.
                                 if (znacznik > 0)
                                 {
-                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + tresc + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
+                                    literal.Text = KOLKaP.Class.Wspolne.FormatError("W punkcie:<br />" + HttpUtility.HtmlEncode(tresc) + "<br />występuje znacznik drugiego punktu (nie oddzielony enterem).");
                                     return;
                                 }
                                 else

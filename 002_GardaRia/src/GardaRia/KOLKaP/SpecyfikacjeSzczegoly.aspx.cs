@@ -449,12 +449,15 @@ namespace GardaRia.KOLKaP
                 var minHour = (decimal) dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["MIN_GODZ"];
                 this.tbMinGodz.Text = minHour.ToString("0.00");
 
-                var hours = (decimal) dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["KWOTA_BRUTTO"] / minHour;
-
-                if (hours < specyfikacjaMaxHours || specyfikacjaMaxHours == -1)
+                if (minHour > decimal.Zero)
                 {
-                    this.tbLiczbaGodzinMax.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
-                    this.tbLiczbaGodzin.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
+                    var hours = (decimal) dsSpecyfikacje.SPECYFIKACJE_LIST.Rows[0]["KWOTA_BRUTTO"] / minHour;
+
+                    if (hours < specyfikacjaMaxHours || specyfikacjaMaxHours == -1)
+                    {
+                        this.tbLiczbaGodzinMax.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
+                        this.tbLiczbaGodzin.Text = Convert.ToInt32(Math.Floor(hours)).ToString();
+                    }
                 }
             }
 
@@ -2180,8 +2183,7 @@ namespace GardaRia.KOLKaP
 					}
 
 					// odczyt
-					Zawartosc = new byte[fileSizeBytes];
-					plik.InputStream.Read(Zawartosc, 0, fileSizeBytes);
+					Zawartosc = new System.IO.BinaryReader(plik.InputStream).ReadBytes(fileSizeBytes);
 				}
 				catch(System.Exception ex)
 				{
@@ -2347,7 +2349,7 @@ namespace GardaRia.KOLKaP
 
 				// zwrocenie pliku do przegladarki
 				byte[] plik = (byte[])daneZOCzytania.Rows[0]["ZALACZNIK"];
-				string nazwaPliku = (string)daneZOCzytania.Rows[0]["ZALACZNIK_NAZWA"].ToString();
+				string nazwaPliku = daneZOCzytania.Rows[0]["ZALACZNIK_NAZWA"].ToString();
 				this.Response.ClearContent();
 				this.Response.ClearHeaders();
 				this.Response.AppendHeader("Content-Disposition", "attachment;filename=" + nazwaPliku);
@@ -2533,7 +2535,7 @@ namespace GardaRia.KOLKaP
 				// odswiezanie danych kwoty netto
 				if(this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"] != null && this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"] is decimal)
 				{
-					this.lblKwota.Text = Wspolne.FormaujKwote(((decimal)this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"]));
+					this.lblKwota.Text = Wspolne.FormatujKwote(((decimal)this.gvSkladnikiSpecyfikacji.DataKeys[0].Values["SUMA_SKLADNIKOW"]));
 				}
 
 				// odswiezanie danych kwoty brutto
