@@ -327,14 +327,7 @@ namespace GardaRia.KOLKaP
                     // re-read list, so the choices made on the page are kept.
                     if( Session[ "WSP_CP_MPZ_PRAWA" ] != null && poZmianie )
                     {
-                        foreach( KOLKaP.Class.ZmianaPraw.JednostkiPrawaRow jRow in (ArrayList) Session[ "WSP_CP_MPZ_PRAWA" ] )
-                        {
-                            foreach( DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow jWiersz in dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST.Rows )
-                            {
-                                if( jWiersz.ID_MPZ == jRow.ID_MPZ )
-                                    jWiersz.PRAWO_NOWE = jRow.PRAWO_NOWE;
-                            }
-                        }
+                        KOLKaP.Class.ZmianaPraw.PrzywrocPrawaNowe( (ArrayList) Session[ "WSP_CP_MPZ_PRAWA" ], dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST );
                     }
                 }
             }

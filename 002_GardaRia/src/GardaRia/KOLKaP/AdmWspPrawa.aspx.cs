@@ -380,14 +380,7 @@ namespace GardaRia.KOLKaP
 					// re-read list.
 					if(Session["WSP_MPZ_PRAWA"] != null && poZmianie)
 					{
-						foreach(JednostkiPrawaRow pr in (ArrayList)Session["WSP_MPZ_PRAWA"])
-						{
-							foreach(DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow wiersz in this.dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST.Rows)
-							{
-								if(wiersz.ID_MPZ == pr.ID_MPZ)
-									wiersz.PRAWO_NOWE = pr.PRAWO_NOWE;
-							}
-						}
+						ZmianaPraw.PrzywrocPrawaNowe((ArrayList)Session["WSP_MPZ_PRAWA"], this.dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST);
 					}
 				}
 			}

@@ -330,14 +330,7 @@ namespace GardaRia.KOLKaP
                     // re-read list.
                     if (Session["WSP_PU_MPZ_PRAWA"] != null && poZmianie)
                     {
-                        foreach (JednostkiPrawaRow j in (ArrayList)Session["WSP_PU_MPZ_PRAWA"])
-                        {
-                            foreach (DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow rowL in dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST.Rows)
-                            {
-                                if (rowL.ID_MPZ == j.ID_MPZ)
-                                    rowL.PRAWO_NOWE = j.PRAWO_NOWE;
-                            }
-                        }
+                        ZmianaPraw.PrzywrocPrawaNowe((ArrayList)Session["WSP_PU_MPZ_PRAWA"], dsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LIST);
                     }
                 }
             }

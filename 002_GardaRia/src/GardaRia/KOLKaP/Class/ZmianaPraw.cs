@@ -510,6 +510,22 @@ namespace GardaRia.KOLKaP.Class
         }
 
         /// <summary>
+        /// Lays the new-right ticks of the session's units back over a unit list read again, so
+        /// the choices made on the page survive a change of its filter.
+        /// </summary>
+        public static void PrzywrocPrawaNowe(ArrayList prawaDoMpz, DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTDataTable jednostki)
+        {
+            foreach (JednostkiPrawaRow wiersz in prawaDoMpz)
+            {
+                foreach (DsWspolpraca.AK_ZMIANA_WARUNKOW_MPZ_LISTRow jednostka in jednostki.Rows)
+                {
+                    if (jednostka.ID_MPZ == wiersz.ID_MPZ)
+                        jednostka.PRAWO_NOWE = wiersz.PRAWO_NOWE;
+                }
+            }
+        }
+
+        /// <summary>
         /// Builds the application rights for the new state: every listed application is open from
         /// the change date or earlier, and old rights not listed are closed at the change date.
         /// Returns null and sets err on any exception.
