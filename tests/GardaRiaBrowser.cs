@@ -64,6 +64,9 @@ public class GardaRiaPrzegladarka {
 		}
 	}
 
+	/// <summary>The session cookie emptied while the login's stays, as a restart of the program loses the session.</summary>
+	public void BezSesji() { ciasteczka.Add(new Uri(Adres), new Cookie("ASP.NET_SessionId", "")); }
+
 	/// <summary>Login page: login and password posted back (302 to the company choice when they are right).</summary>
 	public string Zaloguj(string login, string haslo) {
 		Otworz("Login.aspx");

@@ -639,6 +639,15 @@ public class ListyPlacTests {
 		Assert.True(200 == p.Kod, Blad(p));
 		Assert.Contains("Dojazdy", p.Strona);
 		Assert.Contains("Premia", p.Strona);
+		// another specification's id: back to the one the session holds
+		p.Otworz("KOLKaP/SpecyfikacjeSkladniki.aspx?ID_SPECYFIKACJI=" + Guid.NewGuid());
+		Assert.EndsWith("SpecyfikacjeSkladniki.aspx?ID_SPECYFIKACJI=" + id, p.Przekierowanie);
+		// a button pressed after the session was lost: the page's own message
+		p.Otworz("KOLKaP/SpecyfikacjeSkladniki.aspx");
+		p.BezSesji();
+		p.Odeslij("KOLKaP/SpecyfikacjeSkladniki.aspx", "__EVENTTARGET", "btnDodaj");
+		Assert.True(200 == p.Kod, Blad(p));
+		Assert.Contains("D. Zaloguj się ponownie.", p.Strona);
 	}
 
 	[Fact]

@@ -49,12 +49,12 @@ namespace GardaRia.KOLKaP
             }
 
             // When the query string names a specification other than the one in the session, the
-            // page is requested again with that ID.
+            // page is requested again with the session's ID, the specification that it shows.
             if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] != null && Request["ID_SPECYFIKACJI"] != null)
             {
                 if (((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString() != Request["ID_SPECYFIKACJI"])
                 {
-                    Response.Redirect("SpecyfikacjeSkladniki.aspx?ID_SPECYFIKACJI=" + Request["ID_SPECYFIKACJI"]);
+                    Response.Redirect("SpecyfikacjeSkladniki.aspx?ID_SPECYFIKACJI=" + ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString());
                 }
             }
 
@@ -425,8 +425,8 @@ namespace GardaRia.KOLKaP
         protected void btnDodaj_Click(object sender, System.EventArgs e)
         {
             // A letter at the start of the message (D, E, U, O) tells which button hit a mismatch
-            // between the specification shown and the one in the session.
-            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            // between the specification shown and the one in the session, or a session without one.
+            if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] == null || tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "D. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
@@ -441,7 +441,7 @@ namespace GardaRia.KOLKaP
 
         protected void btnPopraw_Click(object sender, System.EventArgs e)
         {
-            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] == null || tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "E. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
@@ -462,7 +462,7 @@ namespace GardaRia.KOLKaP
 
         protected void btnUsun_Click(object sender, System.EventArgs e)
         {
-            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] == null || tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "U. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 
@@ -483,7 +483,7 @@ namespace GardaRia.KOLKaP
 
         protected void btnOdswiezSkladniki_Click(object sender, System.EventArgs e)
         {
-            if (tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] == null || tbIdSpecyfikacji.Text != ((KOLKaP.Class.Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 string errorPower = "O. Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres support@company.example";
 

@@ -248,9 +248,9 @@ namespace GardaRia.KOLKaP
         private void Zapisz(ref string errMess)
         {
             // tbIdSpecyfikacji was filled from the session on the first load. If the session now
-            // holds a different specification, this page was opened for another one, so nothing is
-            // written.
-            if (tbIdSpecyfikacji.Text != ((Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
+            // holds a different specification or none, this page was opened for another one or the
+            // session was lost, so nothing is written.
+            if (Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"] == null || tbIdSpecyfikacji.Text != ((Specyfikacje.SpecyfikacjeSkladnikiParametry)Session["SPECYFIKACJE_SKLADNIKI_PARAMETRY"]).ID_SPECYFIKACJI.ToString())
             {
                 errMess = "Zaloguj się ponownie. Jeśli widzisz ten komunikat wyloguj się i wyślij opis sytuacji w jakiej powstał na adres pomoc@firma.example";
                 lblError.Text = Wspolne.FormatError(errMess);
