@@ -124,6 +124,9 @@ public class GrupyMailoweTests {
 	[Fact]
 	public void GrupyPracownika_DodaneZFirmyTrafiajaDoKatalogu_UsunieteZnikaja() {
 		var p = Przegladarka.Zalogowany();
+		// the unit's name as it was passed, shown as text
+		p.Otworz(PracownikaGrupy + "?STRONA=AdmPracownicyWybierz.aspx&AKCJA=EDYTUJ&NAZWISKO=Mailowy&IMIE=Gerard&STANOWISKO=&JEDNOSTKA=B%26R&" + Osoba);
+		Assert.Contains(">B&amp;R<", p.Strona);
 		OtworzGrupyPracownika(p);
 		Assert.Contains("Mailowy Gerard", p.Strona);
 		Assert.Contains("Grupy\\listy mailowe (0)", p.Strona);
@@ -320,6 +323,11 @@ public class GrupyMailoweTests {
 		p.Odeslij("KOLKaP/PracownicyEmaile.aspx", "tbData", DateTime.Now.ToString("yyyy-MM-dd"), "__EVENTTARGET", "btnOdswiez");
 		Assert.True(p.Kod == 200, p.Strona);
 		Assert.Contains("<td>" + Login + "</td><td>gerard.mailowy@hr.local</td>", p.Strona);
+		// the ticked employee's address handed to the browser's clipboard
+		string wiersz = Regex.Match(p.Strona, "<tr>(?:(?!</tr>).)*gerard.mailowy@hr.local(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+		p.Odeslij("KOLKaP/PracownicyEmaile.aspx", Regex.Match(wiersz, "name=\"([^\"]*chkboxid)\"").Groups[1].Value, "on", "__EVENTTARGET", "btnWybierz");
+		Assert.True(p.Kod == 200, p.Strona);
+		Assert.Contains("navigator.clipboard.writeText(\"gerard.mailowy@hr.local; \")", p.Strona);
 		// a wrong date: the page's own message, no list
 		p.Odeslij("KOLKaP/PracownicyEmaile.aspx", "tbData", "2031-13-45", "__EVENTTARGET", "btnOdswiez");
 		Assert.True(p.Kod == 200, p.Strona);

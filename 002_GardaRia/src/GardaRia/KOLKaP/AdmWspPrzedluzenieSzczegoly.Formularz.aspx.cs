@@ -586,7 +586,7 @@ namespace GardaRia.KOLKaP
                 // selection.
                 UkryjOkresy();
 
-                lblPracownik.Text = row.NAZWISKO.Trim() + " " + row.IMIE.Trim();
+                lblPracownik.Text = HttpUtility.HtmlEncode(row.NAZWISKO.Trim() + " " + row.IMIE.Trim());
                 lblStatus.Text = row.STATUS;
                 tbOpiniaZA.Text = row.OPINIA_ZA;
                 tbOpiniaPZ.Text = row.OPINIA_PZ;

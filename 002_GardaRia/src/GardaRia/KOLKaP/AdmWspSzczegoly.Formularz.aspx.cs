@@ -106,7 +106,7 @@ namespace GardaRia.KOLKaP
                     tbDataZmiany.Text = "";                
                 tbOpinia.Text = rekordWsp.OPINIA_ZP;
                 tbOpiniaPZ.Text = rekordWsp.OPINIA_PZ;
-                lblPracownik.Text = rekordWsp.NAZWISKO.Trim() + " " + rekordWsp.IMIE.Trim();
+                lblPracownik.Text = HttpUtility.HtmlEncode(rekordWsp.NAZWISKO.Trim() + " " + rekordWsp.IMIE.Trim());
                 lblStatus.Text = rekordWsp.STATUS;
                 // The MinValue checks in this block treat Decimal.MinValue and Int32.MinValue as
                 // "no limit set", and such a limit is shown as an empty box. Any real amount, zero

@@ -257,8 +257,8 @@ namespace GardaRia.KOLKaP
 
         private void PobierzStanowiskaIJednostkiPracownika()
         {
-            lblImie.Text = Request["IMIE"];
-            lblNazwisko.Text = Request["NAZWISKO"];
+            lblImie.Text = HttpUtility.HtmlEncode(Request["IMIE"]);
+            lblNazwisko.Text = HttpUtility.HtmlEncode(Request["NAZWISKO"]);
             lblStatus.Text = "Wprowadzanie";
 
             if (Request["ID_UMOWY"] != null && Request["ID_UMOWY"] != "" && Request["ID_UMOWY"] != "&nbsp;")

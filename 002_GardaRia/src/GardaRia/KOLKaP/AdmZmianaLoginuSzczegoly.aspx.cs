@@ -174,7 +174,7 @@ namespace GardaRia.KOLKaP
                 return;
             }
             GardaRia.KOLKaP.Class.ZmianaLoginu.ZmianaLoginuRow wierszZmianaLoginu = (GardaRia.KOLKaP.Class.ZmianaLoginu.ZmianaLoginuRow)Session["ZL_ROW"];
-            lblPracownik.Text = wierszZmianaLoginu.NAZWISKO.Trim() + " " + wierszZmianaLoginu.IMIE.Trim();
+            lblPracownik.Text = HttpUtility.HtmlEncode(wierszZmianaLoginu.NAZWISKO.Trim() + " " + wierszZmianaLoginu.IMIE.Trim());
             lblStatus.Text = wierszZmianaLoginu.STATUS_NAZWA;
             lblLoginOld.Text = wierszZmianaLoginu.LOGIN_OLD;
             lblEmailOld.Text = wierszZmianaLoginu.EMAIL_OLD;

@@ -435,10 +435,10 @@ namespace GardaRia.KOLKaP
 			{
 				GrupyMailowePracownik gmpObj =
 					(GrupyMailowePracownik)Session["GRUPY_MAILOWE_PRACOWNIK"];
-				this.lblJednostka.Text = gmpObj.JEDNOSTKA;
-				this.lblStanowisko.Text = gmpObj.STANOWISKO;
-				this.lblPracownik.Text = gmpObj.NAZWISKO + " " + gmpObj.IMIE;
-				this.lblLogin.Text = gmpObj.LOGIN;
+				this.lblJednostka.Text = HttpUtility.HtmlEncode(gmpObj.JEDNOSTKA);
+				this.lblStanowisko.Text = HttpUtility.HtmlEncode(gmpObj.STANOWISKO);
+				this.lblPracownik.Text = HttpUtility.HtmlEncode(gmpObj.NAZWISKO + " " + gmpObj.IMIE);
+				this.lblLogin.Text = HttpUtility.HtmlEncode(gmpObj.LOGIN);
 			}
 		}
 

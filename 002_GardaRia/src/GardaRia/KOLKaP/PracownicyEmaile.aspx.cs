@@ -76,11 +76,14 @@ namespace GardaRia.KOLKaP
 
         protected void btnWybierz_Click(object sender, EventArgs e)
         {
+            string adresy = "";
             foreach (GridViewRow row in gvListy.Rows)
             {
                 bool isChecked = ((System.Web.UI.WebControls.CheckBox)(row.FindControl("chkboxid"))).Checked;
+                if (isChecked) adresy += HttpUtility.HtmlDecode(row.Cells[6].Text) + "; ";
             }
-            Clipboard.SetText("Why it did not copy the words");
+            // the browser's clipboard is written by the page's script, not on the server
+            ClientScript.RegisterStartupScript(GetType(), "kopiuj", "navigator.clipboard.writeText(" + HttpUtility.JavaScriptStringEncode(adresy, true) + ");", true);
         }
     }
 }
