@@ -264,6 +264,7 @@ public class UrlopyTests {
 			var p = Zalogowany();
 			p.Otworz("KOLKaP/WnioskiOUrlopLista.aspx");
 			Assert.True(p.Kod == 200, p.Tekst("lblError"));
+			Assert.Contains("value=\"DO_OPN\"", p.Strona);     // WNIOSKI_O_URLOP_OPINIUJACY 'T', no private exits
 			Assert.Contains("Urlop wypoczynkowy", p.Strona);
 			Assert.Contains("2030-07-01", p.Strona);
 			Assert.Contains("Do akceptacji", p.Strona);

@@ -66,14 +66,16 @@ namespace GardaRia.KOLKaP
                 }
 
                 // The value is reset so the result of the previous option read cannot carry over
-                // if this read fails. error is not reset, however.
+                // if this read fails. error is not reset, however. Leave requests go to an opinion
+                // by WNIOSKI_O_URLOP_OPINIUJACY, so DO_OPN stays while that option is on.
+                string opiniujacy = opcjaWartosc;
                 opcjaWartosc = "";
                 if (!Data.OdczytajOpcje("WNIOSKI_WYJSCIA_PRYWATNE", ref error, ref opcjaWartosc))
                 {
                     lblError.Text = Wspolne.FormatJQueryError("Błąd podczas odczytu parametru WNIOSKI_WYJSCIA_PRYWATNE: " + error);
                 }
 
-                if (opcjaWartosc?.ToString() != "T")
+                if (opcjaWartosc?.ToString() != "T" && opiniujacy != "T")
                 {
                     ListItem liTMP = ddlStatus.Items.FindByValue("DO_OPN");
                     if (liTMP != null)
