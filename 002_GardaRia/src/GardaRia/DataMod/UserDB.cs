@@ -1188,6 +1188,8 @@ namespace GardaRia.DataMod
                     return false;
 
                 FirmyDane item = (FirmyDane)items.GetByIndex(0);
+                // the rest runs in the database where the company was found
+                connection.ConnectionString = connectionsFirm[item.ID_FIRMY].ToString();
                 HttpContext.Current.Session["ID_FIRMY"] = item.ID_FIRMY;
                 HttpContext.Current.Session["NAZWA_FIRMY"] = item.NAZWA;
                 HttpContext.Current.Session["ID_KTH_ALT_FIRMY"] = item.ID_KH_ALT_FIRMY;

@@ -83,12 +83,12 @@ namespace GardaRia.KOLKaP
             {
                 SqlCommand cmdwyd = new SqlCommand()
                 {
-                    CommandText = "dbo.[AK_KARY_NAGRODY_BATCH]",
+                    CommandText = "dbo.[AK_ZMIANA_WARUNKOW_BATCH]",
                     CommandType = CommandType.StoredProcedure,
                     Connection = this.conn,
                     Parameters =
                 {  
-                    new SqlParameter  ("@P_ID_KARY_NAGRODY", SqlDbType.UniqueIdentifier, 16) {  },
+                    new SqlParameter  ("@P_ID_ZMIANY", SqlDbType.UniqueIdentifier, 16) {  },
                     new SqlParameter  ("@P_ID_FIRMY", SqlDbType.UniqueIdentifier, 16) {  },
                     new SqlParameter  ("@P_OPERACJA", SqlDbType.VarChar, 12)}
                 };
