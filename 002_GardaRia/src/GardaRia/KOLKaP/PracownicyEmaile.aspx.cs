@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Web;
 using System.Globalization;
-using System.Windows.Forms;
 using GardaRia.KOLKaP.Class;
 using brineBex;
 using SYNORIX.Klient.WebService;
